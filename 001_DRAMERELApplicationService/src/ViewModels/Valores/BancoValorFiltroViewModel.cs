@@ -1,0 +1,14 @@
+using System;
+
+namespace DRAMEREL.ApplicationService.ViewModels.Valores
+{        
+    /// <summary>
+    /// Filters bank entries by due and posting periods and an optional account group.
+    /// </summary>
+    public class BancoValorFiltroViewModel
+    {
+        public PeriodoDataViewModel Vencimento { get; set; }        
+        public PeriodoDataViewModel Lancamento { get; set; }
+        public Guid? ContaGrupoId { get; set; }
+    }        
+}

@@ -1,0 +1,9 @@
+namespace DRAMEREL.ApplicationService.ViewModels.Valores
+{
+    /// <summary>
+    /// Empty class.
+    /// </summary>
+    public class PagamentoDinheiroViewModelOld
+    {
+    }
+}

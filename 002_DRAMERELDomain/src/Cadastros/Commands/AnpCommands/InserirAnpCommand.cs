@@ -1,0 +1,18 @@
+using System.Linq.Expressions;
+using DRAMEREL.Domain.Cadastros.Entities;
+using DRAMEREL.Domain.Cadastros.Validations.AnpValidations;
+
+namespace DRAMEREL.Domain.Cadastros.Commands.AnpCommands
+{
+    /// <summary>
+    /// Same arguments as AtualizarAnpCommand; only the command type distinguishes insert from
+    /// update.
+    /// </summary>
+    public class InserirAnpCommand : BaseAnpCommand
+    {
+        public InserirAnpCommand(string codigoAnp, string descricao) 
+            : base(codigoAnp, descricao)
+        {
+        }
+    }
+}

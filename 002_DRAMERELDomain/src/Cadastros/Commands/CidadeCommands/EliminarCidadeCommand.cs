@@ -1,0 +1,18 @@
+using System;
+using System.Linq.Expressions;
+using DRAMEREL.Domain.Cadastros.Entities;
+using DRAMEREL.Domain.Cadastros.Validations.CidadeValidations;
+
+namespace DRAMEREL.Domain.Cadastros.Commands.CidadeCommands
+{
+    /// <summary>
+    /// Carries only the identifier of the city record to remove; no other field is set here.
+    /// </summary>
+    public class EliminarCidadeCommand : BaseCidadeCommand
+    {
+        public EliminarCidadeCommand(Guid id)
+        {
+            Id = id;
+        }
+    }
+}

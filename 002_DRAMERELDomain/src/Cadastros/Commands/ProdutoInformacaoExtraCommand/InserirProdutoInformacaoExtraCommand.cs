@@ -1,0 +1,34 @@
+namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoInformacaoExtraCommand;
+
+using DRAMEREL.Domain.Core.Commands;
+using System;
+
+
+public class InserirProdutoInformacaoExtraCommand : Command
+{
+    /// <summary>
+    /// The caller picks the id; CodigoExtra is a separate numeric code kept alongside it.
+    /// </summary>
+    public InserirProdutoInformacaoExtraCommand(Guid id, int codigoExtra, string descricao, string observacao, string linha1, string linha2, string linha3, string linha4, string linha5)
+    {
+        Id = id;
+        CodigoExtra = codigoExtra;
+        Descricao = descricao;
+        Observacao = observacao;
+        Linha1 = linha1;
+        Linha2 = linha2;
+        Linha3 = linha3;
+        Linha4 = linha4;
+        Linha5 = linha5;
+    }
+
+    public Guid Id { get; private set; }
+    public int CodigoExtra { get; private set; }
+    public string Descricao { get; private set; }
+    public string Observacao { get; private set; }
+    public string Linha1 { get; private set; }
+    public string Linha2 { get; private set; }
+    public string Linha3 { get; private set; }
+    public string Linha4 { get; private set; }
+    public string Linha5 { get; private set; }
+}

@@ -1,0 +1,15 @@
+namespace DRAMEREL.Domain.Manifesto.Enums;
+
+/// <summary>
+/// Values match status codes returned by the manifest service, so they must not be renumbered.
+/// </summary>
+public enum EStatusManifesto
+{
+    LoteProcessado = 128,
+    EventoRegistradoVinculado = 135,
+    EventoRefistradoNaoVinculado = 136,
+    NenhumDocumentoLocalizado = 137,
+    DocumentoLocalizado = 138,
+    PedidoDownloadProcessado = 139,
+    DownloadDisponibilizado = 140,
+}

@@ -1,0 +1,27 @@
+using DRAMEREL.Domain.Valores.Enums;
+using System;
+
+namespace DRAMEREL.Domain.Valores.Commands.AdquirenteCommands
+{
+    /// <summary>
+    /// A card fee plan: card type, number of instalments and commission.
+    /// </summary>
+    public class AdquirentePlanoCommand
+    {
+        /// <summary>
+        /// The parameter named pracelas fills Parcelas.
+        /// </summary>
+        public AdquirentePlanoCommand(Guid id, ETipoCartao tipoCartao, byte pracelas, decimal comissao)
+        {
+            Id = id;
+            TipoCartao = tipoCartao;
+            Parcelas = pracelas;
+            Comissao = comissao;
+        }
+
+        public Guid Id { get; private set; }
+        public ETipoCartao TipoCartao { get; private set; }
+        public byte Parcelas { get; private set; }
+        public decimal Comissao { get; private set; }
+    }
+}

@@ -1,0 +1,12 @@
+using DRAMEREL.Domain.Cadastros.ValueObject;
+using System;
+
+namespace DRAMEREL.Domain.Valores.Commands.ContaBancoCommands
+{
+    public class InserirContaBancoCommand : BaseContaBancoCommand
+    {
+        public InserirContaBancoCommand(Guid id, byte contaBancoTabelaId, string numeroConta, string agencia, string cedente, CPFCNPJ cnpj, bool ativo, byte empresaId, string codigoTef)
+            : base(id, contaBancoTabelaId, numeroConta, agencia, cedente, cnpj, ativo, empresaId, codigoTef)
+        { }
+    }
+}

@@ -1,0 +1,18 @@
+#nullable disable
+
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#pragma warning disable CA1814 // Prefer jagged arrays over multidimensional
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20250402140236_AdicionaOrcamentoItemObservacao")]
+    public partial class AdicionaOrcamentoItemObservacao : Migration
+    {
+
+    }
+}

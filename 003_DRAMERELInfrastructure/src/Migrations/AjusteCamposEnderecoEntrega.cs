@@ -1,0 +1,13 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations;
+
+/// <inheritdoc />
+[DbContext(typeof(DRAMERELContext))]
+[Migration("20240116232538_AjusteCamposEnderecoEntrega")]
+public partial class AjusteCamposEnderecoEntrega : Migration;

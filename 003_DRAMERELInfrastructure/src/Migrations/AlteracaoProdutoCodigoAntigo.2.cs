@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    public partial class AlteracaoProdutoCodigoAntigo : Migration
+    {
+    }
+}

@@ -1,0 +1,17 @@
+#nullable disable
+
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20240523174439_CampoConfiguracaoEstacaoGaveta")]
+    public partial class CampoConfiguracaoEstacaoGaveta : Migration
+    {
+    }
+}

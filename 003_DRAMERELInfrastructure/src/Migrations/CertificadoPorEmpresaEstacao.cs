@@ -1,0 +1,56 @@
+using System;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20230926174828_CertificadoPorEmpresaEstacao")]
+    public partial class CertificadoPorEmpresaEstacao : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // The table must exist before the data copy below.
+            migrationBuilder.CreateTable(
+                name: "EstacaoCertificadoEmpresa",
+                columns: table => new
+                {
+                    EmpresaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    EstacaoId = table.Column<byte>(type: "smallint", nullable: false),
+                    CertificadoSenha = table.Column<string>(type: "character varying(300)", maxLength: 300, nullable: false),
+                    CertificadoSerialNumber = table.Column<string>(type: "character varying(20)", maxLength: 20, nullable: true)
+                },
+                constraints: table =>
+                {
+                    // The key includes the serial number, so one company can hold several
+                    // certificates at the same station. PostgreSQL makes key columns NOT NULL even
+                    // though the column is declared nullable.
+                    table.PrimaryKey("PK_EstacaoCertificadoEmpresa", x => new { x.EmpresaId, x.EstacaoId, x.CertificadoSerialNumber });
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_EstacaoCertificadoEmpresa_EmpresaId",
+                table: "EstacaoCertificadoEmpresa",
+                column: "EmpresaId");
+
+            // Copies every station that already has a certificate serial number, taking the
+            // company from the station's Caixa. Stations whose CaixaId matches no Caixa row are
+            // left out by the inner join. The NOT NULL filter keeps rows out that would carry a
+            // null in a primary key column.
+            migrationBuilder.Sql("INSERT INTO \"EstacaoCertificadoEmpresa\" (\"EstacaoId\", \"EmpresaId\", \"CertificadoSerialNumber\", \"CertificadoSenha\") SELECT E.\"Id\", C.\"EmpresaId\", E.\"CertificadoSerialNumber\", E.\"CertificadoSenha\" FROM \"Estacao\" AS E INNER JOIN \"Caixa\" AS C On E.\"CaixaId\" = C.\"Id\" WHERE NOT E.\"CertificadoSerialNumber\" IS NULL");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Dropping the table also discards any rows added after Up ran.
+            migrationBuilder.DropTable(
+                name: "EstacaoCertificadoEmpresa");
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Domain.Valores.Entities;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20201013192805_ContaGrupoRecebimentoPrazo")]
+    public class ContaGrupoRecebimentoPrazo : Migration
+    {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Values come from the factory when the migration runs, so editing
+            // ContaRecebimentoPrazo changes what this inserts.
+            AdicionarContaGrupo(ref migrationBuilder, ContaGrupo.ContaGrupoFatory.ContaRecebimentoPrazo());
+        }
+
+        /// <summary>
+        /// Reverting leaves the inserted row in place.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
+
+        private static void AdicionarContaGrupo(ref MigrationBuilder migrationBuilder, ContaGrupo conta)
+        {
+            // Ordem and Nivel are always inserted as 0, whatever the entity holds.
+            migrationBuilder.InsertData("ContaGrupo",
+                new[] { "Id", "NomeGrupo", "TipoOperacao", "TipoGrupo", "TipoContabil", "VisualizaMovimento", "Ativo", "Ordem", "Nivel" },
+                new object[] { conta.Id, conta.NomeGrupo, conta.TipoOperacao, (int)conta.TipoGrupo, (int)conta.TipoContabil, conta.VisualizaMovimento, conta.Ativo, 0, 0 });
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace DRAMEREL.Infrastructure.Migrations;
+
+public partial class Controle_Fiscal : Migration
+{
+}

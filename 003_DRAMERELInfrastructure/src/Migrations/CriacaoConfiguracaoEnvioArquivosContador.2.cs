@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20211120145858_CriacaoConfiguracaoEnvioArquivosContador")]
+    public partial class CriacaoConfiguracaoEnvioArquivosContador : Migration
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20201226232815_CriandoBancoConta")]
+    public partial class CriandoBancoConta : Migration
+    {
+        public CriandoBancoConta()
+        {
+        }
+    }
+}

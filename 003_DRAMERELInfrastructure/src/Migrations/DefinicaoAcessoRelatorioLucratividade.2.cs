@@ -1,0 +1,17 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Domain.Entities;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+using static DRAMEREL.Domain.Entities.Menu;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    public partial class DefinicaoAcessoRelatorioLucratividade : Migration
+    {
+        /// <summary>
+        /// EF Core instantiates migrations through this public parameterless constructor.
+        /// </summary>
+        public DefinicaoAcessoRelatorioLucratividade()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    public partial class DefinicaoAcessoResumoVenda : Migration
+    {
+        
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20250116192314_DescontoPadraoCliente")]
+    public partial class DescontoPadraoCliente : Migration
+    {
+    }
+}

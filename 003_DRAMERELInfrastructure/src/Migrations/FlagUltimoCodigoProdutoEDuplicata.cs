@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    public partial class FlagUltimoCodigoProdutoEDuplicata : Migration
+    {
+    }
+}

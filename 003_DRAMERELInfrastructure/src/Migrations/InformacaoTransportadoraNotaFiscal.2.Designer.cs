@@ -1,0 +1,15 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using NpgsqlTypes;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    public partial class InformacaoTransportadoraNotaFiscal : Migration
+    {
+    }
+}

@@ -1,0 +1,32 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20220518172318_ItemVendaFatorEstoqueUnitario")]
+    public partial class ItemVendaFatorEstoqueUnitario : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<decimal>(
+                name: "FatorEstoqueUnitario",
+                table: "VendaItem",
+                nullable: false,
+                defaultValue: 1m);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "FatorEstoqueUnitario",
+                table: "VendaItem");
+        }
+    }
+}

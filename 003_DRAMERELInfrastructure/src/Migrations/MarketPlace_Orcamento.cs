@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations;
+
+public partial class MarketPlace_Orcamento : Migration
+{
+}

@@ -1,0 +1,16 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20240103185838_ParametroImpressaoFechamentoCaixa")]
+    public partial class ParametroImpressaoFechamentoCaixa : Migration
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    public partial class PessoaEmailMaxLength5000 : Migration
+    {
+    }
+}

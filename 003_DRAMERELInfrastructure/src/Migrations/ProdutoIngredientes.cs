@@ -1,0 +1,44 @@
+using System;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    [DbContext( typeof( DRAMERELContext ) )]
+    [Migration( "20210426142531_ProdutoIngredientes" )]
+    public partial class ProdutoIngredientes : Migration
+    { 
+        protected override void Up( MigrationBuilder migrationBuilder )
+        {
+            // Creates the product-ingredient link table. All three columns are non-nullable, so
+            // every row must carry an ingredient reference and a quantity.
+            migrationBuilder.CreateTable( 
+                name: "ProdutoIngrediente", 
+                columns: table => 
+                    new { 
+                       Id = table.Column<Guid>( nullable: false ),
+                       ProdutoIngredienteId = table.Column<Guid>( nullable: false ),
+                       Quantidade = table.Column<decimal>( nullable: false )
+                    }, constraints: table =>
+                       { 
+                           table.PrimaryKey( "PK_ProdutoIngrediente", x => x.Id );
+                       } );
+            // Non-unique index on the ingredient reference, so lookups by it avoid a full scan,
+            // and the same reference may repeat across rows.
+            migrationBuilder.CreateIndex( 
+                name: "IX_ProdutoIngrediente_ProdutoIngredienteId", 
+                table: "ProdutoIngrediente", 
+                column: "ProdutoIngredienteId" );
+            
+        }
+
+        protected override void Down( MigrationBuilder migrationBuilder ) 
+        {
+            // Dropping the table also drops its index and primary key, so no separate DropIndex is
+            // needed.
+            migrationBuilder.DropTable( name: "ProdutoIngrediente" ); 
+
+        }
+    }
+}

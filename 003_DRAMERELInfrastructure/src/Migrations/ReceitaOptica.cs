@@ -1,0 +1,116 @@
+using System;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+
+#nullable disable
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20230519202717_ReceitaOptica")]
+    public partial class ReceitaOptica : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Existing product groups get false, so none of them requires a prescription until it
+            // is flagged explicitly.
+            migrationBuilder.AddColumn<bool>(
+                name: "ReceitaOptica",
+                table: "ProdutoGrupo",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+
+            // Crm is capped at 12 characters; longer values are rejected by the database.
+            migrationBuilder.CreateTable(
+                name: "Medico",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    PessoaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Crm = table.Column<string>(type: "character varying(12)", maxLength: 12, nullable: true),
+                    CrmEstado = table.Column<string>(type: "text", nullable: true),
+                    Especialidade = table.Column<bool>(type: "boolean", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Medico", x => x.Id);
+                    // Cascade here chains with the prescription's doctor key, so deleting a Pessoa
+                    // removes its Medico row and, through it, the prescriptions tied to that
+                    // doctor.
+                    table.ForeignKey(
+                        name: "FK_Medico_Pessoa_PessoaId",
+                        column: x => x.PessoaId,
+                        principalTable: "Pessoa",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            // All measurement columns are nullable numeric with no precision, so PostgreSQL stores
+            // the value with whatever scale it is given and any eye or field may be left empty.
+            migrationBuilder.CreateTable(
+                name: "VendaItemReceitaOptica",
+                columns: table => new
+                {
+                    VendaItemId = table.Column<Guid>(type: "uuid", nullable: false),
+                    MedicoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    DiagnosticoFundoOlho = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_DP = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_DP = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_Adicao_Perto = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_Adicao_Perto = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_Altura_Pupilar = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_Altura_Pupilar = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_Prisma_Eixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_Prisma_Eixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_Prisma_Valor = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_Prisma_Valor = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOD_JP = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassOE_JP = table.Column<decimal>(type: "numeric", nullable: true),
+                    SungleassObservacao = table.Column<decimal>(type: "numeric", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_VendaItemReceitaOptica", x => x.VendaItemId);
+                    // Cascade on MedicoId means deleting a doctor also deletes every sold item's
+                    // prescription that references that doctor.
+                    table.ForeignKey(
+                        name: "FK_VendaItemReceitaOptica_Medico_MedicoId",
+                        column: x => x.MedicoId,
+                        principalTable: "Medico",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    // Keying the prescription on VendaItemId makes it one-to-one with the sale
+                    // item: an item has at most one prescription, and deleting the item deletes
+                    // it.
+                    table.ForeignKey(
+                        name: "FK_VendaItemReceitaOptica_VendaItem_VendaItemId",
+                        column: x => x.VendaItemId,
+                        principalTable: "VendaItem",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            // The unique index allows at most one Medico per Pessoa; inserting a second doctor row
+            // for the same person fails.
+            migrationBuilder.CreateIndex(
+                name: "IX_Medico_PessoaId",
+                table: "Medico",
+                column: "PessoaId",
+                unique: true);
+
+            // The primary key already indexes VendaItemId, so only MedicoId needs its own index
+            // for lookups and for the cascade delete from Medico.
+            migrationBuilder.CreateIndex(
+                name: "IX_VendaItemReceitaOptica_MedicoId",
+                table: "VendaItemReceitaOptica",
+                column: "MedicoId");
+        }
+    }
+}

@@ -1,0 +1,3381 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
+using System;
+
+namespace DRAMEREL.Infrastructure.Migrations
+{
+    /// <summary>
+    /// DbContext binds this migration to DRAMERELContext, so tooling finds it only for that context. The
+    /// timestamp prefix of the Migration id fixes its place in the order of migrations, and the
+    /// same id is written to the history table. If the id is renamed, databases that already ran it
+    /// treat it as new and run Up again. That second DropColumn fails because the column no longer
+    /// exists.
+    /// </summary>
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20191230163552_RemovendoColunaEstoqueLmc")]
+    public class RemovendoColunaEstoqueLmc : Migration
+    {
+        /// <summary>
+        /// Up runs when the database is brought forward past this migration id. PostgreSQL runs DDL
+        /// inside the migration's transaction, so a failed drop leaves the column and the history
+        /// table unchanged. The migration then stays pending for the next run.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Dropping the column deletes its stored values for every Lmc row at once, and Down
+            // cannot bring them back. Only the Lmc table loses Estoque. Tanque and
+            // ProdutosEstoques keep their own Estoque columns, and per-tank opening and closing
+            // stock for an Lmc stays in LmcTanqueEstoque.
+            migrationBuilder.DropColumn(
+                name: "Estoque",
+                table: "Lmc");
+        }
+
+        /// <summary>
+        /// Down runs when the database is moved back before this migration. It must undo exactly
+        /// what Up does. Any operation added to Up needs its inverse here, with several operations
+        /// undone in reverse order.
+        /// </summary>
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            // Re-adding the column as NOT NULL needs a default so the existing Lmc rows pass the
+            // constraint. Every row then reads 0, because the values dropped by Up are gone and
+            // nothing here rebuilds them. A book entry that held 1500 before Up holds 0 after
+            // Down. The default also lets inserts that leave the column out succeed, since the Lmc
+            // entity in BuildTargetModel has no Estoque property to write.
+            migrationBuilder.AddColumn<decimal>(
+                name: "Estoque",
+                table: "Lmc",
+                nullable: false,
+                defaultValue: 0m);
+        }
+
+        /// <summary>
+        /// This is the whole model as it stands once Up has run, and EF uses it as this migration's
+        /// target model. It has to agree with the Up operations, which is why the Lmc entity below
+        /// lists no Estoque property. Editing entities here changes nothing in the database. A
+        /// schema change needs its own migration.
+        /// </summary>
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+            // SerialColumn makes integer keys that are generated on add use serial columns. No
+            // integer-like key in this model is marked that way, so no serial column comes from
+            // it. PostgreSQL cuts identifiers at 63 bytes, and the limit makes EF shorten longer
+            // constraint and index names. The foreign key name built as
+            // FK_FinanceiroValorChequeTransferencia_FinanceiroValorCheque_FinanceiroValorChequeId
+            // is 83 characters, so it is shortened to fit.
+            modelBuilder
+                .HasAnnotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.SerialColumn)
+                .HasAnnotation("ProductVersion", "2.2.4-servicing-10062")
+                .HasAnnotation("Relational:MaxIdentifierLength", 63);
+
+            modelBuilder.Entity("DRAMEREL.Domain.BackupArquivo.Entities.BackupArquivoXml", b =>
+                {
+                    // The access key, up to 44 characters, is itself the primary key, so there is
+                    // one backup row per key. Saving a second XML for the same key fails on the
+                    // key. It is marked as generated on add, so EF supplies a value only when it
+                    // is left unset.
+                    b.Property<string>("ChaveAcesso")
+                        .ValueGeneratedOnAdd()
+                        .HasMaxLength(44);
+
+                    // With no length limit this column is text, so the XML has no size cap. The
+                    // XML columns in FiscalEvento and FiscalInutilizacao stop at 20000 characters.
+                    b.Property<string>("ConteudoXml")
+                        .IsRequired();
+
+                    b.Property<DateTime>("DataArquivo");
+
+                    b.Property<int>("EmissaoXml");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.HasKey("ChaveAcesso");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.ToTable("BackupArquivoXml");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Cidade", b =>
+                {
+                    // This Guid key has no ValueGeneratedOnAdd, so EF never fills it, and the
+                    // application must assign Id before saving. If Id is left at Guid.Empty, the
+                    // first row saves and a second one fails on the primary key. The same holds
+                    // for every Guid Id in this model declared without ValueGeneratedOnAdd.
+                    b.Property<Guid>("Id");
+
+                    // IsFixedLength makes this char(7). A 7-digit IBGE code fills it exactly, and
+                    // a shorter value is read back padded with spaces.
+                    b.Property<string>("CodigoIbge")
+                        .IsRequired()
+                        .IsFixedLength(true)
+                        .HasMaxLength(7);
+
+                    b.Property<string>("NomeCidade")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    // Stored as char(2), so a two-letter state code fills it exactly.
+                    b.Property<string>("UF")
+                        .IsRequired()
+                        .IsFixedLength(true)
+                        .HasMaxLength(2);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Cidade");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Cliente", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<bool>("Bloqueado");
+
+                    b.Property<byte>("DiaFechamento");
+
+                    b.Property<int>("FormaFechamento");
+
+                    // Decimals without a set precision map to PostgreSQL numeric with no fixed
+                    // scale. Values keep the scale the code gives them, so 1234.5678 is stored
+                    // with all four places, and any rounding is left to the code.
+                    b.Property<decimal>("LimiteCredito");
+
+                    b.Property<string>("Observacao")
+                        .HasMaxLength(1000);
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Cliente");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Empresa", b =>
+                {
+                    // Company ids are bytes with no value generation, so the application assigns
+                    // them and they range from 0 to 255. That allows at most 256 companies. Every
+                    // EmpresaId foreign key in the model is a byte to match.
+                    b.Property<byte>("Id");
+
+                    b.Property<decimal>("AliquotaCofins");
+
+                    b.Property<decimal>("AliquotaPis");
+
+                    // EF omits the column on insert while the value equals the CLR default and
+                    // lets the database default apply. A new Empresa saved with AmbienteNFe 0 is
+                    // stored with 1. Updates write whatever value is set.
+                    b.Property<int>("AmbienteNFe")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(1);
+
+                    b.Property<string>("Identificacao")
+                        .IsRequired()
+                        .HasMaxLength(200);
+
+                    b.Property<string>("InscricaoMunicipal")
+                        .HasMaxLength(15);
+
+                    // The same insert rule applies here. A new Empresa with JurosDemora 0 is
+                    // stored with 2, while any other value, such as 1.5, is written as given.
+                    b.Property<decimal>("JurosDemora")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(2m);
+
+                    b.Property<string>("Licenca")
+                        .IsRequired()
+                        .HasMaxLength(5000);
+
+                    b.Property<string>("NFCeCsc")
+                        .HasMaxLength(100);
+
+                    b.Property<int>("NFCeCscNumeroOrdem");
+
+                    b.Property<int>("NFCeNumero");
+
+                    b.Property<int>("NFCeSerie");
+
+                    b.Property<int>("NFeNumero");
+
+                    b.Property<int>("NFeSerie");
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.Property<int>("RegimeTributario");
+
+                    b.Property<string>("SATCodigoAssociacao")
+                        .HasMaxLength(5000);
+
+                    // On insert, a TipoEmpresa of 0 is stored as 1, by the same database-default
+                    // rule.
+                    b.Property<int>("TipoEmpresa")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(1);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Empresa");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Fornecedor", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    // Stored as char(1000). Text shorter than that is read back padded with
+                    // spaces, so "abc" returns as 1000 characters.
+                    b.Property<string>("Observacao")
+                        .IsFixedLength(true)
+                        .HasMaxLength(1000);
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Fornecedor");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Funcionario", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<DateTime?>("DataAdmissao");
+
+                    b.Property<string>("NumeroCartao")
+                        .HasMaxLength(40);
+
+                    b.Property<string>("NumeroPis")
+                        .HasMaxLength(12);
+
+                    // Stored as char(1000), so shorter notes come back padded with spaces.
+                    b.Property<string>("Observacao")
+                        .IsFixedLength(true)
+                        .HasMaxLength(1000);
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.Property<decimal>("Salario");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Funcionario");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Pessoa", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("Apelido")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("Bairro")
+                        .HasMaxLength(100);
+
+                    b.Property<string>("Celular")
+                        .HasMaxLength(15);
+
+                    b.Property<string>("Cep")
+                        .HasMaxLength(9);
+
+                    // CidadeId is a required Guid, so every Pessoa must point at an existing
+                    // Cidade.
+                    b.Property<Guid>("CidadeId");
+
+                    b.Property<string>("Complemento")
+                        .HasMaxLength(150);
+
+                    b.Property<DateTime?>("DataNascimento");
+
+                    b.Property<string>("Email")
+                        .HasMaxLength(150);
+
+                    b.Property<string>("Fax")
+                        .HasMaxLength(15);
+
+                    b.Property<string>("IE")
+                        .HasMaxLength(20);
+
+                    b.Property<string>("Logradouro")
+                        .HasMaxLength(150);
+
+                    b.Property<string>("Nome")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("Numero")
+                        .HasMaxLength(10);
+
+                    b.Property<string>("Rg")
+                        .HasMaxLength(20);
+
+                    b.Property<string>("Telefone")
+                        .HasMaxLength(15);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CidadeId");
+
+                    b.ToTable("Pessoa");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Produto", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("Cest")
+                        .HasMaxLength(7);
+
+                    b.Property<string>("CodigoAnp")
+                        .HasMaxLength(9);
+
+                    b.Property<string>("CodigoBarra")
+                        .HasMaxLength(14);
+
+                    // Each product has exactly one supplier. Deleting that Fornecedor deletes the
+                    // product through 2366.
+                    b.Property<Guid>("FornecedorId");
+
+                    b.Property<string>("Ncm")
+                        .IsRequired()
+                        .HasMaxLength(8);
+
+                    b.Property<string>("NomeProduto")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<int>("Origem");
+
+                    b.Property<int>("PisCofinsCstCompra")
+                        .HasMaxLength(2);
+
+                    b.Property<int>("PisCofinsCstVenda")
+                        .HasMaxLength(2);
+
+                    b.Property<string>("PisCofinsNaturezaReceita")
+                        .HasMaxLength(3);
+
+                    b.Property<Guid>("ProdutoGrupoId");
+
+                    b.Property<Guid>("ProdutoMarcaId");
+
+                    // A 4-character string foreign key to Unidade's own string key.
+                    b.Property<string>("UnidadeId")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FornecedorId");
+
+                    b.HasIndex("ProdutoGrupoId");
+
+                    b.HasIndex("ProdutoMarcaId");
+
+                    b.HasIndex("UnidadeId");
+
+                    b.ToTable("Produto");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.ProdutoEstoque", b =>
+                {
+                    // Marked as generated on add, so EF supplies a Guid on insert while Id is
+                    // still Guid.Empty, and an Id set in code is kept. IBPTaxNcm,
+                    // MovimentacaoEstoque, AdquirenteBandeira, AdquirenteBandeiraPlano and
+                    // FinanceiroValorCartao declare their Ids the same way.
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<decimal>("AliquotaIcms");
+
+                    b.Property<bool>("Ativo");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<decimal>("Estoque");
+
+                    b.Property<decimal>("Lucro");
+
+                    b.Property<decimal>("PrecoCompra");
+
+                    b.Property<decimal>("PrecoCusto");
+
+                    b.Property<decimal>("PrecoVendaPrazo");
+
+                    b.Property<decimal>("PrecoVendaVista");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("ReducaoIcms");
+
+                    b.Property<int>("Tributo");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("ProdutoId");
+
+                    // The table is named ProdutosEstoques, in the plural and unlike the entity
+                    // name. Raw SQL must use this name.
+                    b.ToTable("ProdutosEstoques");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.ProdutoGrupo", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("NomeGrupo")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.Property<bool>("PermiteLancarTotal");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ProdutoGrupo");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.ProdutoMarca", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("NomeMarca")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("ProdutoMarca");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Unidade", b =>
+                {
+                    // A string primary key of up to 4 characters, assigned by the application.
+                    // Produto.UnidadeId must match it exactly.
+                    b.Property<string>("Id")
+                        .HasMaxLength(4);
+
+                    b.Property<string>("Descricao")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("Unidade");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Usuario", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("ChaveCriptografia")
+                        .IsRequired()
+                        .HasMaxLength(1024);
+
+                    // Many Usuarios can point at one Funcionario.
+                    b.Property<Guid>("FuncionarioId");
+
+                    b.Property<string>("Login")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("Senha")
+                        .IsRequired()
+                        .HasMaxLength(1024);
+
+                    b.Property<int>("TipoUsuario");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FuncionarioId");
+
+                    b.ToTable("Usuario");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaAbertura", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<DateTime>("DataAbertura");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<Guid>("FuncionarioId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<int>("TipoCaixa");
+
+                    // A new CaixaAbertura saved with Turno 0 is stored with Turno 1, because EF
+                    // omits CLR-default values for columns with a database default.
+                    b.Property<int>("Turno")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(1);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("FuncionarioId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("CaixaAbertura");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamento", b =>
+                {
+                    // The closing reuses the opening's id as its own key, so a till opening has at
+                    // most one closing. A second closing for the same opening fails on the key.
+                    b.Property<Guid>("CaixaAberturaId");
+
+                    b.Property<DateTime>("DataFechamento");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<string>("Observacao")
+                        .HasMaxLength(1000);
+
+                    b.Property<decimal>("TrocoProximoCaixa");
+
+                    b.HasKey("CaixaAberturaId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("CaixaFechamento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamentoLeitura", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("Afeticao");
+
+                    b.Property<Guid>("BicoId");
+
+                    b.Property<Guid>("CaixaFechamentoId");
+
+                    b.Property<decimal>("LeituraFinal");
+
+                    b.Property<decimal>("LeituraInicial");
+
+                    b.Property<decimal>("PrecoMedio");
+
+                    b.Property<decimal>("TotalVenda");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("BicoId");
+
+                    b.HasIndex("CaixaFechamentoId");
+
+                    b.ToTable("CaixaFechamentoLeitura");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFinanceiro", b =>
+                {
+                    // Keyed by FinanceiroId, so a Financeiro belongs to at most one till opening,
+                    // while one opening can hold many Financeiro rows.
+                    b.Property<Guid>("FinanceiroId");
+
+                    b.Property<Guid>("CaixaAberturaId");
+
+                    b.HasKey("FinanceiroId");
+
+                    b.HasIndex("CaixaAberturaId");
+
+                    b.ToTable("CaixaFinanceiro");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Afericao", b =>
+                {
+                    // Keyed by LancamentoId, so each Lancamento records at most one Afericao. One
+                    // FilaAbastecimento can still have several Afericao rows.
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<bool>("Eliminado");
+
+                    b.Property<Guid>("FilaAbastecimentoId");
+
+                    b.HasKey("LancamentoId");
+
+                    b.HasIndex("FilaAbastecimentoId");
+
+                    b.ToTable("Afericao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Bico", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<bool>("Ativo");
+
+                    b.Property<Guid>("BombaId");
+
+                    b.Property<string>("Descricao")
+                        .IsRequired()
+                        .HasMaxLength(50);
+
+                    b.Property<byte>("NumeroBico");
+
+                    b.Property<string>("NumeroLogico")
+                        .IsRequired()
+                        .HasMaxLength(3);
+
+                    b.Property<int>("TipoPreco");
+
+                    b.Property<decimal>("UltimaLeitura");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("BombaId");
+
+                    b.ToTable("Bico");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Bomba", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("Modelo")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("NomeFabricante")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<int>("NumeroBomba");
+
+                    b.Property<string>("NumeroSerie")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<Guid>("TanqueId");
+
+                    b.Property<int>("TipoMedicao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TanqueId");
+
+                    b.ToTable("Bomba");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.FilaAbastecimento", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("BicoId");
+
+                    b.Property<DateTime>("DataAbastecimento");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<Guid?>("FuncionarioId");
+
+                    b.Property<decimal>("Preco");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.Property<int>("TipoPreco");
+
+                    b.Property<decimal>("Total");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("BicoId");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("FuncionarioId");
+
+                    b.ToTable("FilaAbastecimento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Tanque", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<bool>("Ativo");
+
+                    b.Property<decimal>("Capacidade");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<decimal>("Estoque");
+
+                    b.Property<byte>("NumeroTanqueLmc");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.ToTable("Tanque");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.TanqueLeituraDiaria", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<DateTime>("DataLeitura");
+
+                    b.Property<decimal>("Leitura");
+
+                    b.Property<Guid>("TanqueId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("TanqueId");
+
+                    b.ToTable("TanqueLeituraDiaria");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Configuracao.Entities.Estacao", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("CertificadoSenha")
+                        .HasMaxLength(20);
+
+                    b.Property<string>("CertificadoSerialNumber")
+                        .HasMaxLength(300);
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<string>("EnderecoConcentrador")
+                        .HasMaxLength(100);
+
+                    b.Property<string>("ImpressoaFiscal")
+                        .HasMaxLength(300);
+
+                    b.Property<string>("NomeEstacao")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("SatCodigoAtivacao")
+                        .HasMaxLength(40);
+
+                    b.Property<int>("SatNumeroCaixa");
+
+                    b.Property<int>("TipoDocumentoFiscal");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.ToTable("Estacao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.Compra", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    // With a database default, EF leaves this column out of the INSERT whenever
+                    // the property holds the CLR default. False is the bool default, so a new
+                    // Compra saved with AtualizaEstoque false is stored as true. Only a later
+                    // update can make it false.
+                    b.Property<bool>("AtualizaEstoque")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(true);
+
+                    b.Property<string>("ChaveAcesso")
+                        .HasMaxLength(44);
+
+                    b.Property<DateTime>("DataEntrega");
+
+                    b.Property<DateTime>("DataNota");
+
+                    b.Property<decimal>("Desconto");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<bool>("FreteIncluso");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<string>("NumeroNota")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.Property<string>("Serie")
+                        .IsRequired()
+                        .HasMaxLength(3);
+
+                    b.Property<decimal>("TotalCofins");
+
+                    b.Property<decimal>("TotalCompra");
+
+                    b.Property<decimal>("TotalFrete");
+
+                    b.Property<decimal>("TotalIcms");
+
+                    b.Property<decimal>("TotalIpi");
+
+                    b.Property<decimal>("TotalOutros");
+
+                    b.Property<decimal>("TotalPago");
+
+                    b.Property<decimal>("TotalPis");
+
+                    b.Property<decimal>("TotalProduto");
+
+                    b.Property<decimal>("TotalSt");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Compra");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProduto", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("AliquotaCofins");
+
+                    b.Property<decimal>("AliquotaIcms");
+
+                    b.Property<decimal>("AliquotaIcmsSt");
+
+                    b.Property<decimal>("AliquotaIpi");
+
+                    b.Property<decimal>("AliquotaPis");
+
+                    b.Property<decimal>("BaseIcms");
+
+                    b.Property<decimal>("BaseIcmsSt");
+
+                    b.Property<decimal>("BaseIpi");
+
+                    b.Property<decimal>("BasePisCofins");
+
+                    b.Property<string>("Cfop")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<Guid>("CompraId");
+
+                    b.Property<string>("CstIcms")
+                        .IsRequired()
+                        .HasMaxLength(3);
+
+                    b.Property<string>("CstIpi")
+                        .IsRequired();
+
+                    b.Property<string>("CstPisCofins")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<Guid>("FiscalNaturezaId");
+
+                    b.Property<decimal>("FracaoVenda");
+
+                    b.Property<decimal>("MvaSt");
+
+                    b.Property<decimal>("Preco");
+
+                    b.Property<decimal>("PrecoCustoMedio");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.Property<decimal>("ReducaoIcms");
+
+                    b.Property<decimal>("ReducaoIcmsSt");
+
+                    b.Property<decimal>("TotalCofins");
+
+                    b.Property<decimal>("TotalDesconto");
+
+                    b.Property<decimal>("TotalFrete");
+
+                    b.Property<decimal>("TotalIcms");
+
+                    b.Property<decimal>("TotalIcmsSt");
+
+                    b.Property<decimal>("TotalIpi");
+
+                    b.Property<decimal>("TotalOutros");
+
+                    b.Property<decimal>("TotalPis");
+
+                    b.Property<decimal>("TotalProduto");
+
+                    b.Property<string>("Unidade")
+                        .HasMaxLength(4);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CompraId");
+
+                    b.HasIndex("FiscalNaturezaId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.ToTable("CompraProduto");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProdutoFornecedorCodigo", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("CodigoProdutoFornecedor")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<Guid>("FornecedorId");
+
+                    b.Property<decimal>("FracaoVenda");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ProdutoId");
+
+                    // The unique index stops one supplier from using the same code twice.
+                    // Inserting ("X1") twice for one FornecedorId fails, while two suppliers may
+                    // share a code. FornecedorId leads the index, so the index also serves lookups
+                    // on FornecedorId alone, and no separate index on it is listed.
+                    b.HasIndex("FornecedorId", "CodigoProdutoFornecedor")
+                        .IsUnique();
+
+                    b.ToTable("CompraProdutoFornecedorCodigo");
+                });
+
+            // One row per tank that receives part of a CompraProduto, each with its own
+            // Quantidade. Deleting the purchase item or the tank deletes the row.
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProdutoTanque", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("CompraProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.Property<Guid>("TanqueId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("CompraProdutoId");
+
+                    b.HasIndex("TanqueId");
+
+                    b.ToTable("CompraProdutoTanque");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraTransporte", b =>
+                {
+                    // Keyed by CompraId, so a purchase has at most one transport record.
+                    b.Property<Guid>("CompraId");
+
+                    b.Property<string>("Motorista")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<string>("NumeroConhecimento")
+                        .HasMaxLength(20);
+
+                    b.Property<string>("Placa")
+                        .IsRequired()
+                        .HasMaxLength(8);
+
+                    b.Property<string>("Veiculo")
+                        .IsRequired()
+                        .HasMaxLength(90);
+
+                    b.HasKey("CompraId");
+
+                    b.ToTable("CompraTransporte");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("AliquotaUf");
+
+                    b.Property<decimal>("BaseIcms");
+
+                    b.Property<decimal>("BaseIcmsSt");
+
+                    b.Property<int>("CodigoChave");
+
+                    b.Property<DateTime>("DataNota");
+
+                    b.Property<DateTime?>("DataSaida");
+
+                    b.Property<Guid?>("DocumentoFiscalPedidoId");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<Guid>("FiscalNaturezaId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<int>("ModalidadeFrete");
+
+                    // The document model code is two characters, such as "55" or "65".
+                    b.Property<string>("Modelo")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<int>("NumeroNota");
+
+                    b.Property<int>("Operacao");
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.Property<int>("Serie");
+
+                    b.Property<int>("Situacao");
+
+                    b.Property<int>("TipoEmissao");
+
+                    b.Property<decimal>("TotalCofins");
+
+                    b.Property<decimal>("TotalDesconto");
+
+                    b.Property<decimal>("TotalFCP");
+
+                    b.Property<decimal>("TotalFrete");
+
+                    b.Property<decimal>("TotalIcms");
+
+                    b.Property<decimal>("TotalIcmsSt");
+
+                    b.Property<decimal>("TotalIpi");
+
+                    b.Property<decimal>("TotalNota");
+
+                    b.Property<decimal>("TotalOutros");
+
+                    b.Property<decimal>("TotalPis");
+
+                    b.Property<decimal>("TotalProduto");
+
+                    b.Property<decimal>("TotalServico");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("DocumentoFiscalPedidoId");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("FiscalNaturezaId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Fiscal");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalAliquota", b =>
+                {
+                    b.Property<string>("UfOrigem")
+                        .HasMaxLength(2);
+
+                    b.Property<string>("UfDestino")
+                        .HasMaxLength(2);
+
+                    b.Property<decimal>("Aliquota");
+
+                    b.Property<bool>("Conveniado");
+
+                    b.Property<bool>("GNRE");
+
+                    b.Property<decimal>("ReducaoRevendedor");
+
+                    // The composite key allows one rate per origin and destination pair. ("SP",
+                    // "RJ") and ("RJ", "SP") are separate rows, and inserting either pair twice
+                    // fails on the key.
+                    b.HasKey("UfOrigem", "UfDestino");
+
+                    b.ToTable("FiscalAliquota");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalChaveAcesso", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    // An access key is 44 characters, and this limit matches that length.
+                    b.Property<string>("ChaveAcesso")
+                        .IsRequired()
+                        .HasMaxLength(44);
+
+                    b.Property<DateTime?>("DataAutorizacao");
+
+                    b.Property<string>("DigestValue")
+                        .HasMaxLength(50);
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<int>("Lote");
+
+                    b.Property<string>("LoteProtocolo")
+                        .IsRequired()
+                        .HasMaxLength(50);
+
+                    b.Property<string>("Protocolo")
+                        .HasMaxLength(400);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.ToTable("FiscalChaveAcesso");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalEvento", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("CodigoEvento")
+                        .IsRequired()
+                        .HasMaxLength(8);
+
+                    b.Property<string>("ConteudoXml")
+                        .HasMaxLength(20000);
+
+                    b.Property<DateTime>("Data");
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<int>("Sequencial");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("FiscalEvento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalInutilizacao", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<string>("Modelo")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<string>("Motivo")
+                        .IsRequired()
+                        .HasMaxLength(5000);
+
+                    b.Property<int>("NumeroFinal");
+
+                    b.Property<int>("NumeroInicial");
+
+                    b.Property<int>("Serie");
+
+                    b.Property<string>("Xml")
+                        .IsRequired()
+                        .HasMaxLength(20000);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("FiscalInutilizacao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalNatureza", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<bool>("CalculaIcms");
+
+                    b.Property<bool>("CalculaIpi");
+
+                    b.Property<bool>("CalculaPisCofins");
+
+                    b.Property<bool>("CalculaSt");
+
+                    // These fuel CFOP columns are optional and have no length limit. The CFOP
+                    // columns that follow are required and capped at 4 characters.
+                    b.Property<string>("CfopCombustivelDE");
+
+                    b.Property<string>("CfopCombustivelDEFaturamentoDiferenteEntrega");
+
+                    b.Property<string>("CfopCombustivelFE");
+
+                    b.Property<string>("CfopCombustivelFEFaturamentoDiferenteEntrega");
+
+                    b.Property<string>("CfopEcfDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopEcfFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopIsentoDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopIsentoFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopNaoTributadoDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopNaoTributadoFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopServicoDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopServicoFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopStDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopStFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopTribPFDE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopTribPFFE")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CfopTribPJFEComInsc")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("Cop");
+
+                    b.Property<int>("CstPisCofins");
+
+                    b.Property<int>("Finalidade");
+
+                    b.Property<Guid?>("MovimentacaoEstoqueGrupoId");
+
+                    b.Property<string>("Natureza")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<int>("Operacao");
+
+                    b.Property<bool>("PrecoCusto");
+
+                    b.Property<bool>("RelacionaNotaEcf");
+
+                    b.Property<int>("Tributo");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("MovimentacaoEstoqueGrupoId");
+
+                    b.ToTable("FiscalNatureza");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamento", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<int>("FormaPagamento");
+
+                    b.Property<decimal>("Recebido");
+
+                    b.Property<byte>("Sequencia");
+
+                    b.Property<decimal>("Valor");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.ToTable("FiscalPagamento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamentoCartao", b =>
+                {
+                    // Keyed by FiscalPagamentoId, so a payment line has at most one card detail
+                    // row.
+                    b.Property<Guid>("FiscalPagamentoId");
+
+                    b.Property<Guid>("AdquirenteId");
+
+                    b.Property<string>("NSU");
+
+                    b.Property<string>("NumeroAutorizacao");
+
+                    b.Property<int>("TipoIntegracao");
+
+                    b.HasKey("FiscalPagamentoId");
+
+                    b.HasIndex("AdquirenteId");
+
+                    b.ToTable("FiscalPagamentoCartao");
+                });
+
+            // Links one Fiscal to one Venda. Through this table a sale can have several fiscal
+            // documents and a document can cover several sales.
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPedido", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<Guid>("VendaId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.HasIndex("VendaId");
+
+                    b.ToTable("FiscalPedido");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalProduto", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("AliquotaCofins");
+
+                    b.Property<decimal>("AliquotaFCP");
+
+                    b.Property<decimal>("AliquotaII");
+
+                    b.Property<decimal>("AliquotaIcmsAproveitado");
+
+                    b.Property<decimal>("AliquotaIcmsIss");
+
+                    b.Property<decimal>("AliquotaIcmsSt");
+
+                    b.Property<decimal>("AliquotaIpi");
+
+                    b.Property<decimal>("AliquotaPis");
+
+                    b.Property<decimal>("BaseCalculoIpi");
+
+                    b.Property<decimal>("BaseII");
+
+                    b.Property<decimal>("BaseIcmsSt");
+
+                    b.Property<decimal>("BasePisCofins");
+
+                    b.Property<string>("Cest")
+                        .HasMaxLength(7);
+
+                    b.Property<string>("Cfop")
+                        .IsRequired()
+                        .HasMaxLength(4);
+
+                    b.Property<string>("CodigoBarra")
+                        .HasMaxLength(14);
+
+                    b.Property<decimal>("CreditoIcmsAproveitado");
+
+                    b.Property<string>("CstIcms")
+                        .IsRequired()
+                        .HasMaxLength(3);
+
+                    b.Property<int>("CstPisCofins")
+                        .HasMaxLength(2);
+
+                    b.Property<DateTime?>("DataFabricacao");
+
+                    b.Property<DateTime?>("DataValidade");
+
+                    b.Property<decimal>("Desconto");
+
+                    b.Property<string>("Descricao")
+                        .HasMaxLength(500);
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<decimal>("Frete");
+
+                    b.Property<decimal>("IvaSt");
+
+                    b.Property<string>("Lote")
+                        .HasMaxLength(60);
+
+                    b.Property<string>("Ncm")
+                        .IsRequired()
+                        .HasMaxLength(8);
+
+                    b.Property<int>("OrigemMercadoria");
+
+                    b.Property<decimal>("Outros");
+
+                    b.Property<decimal>("Preco");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.Property<decimal>("ReducaoBaseCalculoIcms");
+
+                    b.Property<int>("Sequencia");
+
+                    b.Property<decimal>("TotalBruto");
+
+                    b.Property<decimal>("TotalCofins");
+
+                    b.Property<decimal>("TotalFCP");
+
+                    b.Property<decimal>("TotalII");
+
+                    b.Property<decimal>("TotalIcmsIss");
+
+                    b.Property<decimal>("TotalIcmsSt");
+
+                    b.Property<decimal>("TotalIpi");
+
+                    b.Property<decimal>("TotalLiquido");
+
+                    b.Property<decimal>("TotalPis");
+
+                    b.Property<decimal>("TributosEstadual");
+
+                    b.Property<decimal>("TributosFederal");
+
+                    b.Property<decimal>("TributosMunicipal");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.ToTable("FiscalProduto");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalReferenciaCupom", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<int>("Coo");
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.Property<int>("NumeroEcf");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.ToTable("FiscalReferenciaCupom");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalReferenciaNFe", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("ChaveAcesso")
+                        .IsRequired()
+                        .HasMaxLength(44);
+
+                    b.Property<Guid>("FiscalId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FiscalId");
+
+                    b.ToTable("FiscalReferenciaNFe");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalUrl", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<int>("Ambiente");
+
+                    b.Property<int>("FormaEnvio");
+
+                    b.Property<string>("Modelo")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<string>("Uf")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<string>("UrlDanfe")
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeAutorizacao")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeConsulta")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeInutilizacao")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeRecepcaoEvento")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeRetAutorizacao")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlNfeStatusServico")
+                        .IsRequired()
+                        .HasMaxLength(600);
+
+                    b.Property<string>("UrlQrcode")
+                        .HasMaxLength(600);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("FiscalUrl");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.IBPTax", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("Chave")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.Property<DateTime>("DataValidade");
+
+                    b.Property<string>("Fonte")
+                        .IsRequired()
+                        .HasMaxLength(60);
+
+                    b.Property<string>("Uf")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<string>("Versao")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("IBPTax");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.IBPTaxNcm", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<decimal>("AliquotaEstadual");
+
+                    b.Property<decimal>("AliquotaFederalImportado");
+
+                    b.Property<decimal>("AliquotaFederalNacional");
+
+                    b.Property<decimal>("AliquotaMunicipal");
+
+                    b.Property<Guid>("IBPTaxId");
+
+                    b.Property<string>("NCM")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("IBPTaxId");
+
+                    b.ToTable("IBPTaxNcm");
+                });
+
+            // Lmc no longer carries a stock figure of its own. Stock per tank for an Lmc lives in
+            // LmcTanqueEstoque rows keyed by LmcId and TanqueId, with EstoqueInicial and
+            // EstoqueFinal.
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.Lmc", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<DateTime>("DataMovimento");
+
+                    b.Property<bool>("Fechamento");
+
+                    b.Property<int>("Folha");
+
+                    b.Property<bool>("Inicial");
+
+                    b.Property<Guid>("LmcLivroId");
+
+                    b.Property<string>("Observacao")
+                        .HasMaxLength(100);
+
+                    b.Property<decimal>("PrecoPrazo");
+
+                    b.Property<decimal>("PrecoVista");
+
+                    b.Property<decimal>("TotalVenda");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LmcLivroId");
+
+                    b.ToTable("Lmc");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcEntrada", b =>
+                {
+                    b.Property<Guid>("CompraId");
+
+                    b.Property<Guid>("LmcId");
+
+                    // The composite key links a Compra to an Lmc at most once. A purchase can feed
+                    // several Lmc rows, and an Lmc can list several purchases.
+                    b.HasKey("CompraId", "LmcId");
+
+                    b.HasIndex("LmcId");
+
+                    b.ToTable("LmcEntrada");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcLeitura", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("Afericao");
+
+                    b.Property<Guid>("BicoId");
+
+                    b.Property<decimal>("Leitura");
+
+                    b.Property<decimal>("Litros");
+
+                    b.Property<Guid>("LmcId");
+
+                    b.Property<Guid>("TanqueId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("BicoId");
+
+                    b.HasIndex("LmcId");
+
+                    b.HasIndex("TanqueId");
+
+                    b.ToTable("LmcLeitura");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcLivro", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("Capacidade");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<int>("NumeroLivro");
+
+                    b.Property<int>("Periodicidade");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.ToTable("LmcLivro");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcTanqueEstoque", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<decimal>("EstoqueFinal");
+
+                    b.Property<decimal>("EstoqueInicial");
+
+                    b.Property<Guid>("LmcId");
+
+                    b.Property<Guid>("TanqueId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LmcId");
+
+                    b.HasIndex("TanqueId");
+
+                    b.ToTable("LmcTanqueEstoque");
+                });
+
+            // Lancamento is the posting record that many entities reference by LancamentoId,
+            // nearly all with cascade. Removing one removes the business rows posted under it.
+            modelBuilder.Entity("DRAMEREL.Domain.Global.Entities.Lancamento", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<DateTime>("DataLancamento");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<Guid>("UsuarioId");
+
+                    b.HasKey("Id");
+
+                    // DataLancamento is the only indexed column in the model that is not a key or
+                    // foreign key.
+                    b.HasIndex("DataLancamento");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("UsuarioId");
+
+                    b.ToTable("Lancamento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Movimentacao.Entities.MovimentacaoEstoque", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<Guid>("MovimentacaoGrupoId");
+
+                    b.Property<string>("Observacao");
+
+                    b.Property<int>("Operacao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.HasIndex("MovimentacaoGrupoId");
+
+                    b.ToTable("MovimentacaoEstoque");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Movimentacao.Entities.MovimentacaoEstoqueGrupo", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("NomeGrupo")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("MovimentacaoEstoqueGrupo");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.Comanda", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<string>("Identificacao")
+                        .IsRequired()
+                        .HasMaxLength(100);
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("Comanda");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaItem", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("ComandaId");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ComandaId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.ToTable("ComandaItem");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaOperacao", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("ComandaId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<int>("Operacao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ComandaId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("ComandaOperacao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaOperacaoItem", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("ComandaOperacaoId");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ComandaOperacaoId");
+
+                    b.HasIndex("ProdutoId");
+
+                    // The table name is ComandaOperacaItem, spelled differently from the entity
+                    // ComandaOperacaoItem. Raw SQL must use the table's spelling.
+                    b.ToTable("ComandaOperacaItem");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.Venda", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("ClienteId");
+
+                    b.Property<string>("Cupom")
+                        .HasMaxLength(10);
+
+                    b.Property<Guid?>("FinanceiroId");
+
+                    b.Property<Guid>("FuncionarioId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<decimal>("TotalDesconto");
+
+                    b.Property<decimal>("TotalLiquido");
+
+                    b.Property<decimal>("TotalProdutos");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ClienteId");
+
+                    b.HasIndex("FinanceiroId");
+
+                    b.HasIndex("FuncionarioId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("Venda");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaItem", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    // The database default equals the CLR default of 0m. The value stored on
+                    // insert is 0 whether EF writes it or leaves it to the database.
+                    b.Property<decimal>("AliquotaIcms")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(0m);
+
+                    b.Property<Guid?>("FuncionarioId");
+
+                    b.Property<string>("PisCofinsCst")
+                        .IsRequired()
+                        .HasMaxLength(2);
+
+                    b.Property<decimal>("Preco");
+
+                    b.Property<Guid>("ProdutoId");
+
+                    b.Property<decimal>("Quantidade");
+
+                    b.Property<decimal>("TotalBruto");
+
+                    b.Property<decimal>("TotalDesconto");
+
+                    b.Property<decimal>("TotalLiquido");
+
+                    // On insert, a Tributo of 0 is stored as 1, by the same database-default rule.
+                    b.Property<int>("Tributo")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(1);
+
+                    b.Property<Guid>("VendaId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FuncionarioId");
+
+                    b.HasIndex("ProdutoId");
+
+                    b.HasIndex("VendaId");
+
+                    b.ToTable("VendaItem");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaItemAbastecimento", b =>
+                {
+                    // Keyed by VendaItemId, so a sale item links to at most one FilaAbastecimento.
+                    // The link at FilaAbastecimentoId is one-to-many, so one fill can back several
+                    // sale items.
+                    b.Property<Guid>("VendaItemId");
+
+                    b.Property<Guid>("FilaAbastecimentoId");
+
+                    b.HasKey("VendaItemId");
+
+                    b.HasIndex("FilaAbastecimentoId");
+
+                    b.ToTable("VendaItemAbastecimento");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaVeiculo", b =>
+                {
+                    // Keyed by VendaId, so a sale records at most one vehicle.
+                    b.Property<Guid>("VendaId");
+
+                    b.Property<string>("Inventario");
+
+                    // Km is a long, stored as bigint.
+                    b.Property<long>("Km");
+
+                    b.Property<string>("Motorista")
+                        .HasMaxLength(100);
+
+                    b.HasKey("VendaId");
+
+                    b.ToTable("VendaVeiculo");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.Adquirente", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<Guid>("FornecedorId");
+
+                    b.Property<string>("Identificacao")
+                        .HasMaxLength(150);
+
+                    b.Property<string>("NomeRede")
+                        .HasMaxLength(150);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("FornecedorId");
+
+                    b.ToTable("Adquirente");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteBandeira", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<Guid>("AdquirenteId");
+
+                    b.Property<byte>("CartaoBandeiraId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("AdquirenteId");
+
+                    b.HasIndex("CartaoBandeiraId");
+
+                    b.ToTable("AdquirenteBandeira");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteBandeiraPlano", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<Guid>("AdquirenteBandeiraId");
+
+                    b.Property<decimal>("Comissao");
+
+                    b.Property<byte>("Parcelas");
+
+                    b.Property<int>("TipoCartao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("AdquirenteBandeiraId");
+
+                    b.ToTable("AdquirenteBandeiraPlano");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteMeio", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("AdquirenteId");
+
+                    // False is the CLR default, so a new AdquirenteMeio saved with Ativo false is
+                    // stored as active.
+                    b.Property<bool>("Ativo")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(true);
+
+                    b.Property<string>("Descricao")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.Property<string>("NumeroSerie")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.Property<int>("TipoIntegracao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("AdquirenteId");
+
+                    b.ToTable("AdquirenteMeio");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.CartaoBandeira", b =>
+                {
+                    // A byte key with no generation, so card brand ids are assigned by the
+                    // application, from 0 to 255. Every CartaoBandeiraId is a byte to match.
+                    b.Property<byte>("Id");
+
+                    b.Property<int>("CodigoBandeiraNota");
+
+                    b.Property<string>("CodigoConciliador")
+                        .HasMaxLength(3);
+
+                    b.Property<string>("NomeBandeira")
+                        .IsRequired()
+                        .HasMaxLength(50);
+
+                    b.HasKey("Id");
+
+                    b.ToTable("CartaoBandeira");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.ContaGrupo", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    // A new ContaGrupo saved with Ativo false is stored as true. Only an update
+                    // can set it false.
+                    b.Property<bool>("Ativo")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(true);
+
+                    b.Property<string>("ContaContabil")
+                        .HasMaxLength(150);
+
+                    b.Property<Guid?>("ContaGrupoPaiId");
+
+                    b.Property<int>("Nivel");
+
+                    b.Property<string>("NomeGrupo")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.Property<int>("Ordem");
+
+                    b.Property<int>("TipoContabil");
+
+                    b.Property<int>("TipoGrupo");
+
+                    b.Property<string>("TipoOperacao")
+                        .IsRequired()
+                        .HasMaxLength(1);
+
+                    b.Property<bool>("VisualizaMovimento");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ContaGrupoPaiId");
+
+                    b.ToTable("ContaGrupo");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.Financeiro", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<int>("Conta");
+
+                    b.Property<DateTime>("DataLancamento");
+
+                    b.Property<string>("Documento")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    // The default matches the CLR default of false, so inserts store false unless
+                    // true is set.
+                    b.Property<bool>("Eliminado")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(false);
+
+                    b.Property<byte>("EmpresaId");
+
+                    b.Property<string>("Historico")
+                        .IsRequired()
+                        .HasMaxLength(200);
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<Guid>("PessoaId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("EmpresaId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.HasIndex("PessoaId");
+
+                    b.ToTable("Financeiro");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<int>("ContaEspecie");
+
+                    b.Property<Guid>("ContaGrupoId");
+
+                    b.Property<byte>("ContaId");
+
+                    b.Property<DateTime>("DataVencimento");
+
+                    b.Property<Guid>("FinanceiroId");
+
+                    b.Property<string>("Numero")
+                        .IsRequired()
+                        .HasMaxLength(5);
+
+                    b.Property<decimal>("Saldo");
+
+                    b.Property<decimal>("Valor");
+
+                    // On insert, a ValorEspecie of 0 is stored as 1.
+                    b.Property<int>("ValorEspecie")
+                        .ValueGeneratedOnAdd()
+                        .HasDefaultValue(1);
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ContaGrupoId");
+
+                    b.HasIndex("FinanceiroId");
+
+                    b.ToTable("FinanceiroValor");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorAlteracao", b =>
+                {
+                    // Keyed by LancamentoId, so one Lancamento records one value change. A
+                    // FinanceiroValor gathers many changes, each under a different Lancamento.
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<decimal>("ValorAnterior");
+
+                    b.Property<decimal>("ValorAtual");
+
+                    b.HasKey("LancamentoId");
+
+                    b.HasIndex("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorAlteracao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCartao", b =>
+                {
+                    b.Property<Guid>("Id")
+                        .ValueGeneratedOnAdd();
+
+                    b.Property<Guid>("AdquirenteMeioId");
+
+                    b.Property<byte>("CartaoBandeiraId");
+
+                    b.Property<string>("CodigoAutorizacao")
+                        .IsRequired()
+                        .HasMaxLength(15);
+
+                    b.Property<DateTime>("DataTransacao");
+
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<string>("IdFila")
+                        .IsRequired()
+                        .HasMaxLength(50);
+
+                    b.Property<string>("Nsu")
+                        .IsRequired()
+                        .HasMaxLength(15);
+
+                    b.Property<byte>("Ordem");
+
+                    b.Property<string>("Parcela")
+                        .IsRequired()
+                        .HasMaxLength(5);
+
+                    b.Property<bool>("Tef");
+
+                    b.Property<int>("TipoCartao");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("AdquirenteMeioId");
+
+                    b.HasIndex("CartaoBandeiraId");
+
+                    b.HasIndex("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorCartao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCheque", b =>
+                {
+                    // Keyed by FinanceiroValorId, so a FinanceiroValor has at most one cheque row.
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<string>("Banco")
+                        .IsRequired()
+                        .HasMaxLength(3);
+
+                    b.Property<Guid>("CaixaAberturaId");
+
+                    b.Property<bool>("Devolvido");
+
+                    b.Property<string>("Emitente")
+                        .IsRequired()
+                        .HasMaxLength(150);
+
+                    b.Property<string>("Numero")
+                        .IsRequired()
+                        .HasMaxLength(10);
+
+                    b.Property<int>("Status");
+
+                    b.HasKey("FinanceiroValorId");
+
+                    b.HasIndex("CaixaAberturaId");
+
+                    b.ToTable("FinanceiroValorCheque");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorChequeTransferencia", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("FinanceiroValorChequeId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("FinanceiroValorChequeId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("FinanceiroValorChequeTransferencia");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorDuplicata", b =>
+                {
+                    // The only column is the key, so a row just marks its FinanceiroValor as a
+                    // duplicata, at most once per value.
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.HasKey("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorDuplicata");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorFluxo", b =>
+                {
+                    b.Property<Guid>("Id");
+
+                    b.Property<Guid>("ContaGrupoId");
+
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<Guid>("LancamentoId");
+
+                    b.Property<decimal>("Valor");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("ContaGrupoId");
+
+                    b.HasIndex("FinanceiroValorId");
+
+                    b.HasIndex("LancamentoId");
+
+                    b.ToTable("FinanceiroValorFluxo");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorHistorico", b =>
+                {
+                    // Keyed by FinanceiroValorId, so each value holds a single DataOperacao and
+                    // Valor pair, not a list of entries.
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<DateTime>("DataOperacao");
+
+                    b.Property<decimal>("Valor");
+
+                    b.HasKey("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorHistorico");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorJuro", b =>
+                {
+                    // Keyed by FinanceiroValorId, so a value holds a single DataJuro.
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<DateTime>("DataJuro");
+
+                    b.HasKey("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorJuro");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorObservacao", b =>
+                {
+                    // Keyed by FinanceiroValorId, so a value has at most one observation, up to
+                    // 500 characters.
+                    b.Property<Guid>("FinanceiroValorId");
+
+                    b.Property<string>("Observacao")
+                        .IsRequired()
+                        .HasMaxLength(500);
+
+                    b.HasKey("FinanceiroValorId");
+
+                    b.ToTable("FinanceiroValorObservacao");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.BackupArquivo.Entities.BackupArquivoXml", b =>
+                {
+                    // Deleting an Empresa deletes its XML backups.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("BackupArquivoXmls")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Cliente", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Clientes")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Empresa", b =>
+                {
+                    // Deleting the Pessoa behind an Empresa deletes the company, and with it every
+                    // row tied to its EmpresaId through a cascading link: Lancamentos, Compras,
+                    // Fiscais, CaixaAberturas, LmcLivros and the rest.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Empresas")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // ServidorEmail is owned by Empresa and stored in the Empresa table itself.
+                    // Its key EmpresaId is the company's Id, so each company has at most one
+                    // e-mail configuration, held in the same row. Without HasColumnName, these
+                    // columns carry the navigation name as a prefix, as in ServidorEmail_Email.
+                    b.OwnsOne("DRAMEREL.Domain.Core.ValueObjects.ConfiguracaoServidorEmail", "ServidorEmail", b1 =>
+                        {
+                            b1.Property<byte>("EmpresaId");
+
+                            b1.Property<string>("Email")
+                                .HasMaxLength(150);
+
+                            b1.Property<int>("Porta");
+
+                            b1.Property<bool>("RequerConexaoSeguraSslTls");
+
+                            b1.Property<string>("Senha")
+                                .HasMaxLength(150);
+
+                            b1.Property<string>("ServidorSmtp")
+                                .HasMaxLength(150);
+
+                            b1.Property<string>("Usuario")
+                                .HasMaxLength(150);
+
+                            b1.HasKey("EmpresaId");
+
+                            b1.ToTable("Empresa");
+
+                            // The owner link cascades, so the e-mail settings go away with the
+                            // company. Both live in one row, so this is the same delete.
+                            b1.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa")
+                                .WithOne("ServidorEmail")
+                                .HasForeignKey("DRAMEREL.Domain.Core.ValueObjects.ConfiguracaoServidorEmail", "EmpresaId")
+                                .OnDelete(DeleteBehavior.Cascade);
+                        });
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Fornecedor", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Fornecedores")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Funcionario", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Funcionarios")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Pessoa", b =>
+                {
+                    // Deleting a Cidade deletes its Pessoas. Through them the delete reaches the
+                    // linked Clientes, Empresas, Fornecedores, Funcionarios, Compras, Fiscais and
+                    // Financeiros, each with its own cascades.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Cidade", "Cidade")
+                        .WithMany("Pessoas")
+                        .HasForeignKey("CidadeId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // CpfCnpj is owned by Pessoa and stored in the Pessoa table. HasColumnName
+                    // makes its column plain Documento rather than CpfCnpj_Documento. The
+                    // 14-character limit holds a CNPJ's 14 digits without punctuation, and an
+                    // 11-digit CPF fits too.
+                    b.OwnsOne("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "CpfCnpj", b1 =>
+                        {
+                            b1.Property<Guid>("PessoaId");
+
+                            b1.Property<string>("Documento")
+                                .HasColumnName("Documento")
+                                .HasMaxLength(14);
+
+                            b1.HasKey("PessoaId");
+
+                            b1.ToTable("Pessoa");
+
+                            b1.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa")
+                                .WithOne("CpfCnpj")
+                                .HasForeignKey("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "PessoaId")
+                                .OnDelete(DeleteBehavior.Cascade);
+                        });
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Produto", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Fornecedor", "Fornecedor")
+                        .WithMany("Produtos")
+                        .HasForeignKey("FornecedorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.ProdutoGrupo", "ProdutoGrupo")
+                        .WithMany("Produtos")
+                        .HasForeignKey("ProdutoGrupoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.ProdutoMarca", "ProdutoMarca")
+                        .WithMany("Produtos")
+                        .HasForeignKey("ProdutoMarcaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Deleting a Unidade deletes every Produto that uses it. That in turn removes
+                    // the stock, purchase item, fiscal item, sale item, comanda, tank and LMC book
+                    // rows tied to those products.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Unidade", "Unidade")
+                        .WithMany("Produtos")
+                        .HasForeignKey("UnidadeId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.ProdutoEstoque", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Estoques")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("Estoques")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Cadastros.Entities.Usuario", b =>
+                {
+                    // Deleting a Funcionario deletes their Usuarios, and through 2834 every
+                    // Lancamento those users posted.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Funcionario", "Funcionario")
+                        .WithMany("Usuarios")
+                        .HasForeignKey("FuncionarioId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaAbertura", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("CaixaAberturas")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Funcionario", "Funcionario")
+                        .WithMany("CaixaAberturas")
+                        .HasForeignKey("FuncionarioId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("CaixaAberturas")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamento", b =>
+                {
+                    // The closing's key is also its foreign key to the opening, so deleting an
+                    // opening deletes its closing and, through 2446, the closing's readings.
+                    b.HasOne("DRAMEREL.Domain.CaixaDiario.Entities.CaixaAbertura", "CaixaAbertura")
+                        .WithOne("CaixaFechamento")
+                        .HasForeignKey("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamento", "CaixaAberturaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // WithMany() with no name means Lancamento has no collection for closings,
+                    // unlike CaixaAberturas.
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany()
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamentoLeitura", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Bico", "Bico")
+                        .WithMany("CaixaFechamentoLeituras")
+                        .HasForeignKey("BicoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFechamento", "CaixaFechamento")
+                        .WithMany("CaixaFechamentoLeituras")
+                        .HasForeignKey("CaixaFechamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFinanceiro", b =>
+                {
+                    // Deleting a till opening deletes its CaixaFinanceiro links. Deleting a
+                    // Financeiro through 2459 removes its single link.
+                    b.HasOne("DRAMEREL.Domain.CaixaDiario.Entities.CaixaAbertura", "CaixaAbertura")
+                        .WithMany("CaixaFinanceiros")
+                        .HasForeignKey("CaixaAberturaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Financeiro", "Financeiro")
+                        .WithOne("CaixaFinanceiro")
+                        .HasForeignKey("DRAMEREL.Domain.CaixaDiario.Entities.CaixaFinanceiro", "FinanceiroId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Afericao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.FilaAbastecimento", "FilaAbastecimento")
+                        .WithMany("Afericoes")
+                        .HasForeignKey("FilaAbastecimentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Afericoes")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Bico", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Bomba", "Bomba")
+                        .WithMany("Bicos")
+                        .HasForeignKey("BombaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Bomba", b =>
+                {
+                    // Deleting a Tanque deletes its pumps and, through 2480, their nozzles. The
+                    // nozzles take with them their fills, till readings and LMC readings. The
+                    // tank's own daily readings, purchase allocations and LmcTanqueEstoque rows go
+                    // as well.
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Tanque", "Tanque")
+                        .WithMany("Bombas")
+                        .HasForeignKey("TanqueId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.FilaAbastecimento", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Bico", "Bico")
+                        .WithMany("FilaAbastecimentos")
+                        .HasForeignKey("BicoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("FilaAbastecimentos")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // FuncionarioId is nullable and this optional link declares no OnDelete. EF
+                    // sets the key to null only on fills it has loaded, and deleting a Funcionario
+                    // never removes fills through this link.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Funcionario", "Funcionario")
+                        .WithMany("FilaAbastecimentos")
+                        .HasForeignKey("FuncionarioId");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.Tanque", b =>
+                {
+                    // WithMany() with no name means Empresa has no Tanques collection, and Produto
+                    // has none either at 2518. Tank queries have to start from Tanque.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany()
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany()
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Combustivel.Entities.TanqueLeituraDiaria", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Tanque", "Tanque")
+                        .WithMany("TanqueLeituraDiarias")
+                        .HasForeignKey("TanqueId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Configuracao.Entities.Estacao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Estacoes")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.Compra", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Compras")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Compras")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Compras")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProduto", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleCompra.Entities.Compra", "Compra")
+                        .WithMany("CompraProdutos")
+                        .HasForeignKey("CompraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.FiscalNatureza", "FiscalNatureza")
+                        .WithMany("CompraProdutos")
+                        .HasForeignKey("FiscalNaturezaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("CompraProdutos")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProdutoFornecedorCodigo", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Fornecedor", "Fornecedor")
+                        .WithMany("CompraProdutoFornecedorCodigos")
+                        .HasForeignKey("FornecedorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("CompraProdutoFornecedorCodigos")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraProdutoTanque", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleCompra.Entities.CompraProduto", "CompraProduto")
+                        .WithMany("Tanques")
+                        .HasForeignKey("CompraProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Tanque", "Tanque")
+                        .WithMany("CompraProdutoTanques")
+                        .HasForeignKey("TanqueId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleCompra.Entities.CompraTransporte", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleCompra.Entities.Compra", "Compra")
+                        .WithOne("CompraTransporte")
+                        .HasForeignKey("DRAMEREL.Domain.ControleCompra.Entities.CompraTransporte", "CompraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", b =>
+                {
+                    // This optional link runs from Fiscal to FiscalPedido, while 2714 runs from
+                    // FiscalPedido back to Fiscal. Only the FiscalPedido-to-Fiscal direction
+                    // cascades.
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPedido", "DocumentoFiscalPedido")
+                        .WithMany()
+                        .HasForeignKey("DocumentoFiscalPedidoId");
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Fiscais")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.FiscalNatureza", "FiscalNatureza")
+                        .WithMany("Fiscais")
+                        .HasForeignKey("FiscalNaturezaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Fiscais")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Fiscais")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // The Cpf owned by Fiscal is stored in the Fiscal table under the plain column
+                    // name Documento, limited to 14 characters. It is keyed by the document's own
+                    // Id.
+                    b.OwnsOne("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "Cpf", b1 =>
+                        {
+                            b1.Property<Guid>("FiscalId");
+
+                            b1.Property<string>("Documento")
+                                .HasColumnName("Documento")
+                                .HasMaxLength(14);
+
+                            b1.HasKey("FiscalId");
+
+                            b1.ToTable("Fiscal");
+
+                            b1.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal")
+                                .WithOne("Cpf")
+                                .HasForeignKey("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "FiscalId")
+                                .OnDelete(DeleteBehavior.Cascade);
+                        });
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalChaveAcesso", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("FiscalChavesAcesso")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalEvento", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("FiscalEventos")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("FiscalEventos")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalInutilizacao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("FiscalInutilizacoes")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalNatureza", b =>
+                {
+                    // A nature may have no stock movement group. Deleting a group never removes
+                    // natures through this link.
+                    b.HasOne("DRAMEREL.Domain.Movimentacao.Entities.MovimentacaoEstoqueGrupo", "MovimentacaoEstoqueGrupo")
+                        .WithMany()
+                        .HasForeignKey("MovimentacaoEstoqueGrupoId");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamento", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("Pagamentos")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamentoCartao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Adquirente", "Adquirente")
+                        .WithMany("FiscalPagamentoCartoes")
+                        .HasForeignKey("AdquirenteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamento", "FiscalPagamento")
+                        .WithOne("FiscalPagamentoCartao")
+                        .HasForeignKey("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPagamentoCartao", "FiscalPagamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalPedido", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("FiscalPedidos")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.Venda", "Venda")
+                        .WithMany("FiscalPedidos")
+                        .HasForeignKey("VendaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalProduto", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("Produtos")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("FiscalProdutos")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalReferenciaCupom", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("ReferenciasCupom")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.FiscalReferenciaNFe", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.Fiscal", "Fiscal")
+                        .WithMany("ReferenciasNFe")
+                        .HasForeignKey("FiscalId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleFiscal.Entities.IBPTaxNcm", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleFiscal.Entities.IBPTax", "IBPTax")
+                        .WithMany("IBPTaxNcms")
+                        .HasForeignKey("IBPTaxId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.Lmc", b =>
+                {
+                    // Deleting an LmcLivro deletes its Lmc rows and with them their LmcEntrada,
+                    // LmcLeitura and LmcTanqueEstoque rows. The Compra rows referenced by
+                    // LmcEntrada remain.
+                    b.HasOne("DRAMEREL.Domain.ControleLmc.Entities.LmcLivro", "Livro")
+                        .WithMany("Lmcs")
+                        .HasForeignKey("LmcLivroId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcEntrada", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleCompra.Entities.Compra", "Compra")
+                        .WithMany("LmcEntradas")
+                        .HasForeignKey("CompraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Deleting an Lmc deletes its purchase links, and deleting a Compra at 2772
+                    // does the same from the other side.
+                    b.HasOne("DRAMEREL.Domain.ControleLmc.Entities.Lmc", "Lmc")
+                        .WithMany("Entradas")
+                        .HasForeignKey("LmcId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcLeitura", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Bico", "Bico")
+                        .WithMany("LmcLeituras")
+                        .HasForeignKey("BicoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.ControleLmc.Entities.Lmc", "Lmc")
+                        .WithMany("Leituras")
+                        .HasForeignKey("LmcId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Tanque", "Tanque")
+                        .WithMany("LmcLeituras")
+                        .HasForeignKey("TanqueId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcLivro", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("LmcLivros")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("LmcLivros")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            // An LmcTanqueEstoque row is removed when either its Lmc or its Tanque is deleted.
+            modelBuilder.Entity("DRAMEREL.Domain.ControleLmc.Entities.LmcTanqueEstoque", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.ControleLmc.Entities.Lmc", "Lmc")
+                        .WithMany("EstoqueTanques")
+                        .HasForeignKey("LmcId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.Tanque", "Tanque")
+                        .WithMany("LmcTanqueEstoques")
+                        .HasForeignKey("TanqueId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Global.Entities.Lancamento", b =>
+                {
+                    // Deleting an Empresa removes its Lancamentos here as well as through the rows
+                    // that point at both.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Lancamentos")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // Deleting a Usuario deletes their Lancamentos. That cascades on to the
+                    // CaixaAberturas, Compras, Fiscais, Vendas, Financeiros, Comandas and other
+                    // rows that reference those entries.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Usuario", "Usuario")
+                        .WithMany("Lancamentos")
+                        .HasForeignKey("UsuarioId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Movimentacao.Entities.MovimentacaoEstoque", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany()
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Movimentacao.Entities.MovimentacaoEstoqueGrupo", "MovimentacaoGrupo")
+                        .WithMany("Movimentacoes")
+                        .HasForeignKey("MovimentacaoGrupoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.Comanda", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Comandas")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaItem", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.Comanda", "Comanda")
+                        .WithMany("ComandaItens")
+                        .HasForeignKey("ComandaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("ComandaItens")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaOperacao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.Comanda", "Comanda")
+                        .WithMany("ComandaOperacoes")
+                        .HasForeignKey("ComandaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("ComandaOperacoes")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.ComandaOperacaoItem", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.ComandaOperacao", "ComandaOperacao")
+                        .WithMany("Itens")
+                        .HasForeignKey("ComandaOperacaoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("ComandaOperacaoItens")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.Venda", b =>
+                {
+                    // WithMany() means Cliente has no Vendas collection, while deleting a Cliente
+                    // still deletes its sales.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Cliente", "Cliente")
+                        .WithMany()
+                        .HasForeignKey("ClienteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // FinanceiroId is optional, so a sale may exist without a Financeiro.
+                    // WithMany() lets several sales point at the same one.
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Financeiro", "Financeiro")
+                        .WithMany()
+                        .HasForeignKey("FinanceiroId");
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Funcionario", "Funcionario")
+                        .WithMany("Vendas")
+                        .HasForeignKey("FuncionarioId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Vendas")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaItem", b =>
+                {
+                    // FuncionarioId is optional on sale items, with no cascade from Funcionario.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Funcionario", "Funcionario")
+                        .WithMany("VendaItens")
+                        .HasForeignKey("FuncionarioId");
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Produto", "Produto")
+                        .WithMany("VendaItens")
+                        .HasForeignKey("ProdutoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.Venda", "Venda")
+                        .WithMany("VendaItens")
+                        .HasForeignKey("VendaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaItemAbastecimento", b =>
+                {
+                    // Deleting a fill deletes the VendaItemAbastecimento rows pointing at it. The
+                    // sale items themselves remain.
+                    b.HasOne("DRAMEREL.Domain.Combustivel.Entities.FilaAbastecimento", "FilaAbastecimento")
+                        .WithMany("VendaItemAbastecimentos")
+                        .HasForeignKey("FilaAbastecimentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.VendaItem", "VendaItem")
+                        .WithOne("VendaItemAbastecimento")
+                        .HasForeignKey("DRAMEREL.Domain.Pedido.Entities.VendaItemAbastecimento", "VendaItemId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Pedido.Entities.VendaVeiculo", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Pedido.Entities.Venda", "Venda")
+                        .WithOne("Veiculo")
+                        .HasForeignKey("DRAMEREL.Domain.Pedido.Entities.VendaVeiculo", "VendaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.Adquirente", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany("Adquirentes")
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Fornecedor", "Fornecedor")
+                        .WithMany("Adquirentes")
+                        .HasForeignKey("FornecedorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteBandeira", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Adquirente", "Adquirente")
+                        .WithMany("Bandeiras")
+                        .HasForeignKey("AdquirenteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.CartaoBandeira", "CartaoBandeira")
+                        .WithMany("AdquirenteBandeiras")
+                        .HasForeignKey("CartaoBandeiraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteBandeiraPlano", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.AdquirenteBandeira", "AdquirenteBandeira")
+                        .WithMany("Planos")
+                        .HasForeignKey("AdquirenteBandeiraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.AdquirenteMeio", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Adquirente", "Adquirente")
+                        .WithMany("MeiosPagamento")
+                        .HasForeignKey("AdquirenteId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.ContaGrupo", b =>
+                {
+                    // Root groups have a null ContaGrupoPaiId. With no cascade here, deleting a
+                    // parent never removes its child groups through this link.
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.ContaGrupo", "ContaGrupoPai")
+                        .WithMany("ContaGrupoFilhos")
+                        .HasForeignKey("ContaGrupoPaiId");
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.Financeiro", b =>
+                {
+                    // Empresa has no Financeiros collection, but deleting a company still deletes
+                    // its Financeiro rows.
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Empresa", "Empresa")
+                        .WithMany()
+                        .HasForeignKey("EmpresaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("Financeiros")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Cadastros.Entities.Pessoa", "Pessoa")
+                        .WithMany("Financeiros")
+                        .HasForeignKey("PessoaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.ContaGrupo", "ContaGrupo")
+                        .WithMany("FinanceiroValores")
+                        .HasForeignKey("ContaGrupoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.Financeiro", "Financeiro")
+                        .WithMany("FinanceiroValores")
+                        .HasForeignKey("FinanceiroId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorAlteracao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithMany("FinanceiroValorAlteracoes")
+                        .HasForeignKey("FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("FinanceiroValorAlteracoes")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCartao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.AdquirenteMeio", "AdquirenteMeio")
+                        .WithMany("FinanceiroValorCartoes")
+                        .HasForeignKey("AdquirenteMeioId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.CartaoBandeira", "CartaoBandeira")
+                        .WithMany("FinanceiroValorCartoes")
+                        .HasForeignKey("CartaoBandeiraId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithMany("FinanceiroValorCartoes")
+                        .HasForeignKey("FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCheque", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.CaixaDiario.Entities.CaixaAbertura", "CaixaAbertura")
+                        .WithMany("FinanceiroValorCheques")
+                        .HasForeignKey("CaixaAberturaId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithOne("FinanceiroValorCheque")
+                        .HasForeignKey("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCheque", "FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    // The owned key FinanceiroValorChequeFinanceiroValorId is the cheque's
+                    // FinanceiroValorId seen from the owned type. One FinanceiroValorCheque row
+                    // carries both the cheque and its Documento column.
+                    b.OwnsOne("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "Cpf", b1 =>
+                        {
+                            b1.Property<Guid>("FinanceiroValorChequeFinanceiroValorId");
+
+                            b1.Property<string>("Documento")
+                                .HasColumnName("Documento")
+                                .HasMaxLength(14);
+
+                            b1.HasKey("FinanceiroValorChequeFinanceiroValorId");
+
+                            b1.ToTable("FinanceiroValorCheque");
+
+                            b1.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCheque")
+                                .WithOne("Cpf")
+                                .HasForeignKey("DRAMEREL.Domain.Cadastros.ValueObject.CPFCNPJ", "FinanceiroValorChequeFinanceiroValorId")
+                                .OnDelete(DeleteBehavior.Cascade);
+                        });
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorChequeTransferencia", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValorCheque", "FinanceiroValorCheque")
+                        .WithMany("FinanceiroValorChequeTransferencias")
+                        .HasForeignKey("FinanceiroValorChequeId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("FinanceiroValorChequeTransferencias")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorDuplicata", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithOne("FinanceiroValorDuplicata")
+                        .HasForeignKey("DRAMEREL.Domain.Valores.Entities.FinanceiroValorDuplicata", "FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorFluxo", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.ContaGrupo", "ContaGrupo")
+                        .WithMany("FinanceiroValorFluxos")
+                        .HasForeignKey("ContaGrupoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithMany("FinanceiroValorFluxos")
+                        .HasForeignKey("FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+
+                    b.HasOne("DRAMEREL.Domain.Global.Entities.Lancamento", "Lancamento")
+                        .WithMany("FinanceiroValorFluxos")
+                        .HasForeignKey("LancamentoId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorHistorico", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithOne("FinanceiroValorHistorico")
+                        .HasForeignKey("DRAMEREL.Domain.Valores.Entities.FinanceiroValorHistorico", "FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorJuro", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithOne("FinanceiroValorJuro")
+                        .HasForeignKey("DRAMEREL.Domain.Valores.Entities.FinanceiroValorJuro", "FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+
+            modelBuilder.Entity("DRAMEREL.Domain.Valores.Entities.FinanceiroValorObservacao", b =>
+                {
+                    b.HasOne("DRAMEREL.Domain.Valores.Entities.FinanceiroValor", "FinanceiroValor")
+                        .WithOne("Observacao")
+                        .HasForeignKey("DRAMEREL.Domain.Valores.Entities.FinanceiroValorObservacao", "FinanceiroValorId")
+                        .OnDelete(DeleteBehavior.Cascade);
+                });
+        }
+    }
+}
