@@ -6,7 +6,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Numeric values are explicit and start at 1, so a stored zero matches no member.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum EProdutoHistoricoTipo
 {
     [Description("VENDA")]

@@ -6,7 +6,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Explicit values keep stored codes stable when members are reordered or added.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum ERegimeTributario
 {
     [Description("SIMPLES NACIONAL")]

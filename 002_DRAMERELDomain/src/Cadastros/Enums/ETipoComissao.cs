@@ -5,7 +5,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Unlike most enums here, this one starts at 0, so a default value reads as Percentual.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum ETipoComissao
 {
     Percentual = 0,

@@ -6,7 +6,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Only values 1 and 2 exist; a stored zero maps to no member.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum ETipoEmpresa
 {
     [Description("POSTO / CONVENIÊNCIA")]

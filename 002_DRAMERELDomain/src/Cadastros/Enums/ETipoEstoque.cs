@@ -6,7 +6,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Description text carries its own number prefix, which matches the member value.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum ETipoEstoque
 {
     [Description("1 - TODOS")]

@@ -6,7 +6,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums;
 /// <summary>
 /// Identifies which price field changed; values start at 1.
 /// </summary>
-[ExcludeFromCodeCoverage]
 public enum ETipoPrecoAlterado
 {
     [Description("COMPRA")]

@@ -5,7 +5,6 @@ namespace DRAMEREL.Domain.Cadastros.Enums
     /// <summary>
     /// Starts at 0, so an unset value falls back to Antiga.
     /// </summary>
-    [ExcludeFromCodeCoverage]
     public enum ETipoTelaVenda
     {
         Antiga = 0,

@@ -1,0 +1,7 @@
+namespace DRAMEREL.Domain.Core.Events
+{
+    public interface IHandler<in T> where T : Message
+    {
+        void Handle(T message);
+    }
+}
