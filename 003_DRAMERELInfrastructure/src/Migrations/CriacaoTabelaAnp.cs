@@ -2,7 +2,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
-using DRAMEREL.Domain.Cadastros.Entities.Anp;
+using static DRAMEREL.Domain.Cadastros.Entities.Anp;
 
 #nullable disable
 

@@ -4,6 +4,8 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using DRAMEREL.Domain;
 using DRAMEREL.Domain.DefinicaoAcesso.Entities;
+using DRAMEREL.Domain.Global.Entities;
+using DRAMEREL.Domain.Valores.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 #nullable disable

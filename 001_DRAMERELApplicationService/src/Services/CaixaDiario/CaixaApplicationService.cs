@@ -12,7 +12,7 @@ using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Valores.Commands;
 using DRAMEREL.Domain.Valores.Commands.Caixa;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Entities.Lancamento.Enums;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Domain.Valores.Model;

@@ -25,7 +25,7 @@ using DRAMEREL.Domain.Valores.Commands.ContaCliente;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
 using DRAMEREL.Domain.Valores.Commands.BancoCommands;
 using DRAMEREL.Domain.Valores.Entities;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Domain.Valores.Repositories;
 using DRAMEREL.Domain.VencimentoCartao.Commands;

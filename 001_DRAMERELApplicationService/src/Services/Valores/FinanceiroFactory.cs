@@ -1,7 +1,7 @@
 using Include.Core.Helper;
 using DRAMEREL.ApplicationService.ViewModels.Valores;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Enums;
 
 namespace DRAMEREL.ApplicationService.Services.Valores

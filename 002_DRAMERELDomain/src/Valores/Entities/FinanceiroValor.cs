@@ -1,6 +1,6 @@
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Model;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Enums;
 using System;
 using System.Collections.Generic;

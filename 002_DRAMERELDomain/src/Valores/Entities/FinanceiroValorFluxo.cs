@@ -1,6 +1,6 @@
 using DRAMEREL.Domain.Global.Entities;
 using DRAMEREL.Domain.Model;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using System;
 
 namespace DRAMEREL.Domain.Valores.Entities

@@ -15,7 +15,7 @@ using DRAMEREL.Domain.CaixaDiario.Commands;
 using DRAMEREL.Domain.Valores.Commands.ContaCliente;
 using DRAMEREL.Domain.Valores.Commands.AdquirenteCommands;
 using DRAMEREL.Domain.Core.Commands;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands.Relatorios;
 
 namespace DRAMEREL.Infrastructure.Repositories.Valores

@@ -10,7 +10,7 @@ using DRAMEREL.Domain.Interfaces;
 using DRAMEREL.Domain.Valores.Commands.ChequeCommands;
 using DRAMEREL.Domain.Valores.Commands.ContaCliente;
 using DRAMEREL.Domain.Valores.Entities;
-using DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
 using DRAMEREL.Domain.Valores.Repositories;
 using System;
 using System.Collections.Generic;
