@@ -34,12 +34,12 @@ public class FiscalChaveAcesso : Entity
     /// Overwrites every authorization field at once, so a partial response cannot leave old and new
     /// values mixed.
     /// </summary>
-    public void Atualizar(string chaveAcesso, string protocolo, DateTime dataAutorizacao, string digestValue, string protocoloLote)
+    public void Atualizar(string chaveAcesso, string protocolo, DateTime dataAutorizacao, string digestValue, string loteProtocolo)
     {
         ChaveAcesso = chaveAcesso;
         Protocolo = protocolo;
         DataAutorizacao = dataAutorizacao;
         DigestValue = digestValue;
-        LoteProtocolo = protocoloLote;
+        LoteProtocolo = loteProtocolo;
     }
 }

@@ -67,7 +67,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                     id: System.Guid.NewGuid(),
                     usuarioId: LoginCache.UsuarioId,
                     empresaId: LoginCache.Empresa.Id,
-                    data: System.DateTime.Now
+                    dataLancamento: System.DateTime.Now
                 );
 
             Fiscal fiscal = new Fiscal(
@@ -141,7 +141,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                         frete: fprod.Frete,
                         outros: fprod.Outros,
                         aliquotaIcmsIss: fprod.AliquotaIcmsIss,
-                        baseIcmsIss: fprod.BaseIcmsIss,
+                        baseCalculoIcms: fprod.BaseIcmsIss,
                         totalIcmsIss: fprod.TotalIcmsIss,
                         baseCalculoIpi: fprod.BaseCalculoIpi,
                         aliquotaIpi: fprod.AliquotaIpi,
@@ -171,8 +171,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                         dataValidade: fprod.DataValidade,
                         dataFabricacao: fprod.DataFabricacao,
                         totalLiquido: fprod.TotalLiquido,
-                        aliquotaIcmsDiferimento: fprod.AliquotaIcmsDiferimento,
-                        totalIcmsDiferimento: fprod.TotalIcmsDiferimento,
+                        aliquotaIcmsDiferencial: fprod.AliquotaIcmsDiferimento,
+                        totalIcmsDiferencial: fprod.TotalIcmsDiferimento,
                         ibsCbsCST: fprod.IbsCbsCST,
                         ibsCbsClassificacaoTributaria: fprod.IbsCbsClassificacaoTributaria,
                         ibsAliquotaEstadual: fprod.IbsAliquotaEstadual,
@@ -202,7 +202,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                 {
                     // The card record reuses the payment's Id, which makes it a one-to-one
                     // extension of that payment and not a separate row with its own key.
-                    fpg.FiscalPagamentoCartao = new FiscalPagamentoCartao(id: fpg.Id, adquirenteId: pag.PagamentoCartao.AdquirenteId, tipoIntegracao: pag.PagamentoCartao.TipoIntegracao, nsu: pag.PagamentoCartao.NSU, numeroAutorizacao: pag.PagamentoCartao.NumeroAutorizacao);
+                    fpg.FiscalPagamentoCartao = new FiscalPagamentoCartao(fiscalPagamentoId: fpg.Id, adquirenteId: pag.PagamentoCartao.AdquirenteId, tipoIntegracao: pag.PagamentoCartao.TipoIntegracao, nSU: pag.PagamentoCartao.NSU, numeroAutorizacao: pag.PagamentoCartao.NumeroAutorizacao);
                 }
 
                 fiscal.Pagamentos.Add(fpg);
@@ -221,7 +221,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
             // deduplication.
             foreach (string referenciaNFe in message.ReferenciaNFe)
             {
-                fiscal.ReferenciasNFe.Add(new FiscalReferenciaNFe(id: System.Guid.NewGuid(), fiscalId: fiscal.Id, referencia: referenciaNFe));
+                fiscal.ReferenciasNFe.Add(new FiscalReferenciaNFe(id: System.Guid.NewGuid(), fiscalId: fiscal.Id, chaveAcesso: referenciaNFe));
             }
 
             // The Lancamento is attached as a navigation property so that it is inserted together
@@ -237,12 +237,12 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
             if(message.Transportadora != null && !System.String.IsNullOrEmpty(message.Transportadora?.Nome)){
                 fiscal.Transportadora = new FiscalTransportadora(
                     fiscalId: fiscal.Id,
-                    cpf_cnpj: message.Transportadora?.CPF_CNPJ,
+                    cPF_CNPJ: message.Transportadora?.CPF_CNPJ,
                     nome: message.Transportadora?.Nome,
-                    ie: message.Transportadora?.IE,
+                    iE: message.Transportadora?.IE,
                     endereco: message.Transportadora?.Endereco,
                     cidade: message.Transportadora?.Cidade,
-                    uf: message.Transportadora?.UF
+                    uF: message.Transportadora?.UF
                 );                
             }   
 
@@ -252,9 +252,9 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                 fiscal.TransportadoraVeiculo = new FiscalTransportadoraVeiculo(
                     fiscalId: fiscal.Id,
                     placa: message.TransportadoraVeiculo?.Placa,
-                    uf: message.TransportadoraVeiculo?.UF,
-                    nome: message.TransportadoraVeiculo?.NomeMotorista,
-                    cpf: message.TransportadoraVeiculo?.CPFMotorista
+                    uF: message.TransportadoraVeiculo?.UF,
+                    nomeMotorista: message.TransportadoraVeiculo?.NomeMotorista,
+                    cPFMotorista: message.TransportadoraVeiculo?.CPFMotorista
                 );
             }      
 
@@ -269,7 +269,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                         quantidade : transportVolume.Quantidade,
                         especie : transportVolume.Especie,
                         marca : transportVolume.Marca,
-                        numero : transportVolume.Numeracao,
+                        numeracao : transportVolume.Numeracao,
                         pesoBruto : transportVolume.PesoBruto,
                         pesoLiquido : transportVolume.PesoLiquido
                         );
@@ -281,8 +281,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                             // generated above before any seal is built.
                             volume.Lacres.Add(new FiscalTransportadoraVolumeLacre(
                                 System.Guid.NewGuid(),
-                                transportadoraVolumeId : volume.Id,
-                                numeroLacre : x
+                                fiscalTransportadoraVolumeId : volume.Id,
+                                lacre : x
                             ));
                         });                     
                         fiscal.Volumes.Add(volume);
@@ -296,8 +296,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                 new FiscalChaveAcesso(
                     id: System.Guid.NewGuid(),
                     fiscalId: fiscal.Id,
-                    codigoChave: fiscal.CodigoChave,
-                    tipoAutorizacao: "SAT",
+                    lote: fiscal.CodigoChave,
+                    loteProtocolo: "SAT",
                     chaveAcesso: message.ChaveAcesso,
                     protocolo: message.Protocolo,
                     dataAutorizacao: message.DataAutorizacao,
@@ -441,7 +441,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                     id: System.Guid.NewGuid(),
                     usuarioId: LoginCache.UsuarioId,
                     empresaId: LoginCache.Empresa.Id,
-                    data: System.DateTime.Now
+                    dataLancamento: System.DateTime.Now
                 );
 
             // Sequencial and Data are taken from the message as given. This handler does not check
@@ -493,8 +493,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                         // to where it was before the invoice.
                         InserirMovimentacaoCommand movimentacaoEstorno = new InserirMovimentacaoCommand(
                                 id: System.Guid.NewGuid(),
-                                grupoId: natureza.MovimentacaoEstoqueGrupoId.Value,
-                                tipo: (nota.Operacao == EFiscalTipoOperacao.Entrada) ? EFiscalTipoOperacao.Saida : EFiscalTipoOperacao.Entrada,
+                                movimentacaoGrupoId: natureza.MovimentacaoEstoqueGrupoId.Value,
+                                operacao: (nota.Operacao == EFiscalTipoOperacao.Entrada) ? EFiscalTipoOperacao.Saida : EFiscalTipoOperacao.Entrada,
                                 $"CANCELAMENTO DE NOTA FISCAL {nota.NumeroNota}",
                                 false
                             );
@@ -547,7 +547,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                             urlNfeRetAutorizacao: fctUrl.UrlNfeRetAutorizacao,
                             urlNfeStatusServico: fctUrl.UrlNfeStatusServico,
                             urlDanfe: fctUrl.UrlDanfe,
-                            urlQrCode: fctUrl.UrlQrcode,
+                            urlQrcode: fctUrl.UrlQrcode,
                             urlConsultaCadastro: fctUrl.UrlConsultaCadastro
                         )
                     );
@@ -570,7 +570,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                             urlNfeRetAutorizacao: fctUrl.UrlNfeRetAutorizacao,
                             urlNfeStatusServico: fctUrl.UrlNfeStatusServico,
                             urlDanfe: fctUrl.UrlDanfe,
-                            urlQrCode: fctUrl.UrlQrcode,
+                            urlQrcode: fctUrl.UrlQrcode,
                             urlConsultaCadastro: fctUrl.UrlConsultaCadastro
                         )
                     );
