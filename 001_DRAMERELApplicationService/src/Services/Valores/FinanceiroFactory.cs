@@ -36,12 +36,12 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                         // Cash is due today and has no bank account. The entry id is left empty
                         // for the caller to assign.
                         command.Add(new FinanceiroValorDinheiroCommand(
-                                                                        caixaId: Guid.NewGuid(),
-                                                                        financeiroLancamentoId: Guid.Empty,
-                                                                        quantidade: 1,
+                                                                        id: Guid.NewGuid(),
+                                                                        financeiroId: Guid.Empty,
+                                                                        contaId: 1,
                                                                         contaGrupoId: ContaGrupoFatory.ContaGrupoVendaVista().Id,
-                                                                        vencimento: DateTime.Today,
-                                                                        observacao: "",
+                                                                        dataVencimento: DateTime.Today,
+                                                                        numero: "",
                                                                         valor: item.Valor
                                                                         ));
                     }
@@ -65,12 +65,12 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                         // The observation numbers each instalment against the total, e.g. "2/3"
                         // for the second of three.
                         command.Add(new FinanceiroValorPrazoCommand(
-                                                                    caixaId: Guid.NewGuid(),
-                                                                    financeiroLancamentoId: Guid.Empty,
-                                                                    quantidade: 1,
+                                                                    id: Guid.NewGuid(),
+                                                                    financeiroId: Guid.Empty,
+                                                                    contaId: 1,
                                                                     contaGrupoId: ContaGrupoFatory.ContaGrupoVendaPrazo().Id,
-                                                                    vencimento: parcela.DataVencimento,
-                                                                    observacao: $"{qtd}/{prazo.Prazo.Parcelas.Count}",
+                                                                    dataVencimento: parcela.DataVencimento,
+                                                                    numero: $"{qtd}/{prazo.Prazo.Parcelas.Count}",
                                                                     valor: parcela.Valor
                                                                     ));
                         qtd++;
@@ -80,13 +80,13 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                 {
                     // Bancario is required for these types; a null value throws here.
                     command.Add(new FinanceiroValorBancarioCommand(
-                                                                    caixaId: Guid.NewGuid(),
-                                                                    financeiroLancamentoId: Guid.Empty,
-                                                                    quantidade: 1,
+                                                                    id: Guid.NewGuid(),
+                                                                    financeiroId: Guid.Empty,
+                                                                    contaId: 1,
                                                                     bancoContaId: item.Bancario!.BancoContaId,
                                                                     contaGrupoId: ContaGrupoFatory.VendasBancarioId(),
-                                                                    vencimento: DateTime.Today,
-                                                                    observacao: "1/1",
+                                                                    dataVencimento: DateTime.Today,
+                                                                    numero: "1/1",
                                                                     valor: item.Valor
                                                                     ));
                 }
@@ -117,22 +117,22 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                         {
                             commands.Add(
                                 new FinanceiroValorCartaoCommand(
-                                    caixaId: Guid.NewGuid(),
-                                    financeiroLancamentoId: Guid.Empty,
-                                    quantidade: 1,
+                                    id: Guid.NewGuid(),
+                                    financeiroId: Guid.Empty,
+                                    contaId: 1,
                                     contaGrupoId: ContaGrupoFatory.ContaGrupoVendaCartao().Id,
-                                    vencimento: hoje.AddMonths(i),
-                                    observacao: i.ToString() + "/" + item.Cartao.Parcelas.ToString(),
+                                    dataVencimento: hoje.AddMonths(i),
+                                    numero: i.ToString() + "/" + item.Cartao.Parcelas.ToString(),
                                     valor: Math.Round(item.Valor / item.Cartao.Parcelas, 2),
-                                    valorOperacao: Math.Round(item.Valor / item.Cartao.Parcelas, 2),
+                                    saldo: Math.Round(item.Valor / item.Cartao.Parcelas, 2),
                                     adquirenteMeioId: item.Cartao.AdquirenteMeioId,
                                     cartaoBandeiraId: item.Cartao.CartaoBandeiraId,
                                     tipoCartao: item.Cartao.TipoCartao,
                                     nsu: nsu,
-                                    comprovanteId: item.Cartao.CodigoAutorizacao,
+                                    codigoAutorizacao: item.Cartao.CodigoAutorizacao,
                                     dataTransacao: item.Cartao.DataTransacao,
                                     parcelas: item.Cartao.Parcelas,
-                                    tefSalvo: item.TipoPagamento == ETipoPagamento.CartaoTef
+                                    tef: item.TipoPagamento == ETipoPagamento.CartaoTef
                                 ));
                         }
 
@@ -157,22 +157,22 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
                         command.Add(
                             new FinanceiroValorCartaoCommand(
-                                           caixaId: Guid.NewGuid(),
-                                           financeiroLancamentoId: Guid.Empty,
-                                           quantidade: 1,
+                                           id: Guid.NewGuid(),
+                                           financeiroId: Guid.Empty,
+                                           contaId: 1,
                                            contaGrupoId: ContaGrupoFatory.ContaGrupoVendaCartao().Id,
-                                           vencimento: vencimento,
-                                           observacao: "1/1",
+                                           dataVencimento: vencimento,
+                                           numero: "1/1",
                                            valor: item.Valor,
-                                           valorOperacao: item.Valor,
+                                           saldo: item.Valor,
                                            adquirenteMeioId: item.Cartao.AdquirenteMeioId,
                                            cartaoBandeiraId: item.Cartao.CartaoBandeiraId,
                                            tipoCartao: item.Cartao.TipoCartao,
                                            nsu: nsu,
-                                           comprovanteId: item.Cartao.CodigoAutorizacao,
+                                           codigoAutorizacao: item.Cartao.CodigoAutorizacao,
                                            dataTransacao: item.Cartao.DataTransacao,
                                            parcelas: item.Cartao.Parcelas,
-                                           tefSalvo: item.TipoPagamento == ETipoPagamento.CartaoTef
+                                           tef: item.TipoPagamento == ETipoPagamento.CartaoTef
                                        ));
                     }
                     else if (item.Cartao.TipoCartao == ETipoCartao.Credito)
@@ -183,22 +183,22 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
                         command.Add(
                               new FinanceiroValorCartaoCommand(
-                                              caixaId: Guid.NewGuid(),
-                                              financeiroLancamentoId: Guid.Empty,
-                                              quantidade: 1,
+                                              id: Guid.NewGuid(),
+                                              financeiroId: Guid.Empty,
+                                              contaId: 1,
                                               contaGrupoId: ContaGrupoFatory.ContaGrupoVendaCartao().Id,
-                                              vencimento: vencimento,
-                                              observacao: "1/1",
+                                              dataVencimento: vencimento,
+                                              numero: "1/1",
                                               valor: item.Valor,
-                                              valorOperacao: item.Valor,
+                                              saldo: item.Valor,
                                               adquirenteMeioId: item.Cartao.AdquirenteMeioId,
                                               cartaoBandeiraId: item.Cartao.CartaoBandeiraId,
                                               tipoCartao: item.Cartao.TipoCartao,
                                               nsu: nsu,
-                                              comprovanteId: item.Cartao.CodigoAutorizacao,
+                                              codigoAutorizacao: item.Cartao.CodigoAutorizacao,
                                               dataTransacao: item.Cartao.DataTransacao,
                                               parcelas: item.Cartao.Parcelas,
-                                              tefSalvo: item.TipoPagamento == ETipoPagamento.CartaoTef
+                                              tef: item.TipoPagamento == ETipoPagamento.CartaoTef
                                           ));
                     }
                     else if (item.Cartao.TipoCartao == ETipoCartao.CrediarioPromissoria)
@@ -209,22 +209,22 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
                         command.Add(
                               new FinanceiroValorCartaoCommand(
-                                              caixaId: Guid.NewGuid(),
-                                              financeiroLancamentoId: Guid.Empty,
-                                              quantidade: 1,
+                                              id: Guid.NewGuid(),
+                                              financeiroId: Guid.Empty,
+                                              contaId: 1,
                                               contaGrupoId: ContaGrupoFatory.ContaGrupoVendaCartao().Id,
-                                              vencimento: vencimento,
-                                              observacao: "1/1",
+                                              dataVencimento: vencimento,
+                                              numero: "1/1",
                                               valor: item.Valor,
-                                              valorOperacao: item.Valor,
+                                              saldo: item.Valor,
                                               adquirenteMeioId: item.Cartao.AdquirenteMeioId,
                                               cartaoBandeiraId: item.Cartao.CartaoBandeiraId,
                                               tipoCartao: item.Cartao.TipoCartao,
                                               nsu: nsu,
-                                              comprovanteId: item.Cartao.CodigoAutorizacao,
+                                              codigoAutorizacao: item.Cartao.CodigoAutorizacao,
                                               dataTransacao: item.Cartao.DataTransacao,
                                               parcelas: item.Cartao.Parcelas,
-                                              tefSalvo: item.TipoPagamento == ETipoPagamento.CartaoTef
+                                              tef: item.TipoPagamento == ETipoPagamento.CartaoTef
                                           ));
                     }
                 }
@@ -233,17 +233,17 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                     // The cheque number is stored as the observation. Cheque must be present for
                     // this type.
                     command.Add(new FinanceiroValorChequeCommand(
-                                                                 caixaId: Guid.NewGuid(),
-                                                                 financeiroLancamentoId: Guid.Empty,
-                                                                 quantidade: 1,
+                                                                 id: Guid.NewGuid(),
+                                                                 financeiroId: Guid.Empty,
+                                                                 contaId: 1,
                                                                  contaGrupoId: ContaGrupoFatory.ContaGrupoVendaCheque().Id,
-                                                                 vencimento: item.Cheque!.DataVencimento,
-                                                                 observacao: item.Cheque.Numero,
+                                                                 dataVencimento: item.Cheque!.DataVencimento,
+                                                                 numero: item.Cheque.Numero,
                                                                  valor: item.Valor,
-                                                                 valorOperacao: item.Valor,
-                                                                 bancoId: item.Cheque.Banco,
+                                                                 saldo: item.Valor,
+                                                                 banco: item.Cheque.Banco,
                                                                  emitente: item.Cheque.Emitente,
-                                                                 cpfCnpj: item.Cheque.Cpf
+                                                                 cpf: item.Cheque.Cpf
                         ));
                 }
             }

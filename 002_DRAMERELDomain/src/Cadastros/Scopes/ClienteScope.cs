@@ -38,10 +38,10 @@ namespace DRAMEREL.Domain.Cadastros.Scopes
             // DiaEspecifico needs a day from 1 to 31, and DiasCorridos needs any positive count.
             // Other closing modes leave the value unchecked.
             RuleFor(c => c.DiaFechamento)
-                .InclusiveBetween(1, 31)
+                .InclusiveBetween((byte)1, (byte)31)
                 .When(x => x.FormaFechamento == EFormaFechamento.DiaEspecifico, ApplyConditionTo.CurrentValidator)
                 .WithMessage("O dia de vencimento deve estar entre 1 e 31.")
-                .GreaterThan(0)
+                .GreaterThan((byte)0)
                 .When(x => x.FormaFechamento == EFormaFechamento.DiasCorridos, ApplyConditionTo.CurrentValidator)
                 .WithMessage("Informe a quantidade de dias corridos!");
         }

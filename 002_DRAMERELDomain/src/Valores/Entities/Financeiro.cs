@@ -60,7 +60,7 @@ namespace DRAMEREL.Domain.Valores.Entities
             /// gives a header with no values. A command of any other type is skipped without error.
             /// The company comes from LoginCache and the entry date is the current time.
             /// </summary>
-            public static Financeiro NovoFinanceiro(Guid lancamentoId, Guid pessoaId, string? historico, ETipoConta tipoConta, string documento, List<BaseFinanceiroValorCommand> valores, Guid? grupoId, Guid caixaAberturaId)
+            public static Financeiro NovoFinanceiro(Guid lancamentoId, Guid pessoaId, string? historico, ETipoConta tipoConta, string documento, List<BaseFinanceiroValorCommand> valores, Guid? grupoId = null, Guid caixaAberturaId = default)
             {
                 var financeiro = new Financeiro(Guid.NewGuid(), LoginCache.Empresa.Id, lancamentoId, pessoaId, DateTime.Now, historico, tipoConta, documento, false);
 

@@ -8,6 +8,11 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands
     /// </summary>
     public class ProdutoFiltroCommand
     {
+        /// <summary>
+        /// No filter: every product that is not eliminated.
+        /// </summary>
+        public ProdutoFiltroCommand() { }
+
         public ProdutoFiltroCommand(Guid? fornecedorId, Guid? produtoGrupoId, Guid? produtoGrupoPaiId, Guid? produtoMarcaId, bool produtosEliminados, List<Guid> produtoSubgrupoIds, bool apenasProdutosComEstoque, bool apenasProdutosBalanca)
         {
             FornecedorId = fornecedorId;

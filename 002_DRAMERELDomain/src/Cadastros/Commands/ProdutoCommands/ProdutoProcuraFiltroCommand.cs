@@ -11,7 +11,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands
         /// <summary>
         /// ProdutoGrupoId is nullable, while TabelaPrecoId is not and must always be supplied.
         /// </summary>
-        public ProdutoProcuraFiltroCommand(string texto, EProdutoBusca campoBusca, byte empresaId, bool buscarProdutoPorcentagem, Guid tabelaPrecoId, bool eliminado, Guid? produtoGrupoId)
+        public ProdutoProcuraFiltroCommand(string texto, EProdutoBusca campoBusca, byte empresaId, bool buscarProdutoPorcentagem, Guid tabelaPrecoId, bool eliminado = false, Guid? produtoGrupoId = null)
         {
             Texto = texto;
             CampoBusca = campoBusca;

@@ -81,7 +81,7 @@ namespace DRAMEREL.Domain.Configuracao.Commands.EstacaoCommands
 
             // Certificates are attached only after validation passes. Certificados must be
             // non-null here.
-            estacao.Certificados = new();
+            estacao.Certificados = new List<EstacaoCertificadoEmpresa>();
             // Every certificate row takes the station id from the message, so each certificate
             // belongs to this station whatever the list holds.
             message.Certificados.ForEach(x => estacao.Certificados.Add(new EstacaoCertificadoEmpresa(message.Id, x.EmpresaId, x.CertificadoSerialNumber, x.CertificadoSenha)));

@@ -325,14 +325,14 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                     if (fiscal.Modelo == "55")
                     {
                         _empresaRepository.AtualizarNumeroNotaNFe(
-                            outraNota: new NotaNumeroSerie(numero: fiscal.NumeroNota, serie: fiscal.Serie),
+                            notaNumeroSerie: new NotaNumeroSerie(numero: fiscal.NumeroNota, serie: fiscal.Serie),
                             empresaId: fiscal.Lancamento.EmpresaId
                         );
                     }
                     else if (fiscal.Modelo == "65")
                     {
                         _empresaRepository.AtualizarNumeroNotaNFCe(
-                            outraNota: new NotaNumeroSerie(numero: fiscal.NumeroNota, serie: fiscal.Serie),
+                            notaNumeroSerie: new NotaNumeroSerie(numero: fiscal.NumeroNota, serie: fiscal.Serie),
                             empresaId: fiscal.Lancamento.EmpresaId
                         );
                     }
