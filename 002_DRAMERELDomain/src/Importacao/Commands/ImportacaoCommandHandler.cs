@@ -150,7 +150,7 @@ namespace DRAMEREL.Domain.Importacao.Commands
             catch (Exception ex)
             {
 
-                _bus.RaiseEvent(new DomainNotification("Erro", "Não foi possível realizar a importação dos dados!" + Helper.Strings.CrLf() + "Mensagem: " + ex.Message));
+                _bus.RaiseEvent(new DomainNotification("Erro", "Não foi possível realizar a importação dos dados!" + Include.Core.Helper.Strings.CrLf() + "Mensagem: " + ex.Message));
             }
 
             // Any notification rolls back every batch, including chunks already flushed, so a

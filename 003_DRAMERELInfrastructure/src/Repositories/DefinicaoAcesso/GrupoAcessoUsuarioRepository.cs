@@ -1,6 +1,7 @@
 using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 using DRAMEREL.Domain.DefinicaoAcesso.Repositories;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
+using Microsoft.EntityFrameworkCore;
 
 namespace DRAMEREL.Infrastructure.Repositories.DefinicaoAcesso
 {
