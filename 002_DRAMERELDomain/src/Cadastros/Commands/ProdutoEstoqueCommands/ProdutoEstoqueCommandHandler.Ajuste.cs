@@ -1,4 +1,3 @@
-using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Cadastros.Events.ProdutoEstoqueEvents;
 
 namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoEstoqueCommands
@@ -11,12 +10,6 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoEstoqueCommands
         public void Handle(EliminarProdutoEstoqueCommand message)
         {
             var produtoEstoque = _repository.RecuperarPorId(message.Id);
-
-            if (produtoEstoque == null)
-            {
-                _bus.RaiseEvent(new DomainNotification("ProdutoEstoque", "Estoque do produto não encontrado."));
-                return;
-            }
 
             _repository.Eliminar(produtoEstoque);
 
@@ -38,12 +31,6 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoEstoqueCommands
         public void Handle(AjustarEstoqueProdutoEstoqueCommand message)
         {
             var produtoEstoque = _repository.RecuperarPorProdutoIdEmpresaId(message.ProdutoId, message.EmpresaId);
-
-            if (produtoEstoque == null)
-            {
-                _bus.RaiseEvent(new DomainNotification("ProdutoEstoque", "Estoque do produto não encontrado para a empresa."));
-                return;
-            }
 
             produtoEstoque.AdicionarNoEstoque(message.Estoque - produtoEstoque.Estoque);
 
