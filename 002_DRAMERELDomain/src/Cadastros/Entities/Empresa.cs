@@ -1,6 +1,6 @@
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Scopes;
-using DRAMEREL.Domain.ControleFiscal.Commands;
+using FiscalCommands = DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.Core.Validacao;
 using DRAMEREL.Domain.Core.ValueObjects;
