@@ -577,8 +577,7 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
 
         public void InserirEntregaVenda(Guid vendaId, VendaEntregaViewModel entrega)
         {
-            var entregaCommand = new VendaParaEntregaCommand(vendaId);
-            entregaCommand.Entrega = VendaMapper.MapperEnderecoEntregaCommand(entrega);
+            var entregaCommand = new InserirEntregaVendaCommand(vendaId, VendaMapper.MapperEnderecoEntregaCommand(entrega));
             _bus.SendCommand(entregaCommand);
         }
 

@@ -50,7 +50,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
             IHandler<GerarFichasVendaCommand>,
             IHandler<BaixarVendaItemFichaCommand>,
             IHandler<RegistrarMotoboyEntregaCommand>,
-            IHandler<VendaParaEntregaCommand>,
+            IHandler<InserirEntregaVendaCommand>,
             IHandler<RemoverEnderecoEntregaVendaCommand>,
             IHandler<TrocarFormaPagamentoCommand>,
             IHandler<EstornarEfetivacaoVendaCommand>,
@@ -1179,7 +1179,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
                 Rollback();
         }
 
-        public void Handle(VendaParaEntregaCommand message)
+        public void Handle(InserirEntregaVendaCommand message)
         {
             // Each sale has at most one delivery: it is inserted when missing and replaced
             // otherwise.
