@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore.Migrations;
 using DRAMEREL.Domain.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
-using static DRAMEREL.Domain.Entities.Menu;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {

@@ -3,7 +3,6 @@ using DRAMEREL.Domain.EntityValidations;
 using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;
-using static DRAMEREL.Domain.ControleOrdemServico.Validations.OrdemServicoCommandValidation;
 
 namespace DRAMEREL.Domain.ControleOrdemServico.Entities
 {

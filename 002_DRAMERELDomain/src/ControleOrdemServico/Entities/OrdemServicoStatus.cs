@@ -4,8 +4,6 @@ using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using static DRAMEREL.Domain.ControleOrdemServico.Validations.InserirOrdemServicoStatusCommandValidation;
-using static DRAMEREL.Domain.Validations.SaidaCommandValidation;
 
 
 namespace DRAMEREL.Domain.ControleOrdemServico.Entities

@@ -3,7 +3,6 @@ using DRAMEREL.Domain.EntityValidations;
 using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;
-using static DRAMEREL.Domain.DefinicaoAcesso.Validations.InserirDefinicaoAcessoCommandValidation;
 using Empresa = DRAMEREL.Domain.Cadastros.Entities.Empresa;
 
 namespace DRAMEREL.Domain.DefinicaoAcesso.Entities
