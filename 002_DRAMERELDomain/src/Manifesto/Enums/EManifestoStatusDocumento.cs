@@ -17,4 +17,9 @@ public enum EManifestoStatusDocumento
     OperacaoNaoRealizada = 3,
     [Description("Ciência da operação")]
     Ciencia = 4,
+    /// <summary>
+    /// Filter value only: lists manifestations in every status. It is never stored.
+    /// </summary>
+    [Description("Todas")]
+    Todas = -1,
 }

@@ -12,4 +12,8 @@ public enum EStatusManifesto
     DocumentoLocalizado = 138,
     PedidoDownloadProcessado = 139,
     DownloadDisponibilizado = 140,
+    /// <summary>
+    /// cStat 301, use denied for the issuer's tax irregularity; the distribution query stops on it.
+    /// </summary>
+    DocumentoBloqueadoFaltaRegularizacaoFiscalDoEmitente = 301,
 }

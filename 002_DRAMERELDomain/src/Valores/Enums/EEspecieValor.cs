@@ -16,5 +16,12 @@ public enum EEspecieValor
     [Description("Prazo")]
     Prazo = 4,
     [Description("Depósito")]
-    Deposito = 5
+    Deposito = 5,
+    [Description("PIX")]
+    PIX = 6,
+    /// <summary>
+    /// Any payment of an order-tab prepayment that is not cash, card or cheque.
+    /// </summary>
+    [Description("Outros")]
+    Outros = 7
 }
