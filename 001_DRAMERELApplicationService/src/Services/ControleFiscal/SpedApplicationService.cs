@@ -528,7 +528,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                                 case EFiscalTributo.Tributado:
                                     cst = "102";
                                     break;
-                                case EFiscalTributo.ST:
+                                case EFiscalTributo.SubstituicaoTributaria:
                                     cst = "500";
                                     break;
                                 case EFiscalTributo.Isento:
@@ -564,13 +564,13 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                                             cst = "20";
                                         }
                                         break;
-                                    case EFiscalTributo.ST:
+                                    case EFiscalTributo.SubstituicaoTributaria:
                                         cst = "60";
                                         break;
                                     case EFiscalTributo.Isento:
                                         cst = "40";
                                         break;
-                                    case EFiscalTributo.IcmsDiferido:
+                                    case EFiscalTributo.Diferido:
                                         cst = "51";
                                         break;
                                     case EFiscalTributo.Outros:

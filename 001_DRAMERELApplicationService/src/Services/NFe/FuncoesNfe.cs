@@ -103,7 +103,7 @@ namespace DRAMEREL.ApplicationService.Services.NFe
         {
             switch (tributo)
             {
-                case EFiscalTributo.ST:
+                case EFiscalTributo.SubstituicaoTributaria:
                 case EFiscalTributo.Servicos:
                     break;
                 default:
@@ -134,7 +134,7 @@ namespace DRAMEREL.ApplicationService.Services.NFe
                 return naturezaOperacao.CfopCombustivelFE;
             }
 
-            if (tributo == EFiscalTributo.Normal)
+            if (tributo == EFiscalTributo.Tributado)
             {
                 if (tipoPessoa == EFiscalTipoPessoa.Fisica || tipoPessoa == EFiscalTipoPessoa.Rural)
                 {
@@ -151,7 +151,7 @@ namespace DRAMEREL.ApplicationService.Services.NFe
                     return naturezaOperacao.CfopTribPJFEComInsc;
                 }
             }
-            else if (tributo == EFiscalTributo.ST)
+            else if (tributo == EFiscalTributo.SubstituicaoTributaria)
             {
                 if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                     return naturezaOperacao.CfopStDE;
@@ -172,14 +172,14 @@ namespace DRAMEREL.ApplicationService.Services.NFe
 
                 return naturezaOperacao.CfopNaoTributadoFE;
             }
-            else if (tributo == EFiscalTributo.Simples)
+            else if (tributo == EFiscalTributo.Tributado)
             {
                 if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                     return naturezaOperacao.CfopTribPFDE;
 
                 return naturezaOperacao.CfopTribPFFE;
             }
-            else if (tributo == EFiscalTributo.Diferimento)
+            else if (tributo == EFiscalTributo.Diferido)
             {
                 if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                     return naturezaOperacao.CfopDiferimentoDE;

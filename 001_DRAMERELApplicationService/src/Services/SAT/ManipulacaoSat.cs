@@ -590,7 +590,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
                         {
                             sb.Append("<CST>60</CST>");
                         }
-                        else if (produto.Tributo == Domain.ControleFiscal.Enums.EFiscalTributo.ICMSCobradoAnteriormente)
+                        else if (produto.Tributo == Domain.ControleFiscal.Enums.EFiscalTributo.SubstituicaoTributaria)
                         {
                             sb.Append("<CST>40</CST>");
                         }
@@ -606,7 +606,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
                     // In the simplified regime, taxed maps to CSOSN 102, substitution to 500 and
                     // anything else to 300. "Outras operações" alone uses the 900 group, which
                     // carries a rate.
-                    if (produto.Tributo != Domain.ControleFiscal.Enums.EFiscalTributo.OutrasOperacoes)
+                    if (produto.Tributo != Domain.ControleFiscal.Enums.EFiscalTributo.Outros)
                     {
                         sb.Append("<ICMSSN102>");
                         sb.Append("<Orig>" + ((int)produto.OrigemMercadoria).ToString() + "</Orig>");

@@ -198,7 +198,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
                         foreach (var v in itensDaVenda)
                         {
-                            itens.Add(new VendaItemViewModel(v.ProdutoId, (Guid)financeiroPendenteViewCommand.VendaId, null, v.CodigoBarra, v.Sku, v.NomeProduto, v.Quantidade, v.Preco, v.Preco, v.Preco, v.TotalDesconto, Domain.ControleFiscal.Enums.EFiscalTributo.Transparente, "", 0, v.PrecoCusto, v.CodigoAnp, v.BalancaIntegracao, false, false, false, "", v.Ncm, v.CodigoProduto) { FatorEstoqueUnitario = v.FatorEstoqueUnitario });
+                            itens.Add(new VendaItemViewModel(v.ProdutoId, (Guid)financeiroPendenteViewCommand.VendaId, null, v.CodigoBarra, v.Sku, v.NomeProduto, v.Quantidade, v.Preco, v.Preco, v.Preco, v.TotalDesconto, Domain.ControleFiscal.Enums.EFiscalTributo.Isento, "", 0, v.PrecoCusto, v.CodigoAnp, v.BalancaIntegracao, false, false, false, "", v.Ncm, v.CodigoProduto) { FatorEstoqueUnitario = v.FatorEstoqueUnitario });
                         }
                         financeiroPendenteViewCommand.Produtos = itens;
                     }

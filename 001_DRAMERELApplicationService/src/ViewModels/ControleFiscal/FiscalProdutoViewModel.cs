@@ -300,12 +300,12 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
 
         decimal BaseCalculoRegimeNormal()
         {
-            if (Tributo == EFiscalTributo.Tributado_Integralmente)
+            if (Tributo == EFiscalTributo.Tributado)
                 return BaseCalculoIcmsCalculado();
 
             // Substituted items only get their own ICMS base on model 55 with ST enabled and a
             // positive IVA; NaturezaOperacao must be non-null here.
-            if (Tributo == EFiscalTributo.Substituido_ICMS && NaturezaOperacao.CalculaSt && IvaSt > 0 && Modelo == "55")
+            if (Tributo == EFiscalTributo.SubstituicaoTributaria && NaturezaOperacao.CalculaSt && IvaSt > 0 && Modelo == "55")
                 return BaseCalculoIcmsCalculado();
 
             return 0;
@@ -356,13 +356,13 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
                 case "102":
                 case "000":
                 case "00":
-                    Tributo = EFiscalTributo.Tributado_Integralmente; break;
+                    Tributo = EFiscalTributo.Tributado; break;
                 case "060":
                 case "010":
                 case "500":
                 case "10":
                 case "60":
-                    Tributo = EFiscalTributo.Substituido_ICMS; break;
+                    Tributo = EFiscalTributo.SubstituicaoTributaria; break;
             }
         }
 
@@ -370,14 +370,14 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             switch (Tributo)
             {
-                case EFiscalTributo.Tributado_Integralmente:
+                case EFiscalTributo.Tributado:
                     // A positive base reduction selects "20" instead of "00".
                     return ReducaoBaseCalculoIcms > 0 ? "20" : "00";
-                case EFiscalTributo.Substituido_ICMS:
+                case EFiscalTributo.SubstituicaoTributaria:
                     return TotalIcmsSt > 0 ? "10" : "60";
                 case EFiscalTributo.Isento:
                     return "40";
-                case EFiscalTributo.Nao_Tributado:
+                case EFiscalTributo.NaoTributado:
                     return "41";
                 case EFiscalTributo.Diferido:
                     return "51";
@@ -391,11 +391,11 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             switch (Tributo)
             {
-                case EFiscalTributo.Substituido_ICMS:
+                case EFiscalTributo.SubstituicaoTributaria:
                     return TotalIcmsSt > 0 ? "900" : "500";
                 case EFiscalTributo.Monofasico:
                     return "900";
-                case EFiscalTributo.Nao_Tributado:
+                case EFiscalTributo.NaoTributado:
                     return "400";
                 case EFiscalTributo.Isento:
                     return "300";
@@ -722,7 +722,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
                 if (_aliquotaIcmsSt > 0)
                     return _aliquotaIcmsSt;
 
-                if (Tributo != EFiscalTributo.Substituido_ICMS && Tributo != EFiscalTributo.Monofasico)
+                if (Tributo != EFiscalTributo.SubstituicaoTributaria && Tributo != EFiscalTributo.Monofasico)
                     return 0;
 
                 return AliquotaIcmsIss;

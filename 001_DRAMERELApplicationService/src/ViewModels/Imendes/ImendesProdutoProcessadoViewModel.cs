@@ -226,13 +226,13 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
                 switch (cst)
                 {
                     case "500":
-                        return EFiscalTributo.CSTB;
+                        return EFiscalTributo.SubstituicaoTributaria;
                     case "300":
-                        return EFiscalTributo.NaoTributada;
+                        return EFiscalTributo.NaoTributado;
                     case "900":
-                        return EFiscalTributo.OUTRAS;
+                        return EFiscalTributo.Outros;
                     default:
-                        return EFiscalTributo.Tributada;
+                        return EFiscalTributo.Tributado;
                 }
             }
             else
@@ -244,17 +244,17 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
                 {
                     case "00":
                     case "20":
-                        return EFiscalTributo.Tributada;
+                        return EFiscalTributo.Tributado;
                     case "10":
                     case "30":
                     case "60":
-                        return EFiscalTributo.CSTB;
+                        return EFiscalTributo.SubstituicaoTributaria;
                     case "40":
                         return EFiscalTributo.Isento;
                     case "41":
-                        return EFiscalTributo.NaoTributada;
+                        return EFiscalTributo.NaoTributado;
                     default:
-                        return EFiscalTributo.OUTRAS;
+                        return EFiscalTributo.Outros;
                 }
             }
         }

@@ -79,21 +79,21 @@ namespace DRAMEREL.Domain.GestorTributario.Commands
                         EFiscalTributo tributo;
 
                         // Maps the point-of-sale symbol to the tax enum. For example, "T" becomes
-                        // Tributado and "F" becomes Substituicao. Any other value, including null,
-                        // falls to Neutro.
+                        // Tributado and "F" becomes SubstituicaoTributaria. Any other value, including null,
+                        // falls to Outros.
                         switch (produto.Retorno.SimbPdv)
                         {
                             case "T":
                                 tributo = EFiscalTributo.Tributado;
                                 break;
                             case "F":
-                                tributo = EFiscalTributo.Substituicao;
+                                tributo = EFiscalTributo.SubstituicaoTributaria;
                                 break;
                             case "I":
                                 tributo = EFiscalTributo.Isento;
                                 break;
                             default:
-                                tributo = EFiscalTributo.Neutro;
+                                tributo = EFiscalTributo.Outros;
                                 break;
                         }
 

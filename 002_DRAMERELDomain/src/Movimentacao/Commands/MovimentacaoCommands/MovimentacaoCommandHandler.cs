@@ -123,7 +123,7 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                                 Guid.NewGuid(),
                                 estoque.ProdutoId,
                                 LoginCache.Empresa.Id,
-                                ControleFiscal.Enums.EFiscalTributo.Substituicao,
+                                ControleFiscal.Enums.EFiscalTributo.SubstituicaoTributaria,
                                 decimal.Zero,
                                 decimal.Zero,
                                 decimal.Zero,

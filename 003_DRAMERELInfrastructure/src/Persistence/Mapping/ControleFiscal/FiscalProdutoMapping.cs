@@ -45,10 +45,10 @@ public class FiscalProdutoMapping : IEntityTypeConfiguration<FiscalProduto>
 			   .HasMaxLength(500);
 
 		// When Tributo holds the enum's zero value at insert, EF omits the column and the database
-		// default Federal is stored instead.
+		// default Tributado is stored instead.
 		builder.Property(x => x.Tributo)
 			   .IsRequired()
-			   .HasDefaultValue(EFiscalTributo.Federal);
+			   .HasDefaultValue(EFiscalTributo.Tributado);
 
 		builder.Property(x => x.OrigemMercadoria)
 			   .IsRequired();

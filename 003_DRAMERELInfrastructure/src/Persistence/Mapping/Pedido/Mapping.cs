@@ -186,10 +186,10 @@ public class VendaItemMapping : IEntityTypeConfiguration<VendaItem>
         builder.Property(x => x.TotalLiquido)
             .IsRequired();
 
-        // Rows inserted without a tax kind get IcmsPisCofins.
+        // Rows inserted without a tax kind get Tributado.
         builder.Property(x => x.Tributo)
             .IsRequired()
-            .HasDefaultValue(EFiscalTributo.IcmsPisCofins);
+            .HasDefaultValue(EFiscalTributo.Tributado);
 
         builder.Property(x => x.AliquotaIcms)
             .IsRequired()
