@@ -1546,7 +1546,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             danfe.Id = Guid.NewGuid();
             danfe.NumeroNota = 0;
             danfe.Serie = 0;
-            danfe.Situacao = EFiscalSituacaoDocumento.NaoEnviado;
+            danfe.Situacao = EFiscalSituacaoDocumento.Regular;
             danfe.DataNota = DateTime.Now;
             danfe.DataSaida = DateTime.Now;
             if (fiscal.Transportadora != null)

@@ -323,7 +323,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             List<SpedNotaFiscalProduto> produtos = new List<SpedNotaFiscalProduto>();
             // For PIS/COFINS every document counts; for ICMS/IPI only third-party documents do.
             // Denied documents and model 59 are always left out.
-            notasFiscais.Where(x => (efdPisCofins || x.Emitente == ESpedEmitente.Terceiro) && x.Situacao != EFiscalSituacaoDocumento.EmitidaDenegada && x.Modelo != "59").ToList().ForEach(x =>
+            notasFiscais.Where(x => (efdPisCofins || x.Emitente == ESpedEmitente.Terceiro) && x.Situacao != EFiscalSituacaoDocumento.Denegado && x.Modelo != "59").ToList().ForEach(x =>
             {
                 produtos.AddRange(x.Produtos);
             });
@@ -444,7 +444,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                         EFiscalTipoOperacao.Entrada,
                         ESpedEmitente.Terceiro,
                         ESpedFormaPagamento.Prazo,
-                        EFiscalModalidadeFrete.SemFrete,
+                        EFiscalModalidadeFrete.SemOcorrenciaTransporte,
                         EFiscalSituacaoDocumento.Regular,
                         configuracao.Contribuicoes);
 
@@ -462,7 +462,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
 
                 if (uf == LoginCache.Empresa.Pessoa.Cidade.UF)
                 {
-                    destino = EFiscalDestinoOperacao.InternaEstado;
+                    destino = EFiscalDestinoOperacao.MesmoEstado;
                 }
                 else
                 {
@@ -480,7 +480,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                     // letter case, counts as a non-contributor.
                     if (string.IsNullOrEmpty(compra.Pessoa.IE) || compra.Pessoa.IE.ToUpper().StartsWith("ISENT"))
                     {
-                        tipoPessoaInscricao = EFiscalTipoPessoa.PessoaJuridicaNaoContribunte;
+                        tipoPessoaInscricao = EFiscalTipoPessoa.PessoaJuridicaNaoContribuinte;
                     }
                     else
                     {
@@ -661,7 +661,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                     {
                         formaPagamento = ESpedFormaPagamento.Prazo;
                     }
-                    else if (formaPagamentoSearch.FormaPagamento == EFormaPagamentoNota.DinheiroEspecie)
+                    else if (formaPagamentoSearch.FormaPagamento == EFormaPagamentoNota.Dinheiro)
                     {
                         formaPagamento = ESpedFormaPagamento.Vista;
                     }

@@ -24,7 +24,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
             else if (TipoEvento == "110110")//Carta de correção
                 TextoCarta = doc.GetElementsByTagName("xCorrecao").Item(0).InnerText;
 
-            TipoNota = EFiscalTipoOperacao.EntradaMercadoria;
+            TipoNota = EFiscalTipoOperacao.Entrada;
             DataHoraAutorizacao = DateTime.Parse(doc.GetElementsByTagName("dhRegEvento").Item(0).InnerText);
         }
 

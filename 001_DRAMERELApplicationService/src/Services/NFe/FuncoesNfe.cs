@@ -136,14 +136,14 @@ namespace DRAMEREL.ApplicationService.Services.NFe
 
             if (tributo == EFiscalTributo.Tributado)
             {
-                if (tipoPessoa == EFiscalTipoPessoa.Fisica || tipoPessoa == EFiscalTipoPessoa.Rural)
+                if (tipoPessoa == EFiscalTipoPessoa.PessoaFisica || tipoPessoa == EFiscalTipoPessoa.Rural)
                 {
                     if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                         return naturezaOperacao.CfopTribPFDE;
 
                     return naturezaOperacao.CfopTribPFFE;
                 }
-                else if (tipoPessoa == EFiscalTipoPessoa.Juridica)
+                else if (tipoPessoa == EFiscalTipoPessoa.PessoaJuridicaContribuinte)
                 {
                     if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                         return naturezaOperacao.CfopTribPFDE;

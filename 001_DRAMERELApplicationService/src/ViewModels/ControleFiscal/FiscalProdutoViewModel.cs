@@ -448,7 +448,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             get
             {
-                EFiscalDestinoOperacao destinoOperacao = EFiscalDestinoOperacao.Interna;
+                EFiscalDestinoOperacao destinoOperacao = EFiscalDestinoOperacao.MesmoEstado;
                 SolicitarDestinoOperacao?.Invoke(ref destinoOperacao);
                 return destinoOperacao;
             }
@@ -458,7 +458,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             get
             {
-                EFiscalTipoPessoa tipoPessoa = EFiscalTipoPessoa.Fisica;
+                EFiscalTipoPessoa tipoPessoa = EFiscalTipoPessoa.PessoaFisica;
                 SolicitarTipoPessoa?.Invoke(ref tipoPessoa);
                 return tipoPessoa;
             }
@@ -603,7 +603,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             get
             {
-                if (NaturezaOperacao != null && NaturezaOperacao.Tributo != EFiscalTributoNatureza.NaoImporta)
+                if (NaturezaOperacao != null && NaturezaOperacao.Tributo != EFiscalTributoNatureza.Cadastro)
                     return NaturezaOperacao.Tributo;
 
                 return _tributo;

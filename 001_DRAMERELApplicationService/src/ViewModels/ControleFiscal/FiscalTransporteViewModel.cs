@@ -20,6 +20,6 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         /// <summary>
         /// With no value set, the shipment defaults to Sem_Frete, meaning no freight.
         /// </summary>
-        public EFiscalModalidadeFrete ModalidadeFrete { get; set; } = EFiscalModalidadeFrete.Sem_Frete;
+        public EFiscalModalidadeFrete ModalidadeFrete { get; set; } = EFiscalModalidadeFrete.SemOcorrenciaTransporte;
     }
 }

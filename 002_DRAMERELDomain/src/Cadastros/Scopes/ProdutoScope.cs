@@ -130,7 +130,7 @@ public class ProdutoScope : AbstractValidator<Produto>
     {
         // The revenue nature rule applies only when the sale CST is neither of these two values.
         // For those two values, any natureza passes.
-        When(c => c.PisCofinsCstVenda != EFiscalCstPisCofinsSaida.TributadoAliquotaBasica && c.PisCofinsCstVenda != EFiscalCstPisCofinsSaida.SubstiruicaoTributaria, () =>
+        When(c => c.PisCofinsCstVenda != EFiscalCstPisCofinsSaida.TributadoAliquotaBasica && c.PisCofinsCstVenda != EFiscalCstPisCofinsSaida.SubstituicaoTributaria, () =>
         {
             // Length(3, 3) requires exactly three characters when a value is present. A null value
             // passes.

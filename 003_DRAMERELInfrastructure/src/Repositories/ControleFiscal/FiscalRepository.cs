@@ -157,7 +157,7 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
 
     public List<string> RecuperarChaveAcessoPorVendaId(List<Guid> vendaIds)
     {
-        EFiscalSituacaoDocumento situacao = EFiscalSituacaoDocumento.Autorizada;
+        EFiscalSituacaoDocumento situacao = EFiscalSituacaoDocumento.Regular;
 
         // Only coupons (59, 65) with an authorised status and a protocol are returned. A sale with
         // several such coupons yields several keys.
@@ -247,7 +247,7 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
         // in is discarded.
         DateTime di = new(dataMovimento.Year, dataMovimento.Month, dataMovimento.Day, 0, 0, 0);
         DateTime df = new(dataMovimento.Year, dataMovimento.Month, dataMovimento.Day, 23, 59, 59);
-        EFiscalSituacaoDocumento situacao = EFiscalSituacaoDocumento.Autorizada;
+        EFiscalSituacaoDocumento situacao = EFiscalSituacaoDocumento.Regular;
 
         // Sum over no rows gives NULL in SQL. Total is then read from that row, so the null check
         // below covers only the case where no row comes back.

@@ -115,7 +115,7 @@ public class MovimentacaoEstoqueRepository : IMovimentacaoEstoqueRepository
                    .Include(x => x.Movimentacao).ThenInclude(x => x.Lancamento)
                    .AsNoTracking()
                    .Where(x => x.ProdutoId == produtoId && x.Movimentacao.Lancamento.DataLancamento >= dataInventario)
-                   .Sum(x => x.Movimentacao.Operacao == EFiscalTipoOperacao.e_entrada ? x.Quantidade : -x.Quantidade);
+                   .Sum(x => x.Movimentacao.Operacao == EFiscalTipoOperacao.Entrada ? x.Quantidade : -x.Quantidade);
     }
 
     public void UnificarProduto(Guid produtoIdCorreto, Guid produtoIdEliminar)

@@ -591,7 +591,7 @@ Group By F.""PessoaId""";
         /// </summary>
         public int? NumeroNotaPorVendaId(Guid vendaId)
         {
-            int situacao = (int)ESituacaoFiscal.Cancelada;
+            int situacao = (int)Domain.ControleFiscal.Enums.EFiscalSituacaoDocumento.Cancelado;
 
             return _context.Connection().Query<int>(@"Select F.""NumeroNota"" From ""FiscalPedido"" AS FP Inner Join ""Fiscal"" AS F On FP.""FiscalId"" = F.""Id"" Where FP.""VendaId"" = @vendaId And F.""Modelo"" = '55' And F.""Situacao"" <> " + situacao, new { vendaId }).FirstOrDefault();
         }

@@ -455,7 +455,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
                         {
                             // In the fiscal file, C170 is emitted for third-party documents
                             // always, and for own-issue ones only when the flag is on.
-                            if ((GeraRegistroC170EmissaoPropria) || (nf.Emitente == EEmitente.Terceiros))
+                            if ((GeraRegistroC170EmissaoPropria) || (nf.Emitente == Enums.ESpedEmitente.Terceiro))
                             {
                                 if ((nf.Modelo != "65") || (GeraRegistroC170EmissaoPropria))
                                 {

@@ -34,10 +34,10 @@ public class SpedNotaFiscal
     public string Cpf { get; set; }
     public EFiscalFinalidade Finalidade { get; set; }
     /// <summary>
-    /// A return (DEVOLUCAO) that is not cancelled always reads as Complementar. The setter stores
-    /// the raw value, so cancelling a return still reads back as Cancelamento.
+    /// A return (Devolucao) that is not cancelled always reads as Complementar. The setter stores
+    /// the raw value, so cancelling a return still reads back as Cancelado.
     /// </summary>
-    public EFiscalSituacaoDocumento Situacao { get => Finalidade == EFiscalFinalidade.DEVOLUCAO && _situacao != EFiscalSituacaoDocumento.Cancelamento ? EFiscalSituacaoDocumento.Complementar : _situacao; set => _situacao = value; }
+    public EFiscalSituacaoDocumento Situacao { get => Finalidade == EFiscalFinalidade.Devolucao && _situacao != EFiscalSituacaoDocumento.Cancelado ? EFiscalSituacaoDocumento.Complementar : _situacao; set => _situacao = value; }
     public int Serie { get; set; }
     public int NumeroNota { get; set; }
     public string ChaveAcesso { get; set; }
@@ -73,9 +73,9 @@ public class SpedNotaFiscal
     public ESpedEmitente Emitente { get; set; }
     public ESpedFormaPagamento FormaPagamento { get; set; }
     /// <summary>
-    /// A document with no freight amount always reports SEM_FRETE, whatever modality was set.
+    /// A document with no freight amount always reports SemOcorrenciaTransporte, whatever modality was set.
     /// </summary>
-    public EFiscalModalidadeFrete IndicacaoFrete { get => TotalFrete == decimal.Zero ? EFiscalModalidadeFrete.SEM_FRETE : _indicacaoFrete; set => _indicacaoFrete = value; }
+    public EFiscalModalidadeFrete IndicacaoFrete { get => TotalFrete == decimal.Zero ? EFiscalModalidadeFrete.SemOcorrenciaTransporte : _indicacaoFrete; set => _indicacaoFrete = value; }
     public IReadOnlyList<SpedNotaFiscalProduto> Produtos => _produtos.AsReadOnly();
     public bool EFD_Pis_Cofins { get; set; }
     #endregion
@@ -128,9 +128,9 @@ public class SpedNotaFiscal
     {
         _produtos.Add(produto);
 
-        // Only an Ativa document switches to ModeloECF. The check goes through the Situacao
+        // Only a Regular document switches to ModeloECF. The check goes through the Situacao
         // getter, so a non-cancelled return reads as Complementar and never switches.
-        if (produto.Cfop.EndsWith("929") && this.Situacao == EFiscalSituacaoDocumento.Ativa)
+        if (produto.Cfop.EndsWith("929") && this.Situacao == EFiscalSituacaoDocumento.Regular)
         {
             this.Situacao = EFiscalSituacaoDocumento.ModeloECF;
         }
@@ -186,7 +186,7 @@ public class SpedNotaFiscal
         // leave ST, IPI and PIS/COFINS blank and fill the participant only for model "01".
         if (this.Modelo == "55" || this.EFD_Pis_Cofins == true)
         {
-            if (Situacao == EFiscalSituacaoDocumento.Cancelamento)
+            if (Situacao == EFiscalSituacaoDocumento.Cancelado)
             {
                 return $"|C100|{(int)this.Operacao}|{(int)this.Emitente}||{this.Modelo}|{((int)Situacao).ToString("00")}|{this.Serie}|{this.NumeroNota}|{this.ChaveAcesso}|||||||||||||||||||||";
             }
@@ -196,7 +196,7 @@ public class SpedNotaFiscal
             $"{baseicms.ToString("##############0.00")}|{valoricms.ToString("###############0.00")}|{basestficms.ToString("##############0.00")}|{this.ValorIcmsSt.ToString("#################0.00")}|{ipi.ToString("###############0.00")}|{this.ValorPis.ToString("###########0.00")}|{this.ValorCofins.ToString("###############0.00")}|{this.ValorPisSt.ToString("###############0.00")}|{this.ValorCofinsSt.ToString("#############0.00")}|";
         }
 
-        if (Situacao == EFiscalSituacaoDocumento.Cancelamento)
+        if (Situacao == EFiscalSituacaoDocumento.Cancelado)
         {
             return $"|C100|{(int)this.Operacao}|{(int)this.Emitente}||{this.Modelo}|{((int)Situacao).ToString("00")}|{this.Serie}|{this.NumeroNota}|{this.ChaveAcesso}|||||||||||||||||||||";
         }
@@ -366,7 +366,7 @@ public class SpedNotaFiscal
         // leading zeros.
         NumeroNota = int.Parse(NumeroNota.ToString().FormataTexto(9, EAlinhamentoTexto.DIREITA, "0"));
 
-        if (Situacao == EFiscalSituacaoDocumento.Cancelamento || Situacao == EFiscalSituacaoDocumento.Denegada)
+        if (Situacao == EFiscalSituacaoDocumento.Cancelado || Situacao == EFiscalSituacaoDocumento.Denegado)
         {
             // Substring(22, 9) needs an access key of at least 31 characters, or it throws
             // ArgumentOutOfRangeException. The same applies to the full record below.
@@ -385,7 +385,7 @@ public class SpedNotaFiscal
     {
         List<string> retorno = new();
 
-        if (Situacao == EFiscalSituacaoDocumento.Cancelamento || Situacao == EFiscalSituacaoDocumento.Denegada)
+        if (Situacao == EFiscalSituacaoDocumento.Cancelado || Situacao == EFiscalSituacaoDocumento.Denegado)
         {
             return retorno;
         }
@@ -402,7 +402,7 @@ public class SpedNotaFiscal
 
             // This changes the item itself. Later records built from the same item see CST 50 on
             // entries.
-            if (Operacao == EFiscalTipoOperacao.ENTRADA && p.CstPisCofins == 1)
+            if (Operacao == EFiscalTipoOperacao.Entrada && p.CstPisCofins == 1)
             {
                 p.CstPisCofins = 50;
             }
@@ -508,7 +508,7 @@ public class SpedNotaFiscal
         }
 
         // Returns carry no item lines. The grouping above is still built so that C190 can use it.
-        if (Finalidade == EFiscalFinalidade.DEVOLUCAO)
+        if (Finalidade == EFiscalFinalidade.Devolucao)
         {
             return new List<string>();
         }
