@@ -22,7 +22,7 @@ public class AdquirenteToAdquirenteViewModel : ITypeConverter<Adquirente, Adquir
             FornecedorId = source.FornecedorId,
             Identificacao = source.Identificacao,
             NomeRede = source.NomeRede,
-            MeiosPagamento = context.Mapper.Map<List<AdquirenteMeioViewModel>>(source.MeiosPagamento.Where(x => x.TipoIntegracao == ETipoIntegracaoAdquirente.GestorGestao)),
+            MeiosPagamento = context.Mapper.Map<List<AdquirenteMeioViewModel>>(source.MeiosPagamento.Where(x => x.TipoIntegracao == ETipoIntegracaoAdquirente.Pos)),
             Planos = context.Mapper.Map<List<AdquirentePlanoViewModel>>(source.Planos),
             PrazoRecebimentoDebito = source.PrazoRecebimentoDebito,
             PrazoRecebimentoCredito = source.PrazoRecebimentoCredito,

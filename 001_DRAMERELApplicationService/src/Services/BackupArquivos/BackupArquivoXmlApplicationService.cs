@@ -92,10 +92,10 @@ namespace DRAMEREL.ApplicationService.Services.BackupArquivos
                             }
                         }
 
-                        // The event is wrapped as an eNFe backup entry keyed by its Id attribute
+                        // The event is wrapped as a Propria backup entry keyed by its Id attribute
                         // and dated with the event date. It exists only in the returned list and
                         // is not saved.
-                        var bkp = new BackupArquivoXml(chaveEvento, e.Data, parametros.EmpresaId, Domain.BackupArquivo.Enums.EEmissaoXml.eNFe);
+                        var bkp = new BackupArquivoXml(chaveEvento, e.Data, parametros.EmpresaId, Domain.BackupArquivo.Enums.EEmissaoXml.Propria);
                         bkp.CompactarConteudoXml(e.ConteudoXml);
                         listaBkp.Add(bkp);
                     }

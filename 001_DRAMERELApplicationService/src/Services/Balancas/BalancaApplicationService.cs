@@ -33,7 +33,7 @@ namespace DRAMEREL.ApplicationService.Services.Balancas
 
         /// <summary>
         /// Builds the single-file Toledo product list (CADASTRO.TXT), one fixed-width line per
-        /// product. Flag "010" marks Balanca integration and "011" marks anything else.
+        /// product. Flag "010" marks Valor integration and "011" marks anything else.
         /// </summary>
         private ArquivoBalancaViewModel ArquivoToledo(List<ProdutoBalancaCommand> produtos)
         {
@@ -41,7 +41,7 @@ namespace DRAMEREL.ApplicationService.Services.Balancas
 
             foreach (var p in produtos)
             {
-                conteudo.Append(p.Integracao == EProdutoBalancaIntegracao.Balanca ? "010" : "011");
+                conteudo.Append(p.Integracao == EProdutoBalancaIntegracao.Valor ? "010" : "011");
                 conteudo.Append(p.CodigoProdutoBalanca.ToString("000000"));
                 // Turns the price into whole cents by formatting with two decimals and dropping
                 // every comma and dot, so group separators go too. For example, 1234.5 gives
@@ -91,7 +91,7 @@ namespace DRAMEREL.ApplicationService.Services.Balancas
                 }
 
                 itens.Append("01");
-                itens.Append(p.Integracao == EProdutoBalancaIntegracao.Balanca ? "1" : "0");
+                itens.Append(p.Integracao == EProdutoBalancaIntegracao.Valor ? "1" : "0");
                 itens.Append(p.CodigoProdutoBalanca.ToString("000000"));
                 // Same cents conversion as the CADASTRO file. For example, 9.99 gives "000999".
                 itens.Append(int.Parse(p.PrecoVenda.ToString("n2").Replace(",", "").Replace(".", "")).ToString("000000"));
@@ -222,7 +222,7 @@ namespace DRAMEREL.ApplicationService.Services.Balancas
                 }
 
                 itens.Append("01");
-                itens.Append(p.Integracao == EProdutoBalancaIntegracao.Balanca ? "1" : "0");
+                itens.Append(p.Integracao == EProdutoBalancaIntegracao.Valor ? "1" : "0");
                 itens.Append(p.CodigoProdutoBalanca.ToString("000000"));
                 itens.Append(int.Parse(p.PrecoVenda.ToString("n2").Replace(",", "").Replace(".", "")).ToString("000000"));
                 itens.Append(p.DiasVencimento.ToString("000"));
@@ -402,9 +402,9 @@ namespace DRAMEREL.ApplicationService.Services.Balancas
             foreach (var p in produtos)
             {
                 cadastro.Append(p.CodigoProdutoBalanca.ToString("000000"));
-                // Only Pesavel products are marked "P" (sold by weight). Every other integration
+                // Only Peso products are marked "P" (sold by weight). Every other integration
                 // type is written as "U".
-                cadastro.Append(p.Integracao == EProdutoBalancaIntegracao.Pesavel ? "P" : "U");
+                cadastro.Append(p.Integracao == EProdutoBalancaIntegracao.Peso ? "P" : "U");
                 cadastro.Append(Strings.FormataTexto(Strings.LimpaTexto(p.NomeProduto), 22, EAlinhamentoTexto.Esquerda, " "));
                 // Same cents conversion as the Toledo files, but with a minimum of seven digits.
                 // For example, 12.50 gives "0001250".

@@ -270,11 +270,11 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
             // Filtering by sign runs after the date adjustment, so an item's inclusion depends on
             // its stock at the report date, not today. Zero stock is dropped by both the positive
             // and the negative filter and kept only when neither filter applies.
-            if (filtro.TipoEstoque == ETipoEstoque.EstoquePositivo)
+            if (filtro.TipoEstoque == ETipoEstoque.MaiorQueZero)
             {
                 listaModel.RemoveAll(x => x.Estoque <= 0);
             }
-            else if (filtro.TipoEstoque == ETipoEstoque.EstoqueNegativo)
+            else if (filtro.TipoEstoque == ETipoEstoque.MenorQueZero)
             {
                 listaModel.RemoveAll(x => x.Estoque >= 0);
             }

@@ -99,7 +99,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleCompra
 
         public List<AnaliseCompraItemViewModel> AnaliseCompra(AnaliseCompraFiltroViewModel filtro)
         {
-            var produtos = _produtoRepository.ProcurarPorTexto(new ProdutoProcuraFiltroCommand("%", EProdutoBusca.Todos, filtro.EmpresaId, false, TabelaPreco.Factory.Vista.Id, false, filtro.ProdutoGrupoId));
+            var produtos = _produtoRepository.ProcurarPorTexto(new ProdutoProcuraFiltroCommand("%", EProdutoBusca.NomeProduto, filtro.EmpresaId, false, TabelaPreco.Factory.Vista.Id, false, filtro.ProdutoGrupoId));
             var vendas = _vendaRepository.Lucratividade(new Domain.Pedido.Commands.VendaCommands.LucratividadeFiltroViewCommand(filtro.DataVendaInicial, filtro.DataVendaFinal, null, null, null, filtro.EmpresaId, null, null));
             var totalVendas = vendas.Sum(x => x.TotalLiquido);
             var retorno = new List<AnaliseCompraItemViewModel>();
@@ -417,7 +417,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleCompra
             // under the access key and delivery date.
             if (!string.IsNullOrEmpty(compra.Xml))
             {
-                var comandoXml = new InserirBackupArquivoXmlCommand(compra.ChaveAcesso, compra.DataEntrega, LoginCache.Empresa.Id, EEmissaoXml.Compra, compra.Xml);
+                var comandoXml = new InserirBackupArquivoXmlCommand(compra.ChaveAcesso, compra.DataEntrega, LoginCache.Empresa.Id, EEmissaoXml.Terceiros, compra.Xml);
 
                 _bus.SendCommand(comandoXml);
             }

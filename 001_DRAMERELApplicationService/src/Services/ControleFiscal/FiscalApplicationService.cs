@@ -284,7 +284,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             _bus.SendCommand(new AtualizarSituacaoFiscalNota(fiscal.Id, EFiscalSituacaoDocumento.Cancelado));
             _bus.SendCommand(notaCanceladaSat);
 
-            _bus.SendCommand(new InserirBackupArquivoXmlCommand(id, notaCanceladaSat.DataNota, LoginCache.Empresa.Id, Domain.BackupArquivo.Enums.EEmissaoXml.Saida, nodeCFeCanc.OuterXml));
+            _bus.SendCommand(new InserirBackupArquivoXmlCommand(id, notaCanceladaSat.DataNota, LoginCache.Empresa.Id, Domain.BackupArquivo.Enums.EEmissaoXml.Propria, nodeCFeCanc.OuterXml));
         }
 
         public void Eliminar(Guid fiscalId)
@@ -720,7 +720,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                                 nota.Pagamentos.Add(fiscalPagamento);
                             }
                             break;
-                        case Domain.Valores.Enums.EEspecieValor.TransferenciaBancaria:
+                        case Domain.Valores.Enums.EEspecieValor.Deposito:
                             fiscalPagamento = nota.Pagamentos.Where(x => x.FormaPagamento == EFormaPagamentoNota.TransferenciaBancaria).FirstOrDefault();
                             if (fiscalPagamento == null)
                             {
@@ -840,7 +840,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                 var tax = _ibpTaxRepository.RecuperarImpostosNCM(LoginCache.Empresa.Pessoa.Cidade.UF, item.Ncm);
                 if (tax != null)
                 {
-                    if (item.OrigemMercadoria == EOrigemMercadoria.Importacao)
+                    if (item.OrigemMercadoria == EOrigemMercadoria.Importado)
                     {
                         item.TributosFederal = tax.AliquotaFederalImportado;
                     }
@@ -976,7 +976,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             // Notes without XML are saved without a backup.
             if (danfe.Xml != null)
             {
-                var commandBackupArquivo = new InserirBackupArquivoXmlCommand(danfe.ChaveAcesso, danfe.DataNota, LoginCache.Empresa.Id, Domain.BackupArquivo.Enums.EEmissaoXml.Saida, danfe.Xml);
+                var commandBackupArquivo = new InserirBackupArquivoXmlCommand(danfe.ChaveAcesso, danfe.DataNota, LoginCache.Empresa.Id, Domain.BackupArquivo.Enums.EEmissaoXml.Propria, danfe.Xml);
                 _bus.SendCommand(commandBackupArquivo);
             }
 
@@ -1620,7 +1620,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             {
                 ibpTaxNcm = new IBPTaxNcmViewModel();
                 ibpTaxNcm.Ncm = ncm;
-                if (origem == EOrigemMercadoria.Importacao)
+                if (origem == EOrigemMercadoria.Importado)
                 {
                     ibpTaxNcm.AliquotaFederalNacional = ibptax.AliquotaFederalImportado;
                 }

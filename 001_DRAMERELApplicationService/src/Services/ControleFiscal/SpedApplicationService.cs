@@ -144,7 +144,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                                    LoginCache.Empresa.ContadorEmpresa.Contador.Pessoa.Fax,
                                    LoginCache.Empresa.ContadorEmpresa.Contador.Pessoa.Email,
                                    LoginCache.Empresa.ContadorEmpresa.Contador.Pessoa.Cidade.CodigoIbge,
-                                   LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesExcessoSublimite);
+                                   LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite);
             if (!configuracao.SomenteInventario)
             {
                 // Issued invoices are loaded first; purchases below are appended to the same list,
@@ -520,7 +520,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                     if (item.FiscalNaturezaId == FiscalNatureza.Factory.CompraId())
                     {
                         if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional ||
-                            LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesExcessoSublimite)
+                            LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
                         {
                             //Forçar CST correto para SPED
                             switch (produto.Estoques.First().Tributo)

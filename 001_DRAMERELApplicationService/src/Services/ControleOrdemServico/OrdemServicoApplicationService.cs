@@ -115,7 +115,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleOrdemServico
         /// </summary>
         public void Inserir(OrdemServicoViewModel os)
         {
-            var ordemServicoCommand = new InserirOrdemServicoCommand(os.Id, EStatusOrdemServico.Aberta, "");
+            var ordemServicoCommand = new InserirOrdemServicoCommand(os.Id, EStatusOrdemServico.Pendente, "");
 
             var venda = _mapper.Map<InserirVendaCommand>(os.Venda);
             // Marks the mapped sale as a service order before its items are added and it is

@@ -143,7 +143,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
         private ImendesCabecalhoEnvio CabecalhoEnvio()
         {
             if (Debugger.IsAttached)
-                return new ImendesCabecalhoEnvio("00000000000000", "SP", Domain.Cadastros.Enums.ERegimeTributario.SIMPLES_NACIONAL, "6202300", "", "2");
+                return new ImendesCabecalhoEnvio("00000000000000", "SP", Domain.Cadastros.Enums.ERegimeTributario.SimplesNacional, "6202300", "", "2");
 
             return new ImendesCabecalhoEnvio(LoginCache.Empresa.Pessoa.CpfCnpj.Documento,
                 LoginCache.Empresa.Pessoa.Cidade.UF,

@@ -304,7 +304,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                             XMLDoc2.LoadXml(texto);
 
                             // The backup stores the full XML from the second request, dated today.
-                            _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.EntradaExterna, XMLDoc2.OuterXml));
+                            _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.Terceiros, XMLDoc2.OuterXml));
 
                             return XMLDoc2.OuterXml;
                         }
@@ -322,7 +322,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
 
                     // This is also reached when the awareness event failed. In that case the
                     // summary itself is backed up and returned.
-                    _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.EntradaExterna, XMLCompra.OuterXml));
+                    _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.Terceiros, XMLCompra.OuterXml));
 
                     return XMLCompra.OuterXml;
                 }

@@ -36,7 +36,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
             DigestValue = doc.GetElementsByTagName("digVal").Item(0).InnerText;
             DataAutorizacao = DateTime.Parse(doc.GetElementsByTagName("dhRecbto").Item(0).InnerText);
             SituacaoNota = (EManifestoSituacaoNota)int.Parse(doc.GetElementsByTagName("cSitNFe").Item(0).InnerText);
-            SituacaoManifesto = EManifestoStatusDocumento.SemAcao;
+            SituacaoManifesto = EManifestoStatusDocumento.SemManifesto;
         }
 
         private string _xmlCompra = "";
@@ -93,7 +93,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                     DigestValue = doc.GetElementsByTagName("DigestValue").Item(0).InnerText;
                     DataAutorizacao = DateTime.Parse(doc.GetElementsByTagName("dhRecbto").Item(0).InnerText);
                     SituacaoNota = EManifestoSituacaoNota.Autorizada;
-                    SituacaoManifesto = EManifestoStatusDocumento.Desacordo;
+                    SituacaoManifesto = EManifestoStatusDocumento.OperacaoNaoRealizada;
                 }
                 catch(Exception)
                 {

@@ -55,7 +55,7 @@ namespace DRAMEREL.ApplicationService.Services.Manifestacao
 
             if (response)
             {
-                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.CienciaOperacao));
+                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.Ciencia));
             }
 
             return response;
@@ -67,7 +67,7 @@ namespace DRAMEREL.ApplicationService.Services.Manifestacao
 
             if (response)
             {
-                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.ConfirmacaoOperacao));
+                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.Confirmada));
             }
 
             return response;
@@ -111,7 +111,7 @@ namespace DRAMEREL.ApplicationService.Services.Manifestacao
 
             if (response)
             {
-                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.DesconhecimentoOperacao));
+                _bus.SendCommand<ManifestacaoAtualizarStatusCommand>(new ManifestacaoAtualizarStatusCommand(chaveAcesso, EManifestoStatusDocumento.Desconhecida));
             }
 
             return response;

@@ -90,7 +90,7 @@ namespace DRAMEREL.ApplicationService.Services.NFSe
             sb.Append($@"<irrf>{0}</irrf>");
             sb.Append($@"<irrf>{0}</irrf>");
             // "Dramerel" only for the two Simples Nacional regimes; every other regime writes "Não".
-            sb.Append($@"<optante>{(LoginCache.Empresa.RegimeTributario == Domain.Cadastros.Enums.ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == Domain.Cadastros.Enums.ERegimeTributario.SimplesNacionalExcessoSublimitedeReceita ? "Dramerel" : "Não")}</optante>");
+            sb.Append($@"<optante>{(LoginCache.Empresa.RegimeTributario == Domain.Cadastros.Enums.ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == Domain.Cadastros.Enums.ERegimeTributario.SimplesNacionalExcessoSublimite ? "Dramerel" : "Não")}</optante>");
             sb.Append($@"<aliquota>{0}</aliquota>");
 
             //Montagem de serviços(Produtos)

@@ -79,7 +79,7 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
                     ComandaId = comandaCadastrada.Id,
                     EmpresaId = comanda.EmpresaId,
                     UsuarioId = comanda.UsuarioId,
-                    Operacao = EComandaOperacao.Criada,
+                    Operacao = EComandaOperacao.Incluir,
                     Itens = comanda.Itens
                 });
             }
@@ -91,7 +91,7 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
 
                 // The opening operation travels inside InserirComandaCommand rather than being
                 // sent on its own.
-                var operacao = new IncluirOperacaoComandaCommand(comandaId, comanda.UsuarioId.Value, comanda.EmpresaId.Value, EComandaOperacao.Criada, null);
+                var operacao = new IncluirOperacaoComandaCommand(comandaId, comanda.UsuarioId.Value, comanda.EmpresaId.Value, EComandaOperacao.Incluir, null);
                 foreach (var item in comanda.Itens)
                 {
                     operacao.AdicionarItem(new ComandaItemCommand(item.ComandaItemId, item.ProdutoId, item.Quantidade, item.Observacao));

@@ -169,11 +169,11 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
                 var financeiroValores = (financeiros[0].FinanceiroValores).GroupBy(p => p.Financeiro.LancamentoId)
                     .Select(valor => new
                     {
-                        Dinheiro = valor.Sum(x => x.ValorEspecie == EEspecieValor.Especie ? x.Valor : 0.0M),
+                        Dinheiro = valor.Sum(x => x.ValorEspecie == EEspecieValor.Dinheiro ? x.Valor : 0.0M),
                         Cheque = valor.Sum(x => x.ValorEspecie == EEspecieValor.Cheque ? x.Valor : 0.0M),
                         Cartao = valor.Sum(x => x.ValorEspecie == EEspecieValor.Cartao ? x.Valor : 0.0M),
                         Prazo = valor.Sum(x => x.ValorEspecie == EEspecieValor.Prazo ? x.Valor : 0.0M),
-                        Bancario = valor.Sum(x => x.ValorEspecie == EEspecieValor.Bancario ? x.Valor : 0.0M)
+                        Bancario = valor.Sum(x => x.ValorEspecie == EEspecieValor.Deposito ? x.Valor : 0.0M)
                     })
                     .FirstOrDefault();
                 return new VendaVisualizaViewModel
@@ -268,7 +268,7 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
                     PagamentoViewModel pagamento;
                     switch (financeiro.ValorEspecie)
                     {
-                        case EEspecieValor.Especie:
+                        case EEspecieValor.Dinheiro:
                             pagamento = new(ETipoPagamento.Dinheiro);
                             break;
                         case EEspecieValor.Prazo:

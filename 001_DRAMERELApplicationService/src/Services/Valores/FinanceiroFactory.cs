@@ -106,7 +106,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
 
                     // Card types other than the four handled below add no command.
-                    if (item.Cartao.TipoCartao == ETipoCartao.CrediarioParcelado)
+                    if (item.Cartao.TipoCartao == ETipoCartao.Parcelado)
                     {
                         // Collected separately so the rounding remainder can be put on the last
                         // instalment before adding them to the result.
@@ -201,7 +201,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                                               tefSalvo: item.TipoPagamento == ETipoPagamento.CartaoTef
                                           ));
                     }
-                    else if (item.Cartao.TipoCartao == ETipoCartao.CrediarioPromissoria)
+                    else if (item.Cartao.TipoCartao == ETipoCartao.Predatado)
                     {
                         // A promissory note takes its due date straight from the card data instead
                         // of the acquirer's terms.

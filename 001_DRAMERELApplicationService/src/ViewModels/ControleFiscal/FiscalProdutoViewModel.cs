@@ -334,8 +334,8 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
                 if (_cstIcms != "")
                     return _cstIcms;
 
-                if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.Simples ||
-                    LoginCache.Empresa.RegimeTributario == ERegimeTributario.Simples_Excesso_Sublimite)
+                if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional ||
+                    LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
                     return CsosnPorTributo();
 
                 return CstIcmsPorTributo();
@@ -854,7 +854,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
             get
             {
                 // Simples companies take no destination-state share.
-                if (RegimeTributario == ERegimeTributario.Simples || RegimeTributario == ERegimeTributario.Simples_Excesso_Sublimite)
+                if (RegimeTributario == ERegimeTributario.SimplesNacional || RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
                     return 0;
 
                 return (TotalBruto - Desconto + Outros + TotalIpi);

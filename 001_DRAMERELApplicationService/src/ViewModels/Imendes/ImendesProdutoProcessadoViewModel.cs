@@ -203,7 +203,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
         {
             // Simples Nacional regimes use CSOSN; all others use the ICMS CST. The first digit of
             // either is taken as the goods origin.
-            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcesso)
+            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
             {
                 // The leading character must be a digit, or int.Parse throws; e.g. CSOSN "0500"
                 // gives origin 0.
@@ -218,7 +218,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
         private EFiscalTributo TransformarFiscalTributo()
         {
             string cst;
-            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcesso)
+            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
             {
                 // Drops the origin digit, so "0500" becomes "500"; any suffix not listed is
                 // treated as taxed.

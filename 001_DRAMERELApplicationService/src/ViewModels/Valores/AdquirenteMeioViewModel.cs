@@ -11,7 +11,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.Valores
         public AdquirenteMeioViewModel()
         {
             Id = Guid.NewGuid();
-            TipoIntegracao = ETipoIntegracaoAdquirente.SemIntegracao;
+            TipoIntegracao = ETipoIntegracaoAdquirente.Pos;
             Ativo = true;
         }
 

@@ -37,7 +37,7 @@ public class ComandaItem : Entity
     public void ComputarOperacao(EComandaOperacao operacao, decimal quantidade)
     {
         // A launch raises both quantity and open balance by the same amount.
-        if (operacao == EComandaOperacao.Lancamento)
+        if (operacao == EComandaOperacao.Incluir)
         {
             Quantidade += quantidade;
             Saldo += quantidade;

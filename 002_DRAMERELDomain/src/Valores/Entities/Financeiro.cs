@@ -95,7 +95,7 @@ namespace DRAMEREL.Domain.Valores.Entities
                         var dinheiro = new FinanceiroValor(
                             Guid.NewGuid(), financeiro.Id, 1, 
                             grupoId == null ? tipoConta == ETipoConta.Despesa ? ContaGrupo.ContaGrupoFatory.ComprasId() : ContaGrupo.ContaGrupoFatory.VendasPrazoId() : grupoId.Value,(valor as FinanceiroValorBancarioCommand).DataVencimento, "1/1", valor.Valor, valor.Valor,
-                            tipoConta == ETipoConta.Despesa ? EEspecieConta.CartaoCorporativo : EEspecieConta.PreDatado,
+                            tipoConta == ETipoConta.Despesa ? EEspecieConta.ContasPagar : EEspecieConta.ContasReceber,
                             EEspecieValor.Deposito
                         );
                         // The deposit is linked to the bank account and starts unreconciled.
@@ -116,7 +116,7 @@ namespace DRAMEREL.Domain.Valores.Entities
                             Guid.NewGuid(), financeiro.Id, 1,
                             grupoId == null ? tipoConta == ETipoConta.Despesa ? ContaGrupo.ContaGrupoFatory.ComprasId() : ContaGrupo.ContaGrupoFatory.VendasPrazoId() : grupoId.Value,
                             (valor as FinanceiroValorPrazoCommand).DataVencimento, $"{prazoSeq}/{totalPrazo}", valor.Valor, valor.Valor,
-                            tipoConta == ETipoConta.Despesa ? EEspecieConta.CartaoCorporativo : EEspecieConta.PreDatado,
+                            tipoConta == ETipoConta.Despesa ? EEspecieConta.ContasPagar : EEspecieConta.ContasReceber,
                             EEspecieValor.Prazo
                         ));
                     }

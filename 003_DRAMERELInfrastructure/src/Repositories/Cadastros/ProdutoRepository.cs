@@ -83,7 +83,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 query = query.Where(x => x.ProdutoGrupo.ProdutoGrupoPaiId == filtro.ProdutoGrupoPaiId);
 
             if (filtro.ApenasProdutosBalanca == true)
-                query = query.Where(x => x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhuma);
+                query = query.Where(x => x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhum);
 
             return query.OrderBy(x => x.NomeProduto).ToList();
         }
@@ -104,7 +104,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
             string busca = filtro.Texto;
             string campoBusca = "(P.\"NomeProduto\" Like @busca Or P.\"Sku\" like @busca)";
 
-            if (filtro.CampoBusca == EProdutoBusca.CodigoReferencia)
+            if (filtro.CampoBusca == EProdutoBusca.Referencia)
             {
                 campoBusca = "P.\"Referencia\" like @busca";
             }
@@ -268,7 +268,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         /// </summary>
         public Produto RecuperarPorCodigoBarra(string codigoBarra)
         {
-            var produtos = ProcurarPorTexto(new ProdutoProcuraFiltroCommand(codigoBarra, EProdutoBusca.CodigoBarras, LoginCache.Empresa.Id, LoginCache.Empresa.BuscarProdutoPorcentagem, LoginCache.TabelaPrecoAtiva, false));
+            var produtos = ProcurarPorTexto(new ProdutoProcuraFiltroCommand(codigoBarra, EProdutoBusca.NomeProduto, LoginCache.Empresa.Id, LoginCache.Empresa.BuscarProdutoPorcentagem, LoginCache.TabelaPrecoAtiva, false));
             if (produtos.Count() != 1)
                 return null;
 
@@ -356,7 +356,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 .Include(x => x.Estoques)
                 .Include(x => x.ProdutoInformacaoNutricional)
                 .Include(x => x.ProdutoInformacaoExtra)
-                .Where(x => x.Eliminado == false && x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhuma).ToList()
+                .Where(x => x.Eliminado == false && x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhum).ToList()
                 .Select(x => new ProdutoBalancaCommand(x.Id, x.ProdutoGrupoId, x.CodigoBarra, x.BalancaCodigoProduto, x.NomeProduto, x.BalancaIntegracao, x.BalancaDiasVencimento, x.ProdutoTabelaPrecos.Where(e => e.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).FirstOrDefault().PrecoVenda, x.ProdutoInformacaoNutricionalId != null ? x.ProdutoInformacaoNutricional.CodigoNutricional : 0, (x.ProdutoInformacaoExtraId != null && x.ProdutoInformacaoExtra != null) ? x.ProdutoInformacaoExtra.CodigoExtra : 0))
                 .OrderBy(x => x.NomeProduto);
 
@@ -489,7 +489,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         {
             try
             {
-                return _context.Produtos.Where(x => x.Eliminado == false && x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhuma).Select(x => x.BalancaCodigoProduto).Max();
+                return _context.Produtos.Where(x => x.Eliminado == false && x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhum).Select(x => x.BalancaCodigoProduto).Max();
             }
             catch
             {

@@ -179,8 +179,8 @@ namespace DRAMEREL.Infrastructure.Repositories.CaixaDiario
                 vendasValoresCartao.Where(x => x.TipoCartao == ETipoCartao.Credito).Sum(x => x.Total),
                 vendasValoresCartao.Where(x => x.TipoCartao == ETipoCartao.Debito).Sum(x => x.Total),
                 vendasValoresTipo.Where(x => x.ValorEspecie == EEspecieValor.Dinheiro).Sum(x => x.Total),
-                vendasValoresTipo.Where(x => x.ValorEspecie == EEspecieValor.Pix).Sum(x => x.Total),
-                vendasValoresTipo.Where(x => x.ValorEspecie == EEspecieValor.Transferencia).Sum(x => x.Total)
+                vendasValoresTipo.Where(x => x.ValorEspecie == EEspecieValor.PIX).Sum(x => x.Total),
+                vendasValoresTipo.Where(x => x.ValorEspecie == EEspecieValor.Deposito).Sum(x => x.Total)
             );
 
             vendaResumoPagamento.Adquirentes = new List<ResumoValorAdquirenteCommand>();

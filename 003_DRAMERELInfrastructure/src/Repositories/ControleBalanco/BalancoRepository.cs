@@ -68,7 +68,7 @@ namespace DRAMEREL.Infrastructure.Repositories.ControleBalanco
         /// </summary>
         public Balanco RecuperarBalancoAbertoPorEmpresaId(byte empresaId)
         {
-            return _context.Balancos.AsNoTracking().Where(x => x.Status == Domain.ControleBalanco.Enums.EStatusBalanco.Aberto && x.EmpresaId == empresaId).FirstOrDefault();
+            return _context.Balancos.AsNoTracking().Where(x => x.Status == Domain.ControleBalanco.Enums.EBalancoStatus.Aberto && x.EmpresaId == empresaId).FirstOrDefault();
         }
 
         public Balanco RecuperarBalancoPorId(Guid id)

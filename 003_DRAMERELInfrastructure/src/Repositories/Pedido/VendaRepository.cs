@@ -1125,7 +1125,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
 
             // MaisVendido sorts by quantity in descending order, and every other type sorts in
             // ascending order.
-            if (filtro.Tipo == ETipoRelatorioProdutoVendido.MaisVendido )
+            if (filtro.Tipo == ETipoRelatorioProdutoVendido.MaisVendidos )
             {
                 sqlBase += " DESC";
             }

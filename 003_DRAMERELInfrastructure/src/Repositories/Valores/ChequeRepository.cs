@@ -47,14 +47,14 @@ public class ChequeRepository : IChequeRepository
 
 		// The format string turns the constants into plain digits, so the status value is written
 		// into the SQL text rather than sent as a parameter.
-		if(filtro.Tipo == ETipoChequeFiltro.EmitidoNaoCompensado)
+		if(filtro.Tipo == ETipoChequeFiltro.Pendente)
 			queryWhere += $" And FVC.\"Status\" = {0:D}";
 
-		if (filtro.Tipo == ETipoChequeFiltro.EmitidoCompensado)
+		if (filtro.Tipo == ETipoChequeFiltro.Baixado)
 			queryWhere += $" And FVC.\"Status\" = {1:D}";			
 
 		// A returned cheque is matched on the Devolvido flag, whatever its status.
-		if (filtro.Tipo == ETipoChequeFiltro.EmitidoDevolvido)
+		if (filtro.Tipo == ETipoChequeFiltro.Devolvido)
 			queryWhere += " And FVC.\"Devolvido\" = 'true'";
 
 		if (filtro.CaixaAberturaId != null)

@@ -108,7 +108,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Valores
         /// listed kinds count as money held in the register.
         /// </summary>
         public List<CaixaValorObterCommand> ValoresEmCaixa(Guid caixaAberturaId)
-            => RetornarValores("CX.\"CaixaAberturaId\" = @caixaAberturaId And FV.\"ValorEspecie\" In (" + (int)EEspecieValor.Dinheiro + ", " + (int)EEspecieValor.ChequeTroco + ", " + (int)EEspecieValor.Cheque + ", " + (int)EEspecieValor.PIX + ")",
+            => RetornarValores("CX.\"CaixaAberturaId\" = @caixaAberturaId And FV.\"ValorEspecie\" In (" + (int)EEspecieValor.Dinheiro + ", " + (int)EEspecieValor.Cheque + ", " + (int)EEspecieValor.Cheque + ", " + (int)EEspecieValor.PIX + ")",
                                new { caixaAberturaId });
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Valores
         /// </summary>
         public List<CaixaValorObterCommand> ValoresPendentesDoCliente(Guid clienteId)
         {
-            int contaEspecie = (int)EContaEspecie.Receber;
+            int contaEspecie = (int)EEspecieConta.ContasReceber;
 
             int especieValor = (int)EEspecieValor.Prazo;
 
@@ -160,7 +160,7 @@ ORDER  BY FV.""DataVencimento""";
             return _context.FinanceiroValorCheques
                  .AsNoTracking()
                  .Include(x => x.FinanceiroValor)
-                 .Where(x => x.Status == EStatusChequeFinanceiro.Pendente && x.CaixaAberturaId == caixaAberturaId)
+                 .Where(x => x.Status == EStatusCheque.Empresa && x.CaixaAberturaId == caixaAberturaId)
                  .Select(x => x)
                  .ToList();
         }
@@ -207,7 +207,7 @@ ORDER  BY FV.""DataVencimento""";
             Guid? pessoaId = filtro.PessoaId;
             Guid? contaGrupoId = filtro.ContaGrupoId;
             Guid? contaGrupoPaiId = filtro.ContaGrupoPaiId;
-            EEspecieConta contaEspecieContasPagar = EEspecieConta.Pagar;
+            EEspecieConta contaEspecieContasPagar = EEspecieConta.ContasPagar;
 
             // Pendente keeps only values with a balance left. Baixado keeps only values with at
             // least one flow. Any other type adds neither condition.
@@ -374,7 +374,7 @@ ORDER  BY FV.""DataVencimento""";
             var SQL =
                 @"Select FV.""Id"" as FinanceiroValorId, V.""Id"" AS VendaId, NULL as ""LancamentoId"", L.""DataLancamento"", FV.""DataVencimento"", FVC.""Parcela"", AD.""Id"" AS AdquirenteId, P.""Nome"" as NomeFornecedor, CB.""Id"" AS CartaoBandeiraId, CB.""NomeBandeira"", FVC.""Nsu"", FV.""Valor"", FVC.""TipoCartao"" From ""FinanceiroValorCartao"" AS FVC Inner join ""CartaoBandeira"" as CB on CB.""Id"" = FVC.""CartaoBandeiraId"" Inner Join ""AdquirenteMeio"" AS AM On FVC.""AdquirenteMeioId"" = AM.""Id"" inner join ""Adquirente"" as AD on AD.""Id"" = AM.""AdquirenteId"" inner join ""Fornecedor"" as FO on FO.""Id"" = AD.""FornecedorId"" inner join ""Pessoa"" as P on P.""Id"" = FO.""PessoaId"" Inner Join ""FinanceiroValor"" AS FV On FVC.""FinanceiroValorId"" = FV.""Id"" Inner Join ""Financeiro"" AS F On FV.""FinanceiroId"" = F.""Id"" Inner Join ""Lancamento"" AS L On F.""LancamentoId"" = L.""Id"" Left Join ""Venda"" as V On L.""Id"" = V.""LancamentoId"" Where L.""EmpresaId"" = @empresaId";
 
-            SQL += $@" and FV.""Saldo"" {(filtro.Status == EStatusCartaoFiltro.Recebido ? "=" : ">")} 0";
+            SQL += $@" and FV.""Saldo"" {(filtro.Status == EStatusCartaoFiltro.Baixado ? "=" : ">")} 0";
 
             // The range is added only when both ends are set. It is compared against the launch
             // date, not the due date.
@@ -397,7 +397,7 @@ ORDER  BY FV.""DataVencimento""";
                 SQL += " And CB.\"Id\" = @bandeiraId";
             }
 
-            if (filtro.TipoCartao != ETipoCartaoFiltro.Todos)
+            if (filtro.TipoCartao != ETipoCartaoFiltro.Geral)
             {
                 SQL += " And FVC.\"TipoCartao\" = @tipoCartao";
             }
@@ -519,7 +519,7 @@ ORDER  BY FV.""DataVencimento""";
             // parameter object and are never part of the string.
             int especiePrazo = (int)EEspecieValor.Prazo;
 
-            int contaEspecie = (int)EContaEspecie.Receber;
+            int contaEspecie = (int)EEspecieConta.ContasReceber;
 
             return _context.Connection().Query<CaixaValorObterCommand>(SQL, new { especiePrazo, contaEspecie, dataLancamentoInicial = filtro.DataLancamentoInicial, dataLancamentoFinal = filtro.DataLancamentoFinal, dataVencimentoInicial = filtro.DataVencimentoInicial, dataVencimentoFinal = filtro.DataVencimentoFinal }).ToList();
         }
@@ -682,7 +682,7 @@ Group By F.""PessoaId""";
         public List<CaixaValorObterCommand> ValoresCofrePorId(Guid cofreCaixaAberturaId)
             => RetornarValores("CX.\"CaixaAberturaId\" = @cofreCaixaAberturaId And FV.\"ValorEspecie\" In (" 
                                                                    + (int)EEspecieValor.Dinheiro + ", " 
-                                                                   + (int)EEspecieValor.ChequeTroco 
+                                                                   + (int)EEspecieValor.Cheque 
                                                                    + ")", new { cofreCaixaAberturaId });
 
         public ICollection<FinanceiroValorFluxo> RecuperarFluxosPorFinanceiroValorId(Guid financeiroValorId)

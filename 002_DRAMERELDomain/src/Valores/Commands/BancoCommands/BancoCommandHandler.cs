@@ -104,7 +104,7 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
                     
                     // Only cheques still pending can be used. A cheque already used in another
                     // settlement raises an error and is left out.
-                    if (cheques.Status != ELiquidado.Pendente)
+                    if (cheques.Status != EStatusCheque.Empresa)
                         _bus.RaiseEvent(new DomainNotification("Erro", $"O cheque nº {cheques.Numero} do banco {cheques.Banco} não está disponível para o pagamento, verifique se ele não foi utilizado em outra baixa."));
                     else
                         financeiroValorCheques.Add(cheques);

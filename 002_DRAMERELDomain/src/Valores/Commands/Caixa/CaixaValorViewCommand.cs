@@ -39,7 +39,7 @@ namespace DRAMEREL.Domain.Valores.Commands.Caixa
             get {
 
                 if(BancoContaId != null)
-                    return ((int)EEspecieValor.Transferencia).ToString();
+                    return ((int)EEspecieValor.Deposito).ToString();
                 else
                     return ((int)ValorEspecie).ToString();
             }

@@ -429,7 +429,7 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
                         // Only cheques that are still in the till (ACAIXA) may be used. Any other
                         // cheque raises a notification and is skipped, and the sum already added
                         // above still includes it.
-                        if (financeiroValorCheque.Status != EStatusCheque.ACAIXA)
+                        if (financeiroValorCheque.Status != EStatusCheque.Empresa)
                         {
                             _bus.RaiseEvent(new DomainNotification("Erro", $"O cheque nº {financeiroValorCheque.Numero} do banco {financeiroValorCheque.Banco} não está disponível para o pagamento, verifique se ele não foi utilizado em outra baixa."));
                             continue;

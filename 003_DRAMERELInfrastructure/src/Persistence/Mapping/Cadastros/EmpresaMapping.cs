@@ -82,7 +82,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.TipoEmpresa)
                 .IsRequired()
-                .HasDefaultValue(ETipoEmpresa.Comercial);
+                .HasDefaultValue(ETipoEmpresa.Posto);
 
             // New companies start in the Homologacao emission environment unless another is set.
             builder.Property(x => x.AmbienteNFe)
@@ -120,7 +120,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.LiberacaoClienteLimiteExcedido)
                 .IsRequired()
-                .HasDefaultValue(EEmpresaLiberacaoClienteLimiteExcedido.VendaLiberada);
+                .HasDefaultValue(EEmpresaLiberacaoClienteLimiteExcedido.SenhaUnica);
 
             builder.Property(x => x.ImpressaoComprovanteFiscalOpcional)
                 .IsRequired()
@@ -150,7 +150,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.TipoTelaVenda)
                 .IsRequired()
-                .HasDefaultValue(ETipoTelaVenda.Classica);
+                .HasDefaultValue(ETipoTelaVenda.Antiga);
 
             // Required with no default, so every company row must carry a date for the last file
             // upload to the office.
@@ -178,7 +178,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.EtiquetaBalancaTotal)
                 .IsRequired()
-                .HasDefaultValue(EEtiquetaBalancaTotal.SempreInclui);
+                .HasDefaultValue(EEtiquetaBalancaTotal.Total);
 
             builder.Property(x => x.ObrigaInformarBandeiraPagamento)
                 .IsRequired()

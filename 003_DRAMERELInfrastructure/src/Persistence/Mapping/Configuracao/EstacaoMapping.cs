@@ -25,20 +25,20 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Configuracao
             builder.Property(x => x.CertificadoSenha).HasMaxLength(20);
             builder.Property(x => x.SatCodigoAtivacao).HasMaxLength(40);
             // HasDefaultValue applies only when EF Core sees the CLR default on insert, so an
-            // explicit value equal to the CLR default is replaced by ETipoTef.Off.
-            builder.Property(x => x.TipoTef).IsRequired().HasDefaultValue(ETipoTef.Off);
+            // explicit value equal to the CLR default is replaced by ETipoTef.Nenhum.
+            builder.Property(x => x.TipoTef).IsRequired().HasDefaultValue(ETipoTef.Nenhum);
             builder.Property(x => x.TefIdEmpresa);
             builder.Property(x => x.TefIdFilial);
             builder.Property(x => x.TefIpServidor).HasMaxLength(30);
             builder.Property(x => x.TefPdv);
             // The same default rule applies here: an unset print layout is saved as
-            // ELayoutImpressao.BobinaBranca by the database.
-            builder.Property(x => x.LayoutImpressao).IsRequired().HasDefaultValue(ELayoutImpressao.BobinaBranca);
+            // ELayoutImpressao.Bobina by the database.
+            builder.Property(x => x.LayoutImpressao).IsRequired().HasDefaultValue(ELayoutImpressao.Bobina);
             builder.Property(x => x.UsuarioDefaultId);
             builder.Property(x => x.AutoAtendimento);
             // This property has a default but is not marked required, so the scale protocol falls
-            // back to EProtocoloBalancaCheckout.Nenhum when left at the CLR default.
-            builder.Property(x => x.ProtocoloBalancaCheckout).HasDefaultValue(EProtocoloBalancaCheckout.Nenhum);
+            // back to EProtocoloBalancaCheckout.PcScale when left at the CLR default.
+            builder.Property(x => x.ProtocoloBalancaCheckout).HasDefaultValue(EProtocoloBalancaCheckout.PcScale);
 
             // ValidationResult is ignored, so it has no column and is never saved or loaded.
             builder.Ignore(x => x.ValidationResult);

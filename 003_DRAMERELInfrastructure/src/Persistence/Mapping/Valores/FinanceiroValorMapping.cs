@@ -53,7 +53,7 @@ public class FinanceiroValorMapping : IEntityTypeConfiguration<FinanceiroValor>
         // The default applies only when the column is left out of an INSERT; when EF sends the CLR
         // value, that value is stored instead.
         builder.Property(x => x.ValorEspecie)
-            .HasDefaultValue(EEspecieValor.ValorFinanceiro)
+            .HasDefaultValue(EEspecieValor.Dinheiro)
             .IsRequired();
 
         builder.HasOne(x => x.Financeiro)
