@@ -79,8 +79,8 @@ namespace DRAMEREL.Domain.GestorTributario.Commands
                         EFiscalTributo tributo;
 
                         // Maps the point-of-sale symbol to the tax enum. For example, "T" becomes
-                        // Tributado and "F" becomes SubstituicaoTributaria. Any other value, including null,
-                        // falls to Outros.
+                        // Tributado and "F" becomes SubstituicaoTributaria. Any other value,
+                        // including null, falls to Outros.
                         switch (produto.Retorno.SimbPdv)
                         {
                             case "T":

@@ -73,7 +73,8 @@ public class SpedNotaFiscal
     public ESpedEmitente Emitente { get; set; }
     public ESpedFormaPagamento FormaPagamento { get; set; }
     /// <summary>
-    /// A document with no freight amount always reports SemOcorrenciaTransporte, whatever modality was set.
+    /// A document with no freight amount always reports SemOcorrenciaTransporte, whatever
+    /// modality was set.
     /// </summary>
     public EFiscalModalidadeFrete IndicacaoFrete { get => TotalFrete == decimal.Zero ? EFiscalModalidadeFrete.SemOcorrenciaTransporte : _indicacaoFrete; set => _indicacaoFrete = value; }
     public IReadOnlyList<SpedNotaFiscalProduto> Produtos => _produtos.AsReadOnly();
