@@ -203,7 +203,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
         {
             // Simples Nacional regimes use CSOSN; all others use the ICMS CST. The first digit of
             // either is taken as the goods origin.
-            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcesso)
+            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
             {
                 // The leading character must be a digit, or int.Parse throws; e.g. CSOSN "0500"
                 // gives origin 0.
@@ -218,7 +218,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
         private EFiscalTributo TransformarFiscalTributo()
         {
             string cst;
-            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcesso)
+            if (LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacional || LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
             {
                 // Drops the origin digit, so "0500" becomes "500"; any suffix not listed is
                 // treated as taxed.
@@ -226,13 +226,13 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
                 switch (cst)
                 {
                     case "500":
-                        return EFiscalTributo.CSTB;
+                        return EFiscalTributo.SubstituicaoTributaria;
                     case "300":
-                        return EFiscalTributo.NaoTributada;
+                        return EFiscalTributo.NaoTributado;
                     case "900":
-                        return EFiscalTributo.OUTRAS;
+                        return EFiscalTributo.Outros;
                     default:
-                        return EFiscalTributo.Tributada;
+                        return EFiscalTributo.Tributado;
                 }
             }
             else
@@ -244,17 +244,17 @@ namespace DRAMEREL.ApplicationService.ViewModels.Imendes
                 {
                     case "00":
                     case "20":
-                        return EFiscalTributo.Tributada;
+                        return EFiscalTributo.Tributado;
                     case "10":
                     case "30":
                     case "60":
-                        return EFiscalTributo.CSTB;
+                        return EFiscalTributo.SubstituicaoTributaria;
                     case "40":
                         return EFiscalTributo.Isento;
                     case "41":
-                        return EFiscalTributo.NaoTributada;
+                        return EFiscalTributo.NaoTributado;
                     default:
-                        return EFiscalTributo.OUTRAS;
+                        return EFiscalTributo.Outros;
                 }
             }
         }
