@@ -172,7 +172,7 @@ namespace DRAMEREL.ApplicationService.Services.NFe
 
                 return naturezaOperacao.CfopNaoTributadoFE;
             }
-            else if (tributo == EFiscalTributo.Tributado)
+            else if (tributo == EFiscalTributo.Simples)
             {
                 if (destinoOperacao == EFiscalDestinoOperacao.MesmoEstado)
                     return naturezaOperacao.CfopTribPFDE;

@@ -590,7 +590,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
                         {
                             sb.Append("<CST>60</CST>");
                         }
-                        else if (produto.Tributo == Domain.ControleFiscal.Enums.EFiscalTributo.SubstituicaoTributaria)
+                        else if (produto.Tributo == Domain.ControleFiscal.Enums.EFiscalTributo.ICMSCobradoAnteriormente)
                         {
                             sb.Append("<CST>40</CST>");
                         }

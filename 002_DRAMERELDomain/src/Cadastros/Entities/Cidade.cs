@@ -1,10 +1,8 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using FluentValidation;
-using DRAMEREL.Domain.Core.Extensions;
 using DRAMEREL.Domain.Model;
 using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Valores.Entities;
-using DRAMEREL.Domain.Validators;
 
 namespace DRAMEREL.Domain.Cadastros.Entities;
 

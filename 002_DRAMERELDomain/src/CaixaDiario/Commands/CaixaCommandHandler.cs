@@ -7,7 +7,6 @@ using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.CaixaDiario.Entities;
-using DRAMEREL.Domain.CaixaDiario.Enums;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
 using DRAMEREL.Domain.CommandHandlers;
 using DRAMEREL.Domain.Core.Bus;

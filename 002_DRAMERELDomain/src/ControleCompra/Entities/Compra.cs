@@ -10,7 +10,6 @@ using DRAMEREL.Domain.Model;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
 using DRAMEREL.Domain.Valores.Entities;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
-using DRAMEREL.Domain.ControleCompra.Enums.Compra;
 
 namespace DRAMEREL.Domain.ControleCompra.Entities
 {

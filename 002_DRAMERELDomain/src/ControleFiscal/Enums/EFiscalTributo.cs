@@ -24,6 +24,10 @@ namespace DRAMEREL.Domain.ControleFiscal.Enums
         [Description("DIFERIDO")]
         Diferido = 7,
         [Description("MONOFÁSICO")]
-        Monofasico = 8
+        Monofasico = 8,
+        [Description("SIMPLES NACIONAL")]
+        Simples = 9,
+        [Description("ICMS COBRADO ANTERIORMENTE")]
+        ICMSCobradoAnteriormente = 10
     }
 }

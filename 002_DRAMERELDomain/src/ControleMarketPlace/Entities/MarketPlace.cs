@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.ControleMarketPlace.Enums;
-using DRAMEREL.Domain.ControleMarketPlace.ValueObject;
 using DRAMEREL.Domain.Model;
 using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Valores.Entities;

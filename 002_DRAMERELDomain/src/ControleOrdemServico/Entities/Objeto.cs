@@ -1,4 +1,3 @@
-using DRAMEREL.Domain.EntityValidations;
 using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using DRAMEREL.Domain.ControleOrdemServico.Enums;
-using DRAMEREL.Domain.EntityValidations;
 using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using DRAMEREL.Domain.Cadastros.Entities;
-using DRAMEREL.Domain.EntityValidations;
 using DRAMEREL.Domain.Model;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using System;
-using DRAMEREL.Domain.Agenda.Validations.CompromissoRecursoValidation;
 using DRAMEREL.Domain.Core.Commands;
 
 namespace DRAMEREL.Domain.Agenda.Commands.CompromissoRecursoCommands

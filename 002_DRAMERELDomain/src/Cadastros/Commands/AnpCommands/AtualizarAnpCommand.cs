@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using DRAMEREL.Domain.Cadastros.Entities;
-using DRAMEREL.Domain.Cadastros.Validations.AnpValidations;
 
 namespace DRAMEREL.Domain.Cadastros.Commands.AnpCommands
 {

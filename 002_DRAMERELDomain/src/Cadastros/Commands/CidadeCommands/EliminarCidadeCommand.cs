@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using DRAMEREL.Domain.Cadastros.Entities;
-using DRAMEREL.Domain.Cadastros.Validations.CidadeValidations;
 
 namespace DRAMEREL.Domain.Cadastros.Commands.CidadeCommands
 {

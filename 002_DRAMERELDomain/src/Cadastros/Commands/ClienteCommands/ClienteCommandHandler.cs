@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands.Validadores;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Events.ClienteEvents;
 using DRAMEREL.Domain.Cadastros.Repositories;

@@ -1,5 +1,4 @@
 using System;
-using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands.Validadores;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UsuarioCommands;
 using DRAMEREL.Domain.Cadastros.Enums;

@@ -1,5 +1,4 @@
 using DRAMEREL.Domain.Cadastros.Entities;
-using DRAMEREL.Domain.Cadastros.Events.ContadorEvents;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.Cadastros.ValueObject;
 using DRAMEREL.Domain.CommandHandlers;

@@ -1,6 +1,5 @@
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Repositories;
-using DRAMEREL.Domain.Commands;
 using DRAMEREL.Domain.ControleCompra.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.CommandHandlers;
@@ -8,8 +7,6 @@ using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Core.Commands;
 using DRAMEREL.Domain.Core.Events;
 using DRAMEREL.Domain.Core.Notifications;
-using DRAMEREL.Domain.Core.ViewModels;
-using DRAMEREL.Domain.Helper;
 using DRAMEREL.Domain.Interfaces;
 using DRAMEREL.Domain.Movimentacao.Repositories;
 using DRAMEREL.Domain.Pedido.Repositories;

@@ -1,7 +1,5 @@
 using System;
-using DRAMEREL.Domain.Core.Models;
 using DRAMEREL.Domain.Core.Commands;
-using DRAMEREL.Domain.Cadastros.Validators;
 using FluentValidation;
 
 namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;

@@ -1,5 +1,4 @@
 using System;
-using DRAMEREL.Domain.Core.Models;
 using DRAMEREL.Domain.Core.Commands;
 
 namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;

@@ -1,5 +1,4 @@
 using DRAMEREL.Domain.Core.Commands;
-using DRAMEREL.Domain.Core.Models;
 using System;
 
 namespace DRAMEREL.Domain.Configuracao.Commands.EstacaoCommands

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
-using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands.CalculoCustoIntegracao;
 
 namespace DRAMEREL.Domain.ControleCompra.Commands.CompraCommands
 {

@@ -3,7 +3,6 @@ using DRAMEREL.Domain.CommandHandlers;
 using DRAMEREL.Domain.ControleMarketPlace.Entities;
 using DRAMEREL.Domain.ControleMarketPlace.Enums;
 using DRAMEREL.Domain.ControleMarketPlace.Repositories;
-using DRAMEREL.Domain.ControleMarketPlace.ValueObject;
 using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Core.Commands;
 using DRAMEREL.Domain.Core.Events;

@@ -5,7 +5,6 @@ using DRAMEREL.Domain.ControleOrdemServico.Repositorires;
 using FluentValidation;
 using DRAMEREL.Domain.Core.Events;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.Resources;
 using DRAMEREL.Domain.ControleOrdemServico.Entities;
 
 namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoValorCommands

@@ -6,7 +6,6 @@ using DRAMEREL.Domain.Interfaces;
 using FluentValidation;
 using DRAMEREL.Domain.Core.Events;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.Resources;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.ControleOrdemServico.Entities;
 using DRAMEREL.Domain.ControleOrdemServico.Repositorires;

@@ -5,7 +5,6 @@ using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Core.Commands;
 using DRAMEREL.Domain.Core.Events;
 using DRAMEREL.Domain.Core.Notifications;
-using DRAMEREL.Domain.Data;
 using DRAMEREL.Domain.Interfaces;
 using DRAMEREL.Domain.Manifesto.Entities;
 using DRAMEREL.Domain.Manifesto.Repositories;

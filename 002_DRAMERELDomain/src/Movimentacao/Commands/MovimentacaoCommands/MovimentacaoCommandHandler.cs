@@ -1,8 +1,6 @@
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Movimentacao.Entities;
-using DRAMEREL.Domain.Movimentacao.Enums;
 using DRAMEREL.Domain.ControleFiscal.Enums;
-using DRAMEREL.Domain.Data;
 using Include.Core.Helper;
 using DRAMEREL.Domain.CommandHandlers;
 using DRAMEREL.Domain.Core.Bus;

@@ -4,11 +4,9 @@ using System.Linq;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Entities;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
-using DRAMEREL.Domain.CaixaDiario.Services;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
-using DRAMEREL.Domain.Cadastros.Services;
 using DRAMEREL.Domain.Cadastros.ValueObject;
 using DRAMEREL.Domain.CommandHandlers;
 using DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands;
@@ -30,12 +28,10 @@ using DRAMEREL.Domain.Pedido.Commands.Comanda;
 using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Pedido.Enums;
 using DRAMEREL.Domain.Pedido.Repositories;
-using DRAMEREL.Domain.Pedido.Services;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
 using DRAMEREL.Domain.Valores.Entities;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Domain.Valores.Repositories;
-using DRAMEREL.Domain.Valores.Services;
 using Include.Core.Helper;
 namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
 {

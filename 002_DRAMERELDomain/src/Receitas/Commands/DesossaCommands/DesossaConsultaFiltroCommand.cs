@@ -1,7 +1,4 @@
 using DRAMEREL.Domain.Core.Commands;
-using DRAMEREL.Domain.Core.QueryFilter;
-using DRAMEREL.Domain.Financeiro.Entities;
-using DRAMEREL.Domain.Financeiro.Enums;
 using System;
 
 namespace DRAMEREL.Domain.Receitas.Commands.DesossaCommands

@@ -17,7 +17,6 @@ using DRAMEREL.Domain.Global.Entities;
 using DRAMEREL.Domain.Global.Repositories;
 using DRAMEREL.Domain.Interfaces;
 using DRAMEREL.Domain.Valores.Commands.Caixa;
-using DRAMEREL.Domain.Valores.Commands.FinanceiroCommand;
 using DRAMEREL.Domain.Valores.Entities;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Domain.Valores.Repositories;
