@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
 using DRAMEREL.Domain.Cadastros.Entities;
-using DRAMEREL.Domain.Entities;
 using DRAMEREL.Domain.Manifesto.Entities;
 
 namespace DRAMEREL.Infrastructure.Persistence.Mapping.MDFe
