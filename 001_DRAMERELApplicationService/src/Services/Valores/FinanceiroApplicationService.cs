@@ -389,7 +389,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                 // dates the cast to Guid below throws when any payment is present.
                 if (contaGrupoId == null) contaGrupoId = item.ContaGrupoId;
 
-                baixa.Vencimentos.Add(new BaixarFinanceiroVencimentoCommand(item.FinanceiroValorId, item.PessoaId, item.ContaGrupoId, item.Saldo, item.Descontos, item.Juros, item.ValorBaixa, item.TipoOperacao));
+                baixa.Vencimentos.Add(new BaixarFinanceiroVencimentoCommand(item.FinanceiroValorId, item.PessoaId, item.ContaGrupoId, item.Saldo, item.Desconto, item.Juros, item.ValorBaixa, item.TipoOperacao));
             }
 
             var pagamentos = new List<BaseFinanceiroValorCommand>();
