@@ -41,7 +41,6 @@ using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Pedido.Services;
 using Venda = DRAMEREL.Domain.Pedido.Entities.Venda;
 using DRAMEREL.ApplicationService.ViewModels.Caixas;
-using DRAMEREL.ApplicationService.ViewModels.Cadastros.Enums;
 using DRAMEREL.ApplicationService.ViewModels.CupomNaoFiscal;
 using DRAMEREL.Domain.Cadastros.StorableValues;
 
