@@ -11,7 +11,6 @@ using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.GestorTributario.Commands;
-using DRAMEREL.Domain.GestorTributario.Entities;
 using DRAMEREL.Domain.GestorTributario.Repositories;
 using DRAMEREL.Domain.Pedido.Repositories;
 using System;
