@@ -40,7 +40,7 @@ using DRAMEREL.Domain.Caixas.Repositories;
 using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Pedido.Services;
 using Venda = DRAMEREL.Domain.Pedido.Entities.Venda;
-using DRAMEREL.ApplicationService.ViewModels.Caixas;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros.Enums;
 using DRAMEREL.ApplicationService.ViewModels.CupomNaoFiscal;
 using DRAMEREL.Domain.Cadastros.StorableValues;
