@@ -41,6 +41,16 @@ public class VendaViewModel
 
     public VendaObservacaoViewModel VendaObservacao { get; set; }
 
+    /// <summary>
+    /// The note of VendaObservacao, read by the map to the sale commands.
+    /// </summary>
+    public string? Observacao => VendaObservacao?.Observacao;
+
+    /// <summary>
+    /// Whether the sale moves stock; true unless a caller turns it off.
+    /// </summary>
+    public bool ProcessarEstoque { get; set; } = true;
+
     public VendaEntregaViewModel? Entrega { get; set; }
 
     public VendaVeiculoViewModel? Veiculo { get; set; }
