@@ -7,9 +7,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200317123811_AdicaoCampoValorDiheiroInformadoFechamentoCaixa_CriacaoTabelaAnp")]
-    public class AdicaoCampoValorDiheiroInformadoFechamentoCaixa_CriacaoTabelaAnp : Migration
+    public partial class AdicaoCampoValorDiheiroInformadoFechamentoCaixa_CriacaoTabelaAnp : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

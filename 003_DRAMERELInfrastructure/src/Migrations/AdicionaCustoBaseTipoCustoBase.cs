@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230718144640_AdicionaCustoBaseTipoCustoBase")]
     public partial class AdicionaCustoBaseTipoCustoBase : Migration
     {
         /// <inheritdoc />

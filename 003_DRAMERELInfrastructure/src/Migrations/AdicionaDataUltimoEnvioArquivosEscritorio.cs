@@ -6,8 +6,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
 
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20211119092636_AdicionaDataUltimoEnvioArquivosEscritorio")]
     public partial class AdicionaDataUltimoEnvioArquivosEscritorio : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

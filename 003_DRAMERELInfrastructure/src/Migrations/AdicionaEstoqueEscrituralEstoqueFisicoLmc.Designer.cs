@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210628114950_AdicionaEstoqueEscrituralEstoqueFisicoLmc")]
     public partial class AdicionaEstoqueEscrituralEstoqueFisicoLmc : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201219135956_AdicionaPrecoProdutoDralenix")]
     public partial class AdicionaPrecoProdutoDralenix : Migration
     {
         /// <summary>

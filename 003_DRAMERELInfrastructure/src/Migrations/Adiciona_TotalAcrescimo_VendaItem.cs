@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 
-[DbContext(typeof(DRAMERELContext))]
-[Migration("20200207114955_Adiciona_TotalAcrescimo_VendaItem")]
 public partial class Adiciona_TotalAcrescimo_VendaItem: Migration
 {
     protected override void Up(MigrationBuilder migrationBuilder)

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240521170816_AdicionandoTabelaCompromissoRecurso")]
     public partial class AdicionandoTabelaCompromissoRecurso : Migration
     {
         /// <inheritdoc />

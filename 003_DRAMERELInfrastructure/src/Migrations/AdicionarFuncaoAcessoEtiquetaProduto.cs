@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210718220100_AdicionarFuncaoAcessoEtiquetaProduto")]
     public partial class AdicionarFuncaoAcessoEtiquetaProduto : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250329205111_AdicionarTabelaFornecedorProduto")]
     public partial class AdicionarTabelaFornecedorProduto : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

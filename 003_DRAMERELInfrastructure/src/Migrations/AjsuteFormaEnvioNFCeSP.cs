@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20241014132538_AjsuteFormaEnvioNFCeSP")]
     public partial class AjsuteFormaEnvioNFCeSP : Migration
     {
         /// <inheritdoc />

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220429105348_AjusteCfopVendaForaEstado")]
     public partial class AjusteCfopVendaForaEstado : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

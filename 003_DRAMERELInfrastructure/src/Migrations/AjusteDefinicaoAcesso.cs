@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230718170346_AjusteDefinicaoAcesso")]
     public partial class AjusteDefinicaoAcesso : Migration
     {
         /// <inheritdoc />

@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210211212705_AjusteDescontoNFCeDraleNix")]
     public partial class AjusteDescontoNFCeDraleNix : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(Persistence.Contexts.DRAMERELContext))]
-    [Migration("20220324142637_AjustePrecoCompraCadastroProduto")]
     public partial class AjustePrecoCompraCadastroProduto : Migration
     {
         /// <inheritdoc />

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231017232617_AjustesComandaNova")]
     public partial class AjustesComandaNova : Migration
     {
         /// <inheritdoc />

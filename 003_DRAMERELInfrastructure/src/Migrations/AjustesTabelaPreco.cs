@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240813135700_AjustesTabelaPreco")]
     public partial class AjustesTabelaPreco : Migration
     {
         /// <inheritdoc />

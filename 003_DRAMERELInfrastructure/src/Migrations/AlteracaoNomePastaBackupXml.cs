@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220721200704_AlteracaoNomePastaBackupXml")]
     public partial class AlteracaoNomePastaBackupXml : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210107185705_CaixaAberturaVendaCombustivel")]
     public partial class CaixaAberturaVendaCombustivel : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

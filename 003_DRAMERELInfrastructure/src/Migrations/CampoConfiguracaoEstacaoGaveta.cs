@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240523174439_CampoConfiguracaoEstacaoGaveta")]
     public partial class CampoConfiguracaoEstacaoGaveta : Migration
     {
         /// <inheritdoc />

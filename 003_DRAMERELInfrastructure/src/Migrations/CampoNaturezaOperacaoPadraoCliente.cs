@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240923180651_CampoNaturezaOperacaoPadraoCliente")]
     public partial class CampoNaturezaOperacaoPadraoCliente : Migration
     {
         /// <inheritdoc />

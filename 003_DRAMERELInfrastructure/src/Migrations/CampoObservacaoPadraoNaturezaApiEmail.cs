@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20241107193521_CampoObservacaoPadraoNaturezaApiEmail")]
     public partial class CampoObservacaoPadraoNaturezaApiEmail : Migration
     {
         /// <inheritdoc />

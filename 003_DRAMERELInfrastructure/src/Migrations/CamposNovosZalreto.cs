@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240307031025_CamposNovosZalreto")]
     public partial class CamposNovosZalreto : Migration
     {
         /// <inheritdoc />

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230926174828_CertificadoPorEmpresaEstacao")]
     public partial class CertificadoPorEmpresaEstacao : Migration
     {
         /// <inheritdoc />

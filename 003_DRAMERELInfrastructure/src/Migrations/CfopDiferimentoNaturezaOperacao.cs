@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20241108141936_CfopDiferimentoNaturezaOperacao")]
     public partial class CfopDiferimentoNaturezaOperacao : Migration
     {
         /// <inheritdoc />

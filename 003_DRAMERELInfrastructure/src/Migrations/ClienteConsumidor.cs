@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMEREL.Infrastructure.Persistence.Contexts.DRAMERELContext))]
-    [Migration("20200407130603_ClienteConsumidor")]
     public partial class ClienteConsumidor : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -6,8 +6,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240806180916_ColunasDiferimentoIcms")]
     public partial class ColunasDiferimentoIcms : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -11,8 +11,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201116142648_CompensacaoEncerrante")]
     public partial class CompensacaoEncerrante : Migration
     {
         /// <inheritdoc />

@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230909143507_ConfiguracaoBalancaCheckout")]
     public partial class ConfiguracaoBalancaCheckout : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Repository;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231015005453_ConfiguracaoCaixaCego")]
     public partial class ConfiguracaoCaixaCego : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201214184613_ConfiguracaoConfirmarOperacaoAjusteTamanhoUnidadeMedida")]
     public partial class ConfiguracaoConfirmarOperacaoAjusteTamanhoUnidadeMedida : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

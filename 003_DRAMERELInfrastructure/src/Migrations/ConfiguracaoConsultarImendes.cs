@@ -7,9 +7,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230826150909_ConfiguracaoConsultarImendes")]
-    public class ConfiguracaoConsultarImendes : Migration
+    public partial class ConfiguracaoConsultarImendes : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -6,9 +6,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220708211304_ConfiguracaoDeImpressaoFechamentoCaixa")]
-    public class ConfiguracaoDeImpressaoFechamentoCaixa : Migration
+    public partial class ConfiguracaoDeImpressaoFechamentoCaixa : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

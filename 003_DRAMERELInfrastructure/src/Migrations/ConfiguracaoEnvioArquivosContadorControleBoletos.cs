@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20211122171307_ConfiguracaoEnvioArquivosContadorControleBoletos")]
     public partial class ConfiguracaoEnvioArquivosContadorControleBoletos : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

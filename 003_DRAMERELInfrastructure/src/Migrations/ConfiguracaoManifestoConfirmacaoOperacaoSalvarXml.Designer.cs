@@ -2,8 +2,6 @@
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [global::Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(global::DRAMEREL.Infrastructure.Persistence.Contexts.DRAMERELContext))]
-    [global::Microsoft.EntityFrameworkCore.Migrations.Migration("20231220200223_ConfiguracaoManifestoConfirmacaoOperacaoSalvarXml")]
     public partial class ConfiguracaoManifestoConfirmacaoOperacaoSalvarXml : global::Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         protected override void Up(global::Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240630161756_ConfiguracaoPorcentagemDescontoMaximo")]
     public partial class ConfiguracaoPorcentagemDescontoMaximo : Migration
     {
         /// <inheritdoc />

@@ -6,8 +6,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-	[DbContext(typeof(DRAMERELContext))]
-	[Migration("20211006144713_ConfiguracaoProdutoRevendaUsoConsumo")]
 	public partial class ConfiguracaoProdutoRevendaUsoConsumo : Migration
 	{
 		protected override void Up(MigrationBuilder migrationBuilder)

@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231013155057_ConfiguracaoReciboBobinaFiscal")]
     public partial class ConfiguracaoReciboBobinaFiscal : Migration
     {
         /// <summary>

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20211007190425_ConfiguracaoTefPdvEstacao")]
     public partial class ConfiguracaoTefPdvEstacao : Migration
     {
         /// <summary>

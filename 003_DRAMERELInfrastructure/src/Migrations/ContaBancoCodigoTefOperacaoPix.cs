@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240424123910_ContaBancoCodigoTefOperacaoPix")]
     public partial class ContaBancoCodigoTefOperacaoPix : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

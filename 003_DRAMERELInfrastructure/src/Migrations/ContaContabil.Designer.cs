@@ -6,8 +6,6 @@ namespace DRAMEREL.Infrastructure.Migrations
     using Microsoft.EntityFrameworkCore.Migrations;
     using DRAMEREL.Infrastructure.Persistence.Contexts;
 
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200310052627_ContaContabil")]
     public partial class ContaContabil : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -11,8 +11,6 @@ using System;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220426121944_ContaGrupoMarkeplace")]
     public partial class ContaGrupoMarkeplace : Migration
     {
         /// <inheritdoc />

@@ -5,9 +5,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201013192805_ContaGrupoRecebimentoPrazo")]
-    public class ContaGrupoRecebimentoPrazo : Migration
+    public partial class ContaGrupoRecebimentoPrazo : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250908135347_ControleAcessoOrcamento")]
     public partial class ControleAcessoOrcamento : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220908200021_ControleFicha")]
     public partial class ControleFicha : Migration
     {
         /// <summary>

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20191001204457_Controle_Fiscal")]
     public partial class Controle_Fiscal : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

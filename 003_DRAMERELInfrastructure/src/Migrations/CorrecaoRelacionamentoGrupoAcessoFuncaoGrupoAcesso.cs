@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201029013510_CorrecaoRelacionamentoGrupoAcessoFuncaoGrupoAcesso")]
     public partial class CorrecaoRelacionamentoGrupoAcessoFuncaoGrupoAcesso : Migration
     {
         /// <summary>

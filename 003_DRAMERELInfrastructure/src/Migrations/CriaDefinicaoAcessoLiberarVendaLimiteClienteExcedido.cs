@@ -5,8 +5,6 @@ using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210820152631_CriaDefinicaoAcessoLiberarVendaLimiteClienteExcedido")]
     public partial class CriaDefinicaoAcessoLiberarVendaLimiteClienteExcedido : Migration
     {
 

@@ -5,8 +5,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20211120145858_CriacaoConfiguracaoEnvioArquivosContador")]
     public partial class CriacaoConfiguracaoEnvioArquivosContador : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

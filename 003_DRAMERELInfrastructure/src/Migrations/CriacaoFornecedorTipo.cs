@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250807184208_CriacaoFornecedorTipo")]
     /// <inheritdoc />
     public partial class CriacaoFornecedorTipo : Migration
     {

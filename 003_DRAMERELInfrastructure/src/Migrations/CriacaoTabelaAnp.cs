@@ -8,8 +8,6 @@ using static DRAMEREL.Domain.Cadastros.Entities.Anp;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250324203934_CriacaoTabelaAnp")]
     public partial class CriacaoTabelaAnp : Migration
     {
         /// <summary>

@@ -6,8 +6,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20191228071244_Criacao_Lmc")]
     public partial class Criacao_Lmc : Migration
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

@@ -9,9 +9,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201226232815_CriandoBancoConta")]
-    public class CriandoBancoConta : Migration
+    public partial class CriandoBancoConta : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

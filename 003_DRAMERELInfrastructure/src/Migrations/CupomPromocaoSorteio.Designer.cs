@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231212010323_CupomPromocaoSorteio")]
     public partial class CupomPromocaoSorteio : Migration
     {
         /// <inheritdoc />

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201222150519_DefinicaoAcessoConfigDraleNix")]
     public partial class DefinicaoAcessoConfigDraleNix : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240516000436_DefinicaoAcessoImpressoraComandaTabelaPreco")]
     public partial class DefinicaoAcessoImpressoraComandaTabelaPreco : Migration
     {
         /// <inheritdoc />

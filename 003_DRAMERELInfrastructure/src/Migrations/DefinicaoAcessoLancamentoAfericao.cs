@@ -6,8 +6,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210621163805_DefinicaoAcessoLancamentoAfericao")]
     public partial class DefinicaoAcessoLancamentoAfericao : Migration
     {
         /// <summary>

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240118211304_DefinicaoAcessoPosicaoEstoque")]
     public partial class DefinicaoAcessoPosicaoEstoque : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250519185736_DefinicaoAcessoRelatorioMaisMenosVendidos")]
     public partial class DefinicaoAcessoRelatorioMaisMenosVendidos : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240819202758_DefinicaoAcessoTabelaPreco")]
     public partial class DefinicaoAcessoTabelaPreco : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220420203618_DesconsiderarTaxaQuandoInformadoFreteMarketplace")]
     public partial class DesconsiderarTaxaQuandoInformadoFreteMarketplace : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250116192314_DescontoPadraoCliente")]
     public partial class DescontoPadraoCliente : Migration
     {
         /// <inheritdoc />

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250423142055_DuplicataMultaAtraso")]
     public partial class DuplicataMultaAtraso : Migration
     {
         /// <inheritdoc />

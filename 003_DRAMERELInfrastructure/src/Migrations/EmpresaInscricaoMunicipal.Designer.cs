@@ -7,8 +7,6 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20191113131321_EmpresaInscricaoMunicipal")]
     partial class EmpresaInscricaoMunicipal
     {
         protected override void BuildTargetModel(ModelBuilder modelBuilder)

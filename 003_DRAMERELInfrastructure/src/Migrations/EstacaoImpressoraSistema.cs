@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220509182723_EstacaoImpressoraSistema")]
     public partial class EstacaoImpressoraSistema : Migration
     {
         /// <inheritdoc />

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220509180452_EstacaoLayoutImpressao")]
     public partial class EstacaoLayoutImpressao : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240409124008_EstacaoUsuarioDefaultETerminalAutoAtendimento")]
     public partial class EstacaoUsuarioDefaultETerminalAutoAtendimento : Migration
     {
         /// <inheritdoc />

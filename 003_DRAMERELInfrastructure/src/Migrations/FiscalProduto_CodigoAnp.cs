@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200311170039_FiscalProduto_CodigoAnp")]
     public partial class FiscalProduto_CodigoAnp : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

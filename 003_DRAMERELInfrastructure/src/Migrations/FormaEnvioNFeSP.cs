@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations;
 
 /// <inheritdoc />
-[DbContext(typeof(DRAMERELContext))]
-[Migration("20250901114731_FormaEnvioNFeSP")]
 public partial class FormaEnvioNFeSP : Migration
 {
     /// <inheritdoc />

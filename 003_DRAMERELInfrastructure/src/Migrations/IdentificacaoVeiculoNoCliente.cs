@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200114154829_IdentificacaoVeiculoNoCliente")]
     public partial class IdentificacaoVeiculoNoCliente : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200201210458_ImpressoraFiscal_Estacao")]
     public partial class ImpressoraFiscal_Estacao : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

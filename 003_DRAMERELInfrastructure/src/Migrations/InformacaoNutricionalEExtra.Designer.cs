@@ -11,8 +11,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220225194518_InformacaoNutricionalEExtra")]
     public partial class InformacaoNutricionalEExtra : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

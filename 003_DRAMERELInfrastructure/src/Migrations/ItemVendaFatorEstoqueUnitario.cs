@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220518172318_ItemVendaFatorEstoqueUnitario")]
     public partial class ItemVendaFatorEstoqueUnitario : Migration
     {
         /// <inheritdoc />

@@ -6,8 +6,6 @@ using Infrastructure.Persistence.Contexts;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 
-[DbContext(typeof(DRAMERELContext))]
-[Migration("20240808211023_LetraAtalhoTabelaPreco")]
 public partial class LetraAtalhoTabelaPreco : Migration
 {
     /// <summary>

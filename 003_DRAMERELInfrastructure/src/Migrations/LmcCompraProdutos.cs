@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201119135038_LmcCompraProdutos")]
     public partial class LmcCompraProdutos : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

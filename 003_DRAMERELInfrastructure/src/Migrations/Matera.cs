@@ -12,8 +12,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations;
 
 /// <inheritdoc />
-  [DbContext(typeof(DRAMERELContext))]
-  [Migration("20241223221814_Matera")]
   public partial class Matera : Migration
   {
     /// <inheritdoc />

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230706222403_NovosCamposReceitaOculos")]
     public partial class NovosCamposReceitaOculos : Migration
     {
         /// <inheritdoc />

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230615013529_NumeroDuplicata")]
     public partial class NumeroDuplicata : Migration
     {
         /// <inheritdoc />

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240209123812_OrdemItemOcamento")]
     public partial class OrdemItemOcamento : Migration
     {
         /// <inheritdoc />

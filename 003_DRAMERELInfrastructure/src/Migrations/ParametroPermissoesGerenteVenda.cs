@@ -7,8 +7,6 @@ using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 
 namespace DRAMEREL.Infrastructure.Migrations;
 
-[DbContext(typeof(DRAMERELContext))]
-[Migration("20250430201455_ParametroPermissoesGerenteVenda")]
 public partial class ParametroPermissoesGerenteVenda : Migration
 {
     protected override void Up(MigrationBuilder migrationBuilder)

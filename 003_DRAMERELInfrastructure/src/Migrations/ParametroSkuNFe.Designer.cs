@@ -10,8 +10,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231023154256_ParametroSkuNFe")]
     public partial class ParametroSkuNFe : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230914203223_ParametrosConfiguracao")]
     public partial class ParametrosConfiguracao : Migration
     {
         /// <inheritdoc />

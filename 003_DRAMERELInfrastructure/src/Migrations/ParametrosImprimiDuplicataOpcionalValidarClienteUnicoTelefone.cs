@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231215194629_ParametrosImprimiDuplicataOpcionalValidarClienteUnicoTelefone")]
     public partial class ParametrosImprimiDuplicataOpcionalValidarClienteUnicoTelefone : Migration
     {
         /// <inheritdoc />

@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240207200244_ParametrosLicencaEmpresa")]
     public partial class ParametrosLicencaEmpresa : Migration
     {
         /// <inheritdoc />

@@ -9,8 +9,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250227195805_ProdutoSubgrupo")]
     public partial class ProdutoSubgrupo : Migration
     {
         /// <inheritdoc />

@@ -6,8 +6,6 @@ using System;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210527190702_ProdutosAdicionaisIngredientesComandaVenda")]
     public partial class ProdutosAdicionaisIngredientesComandaVenda : Migration
     {
         /// <summary>

@@ -14,7 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
 {
     [DbContext(typeof(DRAMERELContext))]
     [Migration("20221011124613_Prorrogacao")]
-    public class Prorrogacao : Microsoft.EntityFrameworkCore.Migrations.Migration
+    public partial class Prorrogacao : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

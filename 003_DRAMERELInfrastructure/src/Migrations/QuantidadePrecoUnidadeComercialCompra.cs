@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250224192010_QuantidadePrecoUnidadeComercialCompra")]
     public partial class QuantidadePrecoUnidadeComercialCompra : Migration
     {
         /// <inheritdoc />

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250331224018_RelacionamentoOrdemServicoEvento")]
     public partial class RelacionamentoOrdemServicoEvento : Migration
     {
         /// <inheritdoc />

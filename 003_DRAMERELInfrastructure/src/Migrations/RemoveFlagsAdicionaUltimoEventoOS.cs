@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20230706204802_RemoveFlagsAdicionaUltimoEventoOS")]
     public partial class RemoveFlagsAdicionaUltimoEventoOS : Migration
     {
         /// <inheritdoc />

@@ -6,9 +6,7 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200307172510_RemovendoEAjustantoRelacionamentosCombustivel")]
-    public class RemovendoEAjustantoRelacionamentosCombustivel : Migration
+    public partial class RemovendoEAjustantoRelacionamentosCombustivel : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -11,8 +11,6 @@ using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20220331110058_RoundValoresProdutoEstoque")]
     public partial class RoundValoresProdutoEstoque
     {
         /// <inheritdoc />

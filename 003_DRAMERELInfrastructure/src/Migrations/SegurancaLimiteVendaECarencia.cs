@@ -4,8 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200114203022_SegurancaLimiteVendaECarencia")]
     public partial class SegurancaLimiteVendaECarencia : Migration
     {
         /// <summary>

@@ -7,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20210130120056_UnificacaoDefinicaoAcessoGerarNFe")]
     public partial class UnificacaoDefinicaoAcessoGerarNFe : Migration
     {
         /// <summary>

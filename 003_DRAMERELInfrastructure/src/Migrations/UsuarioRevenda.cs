@@ -10,7 +10,7 @@ namespace DRAMEREL.Infrastructure.Migrations
 {
     [DbContext(typeof(DRAMERELContext))]
     [Migration("20231004024045_UsuarioRevenda")]
-    public class UsuarioRevenda : Migration
+    public partial class UsuarioRevenda : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20200205172102_VendaCpfCnpj_Veiculo")]
     public partial class VendaCpfCnpj_Veiculo : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
