@@ -38,6 +38,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migration.InsertData(
                 "TabelaPreco",
                 ["Id", "NomeTabela", "LetraAtalho", "TodosProdutos"],
+                ["uuid", "text", "text", "boolean"],
                 [tabela.Id, tabela.NomeTabela, tabela.LetraAtalho, tabela.TodosProdutos]);
         }
 

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore.Migrations;
-using DRAMEREL.Domain.Entidades;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Infrastructure.Persistence.Contexts;

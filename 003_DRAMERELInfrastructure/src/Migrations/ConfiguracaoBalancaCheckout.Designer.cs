@@ -4,7 +4,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
-using DRAMEREL.Domain.Options.Enumerator;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {

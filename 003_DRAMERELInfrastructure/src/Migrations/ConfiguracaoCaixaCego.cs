@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
-using DRAMEREL.Infrastructure.Persistence.Repository;
 
 #nullable disable
 

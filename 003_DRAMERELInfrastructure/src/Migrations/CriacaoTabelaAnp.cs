@@ -36,6 +36,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             AnpFactory.Todos().ForEach(x => 
                 migrationBuilder.InsertData("Anp", 
                     ["CodigoAnp", "Descricao"],
+                    ["text", "text"],
                     [x.CodigoAnp, x.Descricao]));
             
             // Rows whose code matches no Anp entry get null, so adding the foreign key cannot

@@ -2,8 +2,6 @@ using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Domain.Valores.Entities;
-using DRAMEREL.Infrastructure.Persistence.Contexts.Configuration.Migration;
-using DRAMEREL.Domain.Primitives.Extensions;
 using Microsoft.EntityFrameworkCore;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 

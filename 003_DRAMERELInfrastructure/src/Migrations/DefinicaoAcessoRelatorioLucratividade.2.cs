@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore.Migrations;
-using DRAMEREL.Domain.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations

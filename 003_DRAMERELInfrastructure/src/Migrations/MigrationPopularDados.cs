@@ -111,7 +111,7 @@ namespace DRAMEREL.Infrastructure.Migrations
 
       );
 
-      // TipoUsuario is stored as the integer value of eTipoUsuario.System.
+      // TipoUsuario is stored as the integer value of TipoUsuarioENUM.System.
       migrationBuilder.InsertData(
           table: "Usuario",
           columns: new string[]
@@ -129,7 +129,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                         "SISTEMA",
                         senha,
                         keyCrypto,
-                        (int)eTipoUsuario.System
+                        (int)TipoUsuarioENUM.System
           }
 
       );

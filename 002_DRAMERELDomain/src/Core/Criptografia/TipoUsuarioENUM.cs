@@ -5,6 +5,10 @@ namespace DRAMEREL.Domain.Core.Criptografia
     /// </summary>
     public enum TipoUsuarioENUM
     {
+        /// <summary>
+        /// The built-in system user, an administrator (ETipoUsuario.Administrador is 1).
+        /// </summary>
+        System = 1,
         Revenda = 5
     }
 }
