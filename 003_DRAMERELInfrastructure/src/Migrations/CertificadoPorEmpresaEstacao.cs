@@ -18,16 +18,15 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "EstacaoCertificadoEmpresa",
                 columns: table => new
                 {
-                    EmpresaId = table.Column<Guid>(type: "uuid", nullable: false),
-                    EstacaoId = table.Column<byte>(type: "smallint", nullable: false),
-                    CertificadoSenha = table.Column<string>(type: "character varying(300)", maxLength: 300, nullable: false),
-                    CertificadoSerialNumber = table.Column<string>(type: "character varying(20)", maxLength: 20, nullable: true)
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false),
+                    EstacaoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    CertificadoSenha = table.Column<string>(type: "character varying(20)", maxLength: 20, nullable: true),
+                    CertificadoSerialNumber = table.Column<string>(type: "character varying(300)", maxLength: 300, nullable: false)
                 },
                 constraints: table =>
                 {
                     // The key includes the serial number, so one company can hold several
-                    // certificates at the same station. PostgreSQL makes key columns NOT NULL even
-                    // though the column is declared nullable.
+                    // certificates at the same station.
                     table.PrimaryKey("PK_EstacaoCertificadoEmpresa", x => new { x.EmpresaId, x.EstacaoId, x.CertificadoSerialNumber });
                 });
 

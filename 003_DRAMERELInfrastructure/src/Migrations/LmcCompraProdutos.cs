@@ -14,7 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     CompraProdutoId = table.Column<Guid>(nullable: false),
-                    LmcCompraId = table.Column<Guid>(nullable: false)
+                    LmcId = table.Column<Guid>(nullable: false)
                 },
                 constraints: table =>
                 {
@@ -24,7 +24,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                         name: "FK_LmcCompraProduto_CompraProduto_CompraProdutoId",
                         column: x => x.CompraProdutoId,
                         principalTable: "CompraProduto",
-                        principalColumn: "CompraProdutoId",
+                        principalColumn: "Id",
                         onDelete: ReferentialAction.NoAction);
                 });
 
