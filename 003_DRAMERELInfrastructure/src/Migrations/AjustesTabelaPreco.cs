@@ -8,8 +8,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20240813135700_AjustesTabelaPreco")]
     public partial class AjustesTabelaPreco : Migration
     {
         /// <inheritdoc />
@@ -40,6 +38,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migration.InsertData(
                 "TabelaPreco",
                 ["Id", "NomeTabela", "LetraAtalho", "TodosProdutos"],
+                ["uuid", "text", "text", "boolean"],
                 [tabela.Id, tabela.NomeTabela, tabela.LetraAtalho, tabela.TodosProdutos]);
         }
 

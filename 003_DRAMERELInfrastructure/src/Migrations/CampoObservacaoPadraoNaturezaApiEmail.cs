@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore.Migrations;
-using DRAMEREL.Domain.Entidades;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
@@ -8,8 +7,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20241107193521_CampoObservacaoPadraoNaturezaApiEmail")]
     public partial class CampoObservacaoPadraoNaturezaApiEmail : Migration
     {
         /// <inheritdoc />

@@ -2,14 +2,11 @@ using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
-using DRAMEREL.Infrastructure.Persistence.Repository;
 
 #nullable disable
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20231015005453_ConfiguracaoCaixaCego")]
     public partial class ConfiguracaoCaixaCego : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)

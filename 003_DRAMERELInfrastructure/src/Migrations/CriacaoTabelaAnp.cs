@@ -8,8 +8,6 @@ using static DRAMEREL.Domain.Cadastros.Entities.Anp;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20250324203934_CriacaoTabelaAnp")]
     public partial class CriacaoTabelaAnp : Migration
     {
         /// <summary>
@@ -38,6 +36,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             AnpFactory.Todos().ForEach(x => 
                 migrationBuilder.InsertData("Anp", 
                     ["CodigoAnp", "Descricao"],
+                    ["text", "text"],
                     [x.CodigoAnp, x.Descricao]));
             
             // Rows whose code matches no Anp entry get null, so adding the foreign key cannot

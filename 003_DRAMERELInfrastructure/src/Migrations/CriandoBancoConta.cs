@@ -2,16 +2,12 @@ using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using DRAMEREL.Domain.Valores.Entities;
-using DRAMEREL.Infrastructure.Persistence.Contexts.Configuration.Migration;
-using DRAMEREL.Domain.Primitives.Extensions;
 using Microsoft.EntityFrameworkCore;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201226232815_CriandoBancoConta")]
-    public class CriandoBancoConta : Migration
+    public partial class CriandoBancoConta : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

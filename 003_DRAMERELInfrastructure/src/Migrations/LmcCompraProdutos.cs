@@ -5,8 +5,6 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
-    [DbContext(typeof(DRAMERELContext))]
-    [Migration("20201119135038_LmcCompraProdutos")]
     public partial class LmcCompraProdutos : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
@@ -16,7 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     CompraProdutoId = table.Column<Guid>(nullable: false),
-                    LmcCompraId = table.Column<Guid>(nullable: false)
+                    LmcId = table.Column<Guid>(nullable: false)
                 },
                 constraints: table =>
                 {
@@ -26,7 +24,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                         name: "FK_LmcCompraProduto_CompraProduto_CompraProdutoId",
                         column: x => x.CompraProdutoId,
                         principalTable: "CompraProduto",
-                        principalColumn: "CompraProdutoId",
+                        principalColumn: "Id",
                         onDelete: ReferentialAction.NoAction);
                 });
 
