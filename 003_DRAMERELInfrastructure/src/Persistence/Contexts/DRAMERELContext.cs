@@ -8,7 +8,6 @@ using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.CaixaDiario.Entities;
 using DRAMEREL.Domain.Clinica.Entities;
 using DRAMEREL.Domain.Configuracao.Entities;
-using DRAMEREL.Domain.Configuracao.ValueObjects;
 using DRAMEREL.Domain.ControleBalanco.Entities;
 using DRAMEREL.Domain.ControleCompra.Entities;
 using DRAMEREL.Domain.ControleCondicional.Entities;
@@ -64,6 +63,17 @@ namespace DRAMEREL.Infrastructure.Persistence.Contexts
             optionsBuilder.UseNpgsql(ConnectionStringConfig());
             optionsBuilder.EnableSensitiveDataLogging();
             base.OnConfiguring(optionsBuilder);
+        }
+
+        /// <summary>
+        /// The mappings were written for EF Core 3.1, where a reference-type property is optional
+        /// unless its mapping says IsRequired; the nullable-reference convention of later versions
+        /// would make every string without "?" required.
+        /// </summary>
+        protected override void ConfigureConventions(ModelConfigurationBuilder configurationBuilder)
+        {
+            configurationBuilder.Conventions.Remove(typeof(Microsoft.EntityFrameworkCore.Metadata.Conventions.NonNullableReferencePropertyConvention));
+            configurationBuilder.Conventions.Remove(typeof(Microsoft.EntityFrameworkCore.Metadata.Conventions.NonNullableNavigationConvention));
         }
 
         public DbSet<Anp> Anp { get; set; }
