@@ -7,7 +7,6 @@ using Include.Core.Helper;
 using Microsoft.EntityFrameworkCore;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
-using DRAMEREL.Domain.Cadastros.Constants;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;

@@ -16,7 +16,6 @@ using DRAMEREL.Domain.Valores.Commands.ContaCliente;
 using DRAMEREL.Domain.Valores.Commands.AdquirenteCommands;
 using DRAMEREL.Domain.Core.Commands;
 using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
-using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands.Relatorios;
 
 namespace DRAMEREL.Infrastructure.Repositories.Valores
 {

@@ -3,7 +3,6 @@ using DRAMEREL.Domain.Cadastros.Commands.MedicoCommand;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.Cadastros.ValueObject;
-using DRAMEREL.Domain.Core.Queries;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 using System;
 using System.Collections.Generic;
