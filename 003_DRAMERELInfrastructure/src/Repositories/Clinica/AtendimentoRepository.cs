@@ -60,13 +60,13 @@ public class AtendimentoRepository : IAtendimentoRepository
         // Conditions are appended in a fixed order, and each one checks whether the clause is
         // still empty to choose between WHERE and AND. With no filter set, the query returns every
         // appointment.
-        if (dataInicial.HasValue) { whereLancamento = "WHERE L.\"DataInicial\" >= @dataInicial"; }
+        if (dataInicial.HasValue) { whereLancamento = "WHERE L.\"DataLancamento\" >= @dataInicial"; }
         if (dataFinal.HasValue)
         {
             // The end date is passed through DataFinal() before it is bound, so the upper bound
             // uses the adjusted value rather than the raw one from the filter.
             dataFinal = dataFinal.DataFinal();
-            whereLancamento += (whereLancamento == "" ? "WHERE" : " AND") + " L.\"DataInicial\" <= @dataFinal";
+            whereLancamento += (whereLancamento == "" ? "WHERE" : " AND") + " L.\"DataLancamento\" <= @dataFinal";
         }
         if (clienteId.HasValue)
         {

@@ -99,7 +99,7 @@ namespace DRAMEREL.Infrastructure.Repositories.ControleBalanco
             var linhas = _context.Connection().Query<BalancoSecaoContagemOperacaoItem>(@"SELECT BSCOI.* 
                                                                                           From ""BalancoSecaoContagemOperacaoItem"" AS BSCOI 
                                                                                           Inner Join ""BalancoSecaoContagemOperacao"" AS BSCO On BSCOI.""BalancoSecaoContagemOperacaoId"" = BSCO.""Id"" 
-                                                                                          Inner Join ""BalancoSecaoContagem"" AS BSC On BSCO.""BalancoSecaoContagemId"" = BSC.""Id"" 
+                                                                                          Inner Join ""BalancoSecaoContagem"" AS BSC On BSCO.""BalancoSessaoContagemId"" = BSC.""Id"" 
                                                                                           Inner Join ""BalancoSecao"" AS BS On BSC.""BalancoSecaoId"" = BS.""Id"" 
                                                                                           Where BS.""BalancoId"" = @balandoId And BSC.""NumeroContagem"" = @numeroContagem", new { balandoId = balancoId, numeroContagem = numeroContagem });
             return linhas.ToList();

@@ -26,7 +26,7 @@ public class CondicionalRepository : ICondicionalRepository
     {
         // Counts records for the client whose entry date is strictly later; an entry on the same
         // instant does not count as newer.
-        var contSql = "Select Count(*) From \"Condicional\" AS C Inner Join \"Lancamento\" AS L On C.\"LancamentoId\" = L.\"Id\" Where C.\"ClienteId\" = @clienteId And L.DataLancamento > @dataLancamento";
+        var contSql = "Select Count(*) From \"Condicional\" AS C Inner Join \"Lancamento\" AS L On C.\"LancamentoId\" = L.\"Id\" Where C.\"ClienteId\" = @clienteId And L.\"DataLancamento\" > @dataLancamento";
         return _context.Connection().Query<int>(contSql, new { clienteId, dataLancamento }).FirstOrDefault() > 0;
     }
 

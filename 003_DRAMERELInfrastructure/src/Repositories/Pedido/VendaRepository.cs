@@ -1096,12 +1096,12 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
         {
             string joinFornecedor = "";
             string whereFornecedor = "";
-            // The supplier filter needs the ProdutoFornecedor join. Both strings are set together
+            // The supplier filter needs the FornecedorProduto join. Both strings are set together
             // for that reason.
             if (filtro.FornecedorId.HasValue)
             {
                 whereFornecedor = " And PF.\"FornecedorId\" = @fornecedorId";
-                joinFornecedor = " Inner Join \"ProdutoFornecedor\" AS PF On P.\"Id\" = PF.\"ProdutoId\"";
+                joinFornecedor = " Inner Join \"FornecedorProduto\" AS PF On P.\"Id\" = PF.\"ProdutoId\"";
             }
 
             string where = whereFornecedor;
