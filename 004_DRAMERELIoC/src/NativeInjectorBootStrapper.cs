@@ -34,7 +34,7 @@ namespace DRAMEREL.IoC
             // Infra: context, unit of work and each repository under the Domain interfaces it implements.
             services.AddScoped<DRAMERELContext>();
             services.AddScoped<IUnitOfWork, UnitOfWork>();
-            foreach (var classe in Classes(Infraestrutura).Where(t => t.Namespace.Contains(".Repositories")))
+            foreach (var classe in Classes(Infraestrutura).Where(t => t.Namespace?.Contains(".Repositories") == true))
             {
                 foreach (var contrato in classe.GetInterfaces().Where(i => i.Assembly == Dominio))
                 {
