@@ -78,10 +78,6 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
             return _mapper.Map<ConfiguracaoViewModel>(_empresaRepository.RecuperarPorId(empresaId));
         }
 
-        /// <summary>
-        /// AtualizarConfiguracoesCommand carries no data yet and no handler takes it, so the bus
-        /// refuses it until the domain gives it both.
-        /// </summary>
         public void AtualizarConfiguracoes(ConfiguracaoViewModel configuracao)
         {
             _bus.SendCommand(_mapper.Map<AtualizarConfiguracoesCommand>(configuracao));

@@ -24,7 +24,8 @@ namespace DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands
     /// </summary>
     public class EmpresaCommandHandler : CommandHandler, IHandler<InserirEmpresaCommand>, IHandler<AtualizarEmpresaCommand>,
         IHandler<AtualizarLicencaEmpresaCommand>, IHandler<AtualizarEmpresaConfiguracaoDralenixCommand>, IHandler<AtualizarServidorEmailCommand>,
-        IHandler<AtualizarDataUltimoEnvioArquivosEscritorioCommand>, IHandler<AtualizarLogotipoEmpresaCommand>, IHandler<AtualizarApiEmailEmpresaCommand>
+        IHandler<AtualizarDataUltimoEnvioArquivosEscritorioCommand>, IHandler<AtualizarLogotipoEmpresaCommand>, IHandler<AtualizarApiEmailEmpresaCommand>,
+        IHandler<AtualizarConfiguracoesCommand>
     {
         private IEmpresaRepository _repository;
         private IPessoaRepository _pessoaRepository;
@@ -268,6 +269,19 @@ namespace DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands
         {
             var novaEmpresa = _repository.RecuperarPorId(message.EmpresaId);
             novaEmpresa.AtualizarLogotipo(message.Logotipo);
+            _repository.Atualizar(novaEmpresa);
+
+            if (!Commit())
+                Rollback();
+        }
+
+        public void Handle(AtualizarConfiguracoesCommand message)
+        {
+            var novaEmpresa = _repository.RecuperarPorId(message.EmpresaId);
+            novaEmpresa.ParametrosPadrao(message.TipoTelaVenda, message.DocumentoOpcional, message.ImpressaoComprovanteFiscalOpcional,
+                message.ImprimirComprovantePrazo, message.TamanhoCodigoProdutoEtiquetaBalanca, message.ControleMarketplace, message.ObservacaoItemVenda,
+                message.Prevenda, message.ImprimirFechamentoCaixa, message.PermiteEditarVenda, message.BuscarProdutoPorcentagem,
+                message.EtiquetaBalancaTotal, message.Zalreto);
             _repository.Atualizar(novaEmpresa);
 
             if (!Commit())
