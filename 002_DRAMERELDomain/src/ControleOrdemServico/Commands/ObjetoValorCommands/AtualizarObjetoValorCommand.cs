@@ -10,8 +10,8 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoValorCommands
     /// </summary>
     public class AtualizarObjetoValorCommand : InserirObjetoValorCommand
     {
-        public AtualizarObjetoValorCommand(Guid id, Guid objetoId, string indentificacao, string observacao)
-            : base(id, objetoId, indentificacao, observacao)
+        public AtualizarObjetoValorCommand(Guid id, Guid objetoId, string identificacao, string observacao)
+            : base(id, objetoId, identificacao, observacao)
         {
 
         }

@@ -8,14 +8,11 @@ namespace DRAMEREL.Domain.Valores.Commands.AdquirenteCommands
     /// </summary>
     public class AdquirentePlanoCommand
     {
-        /// <summary>
-        /// The parameter named pracelas fills Parcelas.
-        /// </summary>
-        public AdquirentePlanoCommand(Guid id, ETipoCartao tipoCartao, byte pracelas, decimal comissao)
+        public AdquirentePlanoCommand(Guid id, ETipoCartao tipoCartao, byte parcelas, decimal comissao)
         {
             Id = id;
             TipoCartao = tipoCartao;
-            Parcelas = pracelas;
+            Parcelas = parcelas;
             Comissao = comissao;
         }
 
