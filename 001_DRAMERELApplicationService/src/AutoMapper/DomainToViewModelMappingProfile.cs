@@ -1,0 +1,388 @@
+using AutoMapper;
+using DRAMEREL.ApplicationService.AutoMapper.ConvertUsing;
+using DRAMEREL.ApplicationService.ViewModels.Agenda;
+using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
+using DRAMEREL.ApplicationService.ViewModels.Balanca;
+using DRAMEREL.ApplicationService.ViewModels.Cadastros;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.ApplicationService.ViewModels.Cheques;
+using DRAMEREL.ApplicationService.ViewModels.Clinica;
+using DRAMEREL.ApplicationService.ViewModels.Configuracao;
+using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
+using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
+using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
+using DRAMEREL.ApplicationService.ViewModels.ControleConta;
+using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
+using DRAMEREL.ApplicationService.ViewModels.ControleMarketplace;
+using DRAMEREL.ApplicationService.ViewModels.ControleOrcamento;
+using DRAMEREL.ApplicationService.ViewModels.ControleOrdemServico;
+using DRAMEREL.ApplicationService.ViewModels.MDFe;
+using DRAMEREL.ApplicationService.ViewModels.Pedido;
+using DRAMEREL.ApplicationService.ViewModels.Receitas;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios.Clientes;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios.FidelidadeCliente;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios.Valores;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios.VendaLucratividade;
+using DRAMEREL.ApplicationService.ViewModels.Valores;
+using DRAMEREL.ApplicationService.ViewModels.ValueObjects;
+using DRAMEREL.ApplicationService.ViewModels.VencimentoCartao;
+using DRAMEREL.Domain.Agenda.Entities;
+using DRAMEREL.Domain.BackupArquivo.Entities;
+using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
+using DRAMEREL.Domain.Cadastros.Entities;
+using DRAMEREL.Domain.Cadastros.ValueObject;
+using DRAMEREL.Domain.CaixaDiario.Commands;
+using DRAMEREL.Domain.CaixaDiario.Entities;
+using DRAMEREL.Domain.Clinica.Commands.AtendimentoCommands;
+using DRAMEREL.Domain.Clinica.Entities;
+using DRAMEREL.Domain.Configuracao.Entities;
+using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
+using DRAMEREL.Domain.ControleCondicional.Entities;
+using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
+using DRAMEREL.Domain.ControleFiscal.Entities;
+using DRAMEREL.Domain.ControleMarketPlace.Commands.MarketPlaceConsultaCommand;
+using DRAMEREL.Domain.ControleMarketPlace.Entities;
+using DRAMEREL.Domain.ControleOrcamento.Commands.OrcamentoCommands;
+using DRAMEREL.Domain.ControleOrdemServico.Commands.OrdemServicoCommands;
+using DRAMEREL.Domain.ControleOrdemServico.Entities;
+using DRAMEREL.Domain.Core.ValueObjects;
+using DRAMEREL.Domain.Dashboard.Commands;
+using DRAMEREL.Domain.Manifesto.Commands.ManifestacaoCommands;
+using DRAMEREL.Domain.Pedido.Commands.AnaliseFidelidadeClienteCommands;
+using DRAMEREL.Domain.Pedido.Commands.RelatorioCommands;
+using DRAMEREL.Domain.Pedido.Commands.VendaCommands;
+using DRAMEREL.Domain.Pedido.Entities;
+using DRAMEREL.Domain.Receitas.Commands.DesossaCommands;
+using DRAMEREL.Domain.Receitas.Commands.ReceitaCommands;
+using DRAMEREL.Domain.Receitas.Entities;
+using DRAMEREL.Domain.Valores.Commands.ChequeCommands;
+using DRAMEREL.Domain.Valores.Commands.ContaCliente;
+using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
+using DRAMEREL.Domain.Valores.Entities;
+using DRAMEREL.Domain.VencimentoCartao.Commands;
+
+namespace DRAMEREL.ApplicationService.AutoMapper
+{
+    /// <summary>
+    /// Maps from the entities, the read commands (…ViewCommand) and the report commands to the screen
+    /// models. Lists and enumerables need only the element map.
+    /// </summary>
+    public class DomainToViewModelMappingProfile : Profile
+    {
+        public DomainToViewModelMappingProfile()
+        {
+            // Value objects
+            CreateMap<CPFCNPJ, string>().ConvertUsing(c => c == null ? null : c.Documento);
+            CreateMap<CPFCNPJ, CpfCnpjViewModel>();
+            CreateMap<ConfiguracaoServidorEmail, ServidorEmailViewModel>();
+
+            // AdquirenteApplicationService
+            CreateMap<Adquirente, AdquirenteViewModel>()
+                .ConvertUsing<AdquirenteToAdquirenteViewModel>();
+            CreateMap<AdquirenteMeio, AdquirenteMeioViewModel>();
+            CreateMap<CartaoBandeira, CartaoBandeiraViewModel>();
+
+            // AdquirenteToAdquirenteViewModel
+            CreateMap<AdquirenteBandeira, AdquirenteBandeiraViewModel>();
+            CreateMap<AdquirenteBandeiraPlano, AdquirenteBandeiraPlanoViewModel>();
+            CreateMap<AdquirentePlano, AdquirentePlanoViewModel>();
+
+            // AnpApplicationService
+            CreateMap<Anp, AnpViewModel>();
+
+            // AtendimentoApplicationService
+            CreateMap<Atendimento, AtendimentoViewModel>()
+                .ForMember(d => d.UsuarioId, o => o.MapFrom(s => s.Lancamento.UsuarioId))
+                .ForMember(d => d.EmpresaId, o => o.MapFrom(s => s.Lancamento.EmpresaId));
+            CreateMap<ConsultaAtendimentoCommand, ConsultaAtendimentoViewModel>();
+            CreateMap<AtendimentoAnexo, AtendimentoAnexoViewModel>();
+
+            // BackupArquivoXmlApplicationService
+            CreateMap<BackupArquivoXml, BackupArquivoXmlViewModel>();
+
+            // BalancaApplicationService
+            CreateMap<ProdutoBalancaCommand, BalancaItemViewModel>();
+
+            // BuscaCepApplicationService
+            CreateMap<Cidade, CidadeViewModel>();
+
+            // CaixaApplicationService
+            CreateMap<Caixa, CaixaViewModel>();
+            CreateMap<VendaItemViewCommand, CaixaFechamentoProdutoVendidoViewModel>();
+
+            // ChequeApplicationService
+            CreateMap<FinanceiroValorChequeViewCommand, ChequeConsultaViewModel>();
+
+            // ClienteApplicationService
+            CreateMap<Cliente, ClienteViewModel>()
+                .ConvertUsing<ClienteToClienteViewModel>();
+            CreateMap<RelatorioClienteCommand, RelatorioClienteViewModel>();
+            CreateMap<Pessoa, PessoaViewModel>()
+                .ConvertUsing<PessoaToPessoaViewModel>();
+
+            // ClienteIndicacaoMarketingApplicationService
+            CreateMap<ClienteIndicacaoMarketing, ClienteIndicacaoMarketingViewModel>();
+
+            // ClienteTipoApplicationService
+            CreateMap<ClienteTipo, ClienteTipoViewModel>();
+
+            // ClienteToClienteViewModel
+            CreateMap<ClienteAutorizado, AutorizadoViewModel>();
+            CreateMap<ReferenciaComercial, ReferenciaComercialViewModel>();
+
+            // ComandaApplicationService
+            CreateMap<ImpressoraComanda, ImpressoraComandaViewModel>();
+            CreateMap<ImpressoraComandaGrupo, ImpressoraComandaGrupoViewModel>();
+
+            // CompraApplicationService
+            CreateMap<CompraConsultaViewCommand, CompraConsultaViewModel>();
+            CreateMap<CompraItemVinculadoCommand, CompraItemVinculadoViewModel>();
+            CreateMap<ProdutoVisualizaViewCommand, ProdutoVisualizaViewModel>();
+
+            // CompromissoApplicationService
+            CreateMap<Compromisso, CompromissoViewModel>();
+
+            // CompromissoRecursoApplicationService
+            CreateMap<CompromissoRecurso, CompromissoRecursoViewModel>();
+
+            // CompromissoTipoApplicationService
+            CreateMap<CompromissoTipo, CompromissoTipoViewModel>();
+
+            // CondicionalApplicationService
+            CreateMap<CondicionalItem, CondicionalItemViewModel>()
+                .ForMember(d => d.CodigoBarra, o => o.MapFrom(s => s.Produto.CodigoBarra))
+                .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
+                .ForMember(d => d.Preco, o => o.MapFrom(s => s.Produto.ProdutoTabelaPrecos.Where(x => x.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).Select(x => x.PrecoVenda).FirstOrDefault()));
+            CreateMap<CondicionalSaldo, CondicionalItemViewModel>()
+                .ForMember(d => d.CodigoBarra, o => o.MapFrom(s => s.Produto.CodigoBarra))
+                .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
+                .ForMember(d => d.Preco, o => o.MapFrom(s => s.Produto.ProdutoTabelaPrecos.Where(x => x.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).Select(x => x.PrecoVenda).FirstOrDefault()));
+
+            // ContaBancoApplicationService
+            CreateMap<ContaBanco, ContaBancoProcuraViewModel>();
+            CreateMap<ContaBanco, ContaBancoViewModel>();
+            CreateMap<ContaBancoTabela, ContaBancoTabelaViewModel>();
+            CreateMap<ContaBancoCarteira, ContaBancoCarteiraViewModel>();
+
+            // ContaContabilApplicationService
+            CreateMap<ContaContabil, ContaContabilViewModel>();
+
+            // ContadorApplicationService
+            CreateMap<ContadorBuscarCommand, ContadorBuscarViewModel>();
+            CreateMap<Contador, ContadorViewModel>()
+                .ConvertUsing<ContadorToContadorViewModel>();
+
+            // ContadorToContadorViewModel
+            CreateMap<ContadorEmpresa, ContadorEmpresaViewModel>();
+
+            // ContaGrupoApplicationService
+            CreateMap<ContaGrupo, ContaGrupoViewModel>();
+
+            // DashboardApplicationService
+            CreateMap<DadosVendaViewCommand, DadosVendaViewModel>();
+            CreateMap<FormasPagamentoViewCommand, FormasPagamentoViewModel>();
+            CreateMap<TotalVendasViewCommand, TotalVendasViewModel>();
+
+            // DesossaApplicationService
+            CreateMap<DesossaPeca, DesossaPecaViewModel>();
+            CreateMap<Desossa, DesossaViewModel>()
+                // The stored deboning keeps its cuts only in the stock movement.
+                .ForMember(d => d.Cortes, o => o.Ignore());
+            CreateMap<DesossaConsultaViewCommand, DesossaConsultaViewModel>();
+            CreateMap<DesossaPecaCorte, DesossaPecaCorteViewModel>()
+                // Weighed only when a piece is deboned.
+                .ForMember(d => d.Peso, o => o.Ignore());
+
+            // EmpresaApplicationService
+            CreateMap<Empresa, EmpresaViewModel>();
+
+            // EstacaoApplicationService
+            CreateMap<Estacao, EstacaoViewModel>();
+            CreateMap<EstacaoCertificadoEmpresa, EstacaoCertificadoEmpresaViewModel>();
+
+            // FinanceiroApplicationService
+            CreateMap<FinanceiroValor, FinanceiroValorViewModel>()
+                .ForMember(d => d.FinanceiroValorId, o => o.MapFrom(s => s.Id))
+                .ForMember(d => d.DataLancamento, o => o.MapFrom(s => s.Financeiro.DataLancamento))
+                .ForMember(d => d.EmpresaId, o => o.MapFrom(s => s.Financeiro.EmpresaId))
+                .ForMember(d => d.PessoaId, o => o.MapFrom(s => s.Financeiro.PessoaId))
+                .ForMember(d => d.Historico, o => o.MapFrom(s => s.Financeiro.Historico))
+                .ForMember(d => d.Documento, o => o.MapFrom(s => s.Financeiro.Documento))
+                // The sign of the stored value tells debit from credit, as in the agenda query.
+                .ForMember(d => d.TipoOperacao, o => o.MapFrom(s => s.Valor < 0 ? "D" : "C"))
+                .ForMember(d => d.NumeroNota, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.NumeroNota))
+                .ForMember(d => d.Serie, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.Serie))
+                .ForMember(d => d.Subserie, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.Subserie))
+                .ForMember(d => d.ChaveAcesso, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.ChaveAcesso))
+                .ForMember(d => d.CidadeId, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.CidadeId))
+                .ForMember(d => d.TotalIcms, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.TotalIcms))
+                .ForMember(d => d.TotalPis, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.TotalPis))
+                .ForMember(d => d.TotalCofins, o => o.MapFrom(s => s.Financeiro.FinanceiroSerie.TotalCofins))
+                // Entered only when a posting is made: no stored value holds them.
+                .ForMember(d => d.Cfop, o => o.Ignore())
+                .ForMember(d => d.Parcelas, o => o.Ignore())
+                .ForMember(d => d.Vencimentos, o => o.Ignore());
+            CreateMap<AgendaContaViewCommand, AgendaConsultaViewModel>()
+                // Selection mark of the screen.
+                .ForMember(d => d.Marca, o => o.Ignore());
+            CreateMap<ContaRecebidaViewCommand, ContaRecebidaViewModel>();
+            CreateMap<FinanceiroValorGrupoViewCommand, FinanceiroValorGrupoViewModel>();
+            CreateMap<FinanceiroValorOperacaoViewCommand, FinanceiroValorOperacaoViewModel>();
+            CreateMap<HistoricoValoresDoClienteViewCommand, HistoricoValoresDoClienteViewModel>()
+                // Selection mark of the screen.
+                .ForMember(d => d.Marca, o => o.Ignore());
+            CreateMap<PagamentoContaEspecieCommand, PagamentoContaEspecieViewModel>();
+            CreateMap<VencimentoCartaoViewCommand, VencimentoCartaoViewModel>()
+                // Selection mark of the screen; the commission is worked out by the service from the acquirer plan.
+                .ForMember(d => d.Selecionado, o => o.Ignore())
+                .ForMember(d => d.ValorComissao, o => o.Ignore());
+
+            // FiscalApplicationService
+            CreateMap<IBPTax, IBPTaxViewModel>()
+                .ForMember(d => d.Detalhes, o => o.MapFrom(s => s.IBPTaxNcms));
+            CreateMap<FiscalConsultaCommand, FiscalConsultaViewModel>()
+                // Selection marks of the screen.
+                .ForMember(d => d.Selecao, o => o.Ignore())
+                .ForMember(d => d.Marca, o => o.Ignore());
+            CreateMap<ProdutoVendidoTributoViewCommand, ProdutoVendidoTributoViewModel>();
+            CreateMap<FiscalProduto, ProdutoVisualizaViewModel>()
+                .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Descricao))
+                // An invoice line has no pump reading, seller, note, stock factor or cost.
+                .ForMember(d => d.DataAbastecimento, o => o.Ignore())
+                .ForMember(d => d.NomeFuncionario, o => o.Ignore())
+                .ForMember(d => d.Observacao, o => o.Ignore())
+                .ForMember(d => d.FatorEstoqueUnitario, o => o.Ignore())
+                .ForMember(d => d.PrecoCusto, o => o.Ignore());
+            CreateMap<IBPTaxNcm, IBPTaxNcmViewModel>();
+
+            // LeituraXml
+            CreateMap<Fornecedor, FornecedorViewModel>()
+                .ConvertUsing<FornecedorToFornecedorViewModel>();
+            CreateMap<Produto, ProdutoViewModel>()
+                .ConvertUsing<ProdutoToProdutoViewModel>();
+
+            // ManifestacaoApplicationService
+            CreateMap<ManifestacaoViewCommand, ManifestacaoViewModel>()
+                // Selection mark of the screen.
+                .ForMember(d => d.Marca, o => o.Ignore());
+
+            // MarketPlaceApplicationService
+            CreateMap<MarketPlace, MarketPlaceViewModel>();
+            CreateMap<VendaMarketPlaceConsultaCommand, VendaMarketPlaceConsultaViewModel>();
+
+            // ObjetoApplicationService
+            CreateMap<Objeto, ObjetoViewModel>();
+
+            // ObjetoValorApplicationService
+            CreateMap<ObjetoValor, ObjetoValorViewModel>();
+
+            // OrcamentoApplicationService
+            CreateMap<OrcamentoConsultaCommand, OrcamentoConsultaViewModel>();
+
+            // OrdemServicoApplicationService
+            CreateMap<OrdemServicoConsultaCommand, OrdemServicoConsultaViewModel>();
+
+            // OrdemServicoStatusApplicationService
+            CreateMap<OrdemServicoStatus, OrdemServicoStatusViewModel>();
+
+            // PacienteApplicationService
+            CreateMap<Paciente, PacienteViewModel>();
+
+            // PacienteTipoApplicationService
+            CreateMap<PacienteTipo, PacienteTipoViewModel>();
+
+            // PlanoVendaApplicationService
+            CreateMap<PlanoVenda, PlanoVendaViewModel>();
+            CreateMap<PlanoVendaParcela, PlanoVendaParcelaViewModel>();
+
+            // ProdutoFamiliaApplicationService
+            CreateMap<ProdutoFamilia, ProdutoFamiliaViewModel>();
+
+            // ProdutoGrupoApplicationService
+            CreateMap<ProdutoGrupo, ProdutoGrupoViewModel>();
+
+            // ProdutoInformacaoExtraApplicationService
+            CreateMap<ProdutoInformacaoExtra, ProdutoInformacaoExtraViewModel>();
+
+            // ProdutoInformacaoNutricionalApplicationService
+            CreateMap<ProdutoInformacaoNutricional, ProdutoInformacaoNutricionalViewModel>()
+                .ForMember(d => d.ImprimirLactoseGalactose, o => o.MapFrom(s => s.ImprimeLactoseGalactose));
+
+            // ProdutoMarcaApplicationService
+            CreateMap<ProdutoMarca, ProdutoMarcaViewModel>();
+
+            // ProdutoModeloApplicationService
+            CreateMap<ProdutoModelo, ProdutoModeloViewModel>()
+                .ForMember(d => d.NomeCategoria, o => o.MapFrom(s => s.NomeModelo));
+
+            // ProdutoNcmApplicationService
+            CreateMap<ProdutoNcm, ProdutoNcmViewModel>();
+
+            // ProdutoSubgrupoApplicationService
+            CreateMap<ProdutoSubgrupo, ProdutoSubgrupoViewModel>();
+
+            // RacaApplicationService
+            CreateMap<Raca, RacaViewModel>();
+
+            // ReceitaApplicationService
+            CreateMap<ProducaoConsultaCommand, ProducaoConsultaViewModel>();
+            CreateMap<Receita, ReceitaProcuraViewModel>();
+            CreateMap<Receita, ReceitaViewModel>();
+            CreateMap<ReceitaIngrediente, ReceitaIngredienteViewModel>();
+
+            // RelatorioProdutoVendidoApplicationService
+            CreateMap<RelatorioProdutoVendidoCommand, RelatorioProdutoVendidoViewModel>();
+
+            // RelatorioResumoVendaApplicationService
+            CreateMap<ResumoValoresVendaCommand, ResumoVendaViewModel>();
+
+            // RelatorioVendaEntregaProdutoApplicationService
+            CreateMap<RelatorioEntregaProdutoCommand, RelatorioEntregaProdutoViewModel>();
+
+            // TabelaPrecoApplicationService
+            CreateMap<TabelaPreco, TabelaPrecoViewModel>()
+                // Only read when a table is created as a copy of another.
+                .ForMember(d => d.TabelaPrecoIdCopia, o => o.Ignore());
+
+            // UsuarioApplicationService
+            CreateMap<Usuario, UsuarioViewModel>()
+                .ConvertUsing<UsuarioToUsuarioViewModel>();
+
+            // VendaApplicationService
+            CreateMap<RelatorioVendaViewCommand, RelatorioVendaViewModel>();
+            CreateMap<VendaEntrega, VendaEntregaViewModel>();
+            CreateMap<VendaReceitaOptica, VendaReceitaOpticaViewModel>();
+            CreateMap<VendaVeiculo, VendaVeiculoViewModel>();
+            CreateMap<Venda, VendaViewModel>()
+                // Not stored on the sale: a stored sale is no longer a pre-sale, its quote is gone, and the
+                // service fills the marketplace fields, the items and the payments itself.
+                .ForMember(d => d.Prevenda, o => o.Ignore())
+                .ForMember(d => d.OrcamentoId, o => o.Ignore())
+                .ForMember(d => d.MarketPlaceId, o => o.Ignore())
+                .ForMember(d => d.NumeroNotaMarketPlace, o => o.Ignore())
+                .ForMember(d => d.FreteMarketPlace, o => o.Ignore())
+                .ForMember(d => d.ProcessarEstoque, o => o.Ignore())
+                .ForMember(d => d.Produtos, o => o.Ignore())
+                .ForMember(d => d.Pagamentos, o => o.Ignore());
+            CreateMap<VendaObservacao, VendaObservacaoViewModel>();
+
+            // VendaFidelidadeClienteApplicationService
+            CreateMap<AnaliseHistoricoClienteCommand, AnaliseClienteHistoricoResumoViewModel>();
+            CreateMap<FidelidadeClienteMesCommand, FidelidadeClienteMesViewModel>();
+
+            // VendaLucratividadeApplicationService
+            CreateMap<VendaItemLucratividadeViewCommand, VendaItemLucratividadeViewModel>();
+
+            // Hand-written converters (AutoMapper/ConvertUsing)
+            CreateMap<Funcionario, FuncionarioViewModel>()
+                .ConvertUsing<FuncionarioToFuncionarioViewModel>();
+            CreateMap<Medico, MedicoViewModel>()
+                .ConvertUsing<MedicoToMedicoViewModel>();
+            CreateMap<Produto, ManutencaoProdutoItemViewModel>()
+                .ConvertUsing<ProdutoToManutencaoProdutoViewModel>();
+        }
+    }
+}
