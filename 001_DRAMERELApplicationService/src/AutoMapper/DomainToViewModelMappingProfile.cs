@@ -198,6 +198,8 @@ namespace DRAMEREL.ApplicationService.AutoMapper
 
             // EmpresaApplicationService
             CreateMap<Empresa, EmpresaViewModel>();
+            CreateMap<Empresa, ConfiguracaoViewModel>()
+                .ForMember(d => d.EmpresaId, o => o.MapFrom(s => s.Id));
 
             // EstacaoApplicationService
             CreateMap<Estacao, EstacaoViewModel>();

@@ -252,6 +252,7 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<DesossaPecaCorteViewModel, DesossaPecaCorteCommand>();
 
             // EmpresaApplicationService
+            CreateMap<ConfiguracaoViewModel, AtualizarConfiguracoesCommand>();
             CreateMap<EmpresaViewModel, InserirEmpresaCommand>()
                 // Not on the screen model: the e-mail server has its own command.
                 .ForMember(d => d.ServidorEmail, o => o.Ignore())
