@@ -35,7 +35,6 @@ using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.ControleOrcamento.Repositories;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.Core.Extension;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Core.String;
 using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;

@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Include.Core.Helper;
-using DRAMEREL.ApplicationService.Enums;
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
 using DRAMEREL.ApplicationService.Services.ControleFiscal.Sped;
 using DRAMEREL.ApplicationService.Services.ControleFiscal.Sped.Enums;
 using DRAMEREL.ApplicationService.Services.NFe;
-using DRAMEREL.ApplicationService.Validator;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
@@ -22,11 +20,9 @@ using DRAMEREL.Domain.ControleCompra.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
-using DRAMEREL.Domain.ControleFiscal.ValueObject;
 using DRAMEREL.Domain.ControleInventario.Entities;
 using DRAMEREL.Domain.ControleInventario.Repositories;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.Core.Exceptions;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Valores.Commands.AdquirenteCommands;
 using DRAMEREL.Domain.Valores.Repositories;
@@ -42,7 +38,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
         private IProdutoRepository _produtoRepository;
         private IUnidadeRepository _unidadeRepository;
         private IFiscalNaturezaRepository _naturezaRepository;
-        private readonly AutoMapper.IMapper _mapper;
+        private readonly global::AutoMapper.IMapper _mapper;
         private IPessoaRepository _pessoaRepository;
         private IInventarioRepository _inventarioRepository;
         private IContaContabilRepository _contaContabilRepository;
@@ -50,7 +46,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
         public SpedApplicationService(IContaContabilRepository contaContabilRepository
             , IInventarioRepository inventarioRepository
             , IPessoaRepository pessoaRepository
-            , AutoMapper.IMapper mapper
+            , global::AutoMapper.IMapper mapper
             , IFiscalNaturezaRepository naturezaRepository
             , IFiscalRepository fiscalRepository
             , ICompraRepository compraRepository

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Include.Core.Helper;
 using DRAMEREL.ApplicationService.Interfaces.Pedido;
-using DRAMEREL.ApplicationService.Messages;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.Valores;

@@ -10,21 +10,13 @@ using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Enums;
-using DRAMEREL.Domain.Exceptions;
 using DRAMEREL.Domain.Pedido.Commands.RelatorioCommands;
 using DRAMEREL.Domain.Pedido.Commands.VendaCommands;
 using DRAMEREL.Domain.Pedido.Enums;
 using DRAMEREL.Domain.Pedido.Repositories;
 using DRAMEREL.Domain.Valores.Enums;
 using FluentValidation.Results;
-using DRAMEREL.ApplicationService.Validators.Pedido;
-using DRAMEREL.ApplicationService.Validators.PedidoValidators;
-using DRAMEREL.Domain.Cadastros.Entities.IntegracaoEcommerce;
-using DRAMEREL.Domain.Cadastros.Entities.Tef;
-using DRAMEREL.Domain.Cadastros.Repositories.IntegracaoEcommerce;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.EntityValidators;
-using DRAMEREL.Domain.ServiceValidators;
 using DRAMEREL.Domain.Valores.Repositories;
 using System.ComponentModel.DataAnnotations;
 using DRAMEREL.ApplicationService.ViewModels.Valores;
@@ -33,16 +25,10 @@ using DRAMEREL.Domain.Valores.Entities;
 using DRAMEREL.ApplicationService.ViewModels.Relatorios;
 using Include.Core.Helper;
 using Include.Core.Utils;
-using DRAMEREL.ApplicationService.Factories;
-using DRAMEREL.ApplicationService.Utils;
 using DRAMEREL.Domain;
-using DRAMEREL.Domain.Caixas.Repositories;
 using DRAMEREL.Domain.Pedido.Entities;
-using DRAMEREL.Domain.Pedido.Services;
 using Venda = DRAMEREL.Domain.Pedido.Entities.Venda;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
-using DRAMEREL.ApplicationService.ViewModels.CupomNaoFiscal;
-using DRAMEREL.Domain.Cadastros.StorableValues;
 
 namespace DRAMEREL.ApplicationService.Services.Pedido
 {

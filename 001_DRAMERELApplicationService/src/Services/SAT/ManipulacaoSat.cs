@@ -24,7 +24,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
         private int _numeroCaixa;
         private DRAMEREL.Domain.Cadastros.Enums.ERegimeTributario _regimeTributario;
 
-        private AutoMapper.IMapper _mapper;
+        private global::AutoMapper.IMapper _mapper;
 
         /// <summary>
         /// Lazy loader: the first read (while the backing field is still empty) copies the company
@@ -60,7 +60,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
         SATRetornoConsultarStatusOperacional _statusOperacional;
         byte ContConsultaStatus;
 
-        public ManipulacaoSat (AutoMapper.IMapper mapper) {
+        public ManipulacaoSat (global::AutoMapper.IMapper mapper) {
             _mapper = mapper;
         }
 

@@ -1,4 +1,3 @@
-using DRAMEREL.Domain.Core.Exceptions;
 using System;
 
 namespace DRAMEREL.ApplicationService.ViewModels.ControleCompra

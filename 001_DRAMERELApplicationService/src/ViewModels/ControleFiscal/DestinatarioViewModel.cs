@@ -1,7 +1,5 @@
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.ControleFiscal.Enums;
-using DRAMEREL.Domain.ControlePessoa.Enums;
-using DRAMEREL.Domain.ControleValidacao;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Net.NetworkInformation;

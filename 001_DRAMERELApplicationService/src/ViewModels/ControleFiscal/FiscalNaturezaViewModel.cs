@@ -1,4 +1,3 @@
-using DRAMEREL.ApplicationService.Mapping.ControleFiscal;
 using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using System;

@@ -604,7 +604,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
             get
             {
                 if (NaturezaOperacao != null && NaturezaOperacao.Tributo != EFiscalTributoNatureza.Cadastro)
-                    return NaturezaOperacao.Tributo;
+                    return (EFiscalTributo)NaturezaOperacao.Tributo;
 
                 return _tributo;
             }

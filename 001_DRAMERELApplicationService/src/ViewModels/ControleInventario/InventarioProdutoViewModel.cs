@@ -1,6 +1,4 @@
 using AutoMapper;
-using DRAMEREL.ApplicationService.Mapping.ControleEstoque;
-using DRAMEREL.Domain.ControleEstoque.Entities;
 using System;
 
 namespace DRAMEREL.ApplicationService.ViewModels.ControleInventario

@@ -1,5 +1,3 @@
-using DRAMEREL.ApplicationService.Mapping;
-using DRAMEREL.Domain.ControleEstoque.Entities;
 using System;
 
 namespace DRAMEREL.ApplicationService.ViewModels.ControleInventario

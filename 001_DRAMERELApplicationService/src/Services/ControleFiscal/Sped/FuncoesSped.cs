@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DRAMEREL.Domain.ControleFiscal;
 using DRAMEREL.Domain.Core;
-using DRAMEREL.Domain.Financeiro;
-using DRAMEREL.Domain.Sistema;
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
 {
@@ -18,7 +16,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
         /// se maior que 5 acrescenta 0,01 e se menos que 5 ele só corta. E quardas os valores da primeira arredondagem fazendo ela ser igual 
         /// ao do Auditor.
         /// </summary>
-        public static decimal ArredondaEAuditor(decimal valor)
+        public static decimal ArredondaEAuditor(this decimal valor)
         {
             string PegaObs = "";
             PegaObs = Math.Round(valor, 3).ToString("n4");

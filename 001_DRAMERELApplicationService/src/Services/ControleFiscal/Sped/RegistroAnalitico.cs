@@ -1,7 +1,5 @@
 using DRAMEREL.Domain.ControleFiscal;
 using DRAMEREL.Domain.Core;
-using DRAMEREL.Domain.CRM;
-using DRAMEREL.Domain.Fiscal;
 
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped

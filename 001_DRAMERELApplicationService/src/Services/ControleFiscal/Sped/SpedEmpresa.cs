@@ -1,8 +1,9 @@
 using Include.Core.Helper;
-using ViewModels = DRAMEREL.ApplicationService.ViewModels.ControleFiscal.Enums;
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
 {
+    using ViewModels = DRAMEREL.ApplicationService.ViewModels.ControleFiscal.Enums;
+
     /// <summary>
     /// Company and accountant data for the opening block, plus the collections that feed the other
     /// blocks.

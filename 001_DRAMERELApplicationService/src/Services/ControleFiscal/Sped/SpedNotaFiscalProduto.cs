@@ -3,7 +3,6 @@ using Include.Core.Helper;
 using DRAMEREL.ApplicationService.Services.ControleFiscal.Sped.Enums;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Cadastros.Enums;
-using DRAMEREL.Domain.ControleFiscal.Entidades;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped

@@ -1,6 +1,5 @@
 using System;
 using Include.Core.Helper;
-using DRAMEREL.Domain.Cadastros.Entidades;
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
 {

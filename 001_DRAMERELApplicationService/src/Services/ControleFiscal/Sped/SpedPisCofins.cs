@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DRAMEREL.Domain.Cadastros.Entidades;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 
 namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped

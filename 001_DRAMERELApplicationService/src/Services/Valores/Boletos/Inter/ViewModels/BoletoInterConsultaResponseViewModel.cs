@@ -1,6 +1,5 @@
 using Include.Core.Extensions;
 using Include.Core.Helper;
-using DRAMEREL.ApplicationService.Extensions;
 
 namespace DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.ViewModels
 {
