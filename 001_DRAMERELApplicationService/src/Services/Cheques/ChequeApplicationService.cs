@@ -9,23 +9,25 @@ using DRAMEREL.Domain.Core.Bus;
 namespace DRAMEREL.ApplicationService.Services.Cheques
 {
     /// <summary>
-    /// Cheque service offering only queries; the bus and notification handler are injected but no
-    /// method uses them.
+    /// Cheque service: queries, the details of one cheque, and marking cheques as returned.
     /// </summary>
     public class ChequeApplicationService : IChequeApplicationService
     {
         IChequeRepository _chequeRepository;
+        IFinanceiroRepository _financeiroRepository;
         IMapper _mapper;    
         IDomainNotificationHandler<DomainNotification> _notifications;
         IBus _bus;
 
         public ChequeApplicationService(
             IChequeRepository chequeRepository,
+            IFinanceiroRepository financeiroRepository,
             IMapper mapper,
             IDomainNotificationHandler<DomainNotification> notifications,
             IBus bus)
         {
             _chequeRepository = chequeRepository;
+            _financeiroRepository = financeiroRepository;
             _mapper = mapper;
             _notifications = notifications;
             _bus = bus;
@@ -51,6 +53,21 @@ namespace DRAMEREL.ApplicationService.Services.Cheques
             var command = _mapper.Map<ChequeFiltroCommand>(filtro);
             var cheques = _chequeRepository.Consulta(command);
             return _mapper.Map<List<ChequeConsultaViewModel>>(cheques);
+        }
+
+        public ChequeInformeViewModel ObterInformePorFinanceiroValorChequeId(Guid financeiroValorChequeId)
+        {
+            var cheque = _financeiroRepository.ObterFinanceiroValorChequePorId(financeiroValorChequeId);
+            return _mapper.Map<ChequeInformeViewModel>(cheque);
+        }
+
+        /// <summary>
+        /// All the cheques go in one command, so either all are marked as returned or none is.
+        /// </summary>
+        public void Devolver(List<ChequeConsultaViewModel> cheques)
+        {
+            var command = new DevolverChequeCommand(cheques.Select(x => x.FinanceiroValorChequeId).ToList());
+            _bus.SendCommand(command);
         }
     }
 }

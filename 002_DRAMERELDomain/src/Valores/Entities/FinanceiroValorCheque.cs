@@ -57,6 +57,14 @@ namespace DRAMEREL.Domain.Valores.Entities
         public override bool EhValido() => true;
 
         /// <summary>
+        /// Marks the cheque as returned by the bank; its status is left as it was.
+        /// </summary>
+        public void Devolver()
+        {
+            Devolvido = true;
+        }
+
+        /// <summary>
         /// Settles the cheque: marks it as written off, zeroes the installment balance and logs a
         /// transfer tied to the posting. FinanceiroValor must be loaded, otherwise this throws.
         /// </summary>
