@@ -455,6 +455,15 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
         }
 
         /// <summary>
+        /// Stores the access key, protocol, date and digest of an authorization on the note's key
+        /// record.
+        /// </summary>
+        public void RegistrarAutorizacao(FiscalChaveAcessoCommand fiscalChaveAcessoCommand)
+        {
+            _bus.SendCommand(fiscalChaveAcessoCommand);
+        }
+
+        /// <summary>
         /// Builds an unsaved note from one or more sales. It returns null and raises a notification
         /// if a note of the same model already exists for them, or when a negative total would need
         /// a model other than NFe.

@@ -33,7 +33,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
         IHandler<InserirFiscalEventoCommand>,
         IHandler<AtualizarSituacaoFiscalNota>,
         IHandler<InserirFiscalUrlCommand>,
-        IHandler<AtualizarFiscalChaveAcessoCommand>
+        IHandler<AtualizarFiscalChaveAcessoCommand>,
+        IHandler<FiscalChaveAcessoCommand>
     {
         private IFiscalRepository _fiscalRepository;
         private IBus _bus;
@@ -638,6 +639,35 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
 
             // The key update and the backup are committed together, so neither one is kept without
             // the other.
+            if (!Commit())
+            {
+                Rollback();
+            }
+        }
+
+        /// <summary>
+        /// Records an authorization with no XML: the key record is found as above, keeps its batch
+        /// protocol, and no backup is written.
+        /// </summary>
+        public void Handle(FiscalChaveAcessoCommand message)
+        {
+            FiscalChaveAcesso ftChaveAcesso = _fiscalRepository.RecuperarChaveAcessoPorChaveAcesso(message.ChaveAcesso)
+                ?? _fiscalRepository.RecuperarChaveAcessoPorFiscalId(message.FiscalId).FirstOrDefault();
+            if (ftChaveAcesso == null)
+            {
+                _bus.RaiseEvent(new DomainNotification("FiscalId", "Documento fiscal não encontrado para registrar a autorização!"));
+                return;
+            }
+
+            ftChaveAcesso.Atualizar(
+                chaveAcesso: message.ChaveAcesso,
+                protocolo: message.Protocolo,
+                dataAutorizacao: message.DataAutorizacao,
+                digestValue: message.DigestValue,
+                loteProtocolo: ftChaveAcesso.LoteProtocolo
+            );
+            _fiscalRepository.AtualizarChaveAcesso(ftChaveAcesso);
+
             if (!Commit())
             {
                 Rollback();
