@@ -13,6 +13,7 @@ using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
 using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
 using DRAMEREL.ApplicationService.ViewModels.ControleConta;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
+using DRAMEREL.ApplicationService.ViewModels.ControleInventario;
 using DRAMEREL.ApplicationService.ViewModels.ControleMarketplace;
 using DRAMEREL.ApplicationService.ViewModels.ControleOrcamento;
 using DRAMEREL.ApplicationService.ViewModels.ControleOrdemServico;
@@ -42,7 +43,9 @@ using DRAMEREL.Domain.Configuracao.Entities;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Entities;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
+using DRAMEREL.Domain.ControleFiscal.Commands.FiscalNaturezaCommands;
 using DRAMEREL.Domain.ControleFiscal.Entities;
+using DRAMEREL.Domain.ControleInventario.Entities;
 using DRAMEREL.Domain.ControleMarketPlace.Commands.MarketPlaceConsultaCommand;
 using DRAMEREL.Domain.ControleMarketPlace.Entities;
 using DRAMEREL.Domain.ControleOrcamento.Commands.OrcamentoCommands;
@@ -115,6 +118,8 @@ namespace DRAMEREL.ApplicationService.AutoMapper
 
             // ChequeApplicationService
             CreateMap<FinanceiroValorChequeViewCommand, ChequeConsultaViewModel>();
+            CreateMap<FinanceiroValorCheque, ChequeInformeViewModel>()
+                .ForMember(d => d.Cpf, o => o.MapFrom(s => s.Cpf.Documento));
 
             // ClienteApplicationService
             CreateMap<Cliente, ClienteViewModel>()
@@ -259,6 +264,98 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 .ForMember(d => d.FatorEstoqueUnitario, o => o.Ignore())
                 .ForMember(d => d.PrecoCusto, o => o.Ignore());
             CreateMap<IBPTaxNcm, IBPTaxNcmViewModel>();
+            CreateMap<Fiscal, FiscalViewModel>()
+                .ForMember(d => d.Natureza, o => o.MapFrom(s => s.FiscalNatureza))
+                .ForMember(d => d.Destinatario, o => o.MapFrom(s => s.Pessoa))
+                .ForMember(d => d.ReferenciaNFe, o => o.MapFrom(s => s.ReferenciasNFe.Select(x => x.ChaveAcesso)))
+                .ForMember(d => d.VendasId, o => o.MapFrom(s => s.FiscalPedidos.Select(x => x.VendaId)))
+                // Only the freight mode is on the note itself: the services copy the carrier, the vehicle and
+                // the volumes into the parts this model starts with.
+                .ForMember(d => d.Transporte, o => o.MapFrom(s => new FiscalTransporteViewModel { ModalidadeFrete = s.ModalidadeFrete }))
+                // A stored note keeps no delivery address of its own.
+                .ForMember(d => d.Entrega, o => o.Ignore());
+            CreateMap<Fiscal, DanfeViewModel>()
+                .IncludeBase<Fiscal, FiscalViewModel>()
+                // The authorization of the note is its first access key record.
+                .ForMember(d => d.ChaveAcesso, o => o.MapFrom(s => s.FiscalChavesAcesso.FirstOrDefault().ChaveAcesso))
+                .ForMember(d => d.Protocolo, o => o.MapFrom(s => s.FiscalChavesAcesso.FirstOrDefault().Protocolo))
+                .ForMember(d => d.LoteProtocolo, o => o.MapFrom(s => s.FiscalChavesAcesso.FirstOrDefault().LoteProtocolo))
+                .ForMember(d => d.DataAutorizacao, o => o.MapFrom(s => s.FiscalChavesAcesso.FirstOrDefault().DataAutorizacao))
+                .ForMember(d => d.DigestValue, o => o.MapFrom(s => s.FiscalChavesAcesso.FirstOrDefault().DigestValue))
+                // The XML is kept in the backup table and the URLs in it; the non-fiscal note is printing text.
+                .ForMember(d => d.Xml, o => o.Ignore())
+                .ForMember(d => d.UrlDanfe, o => o.Ignore())
+                .ForMember(d => d.UrlQrCode, o => o.Ignore())
+                .ForMember(d => d.ObservacaoNaoFiscal, o => o.Ignore());
+            CreateMap<Pessoa, DestinatarioViewModel>()
+                .ForMember(d => d.PessoaId, o => o.MapFrom(s => s.Id))
+                .ForMember(d => d.NomeCidade, o => o.MapFrom(s => s.Cidade.NomeCidade))
+                .ForMember(d => d.CodigoIbge, o => o.MapFrom(s => s.Cidade.CodigoIbge))
+                .ForMember(d => d.Uf, o => o.MapFrom(s => s.Cidade.UF))
+                // A person keeps no country, so the recipient keeps its own (Brazil), and has one address.
+                .ForMember(d => d.CodigoPais, o => o.Ignore())
+                .ForMember(d => d.NomePais, o => o.Ignore())
+                .ForMember(d => d.Principal, o => o.Ignore());
+            CreateMap<FiscalProdutoViewCommand, FiscalProdutoViewModel>()
+                // A sold item has no CST, CFOP, freight, ICMS base or FCP of its own: the empty values let
+                // the item work them out from the nature of the note.
+                .ForCtorParam("cstIcms", o => o.MapFrom(s => ""))
+                .ForCtorParam("cfop", o => o.MapFrom(s => ""))
+                .ForCtorParam("frete", o => o.MapFrom(s => 0m))
+                .ForCtorParam("baseIcmsIss", o => o.MapFrom(s => 0m))
+                .ForCtorParam("aliquotaFCP", o => o.MapFrom(s => 0m))
+                .ForCtorParam("reducaoIcms", o => o.MapFrom(s => s.ReducaoBaseCalculoIcms))
+                .ForCtorParam("aliquotaIcmsDiferencial", o => o.MapFrom(s => s.AliquotaIcmsDiferimento))
+                .ForCtorParam("totalIcmsDiferencial", o => o.MapFrom(s => s.TotalIcmsDiferimento))
+                // Worked out by the item or filled by the service; no sold item carries them.
+                .ForMember(d => d.BaseCalculoIpi, o => o.Ignore())
+                .ForMember(d => d.BasePisCofins, o => o.Ignore())
+                .ForMember(d => d.AliquotaPis, o => o.Ignore())
+                .ForMember(d => d.AliquotaCofins, o => o.Ignore())
+                .ForMember(d => d.BaseII, o => o.Ignore())
+                .ForMember(d => d.AliquotaII, o => o.Ignore())
+                .ForMember(d => d.TotalII, o => o.Ignore())
+                .ForMember(d => d.BaseIcmsSt, o => o.Ignore())
+                .ForMember(d => d.AliquotaIcmsSt, o => o.Ignore())
+                .ForMember(d => d.TotalIcmsSt, o => o.Ignore())
+                .ForMember(d => d.TotalFCP, o => o.Ignore())
+                .ForMember(d => d.AliquotaFCPST, o => o.Ignore())
+                .ForMember(d => d.AliquotaUFDestino, o => o.Ignore())
+                .ForMember(d => d.AliquotaIcmsAproveitado, o => o.Ignore())
+                .ForMember(d => d.CreditoIcmsAproveitado, o => o.Ignore())
+                .ForMember(d => d.Lote, o => o.Ignore())
+                .ForMember(d => d.DataValidade, o => o.Ignore())
+                .ForMember(d => d.DataFabricacao, o => o.Ignore())
+                .ForMember(d => d.CodigoProdutoFornecedor, o => o.Ignore());
+            CreateMap<FiscalProduto, FiscalProdutoViewModel>()
+                // A line stored without a CST works it out again, as a new one does.
+                .ForCtorParam("cstIcms", o => o.MapFrom(s => s.CstIcms ?? ""))
+                .ForCtorParam("baseIcmsIss", o => o.MapFrom(s => s.BaseCalculoIcms))
+                // The stored base is already reduced and the ANP description is read by the service.
+                .ForCtorParam("reducaoIcms", o => o.MapFrom(s => 0m))
+                .ForCtorParam("descricaoAnp", o => o.MapFrom(s => (string)null))
+                .ForMember(d => d.ReducaoBaseCalculoIcms, o => o.Ignore())
+                // Not stored on the line.
+                .ForMember(d => d.AliquotaFCPST, o => o.Ignore())
+                .ForMember(d => d.AliquotaUFDestino, o => o.Ignore())
+                .ForMember(d => d.CodigoProdutoFornecedor, o => o.Ignore());
+            CreateMap<FiscalPagamento, FiscalPagamentoViewModel>()
+                .ForMember(d => d.PagamentoCartao, o => o.MapFrom(s => s.FiscalPagamentoCartao));
+            CreateMap<FiscalPagamentoCartao, FiscalPagamentoCartaoViewModel>()
+                .ForMember(d => d.CnpjAdquirente, o => o.MapFrom(s => s.Adquirente.Fornecedor.Pessoa.CpfCnpj.Documento))
+                // The stored card line keeps no brand.
+                .ForMember(d => d.BandeiraCartao, o => o.Ignore());
+
+            // FiscalNaturezaApplicationService
+            CreateMap<FiscalNatureza, FiscalNaturezaViewModel>();
+            CreateMap<FiscalNaturezaProcuraCommand, FiscalNaturezaProcuraViewModel>();
+
+            // InventarioApplicationService
+            CreateMap<Inventario, InventarioViewModel>();
+            CreateMap<InventarioProduto, InventarioProdutoViewModel>()
+                .ForMember(d => d.CodigoBarra, o => o.MapFrom(s => s.Produto.CodigoBarra))
+                .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
+                .ForMember(d => d.UnidadeId, o => o.MapFrom(s => s.Produto.UnidadeId));
 
             // LeituraXml
             CreateMap<Fornecedor, FornecedorViewModel>()
@@ -270,6 +367,19 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<ManifestacaoViewCommand, ManifestacaoViewModel>()
                 // Selection mark of the screen.
                 .ForMember(d => d.Marca, o => o.Ignore());
+
+            // ManipulacaoNFe, ManipulacaoSat, ManupulacaoNFSe
+            CreateMap<FiscalViewModel, DanfeViewModel>()
+                // Filled from the authorization the emitter gets back.
+                .ForMember(d => d.ChaveAcesso, o => o.Ignore())
+                .ForMember(d => d.Protocolo, o => o.Ignore())
+                .ForMember(d => d.LoteProtocolo, o => o.Ignore())
+                .ForMember(d => d.DataAutorizacao, o => o.Ignore())
+                .ForMember(d => d.DigestValue, o => o.Ignore())
+                .ForMember(d => d.Xml, o => o.Ignore())
+                .ForMember(d => d.UrlDanfe, o => o.Ignore())
+                .ForMember(d => d.UrlQrCode, o => o.Ignore())
+                .ForMember(d => d.ObservacaoNaoFiscal, o => o.Ignore());
 
             // MarketPlaceApplicationService
             CreateMap<MarketPlace, MarketPlaceViewModel>();

@@ -67,6 +67,7 @@ using DRAMEREL.Domain.Configuracao.Commands.InformacaoSistemaCommands;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
+using DRAMEREL.Domain.ControleFiscal.Commands.FiscalNaturezaCommands;
 using DRAMEREL.Domain.ControleFiscal.Commands.IbpTaxCommands;
 using DRAMEREL.Domain.ControleMarketPlace.Commands.MarketPlaceCommands;
 using DRAMEREL.Domain.ControleMarketPlace.Commands.MarketPlaceConsultaCommand;
@@ -200,6 +201,22 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 .ForCtorParam("dataEntradaFinal", o => o.MapFrom(s => s.DataEntregaFinal));
             CreateMap<VincularProdutoFornecedorViewModel, IncluirVinculoProdutoFornecedorCommand>();
             CreateMap<VincularProdutoFornecedorViewModel, RemoverVinculoProdutoFornecedorCommand>();
+            CreateMap<CompraViewModel, InserirCompraCommand>()
+                // The purchase is made by the supplier's person.
+                .ForCtorParam("pessoaId", o => o.MapFrom(s => s.Fornecedor.Pessoa.Id))
+                .ForCtorParam("desconto", o => o.MapFrom(s => s.TotalDesconto))
+                .ForCtorParam("totalSt", o => o.MapFrom(s => s.TotalIcmsSt))
+                .ForCtorParam("totalCompra", o => o.MapFrom(s => s.TotalNota))
+                .ForCtorParam("totalPago", o => o.MapFrom(s => s.TotalPagar))
+                // A purchase always enters the stock (the handler adds it, as the column's default says).
+                .ForCtorParam("atualizaEstoque", o => o.MapFrom(s => true))
+                .ForCtorParam("financeiroLancado", o => o.MapFrom(s => s.LancarFinanceiro))
+                // The service adds the payments from the installments (Duplicatas) after the map.
+                .ForMember(d => d.Pagamentos, o => o.Ignore());
+            CreateMap<CompraProdutoViewModel, CompraProdutoCommand>();
+            CreateMap<ProdutoLoteViewModel, InserirProdutoLoteCommand>();
+            CreateMap<CompraProdutoPrecoVendaViewModel, ProdutoTabelaPrecoValorCommand>()
+                .ForCtorParam("preco", o => o.MapFrom(s => s.PrecoVenda));
 
             // CompromissoApplicationService
             CreateMap<CompromissoViewModel, AtualizarCompromissoCommand>();
@@ -288,6 +305,23 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // The service maps the details into Ncms after the map.
                 .ForMember(d => d.Ncms, o => o.Ignore());
             CreateMap<IBPTaxNcmViewModel, IbpTaxNcmCommand>();
+            CreateMap<DanfeViewModel, InserirFiscalCommand>()
+                // The service sets the authorization, the carrier, the vehicle, the volumes and whether the
+                // company's note number moves after the map.
+                .ForMember(d => d.Autorizacao, o => o.Ignore())
+                .ForMember(d => d.Transportadora, o => o.Ignore())
+                .ForMember(d => d.TransportadoraVeiculo, o => o.Ignore())
+                .ForMember(d => d.TransportadoraVolumes, o => o.Ignore())
+                .ForMember(d => d.AtualizarNumeroNotaEmpresa, o => o.Ignore());
+            CreateMap<FiscalProdutoViewModel, FiscalProdutoCommand>();
+            CreateMap<FiscalPagamentoViewModel, FiscalPagamentoCommand>();
+            CreateMap<FiscalPagamentoCartaoViewModel, FiscalPagamentoCartaoCommand>();
+
+            // FiscalNaturezaApplicationService
+            CreateMap<FiscalNaturezaViewModel, AtualizarFiscalNaturezaCommand>()
+                .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId));
+            CreateMap<FiscalNaturezaViewModel, InserirFiscalNaturezaCommand>()
+                .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId));
 
             // ImportacaoApplicationService
             CreateMap<MovimentacaoEstoqueViewModel, InserirMovimentacaoCommand>()
