@@ -1,9 +1,13 @@
 using AutoMapper;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
+using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
+using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.ApplicationService.ViewModels.Pedido;
 using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.ValueObject;
+using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
+using DRAMEREL.Domain.ControleFiscal.Commands.FiscalNaturezaCommands;
 using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.IoC;
 using Microsoft.Extensions.DependencyInjection;
@@ -60,6 +64,43 @@ namespace DRAMEREL.Tests.Aplicacao
             Assert.Equal("123", model.Cupom);
             Assert.True(model.ProcessarEstoque);
             Assert.Empty(model.Produtos);
+        }
+
+        [Fact]
+        public void Natureza_e_compra_vao_aos_comandos_pelos_parametros_de_nomes_diferentes()
+        {
+            var mapper = CriarMapper();
+            var grupoId = Guid.NewGuid();
+
+            var natureza = mapper.Map<InserirFiscalNaturezaCommand>(new FiscalNaturezaViewModel { Id = Guid.NewGuid(), Natureza = "VENDA", MovimentacaoEstoqueGrupoId = grupoId });
+
+            Assert.Equal("VENDA", natureza.Natureza);
+            Assert.Equal(grupoId, natureza.MovimentacaoGrupoId);
+
+            var compra = new CompraViewModel
+            {
+                Fornecedor = new FornecedorViewModel { Id = Guid.NewGuid(), Pessoa = new PessoaViewModel { Id = Guid.NewGuid() } },
+                TotalNota = 100m, TotalDesconto = 3m, TotalIcmsSt = 2m, TotalIPI = 4m, LancarFinanceiro = true
+            };
+            var produto = new CompraProdutoViewModel { ProdutoId = Guid.NewGuid(), Quantidade = 2m, Preco = 10m, Cfop = "1102" };
+            produto.Lotes.Add(new ProdutoLoteViewModel { NumeroLote = "L1", DataVencimento = DateTime.Today });
+            produto.AdicionarTabelaPreco(new CompraProdutoPrecoVendaViewModel { TabelaPrecoId = Guid.NewGuid(), PrecoVenda = 15m });
+            compra.AdicionarProduto(produto);
+
+            var command = mapper.Map<InserirCompraCommand>(compra);
+
+            Assert.Equal(compra.Fornecedor.Pessoa.Id, command.PessoaId);
+            Assert.Equal(3m, command.Desconto);
+            Assert.Equal(2m, command.TotalSt);
+            Assert.Equal(4m, command.TotalIpi);
+            Assert.Equal(100m, command.TotalCompra);
+            Assert.True(command.AtualizaEstoque);
+            Assert.True(command.FinanceiroLancado);
+            Assert.Empty(command.Pagamentos);
+            var item = Assert.Single(command.Produtos);
+            Assert.Equal(20m, item.TotalProduto);
+            Assert.Equal("L1", Assert.Single(item.Lotes).NumeroLote);
+            Assert.Equal(15m, Assert.Single(item.TabelaPreco).Preco);
         }
     }
 }
