@@ -258,11 +258,11 @@ public class BalancoCommandHandler : CommandHandler, IHandler<InserirBalancoComm
         var resultados = _balancoRepository.ObterResultadosPorBalancoId(message.BalancoId);
 
         var movimentacao = new InserirMovimentacaoCommand(Guid.NewGuid(),
-            MovimentacaoEstoqueGrupo.Factory.AcertoEstoqueId, ControleFiscal.Enums.EFiscalTipoOperacao.Saida,
+            MovimentacaoEstoqueGrupo.Factory.AcertoEstoqueId, ControleFiscal.Enums.EFiscalTipoOperacao.Entrada,
             "AJUSTE ESTOQUE POR BALANÇO", false);
 
-        // Products whose count equals stock are left out; counted 7 against 10 stock gives -3,
-        // counted 12 gives +2.
+        // Products whose count equals stock are left out; counted 7 against 10 stock enters -3,
+        // counted 12 enters +2, so the stock becomes the counted quantity.
         resultados.Where(x => x.Contado != x.Estoque).ToList().ForEach(x =>
         {
             movimentacao.Produtos.Add(new MovimentacaoProdutoCommand(x.ProdutoId, (x.Contado - x.Estoque),
