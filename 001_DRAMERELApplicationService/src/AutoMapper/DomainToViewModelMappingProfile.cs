@@ -3,12 +3,14 @@ using DRAMEREL.ApplicationService.AutoMapper.ConvertUsing;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
 using DRAMEREL.ApplicationService.ViewModels.Balanca;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
 using DRAMEREL.ApplicationService.ViewModels.Clinica;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
 using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
 using DRAMEREL.ApplicationService.ViewModels.ControleConta;
@@ -18,6 +20,7 @@ using DRAMEREL.ApplicationService.ViewModels.ControleMarketplace;
 using DRAMEREL.ApplicationService.ViewModels.ControleOrcamento;
 using DRAMEREL.ApplicationService.ViewModels.ControleOrdemServico;
 using DRAMEREL.ApplicationService.ViewModels.MDFe;
+using DRAMEREL.ApplicationService.ViewModels.Movimentacao;
 using DRAMEREL.ApplicationService.ViewModels.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.Receitas;
 using DRAMEREL.ApplicationService.ViewModels.Relatorios;
@@ -40,6 +43,7 @@ using DRAMEREL.Domain.CaixaDiario.Entities;
 using DRAMEREL.Domain.Clinica.Commands.AtendimentoCommands;
 using DRAMEREL.Domain.Clinica.Entities;
 using DRAMEREL.Domain.Configuracao.Entities;
+using DRAMEREL.Domain.ControleBalanco.Entities;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Entities;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
@@ -54,6 +58,8 @@ using DRAMEREL.Domain.ControleOrdemServico.Entities;
 using DRAMEREL.Domain.Core.ValueObjects;
 using DRAMEREL.Domain.Dashboard.Commands;
 using DRAMEREL.Domain.Manifesto.Commands.ManifestacaoCommands;
+using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;
+using DRAMEREL.Domain.Movimentacao.Entities;
 using DRAMEREL.Domain.Pedido.Commands.AnaliseFidelidadeClienteCommands;
 using DRAMEREL.Domain.Pedido.Commands.RelatorioCommands;
 using DRAMEREL.Domain.Pedido.Commands.VendaCommands;
@@ -108,6 +114,12 @@ namespace DRAMEREL.ApplicationService.AutoMapper
 
             // BalancaApplicationService
             CreateMap<ProdutoBalancaCommand, BalancaItemViewModel>();
+
+            // BalancoApplicationService
+            CreateMap<Balanco, BalancoConferenciaViewModel>();
+
+            // BancoApplicationService
+            CreateMap<FinanceiroValorBanco, ExtratoContaViewModel>();
 
             // BuscaCepApplicationService
             CreateMap<Cidade, CidadeViewModel>();
@@ -165,6 +177,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 .ForMember(d => d.CodigoBarra, o => o.MapFrom(s => s.Produto.CodigoBarra))
                 .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
                 .ForMember(d => d.Preco, o => o.MapFrom(s => s.Produto.ProdutoTabelaPrecos.Where(x => x.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).Select(x => x.PrecoVenda).FirstOrDefault()));
+
+            // ConfiguracaoEnvioArquivosContadorApplicationService
+            CreateMap<ConfiguracaoEnvioArquivosContador, ConfiguracaoEnvioArquivosContadorViewModel>();
 
             // ContaBancoApplicationService
             CreateMap<ContaBanco, ContaBancoProcuraViewModel>();
@@ -357,6 +372,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
                 .ForMember(d => d.UnidadeId, o => o.MapFrom(s => s.Produto.UnidadeId));
 
+            // LayoutRelatorioApplicationService
+            CreateMap<LayoutRelatorio, LayoutRelatorioViewModel>();
+
             // LeituraXml
             CreateMap<Fornecedor, FornecedorViewModel>()
                 .ConvertUsing<FornecedorToFornecedorViewModel>();
@@ -384,6 +402,19 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // MarketPlaceApplicationService
             CreateMap<MarketPlace, MarketPlaceViewModel>();
             CreateMap<VendaMarketPlaceConsultaCommand, VendaMarketPlaceConsultaViewModel>();
+
+            // MovimentacaoEstoqueApplicationService
+            CreateMap<MovimentacaoConsultaCommand, MovimentacaoConsultaViewModel>();
+            CreateMap<ProdutoEstoque, MovimentacaoEstoqueProdutoViewModel>()
+                .ForMember(d => d.CodigoBarra, o => o.MapFrom(s => s.Produto.CodigoBarra))
+                .ForMember(d => d.NomeProduto, o => o.MapFrom(s => s.Produto.NomeProduto))
+                // The stock on hand, valued at the product's cost.
+                .ForMember(d => d.Quantidade, o => o.MapFrom(s => s.Estoque))
+                .ForMember(d => d.Preco, o => o.MapFrom(s => s.PrecoCusto))
+                .ForMember(d => d.Total, o => o.MapFrom(s => s.Estoque * s.PrecoCusto));
+
+            // MovimentacaoEstoqueGrupoApplicationService
+            CreateMap<MovimentacaoEstoqueGrupo, MovimentacaoEstoqueGrupoViewModel>();
 
             // ObjetoApplicationService
             CreateMap<Objeto, ObjetoViewModel>();

@@ -1,4 +1,6 @@
 using AutoMapper;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
@@ -62,8 +64,11 @@ using DRAMEREL.Domain.Clinica.Commands.AtendimentoCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteTipoCommands;
 using DRAMEREL.Domain.Clinica.Commands.RacaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.ConfiguracaoEnvioArquivosContadorCommand;
 using DRAMEREL.Domain.Configuracao.Commands.EstacaoCommands;
 using DRAMEREL.Domain.Configuracao.Commands.InformacaoSistemaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.LayoutRelatorioCommands;
+using DRAMEREL.Domain.ControleBalanco.Commands.BalancoCommands;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
@@ -81,6 +86,7 @@ using DRAMEREL.Domain.Core.ValueObjects;
 using DRAMEREL.Domain.DefinicaoAcesso.Commands;
 using DRAMEREL.Domain.Manifesto.Commands.ManifestacaoCommands;
 using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;
+using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoEstoqueGrupoCommands;
 using DRAMEREL.Domain.Pedido.Commands.AnaliseFidelidadeClienteCommands;
 using DRAMEREL.Domain.Pedido.Commands.Comanda;
 using DRAMEREL.Domain.Pedido.Commands.PlanoVendaCommands;
@@ -146,6 +152,20 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<BackupArquivoXmlViewModel, AtualizarBackupArquivoXmlCommand>();
             CreateMap<BackupArquivoXmlViewModel, InserirBackupArquivoXmlCommand>();
             CreateMap<RecuperarBackupArquivoXmlViewModel, RecuperarBackupArquivoXmlCommand>();
+
+            // BalancoApplicationService
+            CreateMap<BalancoViewModel, InserirBalancoCommand>();
+            CreateMap<BalancoSecaoViewModel, InserirBalancoSecaoCommand>();
+            CreateMap<BalancoSecaoContagemViewModel, InserirBalancoSecaoContagemCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoViewModel, InserirBalancoSecaoContagemOperacaoCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoItemViewModel, BalancoSecaoContagemOperacaoItemCommand>();
+
+            // BancoApplicationService
+            CreateMap<BancoValorFiltroViewModel, BancoValorFiltroCommand>();
+            CreateMap<BancoValorAlterarStatusViewModel, AtualizarStatusValorBancarioCommand>();
+            CreateMap<DepositoSaqueViewModel, DepositoSaqueBancarioCommand>()
+                // The screen deposits cash only: no cheque goes with it.
+                .ForMember(d => d.Cheques, o => o.MapFrom(s => new List<BaixaChequeCommand>()));
 
             // BuscaCepApplicationService
             CreateMap<CidadeViewModel, InserirCidadeCommand>();
@@ -236,6 +256,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // The service builds the sale command of the operation.
                 .ForMember(d => d.VendaCommand, o => o.Ignore());
             CreateMap<CondicionalItemViewModel, CondicionalItemCommand>();
+
+            // ConfiguracaoEnvioArquivosContadorApplicationService
+            CreateMap<ConfiguracaoEnvioArquivosContadorViewModel, AtualizarConfiguracaoEnvioArquivosContadorCommand>();
 
             // ContaBancoApplicationService
             CreateMap<ContaBancoViewModel, AtualizarContaBancoCommand>();
@@ -351,6 +374,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // InformacaoSistemaApplicationService
             CreateMap<InformacaoSistemaViewModel, AtualizarInformacaoSistemaCommand>();
 
+            // LayoutRelatorioApplicationService
+            CreateMap<LayoutRelatorioViewModel, AtualizarLayoutRelatorioCommand>();
+            CreateMap<LayoutRelatorioViewModel, InserirLayoutRelatorioCommand>();
+
             // ManifestacaoApplicationService
             CreateMap<ManifestacaoFiltroViewModel, ManifestacaoFiltroCommand>()
                 // Set by the constructor from statusManifestacao.
@@ -361,6 +388,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<MarketPlaceViewModel, AtualizarMarketPlaceCommand>();
             CreateMap<VendasMarketPlaceFiltroViewModel, VendaMarketPlaceConsultaFiltroCommand>();
             CreateMap<MarketPlaceViewModel, InserirMarketPlaceCommand>();
+
+            // MovimentacaoEstoqueApplicationService
+            CreateMap<MovimentacaoConsultaFiltroViewModel, MovimentacaoConsultaFiltroCommand>();
+
+            // MovimentacaoEstoqueGrupoApplicationService
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, AtualizarMovimentacaoEstoqueGrupoCommand>();
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, InserirMovimentacaoEstoqueGrupoCommand>();
 
             // ObjetoApplicationService
             CreateMap<ObjetoViewModel, AtualizarObjetoCommand>();

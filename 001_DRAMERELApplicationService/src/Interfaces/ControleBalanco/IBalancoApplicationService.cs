@@ -15,8 +15,12 @@ public interface IBalancoApplicationService
 
     public void InserirContagemOperacao(BalancoSecaoContagemOperacaoViewModel operacao);
 
+    public void FecharBalanco(Guid balancoId);
+
+    public void ConcluirBalanco(Guid balancoId);
+
     /// <summary>
-    /// Takes no argument, so it is not scoped by count or company.
+    /// Takes no argument: it reads the open count of the logged-in company, or null when there is none.
     /// </summary>
     public BalancoConferenciaViewModel Conferencia();
 }

@@ -1,9 +1,13 @@
 namespace DRAMEREL.ApplicationService.ViewModels.ControleBalanco
 {
     /// <summary>
-    /// Holds no members yet; it carries no data for a section count operation.
+    /// One batch of counted products entered in a counting round by a user of a company.
     /// </summary>
     public class BalancoSecaoContagemOperacaoViewModel
     {
+        public Guid BalancoSecaoContagemId { get; set; }
+        public Guid UsuarioId { get; set; }
+        public byte EmpresaId { get; set; }
+        public List<BalancoSecaoContagemOperacaoItemViewModel> Itens { get; set; } = new List<BalancoSecaoContagemOperacaoItemViewModel>();
     }
 }

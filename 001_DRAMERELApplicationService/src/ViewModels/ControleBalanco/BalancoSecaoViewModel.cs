@@ -1,9 +1,12 @@
 namespace DRAMEREL.ApplicationService.ViewModels.ControleBalanco
 {
     /// <summary>
-    /// Holds no members yet; it carries no data for a count section.
+    /// One numbered section of a stock count.
     /// </summary>
     public class BalancoSecaoViewModel
     {
+        public Guid Id { get; set; }
+        public Guid BalancoId { get; set; }
+        public int NumeroSecao { get; set; }
     }
 }

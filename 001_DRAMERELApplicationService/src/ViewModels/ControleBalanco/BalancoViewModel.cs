@@ -1,9 +1,14 @@
 namespace DRAMEREL.ApplicationService.ViewModels.ControleBalanco
 {
     /// <summary>
-    /// Holds no members yet; it carries no data for a stock count.
+    /// A stock count opened by a user in a company, with its limits of sections and counting rounds.
     /// </summary>
     public class BalancoViewModel
     {
+        public Guid Id { get; set; }
+        public Guid UsuarioId { get; set; }
+        public byte EmpresaId { get; set; }
+        public int QuantidadeSecoes { get; set; }
+        public int QuantidadeContagens { get; set; }
     }
 }
