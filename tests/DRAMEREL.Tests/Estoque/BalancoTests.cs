@@ -1,0 +1,95 @@
+using DRAMEREL.ApplicationService.Interfaces.ControleBalanco;
+using DRAMEREL.ApplicationService.Interfaces.Movimentacao;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
+using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.ControleBalanco.Enums;
+using DRAMEREL.Domain.ControleFiscal.Enums;
+using DRAMEREL.Tests.Banco;
+using Xunit;
+
+namespace DRAMEREL.Tests.Estoque
+{
+    /// <summary>
+    /// Each test leaves no count open, since a company holds one open count at a time.
+    /// </summary>
+    [Collection(BancoCollection.Nome)]
+    public class BalancoTests
+    {
+        private readonly BancoFixture _fixture;
+
+        public BalancoTests(BancoFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.Empty(fixture.NotificacoesInicio.Textos());
+        }
+
+        private BalancoViewModel NovoBalanco(int secoes, int contagens) => new BalancoViewModel
+        {
+            Id = Guid.NewGuid(),
+            UsuarioId = LoginCache.UsuarioId,
+            EmpresaId = LoginCache.Empresa.Id,
+            QuantidadeSecoes = secoes,
+            QuantidadeContagens = contagens
+        };
+
+        [Fact]
+        public void Balanco_concluido_deixa_no_estoque_a_quantidade_contada()
+        {
+            var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 10))).Textos());
+
+            var balanco = NovoBalanco(1, 1);
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Textos());
+            var conferencia = _fixture.Consultar<IBalancoApplicationService, BalancoConferenciaViewModel>(s => s.Conferencia());
+            Assert.Equal(balanco.Id, conferencia.Id);
+            Assert.Equal(EBalancoStatus.Aberto, conferencia.Status);
+
+            var secao = new BalancoSecaoViewModel { Id = Guid.NewGuid(), BalancoId = balanco.Id, NumeroSecao = 1 };
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao)).Textos());
+            var contagem = new BalancoSecaoContagemViewModel { Id = Guid.NewGuid(), BalancoSecaoId = secao.Id, FuncionarioId = LoginCache.FuncionarioId, NumeroContagem = 1 };
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagem(contagem)).Textos());
+
+            // Two batches of one product are summed: 4 + 3 counted against 10 in stock.
+            foreach (var quantidade in new[] { 4m, 3m })
+            {
+                var operacao = new BalancoSecaoContagemOperacaoViewModel { BalancoSecaoContagemId = contagem.Id, UsuarioId = LoginCache.UsuarioId, EmpresaId = LoginCache.Empresa.Id };
+                operacao.Itens.Add(new BalancoSecaoContagemOperacaoItemViewModel { ProdutoId = produtoId, Quantidade = quantidade });
+                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagemOperacao(operacao)).Textos());
+            }
+
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Textos());
+            Assert.Null(_fixture.Consultar<IBalancoApplicationService, BalancoConferenciaViewModel>(s => s.Conferencia()));
+            Assert.Equal(10m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.ConcluirBalanco(balanco.Id)).Textos());
+            Assert.Equal(7m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+        }
+
+        [Fact]
+        public void Segundo_balanco_aberto_e_secao_acima_do_limite_sao_recusados()
+        {
+            var balanco = NovoBalanco(1, 1);
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Textos());
+
+            try
+            {
+                var outro = NovoBalanco(1, 1);
+                Assert.Contains(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(outro)),
+                    x => x.Value.StartsWith("Existe outro balanço aberto para esta empresa."));
+                Assert.Equal(balanco.Id, _fixture.Consultar<IBalancoApplicationService, BalancoConferenciaViewModel>(s => s.Conferencia()).Id);
+
+                var secao = new BalancoSecaoViewModel { Id = Guid.NewGuid(), BalancoId = balanco.Id, NumeroSecao = 2 };
+                Assert.Contains(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao)),
+                    x => x.Value.Contains("A seção 2 não pode ser registrada."));
+
+                // A count is closed before it is concluded.
+                Assert.Contains(_fixture.Executar<IBalancoApplicationService>(s => s.ConcluirBalanco(balanco.Id)),
+                    x => x.Value == "Balanço não consta como fechado!");
+            }
+            finally
+            {
+                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Textos());
+            }
+        }
+    }
+}

@@ -1,0 +1,96 @@
+using DRAMEREL.ApplicationService.Interfaces.Movimentacao;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.ApplicationService.ViewModels.Movimentacao;
+using DRAMEREL.Domain.ControleFiscal.Enums;
+using DRAMEREL.Domain.Valores.Commands.MovimentacaoEstoqueGrupoCommands;
+using DRAMEREL.Tests.Banco;
+using Xunit;
+
+namespace DRAMEREL.Tests.Estoque
+{
+    [Collection(BancoCollection.Nome)]
+    public class MovimentacaoEstoqueTests
+    {
+        private readonly BancoFixture _fixture;
+
+        public MovimentacaoEstoqueTests(BancoFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.Empty(fixture.NotificacoesInicio.Textos());
+        }
+
+        [Fact]
+        public void Entrada_soma_ao_estoque_saida_tira_e_a_consulta_lista_a_movimentacao()
+        {
+            var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
+            var entrada = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 5);
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Textos());
+            Assert.Equal(5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Saida, produtoId, 2))).Textos());
+            Assert.Equal(3m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+
+            var consulta = _fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<MovimentacaoConsultaViewModel>>(
+                s => s.RetornarConsultaPorFiltro(new MovimentacaoConsultaFiltroViewModel { MovimentacaoGrupoId = entrada.MovimentacaoEstoqueGrupoId }));
+            var linha = Assert.Single(consulta, x => x.MovimentacaoId == entrada.Id);
+            Assert.Equal(EFiscalTipoOperacao.Entrada, linha.Operacao);
+            Assert.Equal(50m, linha.Total);
+
+            var produtos = _fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaMovimentacaoPorId(entrada.Id));
+            Assert.Equal(5m, Assert.Single(produtos).Quantidade);
+        }
+
+        [Fact]
+        public void Eliminar_a_movimentacao_desfaz_o_estoque_e_o_ajuste_fixa_a_quantidade()
+        {
+            var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
+            var entrada = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 5);
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Textos());
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(entrada.Id)).Textos());
+            Assert.Equal(0m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+            Assert.Empty(_fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaMovimentacaoPorId(entrada.Id)));
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.AtualizarEstoque(new MovimentacaoEstoqueProdutoViewModel { ProdutoId = produtoId, Quantidade = 12.5m })).Textos());
+            Assert.Equal(12.5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+        }
+
+        [Fact]
+        public void Eliminar_movimentacao_que_nao_existe_deixa_notificacao()
+        {
+            var notificacoes = _fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(Guid.NewGuid()));
+
+            Assert.Contains(notificacoes, x => x.Key == "Erro" && x.Value.StartsWith("Não foi possível eliminar a movimentação informada!"));
+        }
+
+        [Fact]
+        public void Grupo_inserido_e_achado_pelo_nome_renomeado_e_removido()
+        {
+            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + EstoqueDeTeste.Sufixo() };
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Textos());
+            var achados = _fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, List<MovimentacaoEstoqueGrupoBuscarCommand>>(s => s.ProcurarPorTexto(grupo.NomeGrupo.ToLower()).ToList());
+            Assert.Equal(grupo.NomeGrupo, Assert.Single(achados).NomeGrupo);
+
+            grupo.NomeGrupo += " ALTERADO";
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Atualizar(grupo)).Textos());
+            Assert.Equal(grupo.NomeGrupo, _fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, MovimentacaoEstoqueGrupoViewModel>(s => s.RecuperarPorID(grupo.Id)).NomeGrupo);
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Remover(grupo.Id)).Textos());
+            Assert.Null(_fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, MovimentacaoEstoqueGrupoBuscarCommand>(s => s.ProcurarPorId(grupo.Id)));
+        }
+
+        [Fact]
+        public void Grupo_com_id_repetido_deixa_notificacao_e_mantem_o_primeiro()
+        {
+            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + EstoqueDeTeste.Sufixo() };
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Textos());
+
+            var notificacoes = _fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(new MovimentacaoEstoqueGrupoViewModel { Id = grupo.Id, NomeGrupo = "OUTRO NOME" }));
+
+            Assert.NotEmpty(notificacoes);
+            Assert.Equal(grupo.NomeGrupo, _fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, MovimentacaoEstoqueGrupoViewModel>(s => s.RecuperarPorID(grupo.Id)).NomeGrupo);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using DRAMEREL.ApplicationService.Interfaces.CaixaDiario;
+using DRAMEREL.ApplicationService.Interfaces.Valores;
+using DRAMEREL.ApplicationService.ViewModels;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.ApplicationService.ViewModels.Valores;
+using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.Valores.Enums;
+using DRAMEREL.Tests.Banco;
+using Xunit;
+
+namespace DRAMEREL.Tests.Estoque
+{
+    /// <summary>
+    /// Deposits from a till of the test's own into a bank account of its own, read back in the
+    /// account's statement.
+    /// </summary>
+    [Collection(BancoCollection.Nome)]
+    public class ValoresBancariosTests
+    {
+        private readonly BancoFixture _fixture;
+
+        public ValoresBancariosTests(BancoFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.Empty(fixture.NotificacoesInicio.Textos());
+        }
+
+        private (Guid caixaAberturaId, Guid contaBancoId) CaixaAbertoEConta()
+        {
+            var caixa = new CaixaViewModel { Id = Guid.NewGuid(), EmpresaId = LoginCache.Empresa.Id, Descricao = "CAIXA " + EstoqueDeTeste.Sufixo() };
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Inserir(caixa)).Textos());
+            var abertura = new CaixaAberturaViewModel { CaixaId = caixa.Id, FuncionarioId = LoginCache.FuncionarioId, DataAbertura = DateTime.Now, Turno = 1 };
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(abertura)).Textos());
+            var caixaAbertura = Assert.Single(_fixture.Consultar<ICaixaApplicationService, List<CaixaAbertoViewModel>>(s => s.CaixasAbertos(LoginCache.Empresa.Id)), x => x.CaixaId == caixa.Id);
+
+            var tabela = _fixture.Consultar<IContaBancoApplicationService, List<ContaBancoTabelaViewModel>>(s => s.RecuperarTodasContaBancoTabelas()).First();
+            var conta = new ContaBancoViewModel { Id = Guid.NewGuid(), ContaBancoTabelaId = tabela.Id, NumeroConta = "12345", Agencia = "0001", Cedente = "CEDENTE " + EstoqueDeTeste.Sufixo(), Ativo = true, EmpresaId = LoginCache.Empresa.Id };
+            Assert.Empty(_fixture.Executar<IContaBancoApplicationService>(s => s.Incluir(conta)).Textos());
+
+            return (caixaAbertura.Id, conta.Id);
+        }
+
+        private List<ExtratoContaViewModel> Extrato(Guid contaBancoId) =>
+            _fixture.Consultar<IBancoApplicationService, List<ExtratoContaViewModel>>(s => s.Extrato(new BancoValorFiltroViewModel { BancoContaId = contaBancoId, Lancamento = new PeriodoDataViewModel(), Vencimento = new PeriodoDataViewModel() }));
+
+        [Fact]
+        public void Deposito_aparece_no_extrato_da_conta_sem_conciliacao()
+        {
+            var (caixaAberturaId, contaBancoId) = CaixaAbertoEConta();
+
+            var deposito = new DepositoSaqueViewModel { CaixaAberturaId = caixaAberturaId, ContaBancoId = contaBancoId, TotalDinheiro = 100, Observacao = "DEPÓSITO DE TESTE" };
+            Assert.Empty(_fixture.Executar<IBancoApplicationService>(s => s.DepositarSacar(deposito)).Textos());
+
+            var lancamento = Assert.Single(Extrato(contaBancoId));
+            Assert.Equal(contaBancoId, lancamento.ContaBancoId);
+            Assert.Equal(EStatusBancario.SemConciliacao, lancamento.Status);
+        }
+
+        [Fact]
+        public void Deposito_sem_valor_deixa_notificacao_e_nada_no_extrato()
+        {
+            var (caixaAberturaId, contaBancoId) = CaixaAbertoEConta();
+
+            var notificacoes = _fixture.Executar<IBancoApplicationService>(s => s.DepositarSacar(new DepositoSaqueViewModel { CaixaAberturaId = caixaAberturaId, ContaBancoId = contaBancoId, TotalDinheiro = 0 }));
+
+            Assert.Contains(notificacoes, x => x.Key == "TotalDinheiro");
+            Assert.Empty(Extrato(contaBancoId));
+        }
+    }
+}
