@@ -107,8 +107,10 @@ namespace DRAMEREL.Infrastructure.Migrations
                         Guid.Empty,
                         DateTime.Today,
                         0,
-          }
-
+          },
+          // The column type is given because DataAdmissao is a local date: read from the target
+          // model alone, the column would be timestamp with time zone, which takes UTC values only.
+          columnTypes: new string[] { "uuid", "uuid", "timestamp without time zone", "numeric" }
       );
 
       // TipoUsuario is stored as the integer value of TipoUsuarioENUM.System.
