@@ -7,6 +7,14 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The kind of value (cash, cheque, card...) of each receivable; existing rows are cash.
+            migrationBuilder.AddColumn<int>(
+                name: "ValorEspecie",
+                table: "FinanceiroValor",
+                type: "integer",
+                nullable: false,
+                defaultValue: 1);
+
             // Non-null with default 0 so existing companies get a zero rate instead of failing the
             // column add.
             migrationBuilder.AddColumn<decimal>(
@@ -20,7 +28,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     FinanceiroValorId = table.Column<Guid>(nullable: false),
-                    DataJuro = table.Column<DateTime>(nullable: false)
+                    DataJuro = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -46,6 +54,10 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DropColumn(
                 name: "JurosDemora",
                 table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "ValorEspecie",
+                table: "FinanceiroValor");
         }
     }
 }
