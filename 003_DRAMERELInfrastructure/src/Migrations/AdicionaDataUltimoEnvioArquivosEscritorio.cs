@@ -15,6 +15,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AddColumn<DateTime>(
                 name: "DataUltimoEnvioArquivosEscritorio",
                 table: "Empresa",
+                type: "timestamp without time zone",
                 nullable: false,
                 defaultValue: new DateTime(2021, 11, 19, 0, 0, 0, 0, DateTimeKind.Local));
         }

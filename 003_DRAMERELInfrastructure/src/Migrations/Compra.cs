@@ -23,8 +23,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     Id = table.Column<Guid>(nullable: false),
                     EmpresaId = table.Column<Guid>(nullable: false),
-                    Data = table.Column<DateTime>(nullable: false),
-                    DataEmissao = table.Column<DateTime>(nullable: false),
+                    Data = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    DataEmissao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     Serie = table.Column<string>(maxLength: 10, nullable: false),
                     NFe = table.Column<string>(maxLength: 3, nullable: false),
                     Chave = table.Column<string>(maxLength: 44, nullable: true),

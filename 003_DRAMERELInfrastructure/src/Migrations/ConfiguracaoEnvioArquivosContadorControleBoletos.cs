@@ -14,6 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AlterColumn<DateTime>(
                 name: "DataUltimoEnvioArquivosEscritorio",
                 table: "Empresa",
+                type: "timestamp without time zone",
                 nullable: false,
                 oldClrType: typeof(DateTime),
                 oldType: "timestamp without time zone",

@@ -20,7 +20,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
-                    DataAssinatura = table.Column<DateTime>(nullable: false),
+                    DataAssinatura = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     Documento = table.Column<string>(maxLength: 60, nullable: false),
                     Signatario = table.Column<string>(maxLength: 60, nullable: false),
                     DiarioContabil = table.Column<int>(nullable: false),

@@ -36,7 +36,22 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AddColumn<string>(
                 name: "CstIcms",
                 table: "ProdutosEstoques",
+                type: "text",
                 nullable: true);
+
+            migrationBuilder.DropTable(name: "TanqueLeituraDiaria");
+
+            migrationBuilder.DropColumn(
+                name: "Ativo",
+                table: "CombustivelTanque");
+
+            migrationBuilder.DropColumn(
+                name: "TipoPreco",
+                table: "CombustivelBombaBico");
+
+            migrationBuilder.DropColumn(
+                name: "UltimaLeitura",
+                table: "CombustivelBombaBico");
         }
     }
 }

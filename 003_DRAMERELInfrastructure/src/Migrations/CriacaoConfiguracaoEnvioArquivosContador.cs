@@ -14,6 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AlterColumn<DateTime>(
                 name: "DataUltimoEnvioArquivosEscritorio",
                 table: "Empresa",
+                type: "timestamp without time zone",
                 nullable: false,
                 defaultValue: new DateTime(2021, 11, 20, 0, 0, 0, 0, DateTimeKind.Local),
                 oldClrType: typeof(DateTime),

@@ -57,7 +57,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     LmcLivroId = table.Column<Guid>(nullable: false),
                     Numero = table.Column<int>(nullable: false),
-                    PeriodoInicial = table.Column<DateTime>(nullable: false),
+                    PeriodoInicial = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     Fechamento = table.Column<decimal>(nullable: false),
                     Estoque = table.Column<decimal>(nullable: false),
                     Variacao = table.Column<decimal>(nullable: false),

@@ -17,6 +17,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AddColumn<DateTime>(
                 name: "DataCadastro",
                 table: "Cliente",
+                type: "timestamp without time zone",
                 nullable: false,
                 defaultValue: new DateTime(2020, 1, 10, 0, 0, 0, 0, DateTimeKind.Unspecified));
         }

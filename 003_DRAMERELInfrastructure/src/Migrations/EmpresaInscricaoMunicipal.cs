@@ -33,7 +33,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     ChaveAcesso = table.Column<string>(maxLength: 44, nullable: false),
-                    DataArquivo = table.Column<DateTime>(nullable: false),
+                    DataArquivo = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     EmpresaId = table.Column<byte>(nullable: false),
                     EmissaoXml = table.Column<int>(nullable: false),
                     ConteudoXml = table.Column<string>(nullable: false)

@@ -74,7 +74,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     FinanceiroValorId = table.Column<Guid>(nullable: false),
-                    DataOperacao = table.Column<DateTime>(nullable: false),
+                    DataOperacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     Valor = table.Column<decimal>(nullable: false)
                 },
                 constraints: table =>

@@ -23,7 +23,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Fonte = table.Column<string>(maxLength: 60, nullable: false),
                     Chave = table.Column<string>(maxLength: 10, nullable: false),
                     Versao = table.Column<string>(maxLength: 10, nullable: false),
-                    DataValidade = table.Column<DateTime>(nullable: false)
+                    DataValidade = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
                 },
                 constraints: table =>
                 {

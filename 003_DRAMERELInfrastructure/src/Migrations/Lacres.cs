@@ -18,7 +18,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     BombaId = table.Column<Guid>(nullable: false),
                     Serie = table.Column<string>(maxLength: 50, nullable: false),
-                    DataCriacao = table.Column<DateTime>(nullable: false)
+                    DataCriacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
                 },
                 constraints: table =>
                 {

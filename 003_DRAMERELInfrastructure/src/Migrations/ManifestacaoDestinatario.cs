@@ -21,8 +21,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     EmpresaId = table.Column<long>(nullable: false),
                     DestinatarioCpfCnpj = table.Column<string>(maxLength: 44, nullable: false),
-                    DataDestinatarioIntegracao = table.Column<DateTime>(nullable: false),
-                    DataDFeIntegracao = table.Column<DateTime>(nullable: false),
+                    DataDestinatarioIntegracao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    DataDFeIntegracao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
                     StatusIntegracao = table.Column<int>(nullable: false),
                     ChaveNFeComDados = table.Column<bool>(nullable: false),
                     TipoIntegracao = table.Column<byte>(nullable: false)

@@ -1,3 +1,4 @@
+using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace DRAMEREL.Infrastructure.Migrations
@@ -30,10 +31,55 @@ namespace DRAMEREL.Infrastructure.Migrations
                 table: "Empresa",
                 nullable: false,
                 defaultValue: 1);
+
+            // A free note on a receivable, and the vehicle data (mileage, driver, inventory) of a sale.
+            migrationBuilder.CreateTable(
+                name: "FinanceiroValorObservacao",
+                columns: table => new
+                {
+                    FinanceiroValorId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Observacao = table.Column<string>(type: "character varying(500)", maxLength: 500, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_FinanceiroValorObservacao", x => x.FinanceiroValorId);
+                    table.ForeignKey(
+                        name: "FK_FinanceiroValorObservacao_FinanceiroValor_FinanceiroValorId",
+                        column: x => x.FinanceiroValorId,
+                        principalTable: "FinanceiroValor",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "VendaVeiculo",
+                columns: table => new
+                {
+                    VendaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Inventario = table.Column<string>(type: "text", nullable: true),
+                    Km = table.Column<long>(type: "bigint", nullable: false),
+                    Motorista = table.Column<string>(type: "character varying(100)", maxLength: 100, nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_VendaVeiculo", x => x.VendaId);
+                    table.ForeignKey(
+                        name: "FK_VendaVeiculo_Venda_VendaId",
+                        column: x => x.VendaId,
+                        principalTable: "Venda",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropTable(
+                name: "FinanceiroValorObservacao");
+
+            migrationBuilder.DropTable(
+                name: "VendaVeiculo");
+
             // Stored TipoEmpresa values are lost; rerunning Up sets all rows to 1.
             migrationBuilder.DropColumn(
                 name: "TipoEmpresa",
