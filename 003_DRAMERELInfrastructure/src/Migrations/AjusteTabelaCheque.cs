@@ -1,6 +1,7 @@
 using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -25,6 +26,42 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The transfers of a cheque, which the steps below point at the cheque's new key.
+            migrationBuilder.CreateTable(
+                name: "FinanceiroValorChequeTransferencia",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    FinanceiroValorChequeId = table.Column<Guid>(type: "uuid", nullable: false),
+                    LancamentoId = table.Column<Guid>(type: "uuid", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_FinanceiroValorChequeTransferencia", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_FinanceiroValorChequeTransferencia_FinanceiroValorCheque_Fi~",
+                        column: x => x.FinanceiroValorChequeId,
+                        principalTable: "FinanceiroValorCheque",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_FinanceiroValorChequeTransferencia_Lancamento_LancamentoId",
+                        column: x => x.LancamentoId,
+                        principalTable: "Lancamento",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_FinanceiroValorChequeTransferencia_FinanceiroValorChequeId",
+                table: "FinanceiroValorChequeTransferencia",
+                column: "FinanceiroValorChequeId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_FinanceiroValorChequeTransferencia_LancamentoId",
+                table: "FinanceiroValorChequeTransferencia",
+                column: "LancamentoId");
+
             // The transfer table's foreign key depends on the current primary key, and PostgreSQL
             // will not drop a primary key that a foreign key still relies on, so this drop must
             // come first. The name ends in "~" because identifiers are cut to 63 characters (see
@@ -102,14 +139,228 @@ namespace DRAMEREL.Infrastructure.Migrations
                 principalTable: "FinanceiroValorCheque",
                 principalColumn: "FinanceiroValorId",
                 onDelete: ReferentialAction.Cascade);
+
+            // PIS/COFINS situations become numbers, IPI values become decimals (PostgreSQL converts text
+            // to those types only with a USING clause); the fiscal nature gets its own PIS/COFINS
+            // situation and cost price flag, the station its certificate, the company its NF-e
+            // environment, and each fiscal document its access keys.
+            migrationBuilder.Sql("ALTER TABLE \"Produto\" ALTER COLUMN \"PisCofinsCstVenda\" TYPE integer USING \"PisCofinsCstVenda\"::integer;");
+
+            migrationBuilder.Sql("ALTER TABLE \"Produto\" ALTER COLUMN \"PisCofinsCstCompra\" TYPE integer USING \"PisCofinsCstCompra\"::integer;");
+
+            migrationBuilder.Sql("ALTER TABLE \"FiscalProduto\" ALTER COLUMN \"CstPisCofins\" TYPE integer USING \"CstPisCofins\"::integer;");
+
+            migrationBuilder.Sql("ALTER TABLE \"FiscalProduto\" ALTER COLUMN \"BaseCalculoIpi\" TYPE numeric USING \"BaseCalculoIpi\"::numeric;");
+
+            migrationBuilder.Sql("ALTER TABLE \"FiscalProduto\" ALTER COLUMN \"AliquotaIpi\" TYPE numeric USING \"AliquotaIpi\"::numeric;");
+
+            migrationBuilder.AddColumn<decimal>(
+                name: "ReducaoBaseCalculoIcms",
+                table: "FiscalProduto",
+                type: "numeric",
+                nullable: false,
+                defaultValue: 0m);
+
+            migrationBuilder.AlterColumn<Guid>(
+                name: "MovimentacaoEstoqueGrupoId",
+                table: "FiscalNatureza",
+                type: "uuid",
+                nullable: true,
+                oldClrType: typeof(Guid),
+                oldType: "uuid");
+
+            migrationBuilder.AddColumn<string>(
+                name: "Cop",
+                table: "FiscalNatureza",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<int>(
+                name: "CstPisCofins",
+                table: "FiscalNatureza",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<bool>(
+                name: "PrecoCusto",
+                table: "FiscalNatureza",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+
+            migrationBuilder.AddColumn<string>(
+                name: "CertificadoSenha",
+                table: "Estacao",
+                type: "character varying(20)",
+                maxLength: 20,
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "CertificadoSerialNumber",
+                table: "Estacao",
+                type: "character varying(300)",
+                maxLength: 300,
+                nullable: true);
+
+            migrationBuilder.AddColumn<int>(
+                name: "AmbienteNFe",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 1);
+
+            migrationBuilder.CreateTable(
+                name: "FiscalChaveAcesso",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    FiscalId = table.Column<Guid>(type: "uuid", nullable: false),
+                    ChaveAcesso = table.Column<string>(type: "character varying(44)", maxLength: 44, nullable: false),
+                    DataAutorizacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
+                    DigestValue = table.Column<string>(type: "character varying(50)", maxLength: 50, nullable: true),
+                    Lote = table.Column<int>(type: "integer", nullable: false),
+                    LoteProtocolo = table.Column<string>(type: "character varying(50)", maxLength: 50, nullable: false),
+                    Protocolo = table.Column<string>(type: "character varying(400)", maxLength: 400, nullable: true),
+                    Xml = table.Column<string>(type: "text", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_FiscalChaveAcesso", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_FiscalChaveAcesso_Fiscal_FiscalId",
+                        column: x => x.FiscalId,
+                        principalTable: "Fiscal",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_FiscalChaveAcesso_FiscalId",
+                table: "FiscalChaveAcesso",
+                column: "FiscalId");
+
+            // The four natures of operation the code looks up by their fixed ids (sale, sales return,
+            // purchase, supplier return).
+            InserirNatureza(ref migrationBuilder, FiscalNatureza.Factory.Venda());
+            InserirNatureza(ref migrationBuilder, FiscalNatureza.Factory.DevolucaoVenda());
+            InserirNatureza(ref migrationBuilder, FiscalNatureza.Factory.Compra());
+            InserirNatureza(ref migrationBuilder, FiscalNatureza.Factory.DevolucaoCompra());
         }
 
         /// <summary>
         /// Down mirrors Up in reverse. Both foreign keys come off first, because the transfer key
         /// depends on the primary key about to be dropped.
         /// </summary>
+        /// <summary>
+        /// Inserts a nature of operation with the columns the table has at this point; the fuel
+        /// CFOPs come with CodigoAnpProduto.
+        /// </summary>
+        private static void InserirNatureza(ref MigrationBuilder migrationBuilder, FiscalNatureza natureza)
+        {
+            migrationBuilder.InsertData(
+                table: "FiscalNatureza",
+                columns: new[] { "Id", "Natureza", "Cop", "Operacao", "Finalidade", "Tributo", "CstPisCofins",
+                    "CfopTribPFDE", "CfopTribPFFE", "CfopTribPFFEComInsc", "CfopStDE", "CfopStFE", "CfopIsentoDE", "CfopIsentoFE",
+                    "CfopNaoTributadoDE", "CfopNaoTributadoFE", "CfopServicoDE", "CfopServicoFE", "CfopEcfDE", "CfopEcfFE",
+                    "PrecoCusto", "CalculaIcms", "CalculaIpi", "CalculaSt", "CalculaPisCofins", "RelacionaNotaEcf", "MovimentacaoEstoqueGrupoId" },
+                values: new object[] { natureza.Id, natureza.Natureza, natureza.Cop, (int)natureza.Operacao, (int)natureza.Finalidade, (int)natureza.Tributo, (int)natureza.CstPisCofins,
+                    natureza.CfopTribPFDE, natureza.CfopTribPFFE, natureza.CfopTribPJFEComInsc, natureza.CfopStDE, natureza.CfopStFE, natureza.CfopIsentoDE, natureza.CfopIsentoFE,
+                    natureza.CfopNaoTributadoDE, natureza.CfopNaoTributadoFE, natureza.CfopServicoDE, natureza.CfopServicoFE, natureza.CfopEcfDE, natureza.CfopEcfFE,
+                    natureza.PrecoCusto, natureza.CalculaIcms, natureza.CalculaIpi, natureza.CalculaSt, natureza.CalculaPisCofins, natureza.RelacionaNotaEcf, natureza.MovimentacaoEstoqueGrupoId });
+        }
+
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            foreach (var id in new[] { FiscalNatureza.Factory.VendaId(), FiscalNatureza.Factory.DevolucaoVendaId(), FiscalNatureza.Factory.CompraId(), FiscalNatureza.Factory.DevolucaoCompraId() })
+                migrationBuilder.DeleteData(table: "FiscalNatureza", keyColumn: "Id", keyValue: id);
+
+            migrationBuilder.DropTable(
+                name: "FiscalChaveAcesso");
+
+            migrationBuilder.DropColumn(
+                name: "AmbienteNFe",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "CertificadoSerialNumber",
+                table: "Estacao");
+
+            migrationBuilder.DropColumn(
+                name: "CertificadoSenha",
+                table: "Estacao");
+
+            migrationBuilder.DropColumn(
+                name: "PrecoCusto",
+                table: "FiscalNatureza");
+
+            migrationBuilder.DropColumn(
+                name: "CstPisCofins",
+                table: "FiscalNatureza");
+
+            migrationBuilder.DropColumn(
+                name: "Cop",
+                table: "FiscalNatureza");
+
+            migrationBuilder.AlterColumn<Guid>(
+                name: "MovimentacaoEstoqueGrupoId",
+                table: "FiscalNatureza",
+                type: "uuid",
+                nullable: false,
+                oldClrType: typeof(Guid),
+                oldType: "uuid",
+                oldNullable: true);
+
+            migrationBuilder.DropColumn(
+                name: "ReducaoBaseCalculoIcms",
+                table: "FiscalProduto");
+
+            migrationBuilder.AlterColumn<string>(
+                name: "AliquotaIpi",
+                table: "FiscalProduto",
+                type: "text",
+                nullable: false,
+                oldClrType: typeof(decimal),
+                oldType: "numeric");
+
+            migrationBuilder.AlterColumn<string>(
+                name: "BaseCalculoIpi",
+                table: "FiscalProduto",
+                type: "text",
+                nullable: false,
+                oldClrType: typeof(decimal),
+                oldType: "numeric");
+
+            migrationBuilder.AlterColumn<string>(
+                name: "CstPisCofins",
+                table: "FiscalProduto",
+                type: "character varying(2)",
+                maxLength: 2,
+                nullable: false,
+                oldClrType: typeof(int),
+                oldType: "integer",
+                oldMaxLength: 2);
+
+            migrationBuilder.AlterColumn<string>(
+                name: "PisCofinsCstCompra",
+                table: "Produto",
+                type: "character varying(2)",
+                maxLength: 2,
+                nullable: false,
+                oldClrType: typeof(int),
+                oldType: "integer",
+                oldMaxLength: 2);
+
+            migrationBuilder.AlterColumn<string>(
+                name: "PisCofinsCstVenda",
+                table: "Produto",
+                type: "character varying(2)",
+                maxLength: 2,
+                nullable: false,
+                oldClrType: typeof(int),
+                oldType: "integer",
+                oldMaxLength: 2);
+
             migrationBuilder.DropForeignKey(
                 name: "FK_FinanceiroValorCheque_CaixaAbertura_CaixaAberturaId",
                 table: "FinanceiroValorCheque");
@@ -165,6 +416,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                 principalTable: "FinanceiroValorCheque",
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.DropTable(
+                name: "FinanceiroValorChequeTransferencia");
         }
 
         /// <summary>

@@ -50,6 +50,17 @@ namespace DRAMEREL.Infrastructure.Migrations
             AtualizarNatureza(ref migrationBuilder, FiscalNatureza.Factory.DevolucaoVenda());
             AtualizarNatureza(ref migrationBuilder, FiscalNatureza.Factory.Compra());
             AtualizarNatureza(ref migrationBuilder, FiscalNatureza.Factory.DevolucaoCompra());
+
+            // The closing note becomes optional.
+            migrationBuilder.AlterColumn<string>(
+                name: "Observacao",
+                table: "CaixaFechamento",
+                type: "character varying(1000)",
+                maxLength: 1000,
+                nullable: true,
+                oldClrType: typeof(string),
+                oldType: "character varying(1000)",
+                oldMaxLength: 1000);
         }
 
         private void AtualizarNatureza(ref MigrationBuilder migrationBuilder, FiscalNatureza natureza)
@@ -89,6 +100,18 @@ namespace DRAMEREL.Infrastructure.Migrations
                 "CfopTribPJFEComInsc",
                 "FiscalNatureza",
                 "CfopTribPFFEComInsc");
+
+            migrationBuilder.AlterColumn<string>(
+                name: "Observacao",
+                table: "CaixaFechamento",
+                type: "character varying(1000)",
+                maxLength: 1000,
+                nullable: false,
+                defaultValue: "",
+                oldClrType: typeof(string),
+                oldType: "character varying(1000)",
+                oldMaxLength: 1000,
+                oldNullable: true);
         }
 
         protected override void BuildTargetModel(ModelBuilder modelBuilder)
