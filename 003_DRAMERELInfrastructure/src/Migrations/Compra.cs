@@ -10,8 +10,8 @@ namespace DRAMEREL.Infrastructure.Migrations
     public partial class Compra : Migration
     {
         /// <summary>
-        /// Only forward creation is defined. The three tables are created in dependency order, and
-        /// the indexes are added after all the tables exist.
+        /// The three tables are created in dependency order, and the indexes are added after all the
+        /// tables exist. Down is in Compra.2.cs.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -21,28 +21,28 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "Compra",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    EmpresaId = table.Column<Guid>(nullable: false),
-                    Data = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    DataEmissao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    Serie = table.Column<string>(maxLength: 10, nullable: false),
-                    NFe = table.Column<string>(maxLength: 3, nullable: false),
-                    Chave = table.Column<string>(maxLength: 44, nullable: true),
-                    LancamentoId = table.Column<Guid>(nullable: false),
-                    VMercadoria = table.Column<decimal>(nullable: false),
-                    VFrete = table.Column<decimal>(nullable: false),
-                    VSeguro = table.Column<decimal>(nullable: false),
-                    VOutras = table.Column<decimal>(nullable: false),
-                    VDesconto = table.Column<decimal>(nullable: false),
-                    VICMSSubst = table.Column<decimal>(nullable: false),
-                    VTotal = table.Column<decimal>(nullable: false),
-                    VBC = table.Column<decimal>(nullable: false),
-                    LFPConsomePourcentMedio = table.Column<bool>(nullable: false),
-                    VICMS = table.Column<decimal>(nullable: false),
-                    VBCST = table.Column<decimal>(nullable: false),
-                    VST = table.Column<decimal>(nullable: false),
-                    ValorISSRetido = table.Column<bool>(nullable: false, defaultValue: true),
-                    PessoaId = table.Column<byte>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false),
+                    LancamentoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    PessoaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    AtualizaEstoque = table.Column<bool>(type: "boolean", nullable: false, defaultValue: true),
+                    ChaveAcesso = table.Column<string>(type: "character varying(44)", maxLength: 44, nullable: true),
+                    DataEntrega = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    DataNota = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    Desconto = table.Column<decimal>(type: "numeric", nullable: false),
+                    FreteIncluso = table.Column<bool>(type: "boolean", nullable: false),
+                    NumeroNota = table.Column<string>(type: "character varying(10)", maxLength: 10, nullable: false),
+                    Serie = table.Column<string>(type: "character varying(3)", maxLength: 3, nullable: false),
+                    TotalCofins = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalCompra = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalFrete = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalIpi = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalOutros = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalPago = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalPis = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalProduto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalSt = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -80,40 +80,40 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "CompraProduto",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    CompraId = table.Column<Guid>(nullable: false),
-                    ProdutoId = table.Column<Guid>(nullable: false),
-                    FiscalNaturezaId = table.Column<Guid>(nullable: false),
-                    Quantidade = table.Column<decimal>(nullable: false),
-                    QuantidadeEntrada = table.Column<decimal>(nullable: false),
-                    VBC = table.Column<decimal>(nullable: false),
-                    VCofinsDevido = table.Column<decimal>(nullable: false),
-                    VFCPUFDest = table.Column<decimal>(nullable: false),
-                    VICMSUFDest = table.Column<decimal>(nullable: false),
-                    VICMSUFRemet = table.Column<decimal>(nullable: false),
-                    VPisDevido = table.Column<decimal>(nullable: false),
-                    VFCP = table.Column<decimal>(nullable: false),
-                    VICMS = table.Column<decimal>(nullable: false),
-                    BeneficioFiscal = table.Column<string>(nullable: false),
-                    VIPI = table.Column<decimal>(nullable: false),
-                    VBCST = table.Column<decimal>(nullable: false),
-                    VST = table.Column<decimal>(nullable: false),
-                    VSTFCP = table.Column<decimal>(nullable: false),
-                    VBCSTRet = table.Column<decimal>(nullable: false),
-                    VSTRet = table.Column<decimal>(nullable: false),
-                    MvaSt = table.Column<decimal>(nullable: false),
-                    PMVAST = table.Column<decimal>(nullable: false),
-                    CEST = table.Column<string>(maxLength: 2, nullable: false),
-                    ReducaoBaseCalculoIcms = table.Column<decimal>(nullable: false),
-                    ReducaoBaseCalculoIcmsSt = table.Column<decimal>(nullable: false),
-                    Desconto = table.Column<decimal>(nullable: false),
-                    ValorDespesasAcessorias = table.Column<decimal>(nullable: false),
-                    ValorFrete = table.Column<decimal>(nullable: false),
-                    Unidade = table.Column<string>(maxLength: 4, nullable: true),
-                    CFOP = table.Column<string>(maxLength: 4, nullable: false),
-                    CST = table.Column<string>(maxLength: 3, nullable: false),
-                    ValorMercadoria = table.Column<decimal>(nullable: false),
-                    ValorTotal = table.Column<decimal>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    CompraId = table.Column<Guid>(type: "uuid", nullable: false),
+                    FiscalNaturezaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    ProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    AliquotaCofins = table.Column<decimal>(type: "numeric", nullable: false),
+                    AliquotaIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    AliquotaIcmsSt = table.Column<decimal>(type: "numeric", nullable: false),
+                    AliquotaIpi = table.Column<decimal>(type: "numeric", nullable: false),
+                    AliquotaPis = table.Column<decimal>(type: "numeric", nullable: false),
+                    BaseIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    BaseIcmsSt = table.Column<decimal>(type: "numeric", nullable: false),
+                    BaseIpi = table.Column<decimal>(type: "numeric", nullable: false),
+                    BasePisCofins = table.Column<decimal>(type: "numeric", nullable: false),
+                    Cfop = table.Column<string>(type: "character varying(4)", maxLength: 4, nullable: false),
+                    CstIcms = table.Column<string>(type: "character varying(3)", maxLength: 3, nullable: false),
+                    CstIpi = table.Column<string>(type: "text", nullable: false),
+                    CstPisCofins = table.Column<string>(type: "character varying(2)", maxLength: 2, nullable: false),
+                    FracaoVenda = table.Column<decimal>(type: "numeric", nullable: false),
+                    MvaSt = table.Column<decimal>(type: "numeric", nullable: false),
+                    Preco = table.Column<decimal>(type: "numeric", nullable: false),
+                    PrecoCustoMedio = table.Column<decimal>(type: "numeric", nullable: false),
+                    Quantidade = table.Column<decimal>(type: "numeric", nullable: false),
+                    ReducaoIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    ReducaoIcmsSt = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalCofins = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalDesconto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalFrete = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalIcmsSt = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalIpi = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalOutros = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalPis = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalProduto = table.Column<decimal>(type: "numeric", nullable: false),
+                    Unidade = table.Column<string>(type: "character varying(4)", maxLength: 4, nullable: true)
                 },
                 constraints: table =>
                 {
@@ -146,15 +146,15 @@ namespace DRAMEREL.Infrastructure.Migrations
 
             // This table is created last because it points at CompraProduto, which must already
             // exist when its foreign key is added. One row records how much of one purchased line
-            // (Medida) went into one tank, so a line can be split over several tanks.
+            // (Quantidade) went into one tank, so a line can be split over several tanks.
             migrationBuilder.CreateTable(
                 name: "CompraProdutoTanque",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    CompraProdutoId = table.Column<Guid>(nullable: false),
-                    TanqueId = table.Column<Guid>(nullable: false),
-                    Medida = table.Column<decimal>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    CompraProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    TanqueId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Quantidade = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {

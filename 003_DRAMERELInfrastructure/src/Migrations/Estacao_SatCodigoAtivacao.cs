@@ -35,6 +35,25 @@ namespace DRAMEREL.Infrastructure.Migrations
                 table: "Estacao",
                 maxLength: 40,
                 nullable: true);
+
+            // The sale item keeps its ICMS rate and tax situation in place of the CST text.
+            migrationBuilder.DropColumn(
+                name: "IcmsCst",
+                table: "VendaItem");
+
+            migrationBuilder.AddColumn<decimal>(
+                name: "AliquotaIcms",
+                table: "VendaItem",
+                type: "numeric",
+                nullable: false,
+                defaultValue: 0m);
+
+            migrationBuilder.AddColumn<int>(
+                name: "Tributo",
+                table: "VendaItem",
+                type: "integer",
+                nullable: false,
+                defaultValue: 1);
         }
 
         /// <summary>
@@ -48,6 +67,22 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DropColumn(
                 name: "SatCodigoAtivacao",
                 table: "Estacao");
+
+            migrationBuilder.DropColumn(
+                name: "AliquotaIcms",
+                table: "VendaItem");
+
+            migrationBuilder.DropColumn(
+                name: "Tributo",
+                table: "VendaItem");
+
+            migrationBuilder.AddColumn<string>(
+                name: "IcmsCst",
+                table: "VendaItem",
+                type: "character varying(3)",
+                maxLength: 3,
+                nullable: false,
+                defaultValue: "");
         }
 
         /// <summary>
