@@ -25,6 +25,267 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The fuel tables lose their Combustivel prefix; their keys, indexes and links follow.
+            migrationBuilder.DropForeignKey(
+                name: "FK_CaixaFechamentoLeitura_CombustivelBombaBico_BicoId",
+                table: "CaixaFechamentoLeitura");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelAbastecimento_CombustivelBombaBico_BicoId",
+                table: "CombustivelAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelAbastecimento_Empresa_EmpresaId",
+                table: "CombustivelAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelAbastecimento_Funcionario_FuncionarioId",
+                table: "CombustivelAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelAbastecimentoAfericao_CombustivelAbastecimento_F~",
+                table: "CombustivelAbastecimentoAfericao");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelAbastecimentoAfericao_Lancamento_LancamentoId",
+                table: "CombustivelAbastecimentoAfericao");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelBomba_CombustivelTanque_TanqueId",
+                table: "CombustivelBomba");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelBombaBico_CombustivelBomba_BombaId",
+                table: "CombustivelBombaBico");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelTanque_Empresa_EmpresaId",
+                table: "CombustivelTanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CombustivelTanque_Produto_ProdutoId",
+                table: "CombustivelTanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CompraProdutoTanque_CombustivelTanque_TanqueId",
+                table: "CompraProdutoTanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_TanqueLeituraDiaria_CombustivelTanque_TanqueId",
+                table: "TanqueLeituraDiaria");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_VendaItemAbastecimento_CombustivelAbastecimento_FilaAbastec~",
+                table: "VendaItemAbastecimento");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_CombustivelTanque",
+                table: "CombustivelTanque");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_CombustivelBombaBico",
+                table: "CombustivelBombaBico");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_CombustivelBomba",
+                table: "CombustivelBomba");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_CombustivelAbastecimentoAfericao",
+                table: "CombustivelAbastecimentoAfericao");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_CombustivelAbastecimento",
+                table: "CombustivelAbastecimento");
+
+            migrationBuilder.RenameTable(
+                name: "CombustivelTanque",
+                newName: "Tanque");
+
+            migrationBuilder.RenameTable(
+                name: "CombustivelBombaBico",
+                newName: "Bico");
+
+            migrationBuilder.RenameTable(
+                name: "CombustivelBomba",
+                newName: "Bomba");
+
+            migrationBuilder.RenameTable(
+                name: "CombustivelAbastecimentoAfericao",
+                newName: "Afericao");
+
+            migrationBuilder.RenameTable(
+                name: "CombustivelAbastecimento",
+                newName: "FilaAbastecimento");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelTanque_ProdutoId",
+                table: "Tanque",
+                newName: "IX_Tanque_ProdutoId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelTanque_EmpresaId",
+                table: "Tanque",
+                newName: "IX_Tanque_EmpresaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelBombaBico_BombaId",
+                table: "Bico",
+                newName: "IX_Bico_BombaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelBomba_TanqueId",
+                table: "Bomba",
+                newName: "IX_Bomba_TanqueId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelAbastecimentoAfericao_FilaAbastecimentoId",
+                table: "Afericao",
+                newName: "IX_Afericao_FilaAbastecimentoId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelAbastecimento_FuncionarioId",
+                table: "FilaAbastecimento",
+                newName: "IX_FilaAbastecimento_FuncionarioId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelAbastecimento_EmpresaId",
+                table: "FilaAbastecimento",
+                newName: "IX_FilaAbastecimento_EmpresaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_CombustivelAbastecimento_BicoId",
+                table: "FilaAbastecimento",
+                newName: "IX_FilaAbastecimento_BicoId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_Tanque",
+                table: "Tanque",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_Bico",
+                table: "Bico",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_Bomba",
+                table: "Bomba",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_Afericao",
+                table: "Afericao",
+                column: "LancamentoId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_FilaAbastecimento",
+                table: "FilaAbastecimento",
+                column: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Afericao_FilaAbastecimento_FilaAbastecimentoId",
+                table: "Afericao",
+                column: "FilaAbastecimentoId",
+                principalTable: "FilaAbastecimento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Afericao_Lancamento_LancamentoId",
+                table: "Afericao",
+                column: "LancamentoId",
+                principalTable: "Lancamento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Bico_Bomba_BombaId",
+                table: "Bico",
+                column: "BombaId",
+                principalTable: "Bomba",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Bomba_Tanque_TanqueId",
+                table: "Bomba",
+                column: "TanqueId",
+                principalTable: "Tanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CaixaFechamentoLeitura_Bico_BicoId",
+                table: "CaixaFechamentoLeitura",
+                column: "BicoId",
+                principalTable: "Bico",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CompraProdutoTanque_Tanque_TanqueId",
+                table: "CompraProdutoTanque",
+                column: "TanqueId",
+                principalTable: "Tanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_FilaAbastecimento_Bico_BicoId",
+                table: "FilaAbastecimento",
+                column: "BicoId",
+                principalTable: "Bico",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_FilaAbastecimento_Empresa_EmpresaId",
+                table: "FilaAbastecimento",
+                column: "EmpresaId",
+                principalTable: "Empresa",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_FilaAbastecimento_Funcionario_FuncionarioId",
+                table: "FilaAbastecimento",
+                column: "FuncionarioId",
+                principalTable: "Funcionario",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Tanque_Empresa_EmpresaId",
+                table: "Tanque",
+                column: "EmpresaId",
+                principalTable: "Empresa",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Tanque_Produto_ProdutoId",
+                table: "Tanque",
+                column: "ProdutoId",
+                principalTable: "Produto",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_TanqueLeituraDiaria_Tanque_TanqueId",
+                table: "TanqueLeituraDiaria",
+                column: "TanqueId",
+                principalTable: "Tanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_VendaItemAbastecimento_FilaAbastecimento_FilaAbastecimentoId",
+                table: "VendaItemAbastecimento",
+                column: "FilaAbastecimentoId",
+                principalTable: "FilaAbastecimento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
             // PostgreSQL needs a value for this NOT NULL column in every row already queued, so
             // the column is added with DEFAULT 0 and each existing row gets 0. Nothing here
             // derives Total from Preco and Quantidade, so a row with Preco 5.50 and Quantidade 10
@@ -50,6 +311,266 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DropColumn(
                 name: "Total",
                 table: "FilaAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Afericao_FilaAbastecimento_FilaAbastecimentoId",
+                table: "Afericao");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Afericao_Lancamento_LancamentoId",
+                table: "Afericao");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Bico_Bomba_BombaId",
+                table: "Bico");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Bomba_Tanque_TanqueId",
+                table: "Bomba");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CaixaFechamentoLeitura_Bico_BicoId",
+                table: "CaixaFechamentoLeitura");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_CompraProdutoTanque_Tanque_TanqueId",
+                table: "CompraProdutoTanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_FilaAbastecimento_Bico_BicoId",
+                table: "FilaAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_FilaAbastecimento_Empresa_EmpresaId",
+                table: "FilaAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_FilaAbastecimento_Funcionario_FuncionarioId",
+                table: "FilaAbastecimento");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Tanque_Empresa_EmpresaId",
+                table: "Tanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_Tanque_Produto_ProdutoId",
+                table: "Tanque");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_TanqueLeituraDiaria_Tanque_TanqueId",
+                table: "TanqueLeituraDiaria");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_VendaItemAbastecimento_FilaAbastecimento_FilaAbastecimentoId",
+                table: "VendaItemAbastecimento");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_Tanque",
+                table: "Tanque");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_FilaAbastecimento",
+                table: "FilaAbastecimento");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_Bomba",
+                table: "Bomba");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_Bico",
+                table: "Bico");
+
+            migrationBuilder.DropPrimaryKey(
+                name: "PK_Afericao",
+                table: "Afericao");
+
+            migrationBuilder.RenameTable(
+                name: "Tanque",
+                newName: "CombustivelTanque");
+
+            migrationBuilder.RenameTable(
+                name: "FilaAbastecimento",
+                newName: "CombustivelAbastecimento");
+
+            migrationBuilder.RenameTable(
+                name: "Bomba",
+                newName: "CombustivelBomba");
+
+            migrationBuilder.RenameTable(
+                name: "Bico",
+                newName: "CombustivelBombaBico");
+
+            migrationBuilder.RenameTable(
+                name: "Afericao",
+                newName: "CombustivelAbastecimentoAfericao");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_Tanque_ProdutoId",
+                table: "CombustivelTanque",
+                newName: "IX_CombustivelTanque_ProdutoId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_Tanque_EmpresaId",
+                table: "CombustivelTanque",
+                newName: "IX_CombustivelTanque_EmpresaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_FilaAbastecimento_FuncionarioId",
+                table: "CombustivelAbastecimento",
+                newName: "IX_CombustivelAbastecimento_FuncionarioId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_FilaAbastecimento_EmpresaId",
+                table: "CombustivelAbastecimento",
+                newName: "IX_CombustivelAbastecimento_EmpresaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_FilaAbastecimento_BicoId",
+                table: "CombustivelAbastecimento",
+                newName: "IX_CombustivelAbastecimento_BicoId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_Bomba_TanqueId",
+                table: "CombustivelBomba",
+                newName: "IX_CombustivelBomba_TanqueId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_Bico_BombaId",
+                table: "CombustivelBombaBico",
+                newName: "IX_CombustivelBombaBico_BombaId");
+
+            migrationBuilder.RenameIndex(
+                name: "IX_Afericao_FilaAbastecimentoId",
+                table: "CombustivelAbastecimentoAfericao",
+                newName: "IX_CombustivelAbastecimentoAfericao_FilaAbastecimentoId");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_CombustivelTanque",
+                table: "CombustivelTanque",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_CombustivelAbastecimento",
+                table: "CombustivelAbastecimento",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_CombustivelBomba",
+                table: "CombustivelBomba",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_CombustivelBombaBico",
+                table: "CombustivelBombaBico",
+                column: "Id");
+
+            migrationBuilder.AddPrimaryKey(
+                name: "PK_CombustivelAbastecimentoAfericao",
+                table: "CombustivelAbastecimentoAfericao",
+                column: "LancamentoId");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CaixaFechamentoLeitura_CombustivelBombaBico_BicoId",
+                table: "CaixaFechamentoLeitura",
+                column: "BicoId",
+                principalTable: "CombustivelBombaBico",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelAbastecimento_CombustivelBombaBico_BicoId",
+                table: "CombustivelAbastecimento",
+                column: "BicoId",
+                principalTable: "CombustivelBombaBico",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelAbastecimento_Empresa_EmpresaId",
+                table: "CombustivelAbastecimento",
+                column: "EmpresaId",
+                principalTable: "Empresa",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelAbastecimento_Funcionario_FuncionarioId",
+                table: "CombustivelAbastecimento",
+                column: "FuncionarioId",
+                principalTable: "Funcionario",
+                principalColumn: "Id");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelAbastecimentoAfericao_CombustivelAbastecimento_F~",
+                table: "CombustivelAbastecimentoAfericao",
+                column: "FilaAbastecimentoId",
+                principalTable: "CombustivelAbastecimento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelAbastecimentoAfericao_Lancamento_LancamentoId",
+                table: "CombustivelAbastecimentoAfericao",
+                column: "LancamentoId",
+                principalTable: "Lancamento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelBomba_CombustivelTanque_TanqueId",
+                table: "CombustivelBomba",
+                column: "TanqueId",
+                principalTable: "CombustivelTanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelBombaBico_CombustivelBomba_BombaId",
+                table: "CombustivelBombaBico",
+                column: "BombaId",
+                principalTable: "CombustivelBomba",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelTanque_Empresa_EmpresaId",
+                table: "CombustivelTanque",
+                column: "EmpresaId",
+                principalTable: "Empresa",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CombustivelTanque_Produto_ProdutoId",
+                table: "CombustivelTanque",
+                column: "ProdutoId",
+                principalTable: "Produto",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CompraProdutoTanque_CombustivelTanque_TanqueId",
+                table: "CompraProdutoTanque",
+                column: "TanqueId",
+                principalTable: "CombustivelTanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_TanqueLeituraDiaria_CombustivelTanque_TanqueId",
+                table: "TanqueLeituraDiaria",
+                column: "TanqueId",
+                principalTable: "CombustivelTanque",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_VendaItemAbastecimento_CombustivelAbastecimento_FilaAbastec~",
+                table: "VendaItemAbastecimento",
+                column: "FilaAbastecimentoId",
+                principalTable: "CombustivelAbastecimento",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
         }
 
         /// <summary>

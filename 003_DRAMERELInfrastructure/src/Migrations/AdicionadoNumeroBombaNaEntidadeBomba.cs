@@ -48,6 +48,39 @@ namespace DRAMEREL.Infrastructure.Migrations
           table: "CombustivelBomba",
           nullable: false,
           defaultValue: 0);
+
+      // The tank link moves from the nozzle to the pump.
+      migrationBuilder.DropForeignKey(
+          name: "FK_CombustivelBombaBico_CombustivelTanque_TanqueId",
+          table: "CombustivelBombaBico");
+
+      migrationBuilder.DropIndex(
+          name: "IX_CombustivelBombaBico_TanqueId",
+          table: "CombustivelBombaBico");
+
+      migrationBuilder.DropColumn(
+          name: "TanqueId",
+          table: "CombustivelBombaBico");
+
+      migrationBuilder.AddColumn<Guid>(
+          name: "TanqueId",
+          table: "CombustivelBomba",
+          type: "uuid",
+          nullable: false,
+          defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+
+      migrationBuilder.CreateIndex(
+          name: "IX_CombustivelBomba_TanqueId",
+          table: "CombustivelBomba",
+          column: "TanqueId");
+
+      migrationBuilder.AddForeignKey(
+          name: "FK_CombustivelBomba_CombustivelTanque_TanqueId",
+          table: "CombustivelBomba",
+          column: "TanqueId",
+          principalTable: "CombustivelTanque",
+          principalColumn: "Id",
+          onDelete: ReferentialAction.Cascade);
     }
 
     /// <summary>
@@ -67,6 +100,38 @@ namespace DRAMEREL.Infrastructure.Migrations
       migrationBuilder.DropColumn(
           name: "NumeroBomba",
           table: "CombustivelBomba");
+
+      migrationBuilder.DropForeignKey(
+          name: "FK_CombustivelBomba_CombustivelTanque_TanqueId",
+          table: "CombustivelBomba");
+
+      migrationBuilder.DropIndex(
+          name: "IX_CombustivelBomba_TanqueId",
+          table: "CombustivelBomba");
+
+      migrationBuilder.DropColumn(
+          name: "TanqueId",
+          table: "CombustivelBomba");
+
+      migrationBuilder.AddColumn<Guid>(
+          name: "TanqueId",
+          table: "CombustivelBombaBico",
+          type: "uuid",
+          nullable: false,
+          defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+
+      migrationBuilder.CreateIndex(
+          name: "IX_CombustivelBombaBico_TanqueId",
+          table: "CombustivelBombaBico",
+          column: "TanqueId");
+
+      migrationBuilder.AddForeignKey(
+          name: "FK_CombustivelBombaBico_CombustivelTanque_TanqueId",
+          table: "CombustivelBombaBico",
+          column: "TanqueId",
+          principalTable: "CombustivelTanque",
+          principalColumn: "Id",
+          onDelete: ReferentialAction.Cascade);
     }
 
     /// <summary>
