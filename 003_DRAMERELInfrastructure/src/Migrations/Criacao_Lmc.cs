@@ -19,12 +19,12 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "LmcLivro",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    EmpresaId = table.Column<Guid>(nullable: false),
-                    ProdutoId = table.Column<int>(nullable: false),
-                    AnoMes = table.Column<int>(nullable: false),
-                    SaldoFinal = table.Column<decimal>(nullable: false),
-                    VariacaoVolumetrica = table.Column<byte>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false),
+                    ProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Capacidade = table.Column<decimal>(type: "numeric", nullable: false),
+                    NumeroLivro = table.Column<int>(type: "integer", nullable: false),
+                    Periodicidade = table.Column<int>(type: "integer", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -54,17 +54,17 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "Lmc",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    LmcLivroId = table.Column<Guid>(nullable: false),
-                    Numero = table.Column<int>(nullable: false),
-                    PeriodoInicial = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    Fechamento = table.Column<decimal>(nullable: false),
-                    Estoque = table.Column<decimal>(nullable: false),
-                    Variacao = table.Column<decimal>(nullable: false),
-                    SaldoInicial = table.Column<decimal>(nullable: false),
-                    LmcFinal = table.Column<string>(maxLength: 100, nullable: true),
-                    LmcFinalizado = table.Column<bool>(nullable: false),
-                    LeituraAjustada = table.Column<bool>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    LmcLivroId = table.Column<Guid>(type: "uuid", nullable: false),
+                    DataMovimento = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    Estoque = table.Column<decimal>(type: "numeric", nullable: false),
+                    Fechamento = table.Column<bool>(type: "boolean", nullable: false),
+                    Folha = table.Column<int>(type: "integer", nullable: false),
+                    Inicial = table.Column<bool>(type: "boolean", nullable: false),
+                    Observacao = table.Column<string>(type: "character varying(100)", maxLength: 100, nullable: true),
+                    PrecoPrazo = table.Column<decimal>(type: "numeric", nullable: false),
+                    PrecoVista = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalVenda = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -83,11 +83,19 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "LmcEntrada",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    LmcId = table.Column<Guid>(nullable: false)
+                    CompraId = table.Column<Guid>(type: "uuid", nullable: false),
+                    LmcId = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>
                 {
+                    // One receipt row per purchase and sheet.
+                    table.PrimaryKey("PK_LmcEntrada", x => new { x.CompraId, x.LmcId });
+                    table.ForeignKey(
+                        name: "FK_LmcEntrada_Compra_CompraId",
+                        column: x => x.CompraId,
+                        principalTable: "Compra",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                     // A receipt row is removed together with the sheet it is linked to.
                     table.ForeignKey(
                         name: "FK_LmcEntrada_Lmc_LmcId",
@@ -102,13 +110,13 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "LmcLeitura",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    LmcId = table.Column<Guid>(nullable: false),
-                    TanqueId = table.Column<Guid>(nullable: false),
-                    BicoId = table.Column<Guid>(nullable: false),
-                    InicioPeriodo = table.Column<decimal>(nullable: false),
-                    FimPeriodo = table.Column<decimal>(nullable: false),
-                    QuantidadeLiquida = table.Column<decimal>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    BicoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    LmcId = table.Column<Guid>(type: "uuid", nullable: false),
+                    TanqueId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Afericao = table.Column<decimal>(type: "numeric", nullable: false),
+                    Leitura = table.Column<decimal>(type: "numeric", nullable: false),
+                    Litros = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -146,11 +154,11 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "LmcTanqueEstoque",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    LmcId = table.Column<Guid>(nullable: false),
-                    TanqueId = table.Column<Guid>(nullable: false),
-                    AlturaAguaMilimetro = table.Column<decimal>(nullable: false),
-                    AlturaAguaCentimetro = table.Column<decimal>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    LmcId = table.Column<Guid>(type: "uuid", nullable: false),
+                    TanqueId = table.Column<Guid>(type: "uuid", nullable: false),
+                    EstoqueFinal = table.Column<decimal>(type: "numeric", nullable: false),
+                    EstoqueInicial = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
