@@ -40,12 +40,12 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "MovimentacaoEstoqueProduto",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    MovimentacaoId = table.Column<Guid>(nullable: false),
-                    ProdutoId = table.Column<Guid>(nullable: false),
-                    Quantidade = table.Column<decimal>(nullable: false),
-                    FatorConversao = table.Column<decimal>(nullable: false),
-                    QuantidadeConvertida = table.Column<decimal>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    MovimentacaoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    ProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Preco = table.Column<decimal>(type: "numeric", nullable: false),
+                    Quantidade = table.Column<decimal>(type: "numeric", nullable: false),
+                    Total = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
