@@ -9,5 +9,35 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20200201165222_CodigoAutorizacaoCartaoNull")]
     public partial class CodigoAutorizacaoCartaoNull : Migration
     {
+        /// <summary>
+        /// The card authorization code becomes optional.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AlterColumn<string>(
+                name: "CodigoAutorizacao",
+                table: "FinanceiroValorCartao",
+                type: "character varying(15)",
+                maxLength: 15,
+                nullable: true,
+                oldClrType: typeof(string),
+                oldType: "character varying(15)",
+                oldMaxLength: 15);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AlterColumn<string>(
+                name: "CodigoAutorizacao",
+                table: "FinanceiroValorCartao",
+                type: "character varying(15)",
+                maxLength: 15,
+                nullable: false,
+                defaultValue: "",
+                oldClrType: typeof(string),
+                oldType: "character varying(15)",
+                oldMaxLength: 15,
+                oldNullable: true);
+        }
     }
 }
