@@ -23,8 +23,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     Id = table.Column<System.Guid>(nullable: false),
                     PessoaId = table.Column<System.Guid>(nullable: true),
-                    Crc = table.Column<string>(maxLength: 14, nullable: true),
-                    CodContador = table.Column<string>(maxLength: 20, nullable: false)
+                    Cnpj = table.Column<string>(maxLength: 14, nullable: true),
+                    Crc = table.Column<string>(maxLength: 20, nullable: false)
                 },
                 constraints: table =>
                 {
@@ -44,8 +44,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "ContadorEmpresa",
                 columns: table => new
                 {
-                    ContadorId = table.Column<byte>(nullable: false),
-                    EmpresaId = table.Column<System.Guid>(nullable: false)
+                    ContadorId = table.Column<System.Guid>(nullable: false),
+                    EmpresaId = table.Column<byte>(nullable: false)
                 },
                 constraints: table =>
                 {

@@ -9,5 +9,24 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20200210012303_DistribuidoraLigadaAEmpresa")]
     public partial class DistribuidoraLigadaAEmpresa : Migration
     {
+        /// <summary>
+        /// The company keeps the name of its fuel distributor.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "Distribuidora",
+                table: "Empresa",
+                type: "character varying(100)",
+                maxLength: 100,
+                nullable: true);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Distribuidora",
+                table: "Empresa");
+        }
     }
 }
