@@ -19,6 +19,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.InsertData(
             "MovimentacaoEstoqueGrupo",
             new[] { "Id", "NomeGrupo" },
+            new[] { "uuid", "character varying(150)" },
             new object[] { MovimentacaoEstoqueGrupo.Factory.AcertoEstoqueId, "ACERTO DE ESTOQUE" }
             );
 
@@ -31,6 +32,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DeleteData(
             "MovimentacaoEstoqueGrupo",
             "Id",
+            "uuid",
             MovimentacaoEstoqueGrupo.Factory.AcertoEstoqueId
             );
         }

@@ -20,8 +20,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
-                    Titulo = table.Column<string>(maxLength: 1000, nullable: false),
-                    Url = table.Column<string>(maxLength: 1000, nullable: false),
+                    Caminho = table.Column<string>(maxLength: 1000, nullable: false),
+                    Descricao = table.Column<string>(maxLength: 1000, nullable: false),
                     FuncaoPaiId = table.Column<Guid>(nullable: true)
                 },
                 constraints: table =>
@@ -61,9 +61,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                         onDelete: ReferentialAction.Cascade);
                 });
 
-            // Link table between access groups and functions. No key or foreign key is declared,
-            // so the database itself does not reject a duplicate pair or an Id that points
-            // nowhere.
+            // Link table between access groups and functions, one row per pair. Its second link
+            // points FuncaoId at GrupoAcesso; CorrecaoRelacionamentoGrupoAcessoFuncaoGrupoAcesso
+            // replaces it by the link of GrupoAcessoId.
             migrationBuilder.CreateTable(
                 name: "GrupoAcessoFuncao",
                 columns: table => new
@@ -73,10 +73,22 @@ namespace DRAMEREL.Infrastructure.Migrations
                 },
                 constraints: table =>
                 {
+                    table.PrimaryKey("PK_GrupoAcessoFuncao", x => new { x.GrupoAcessoId, x.FuncaoId });
+                    table.ForeignKey(
+                        name: "FK_GrupoAcessoFuncao_Funcao_FuncaoId",
+                        column: x => x.FuncaoId,
+                        principalTable: "Funcao",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_GrupoAcessoFuncao_GrupoAcesso_FuncaoId",
+                        column: x => x.FuncaoId,
+                        principalTable: "GrupoAcesso",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
-            // Link table between access groups and users, declared like GrupoAcessoFuncao with no
-            // key or foreign key, so the same rules about duplicates and dangling Ids apply.
+            // Link table between access groups and users, one row per pair.
             migrationBuilder.CreateTable(
                 name: "GrupoAcessoUsuario",
                 columns: table => new
@@ -86,6 +98,19 @@ namespace DRAMEREL.Infrastructure.Migrations
                 },
                 constraints: table =>
                 {
+                    table.PrimaryKey("PK_GrupoAcessoUsuario", x => new { x.GrupoAcessoId, x.UsuarioId });
+                    table.ForeignKey(
+                        name: "FK_GrupoAcessoUsuario_GrupoAcesso_GrupoAcessoId",
+                        column: x => x.GrupoAcessoId,
+                        principalTable: "GrupoAcesso",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_GrupoAcessoUsuario_Usuario_UsuarioId",
+                        column: x => x.UsuarioId,
+                        principalTable: "Usuario",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             // Supports looking up the children of a given parent function when the menu tree is
