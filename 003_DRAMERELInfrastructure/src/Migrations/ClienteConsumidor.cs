@@ -13,6 +13,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.InsertData(
                 "Pessoa",
                 new[] { "Id", "Nome", "Apelido", "CidadeId" },
+                new[] { "uuid", "character varying(100)", "character varying(100)", "uuid" },
                 new object[] { Guid.Parse("15ad070d-6cb5-4861-bb69-a2ffaf83ff1d"), "CONSUMIDOR", "CONSUMIDOR", Guid.Parse("6cb31926-02d0-4651-9ad0-f28982968563") });
 
             // Cliente reuses the Pessoa Guid as its own Id. Zero credit limit and false Bloqueado
@@ -20,6 +21,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.InsertData(
                 "Cliente",
                 new[] { "Id", "PessoaId", "LimiteCredito", "Bloqueado", "FormaFechamento", "DiaFechamento" },
+                new[] { "uuid", "uuid", "numeric", "boolean", "integer", "smallint" },
                 new object[] { Guid.Parse("15ad070d-6cb5-4861-bb69-a2ffaf83ff1d"), Guid.Parse("15ad070d-6cb5-4861-bb69-a2ffaf83ff1d"), 0, false, 0, 0 });
         }
 
@@ -28,7 +30,9 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DeleteData("Cliente", "Id", "uuid", Guid.Parse("15ad070d-6cb5-4861-bb69-a2ffaf83ff1d"));
 
+            migrationBuilder.DeleteData("Pessoa", "Id", "uuid", Guid.Parse("15ad070d-6cb5-4861-bb69-a2ffaf83ff1d"));
         }
     }
 }

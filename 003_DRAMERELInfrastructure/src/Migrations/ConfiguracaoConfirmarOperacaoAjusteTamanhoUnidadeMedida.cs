@@ -36,10 +36,10 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "ProdutoDralenix",
                 columns: table => new
                 {
-                    EmpresaId = table.Column<Guid>(nullable: false),
+                    EmpresaId = table.Column<byte>(nullable: false),
                     ProdutoId = table.Column<Guid>(nullable: false),
-                    Disponivel = table.Column<byte>(nullable: false),
-                    Id = table.Column<int>(nullable: false)
+                    ProdutoDralenixId = table.Column<string>(nullable: false),
+                    Id = table.Column<Guid>(nullable: false)
                 },
                 constraints: table =>
                 {

@@ -19,6 +19,7 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DeleteData("ContaGrupo", "Id", "uuid", ContaGrupo.ContaGrupoFatory.ContaRecebimentoPrazo().Id);
         }
 
         private static void AdicionarContaGrupo(ref MigrationBuilder migrationBuilder, ContaGrupo conta)
@@ -26,6 +27,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             // Ordem and Nivel are always inserted as 0, whatever the entity holds.
             migrationBuilder.InsertData("ContaGrupo",
                 new[] { "Id", "NomeGrupo", "TipoOperacao", "TipoGrupo", "TipoContabil", "VisualizaMovimento", "Ativo", "Ordem", "Nivel" },
+                new[] { "uuid", "character varying(150)", "character varying(1)", "integer", "integer", "boolean", "boolean", "integer", "integer" },
                 new object[] { conta.Id, conta.NomeGrupo, conta.TipoOperacao, (int)conta.TipoGrupo, (int)conta.TipoContabil, conta.VisualizaMovimento, conta.Ativo, 0, 0 });
         }
     }
