@@ -18,30 +18,29 @@ namespace DRAMEREL.Infrastructure.Migrations
                     columns: table => new
                     {
                         Id = table.Column<byte>(nullable: false),
-                        Nome = table.Column<string>(maxLength: 150, nullable: false),
-                        Codigo = table.Column<string>(maxLength: 6, nullable: false)
+                        NomeBanco = table.Column<string>(maxLength: 150, nullable: false),
+                        NumeroBanco = table.Column<string>(maxLength: 6, nullable: false)
                     },
                     constraints: table =>
                     {
                         table.PrimaryKey("PK_ContaBancoTabela", x => x.Id);
                     });
 
-            // Company bank account. NomeBanco is required while CodigoBanco, CodigoAgencia and
-            // CodigoContaCorrente may be null, so an account can exist before its bank codes are
-            // filled in.
+            // Company bank account. Cedente is required while Agencia, NumeroConta and Cnpj may be
+            // null, so an account can exist before its bank codes are filled in.
             migrationBuilder.CreateTable(
                 name: "ContaBanco",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
                     ContaBancoTabelaId = table.Column<byte>(nullable: false),
-                    CodigoContaCorrente = table.Column<string>(maxLength: 15, nullable: true),
-                    CodigoBanco = table.Column<string>(maxLength: 8, nullable: true),
-                    NomeBanco = table.Column<string>(maxLength: 150, nullable: false),
-                    CodigoAgencia = table.Column<string>(maxLength: 14, nullable: true),
-                    EmpresaId = table.Column<int>(nullable: false),
+                    NumeroConta = table.Column<string>(maxLength: 15, nullable: true),
+                    Agencia = table.Column<string>(maxLength: 8, nullable: true),
+                    Cedente = table.Column<string>(maxLength: 150, nullable: false),
+                    Cnpj = table.Column<string>(maxLength: 14, nullable: true),
+                    EmpresaId = table.Column<byte>(nullable: false),
                     Ativo = table.Column<bool>(nullable: false),
-                    VariavelConciliacao = table.Column<byte>(nullable: false)
+                    TipoConta = table.Column<int>(nullable: false)
                 },
                 constraints: table =>
                 {
@@ -65,24 +64,24 @@ namespace DRAMEREL.Infrastructure.Migrations
                 });
 
             // Billing portfolio of an account; one account can hold several, each with its own
-            // fee, IOF and protest days.
+            // interest, fine and protest days.
             migrationBuilder.CreateTable(
                     name: "ContaBancoCarteira",
                     columns: table => new
                     {
                       Id = table.Column<Guid>(nullable: false),
                       ContaBancoId = table.Column<Guid>(nullable: false),
-                      Numero     = table.Column<string>(maxLength: 200, nullable: true),
-                      CodigoCedente      = table.Column<string>(maxLength: 200, nullable: true),
-                      Beneficiario       = table.Column<string>(maxLength: 5, nullable: true),
-                      Convenio           = table.Column<string>(maxLength: 10, nullable: true),
-                      Carteira           = table.Column<string>(maxLength: 20, nullable: true),
-                      ParametroValidacao = table.Column<int>(nullable: false),
-                      Taxa      = table.Column<decimal>(nullable: false),
-                      IOF       = table.Column<decimal>(nullable: false),
-                      VariacaoCarteira = table.Column<byte>(nullable: false),
-                      Prioridade       = table.Column<string>(maxLength: 400, nullable: true),
-                      DiasProtesto     = table.Column<int>(nullable: false)
+                      CaminhoRemessa   = table.Column<string>(maxLength: 200, nullable: true),
+                      CaminhoRetorno   = table.Column<string>(maxLength: 200, nullable: true),
+                      Carteira         = table.Column<string>(maxLength: 5, nullable: true),
+                      CarteiraVariacao = table.Column<string>(maxLength: 10, nullable: true),
+                      CodigoConvenio   = table.Column<string>(maxLength: 20, nullable: true),
+                      UltimaRemessa    = table.Column<int>(nullable: false),
+                      JurosDemora      = table.Column<decimal>(nullable: false),
+                      Multa            = table.Column<decimal>(nullable: false),
+                      DiasProtesto     = table.Column<byte>(nullable: false),
+                      Instrucoes       = table.Column<string>(maxLength: 400, nullable: true),
+                      UltimoBoleto     = table.Column<int>(nullable: false)
                     },
                     constraints: table =>
                     {
