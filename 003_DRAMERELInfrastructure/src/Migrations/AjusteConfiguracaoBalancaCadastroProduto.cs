@@ -11,6 +11,35 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The scale data this migration replaces: a ProdutoBalanca row per product and the
+            // ProdutoGrupo.ProdutoDeBalanca flag, as its Down restores them. No earlier migration here
+            // creates them, so they are made first and the steps below drop them.
+            migrationBuilder.AddColumn<bool>(
+                name: "ProdutoDeBalanca",
+                table: "ProdutoGrupo",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+
+            migrationBuilder.CreateTable(
+                name: "ProdutoBalanca",
+                columns: table => new
+                {
+                    ProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    CodigoProduto = table.Column<int>(type: "integer", nullable: false),
+                    Integracao = table.Column<int>(type: "integer", nullable: false, defaultValue: 1)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ProdutoBalanca", x => x.ProdutoId);
+                    table.ForeignKey(
+                        name: "FK_ProdutoBalanca_Produto_ProdutoId",
+                        column: x => x.ProdutoId,
+                        principalTable: "Produto",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
             // Dropping the table before the new columns exist discards every stored scale code and
             // integration value; nothing copies them onto Produto, so the product rows start over
             // at the defaults.
@@ -87,6 +116,13 @@ namespace DRAMEREL.Infrastructure.Migrations
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
                 });
+
+            migrationBuilder.DropTable(
+                name: "ProdutoBalanca");
+
+            migrationBuilder.DropColumn(
+                name: "ProdutoDeBalanca",
+                table: "ProdutoGrupo");
         }
     }
 }

@@ -26,19 +26,19 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "ConfiguracaoEnvioArquivosContador",
                 columns: table => new
                 {
-                    Id = table.Column<byte>(nullable: false),
-                    EmpresaId = table.Column<string>(nullable: false),
-                    EnviarDre = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarBalanco = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarBalancete = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarComparativoMensalCSV = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarComparativoAnualCSV = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarComparativoMensalPDF = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarComparativoAnualPDF = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarPlanoOrcamentarioCSV = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarPlanoOrcamentarioPDF = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarPlanoOrcamentarioMensalCSV = table.Column<bool>(type: "boolean", nullable: false),
-                    EnviarPlanoOrcamentarioMensalPDF = table.Column<bool>(type: "boolean", nullable: false)
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false),
+                    EmailDestinatario = table.Column<string>(type: "text", nullable: false),
+                    XmlCompras = table.Column<bool>(type: "boolean", nullable: false),
+                    XmlNFes = table.Column<bool>(type: "boolean", nullable: false),
+                    XmlNFCes = table.Column<bool>(type: "boolean", nullable: false),
+                    XmlCFeSat = table.Column<bool>(type: "boolean", nullable: false),
+                    SpedFiscal = table.Column<bool>(type: "boolean", nullable: false),
+                    SpedFiscalEstoqueMensal = table.Column<bool>(type: "boolean", nullable: false),
+                    SpedContribuicoes = table.Column<bool>(type: "boolean", nullable: false),
+                    RelatorioPosicaoEstoque = table.Column<bool>(type: "boolean", nullable: false),
+                    RelatorioLucratividade = table.Column<bool>(type: "boolean", nullable: false),
+                    RelatorioProdutosVendidosPorTributo = table.Column<bool>(type: "boolean", nullable: false),
+                    ResumoLmc = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {
