@@ -6,5 +6,26 @@ namespace DRAMEREL.Infrastructure.Migrations
 
     [DbContext(typeof(DRAMERELContext))]
     [Migration("20210916201913_ConfigRelatorioFechamentoCaixaResumoProdutosVendidos")]
-    public partial class ConfigRelatorioFechamentoCaixaResumoProdutosVendidos : Migration { }
+    public partial class ConfigRelatorioFechamentoCaixaResumoProdutosVendidos : Migration {
+        /// <summary>
+        /// The company chooses whether the cash register closing report carries the summary of products
+        /// sold; off by default.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "RelatorioFechamentoCaixaComResumoProdutoVendidos",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "RelatorioFechamentoCaixaComResumoProdutoVendidos",
+                table: "Empresa");
+        }
+    }
 }
