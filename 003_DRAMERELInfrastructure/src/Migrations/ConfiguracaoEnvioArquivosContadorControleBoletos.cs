@@ -25,10 +25,11 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     FinanceiroId = table.Column<Guid>(type: "uuid", nullable: false),
-                    ValorCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    JurosCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    MultaCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    ValorTotalCorrigido = table.Column<decimal>(type: "numeric", nullable: false)
+                    TotalBruto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalDesconto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalAcrescimo = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalLiquido = table.Column<decimal>(type: "numeric", nullable: false),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -49,7 +50,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     FinanceiroValorId = table.Column<Guid>(type: "uuid", nullable: false),
                     ContaBancoCarteiraId = table.Column<Guid>(type: "uuid", nullable: false),
-                    CodigoRemessa = table.Column<int>(type: "integer", nullable: false)
+                    NossoNumero = table.Column<int>(type: "integer", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -79,7 +80,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     FinanceiroValorId = table.Column<Guid>(type: "uuid", nullable: false),
                     FinanceiroRenegociacaoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    Valor = table.Column<decimal>(type: "numeric", nullable: false)
+                    SaldoCorrigido = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {

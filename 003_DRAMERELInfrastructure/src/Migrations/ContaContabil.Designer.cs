@@ -19,15 +19,15 @@ namespace DRAMEREL.Infrastructure.Migrations
             name: "ContaContabil",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    DataAssinatura = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    Documento = table.Column<string>(maxLength: 60, nullable: false),
-                    Signatario = table.Column<string>(maxLength: 60, nullable: false),
-                    DiarioContabil = table.Column<int>(nullable: false),
-                    Lancamento = table.Column<char>(maxLength: 1, nullable: false),
-                    DataBaseGeracao = table.Column<int>(nullable: false),
-                    OperadorGeracao = table.Column<string>(nullable: true),
-                    Historico1 = table.Column<string>(maxLength: 14, nullable: true),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    DataAlteracao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    NumeroConta = table.Column<string>(type: "character varying(60)", maxLength: 60, nullable: false),
+                    NomeConta = table.Column<string>(type: "character varying(60)", maxLength: 60, nullable: false),
+                    Natureza = table.Column<int>(type: "integer", nullable: false),
+                    Tipo = table.Column<char>(type: "character(1)", maxLength: 1, nullable: false),
+                    Nivel = table.Column<int>(type: "integer", nullable: false),
+                    ContaReferenciaRFB = table.Column<string>(type: "text", nullable: true),
+                    Cnpj = table.Column<string>(type: "character varying(14)", maxLength: 14, nullable: true)
                 },
                 constraints: table =>
                 {

@@ -15,10 +15,10 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "FinanceiroValorBanco",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    ContaBancoId = table.Column<Guid>(nullable: false),
-                    BandeiraCartao = table.Column<int>(nullable: false),
-                    NumeroCheque = table.Column<string>(maxLength: 40, nullable: true)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    ContaBancoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Status = table.Column<int>(type: "integer", nullable: false),
+                    IdConciliacao = table.Column<string>(type: "character varying(40)", maxLength: 40, nullable: true)
                 },
                 constraints: table =>
                 {

@@ -11,25 +11,25 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // All columns except Observacao are non-nullable, so every insert must supply them;
-            // Observacao holds at most 3 characters or null.
+            // All columns except PisCofinsNaturezaReceita are non-nullable, so every insert must
+            // supply them; PisCofinsNaturezaReceita holds at most 3 characters or null.
             migrationBuilder.CreateTable(
                 name: "ProdutoNcm",
                 columns: table => new
                 {
-                    Id = table.Column<string>(maxLength: 8, nullable: false),
-                    Ncm = table.Column<string>(maxLength: 7, nullable: false),
-                    UnidadeTributavel = table.Column<int>(nullable: false),
-                    CodigoEXTIPI = table.Column<decimal>(nullable: false),
-                    AliquotaNacional = table.Column<decimal>(nullable: false),
-                    AliquotaImportacao = table.Column<int>(nullable: false),
-                    Observacao = table.Column<string>(maxLength: 3, nullable: true),
-                    DataInicioVigencia = table.Column<int>(nullable: false)
+                    Ncm = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: false),
+                    Cest = table.Column<string>(type: "character varying(7)", maxLength: 7, nullable: false),
+                    Tributo = table.Column<int>(type: "integer", nullable: false),
+                    AliquotaIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    ReducaoIcms = table.Column<decimal>(type: "numeric", nullable: false),
+                    PisCofinsCstVenda = table.Column<int>(type: "integer", nullable: false),
+                    PisCofinsNaturezaReceita = table.Column<string>(type: "character varying(3)", maxLength: 3, nullable: true),
+                    PisCofinsCstCompra = table.Column<int>(type: "integer", nullable: false)
                 },
                 constraints: table =>
                 {
-                    // The primary key is Ncm, not Id, so each Ncm value (up to 7 characters) may
-                    // appear only once; Id gets no unique constraint from this migration.
+                    // The primary key is Ncm, so each Ncm value (up to 8 characters) may appear
+                    // only once.
                     table.PrimaryKey("PK_ProdutoNcm", x => x.Ncm);
                 });
         }

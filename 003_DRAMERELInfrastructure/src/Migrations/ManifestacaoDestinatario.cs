@@ -18,14 +18,14 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "Manifestacao",
                 columns: table => new
                 {
-                    Id = table.Column<Guid>(nullable: false),
-                    EmpresaId = table.Column<long>(nullable: false),
-                    DestinatarioCpfCnpj = table.Column<string>(maxLength: 44, nullable: false),
-                    DataDestinatarioIntegracao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    DataDFeIntegracao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
-                    StatusIntegracao = table.Column<int>(nullable: false),
-                    ChaveNFeComDados = table.Column<bool>(nullable: false),
-                    TipoIntegracao = table.Column<byte>(nullable: false)
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    Nsu = table.Column<long>(type: "bigint", nullable: false),
+                    ChaveAcesso = table.Column<string>(type: "character varying(44)", maxLength: 44, nullable: false),
+                    DataEmissao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    DataAutorizacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    TipoNota = table.Column<int>(type: "integer", nullable: false),
+                    CompraLancada = table.Column<bool>(type: "boolean", nullable: false),
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -44,14 +44,14 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "ManifestacaoEvento",
                 columns: table => new
                 {
-                    ManifestacaoId = table.Column<Guid>(nullable: false),
-                    Sequencia = table.Column<string>(maxLength: 6, nullable: false),
-                    Descricao = table.Column<string>(maxLength: 5000, nullable: true)
+                    ManifestacaoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    TipoEvento = table.Column<string>(type: "character varying(6)", maxLength: 6, nullable: false),
+                    Texto = table.Column<string>(type: "character varying(5000)", maxLength: 5000, nullable: true)
                 },
                 constraints: table =>
                 {
                     // The key is ManifestacaoId alone, so each Manifestacao can hold at most one
-                    // event row. Sequencia is not part of the key, and inserting a second event
+                    // event row. TipoEvento is not part of the key, and inserting a second event
                     // for the same Manifestacao fails.
                     table.PrimaryKey("PK_ManifestacaoEvento", x => x.ManifestacaoId);
                     table.ForeignKey(
@@ -67,15 +67,15 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "ManifestacaoNFe",
                 columns: table => new
                 {
-                    ManifestacaoId = table.Column<Guid>(nullable: false),
-                    Chave = table.Column<string>(maxLength: 14, nullable: true),
-                    Serie = table.Column<string>(maxLength: 30, nullable: true),
-                    Valor = table.Column<string>(maxLength: 200, nullable: false),
-                    DataEmissao = table.Column<decimal>(nullable: false),
-                    Identificacao = table.Column<string>(maxLength: 40, nullable: false),
-                    TipoNFe = table.Column<int>(nullable: false),
-                    Situacao = table.Column<int>(nullable: false),
-                    FimCadeia = table.Column<bool>(nullable: false)
+                    ManifestacaoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Documento = table.Column<string>(type: "character varying(14)", maxLength: 14, nullable: true),
+                    IE = table.Column<string>(type: "character varying(30)", maxLength: 30, nullable: true),
+                    Emitente = table.Column<string>(type: "character varying(200)", maxLength: 200, nullable: false),
+                    TotalNota = table.Column<decimal>(type: "numeric", nullable: false),
+                    DigestValue = table.Column<string>(type: "character varying(40)", maxLength: 40, nullable: false),
+                    SituacaoNota = table.Column<int>(type: "integer", nullable: false),
+                    SituacaoManifesto = table.Column<int>(type: "integer", nullable: false),
+                    DownloadXml = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {

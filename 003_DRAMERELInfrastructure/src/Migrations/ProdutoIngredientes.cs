@@ -11,18 +11,30 @@ namespace DRAMEREL.Infrastructure.Migrations
     { 
         protected override void Up( MigrationBuilder migrationBuilder )
         {
-            // Creates the product-ingredient link table. All three columns are non-nullable, so
-            // every row must carry an ingredient reference and a quantity.
+            // Creates the product-ingredient link table: one row per produced product and
+            // ingredient, with the quantity used. All three columns are non-nullable.
             migrationBuilder.CreateTable( 
                 name: "ProdutoIngrediente", 
                 columns: table => 
                     new { 
-                       Id = table.Column<Guid>( nullable: false ),
+                       ProdutoProduzidoId = table.Column<Guid>( nullable: false ),
                        ProdutoIngredienteId = table.Column<Guid>( nullable: false ),
                        Quantidade = table.Column<decimal>( nullable: false )
                     }, constraints: table =>
                        { 
-                           table.PrimaryKey( "PK_ProdutoIngrediente", x => x.Id );
+                           table.PrimaryKey( "PK_ProdutoIngrediente", x => new { x.ProdutoProduzidoId, x.ProdutoIngredienteId } );
+                           table.ForeignKey(
+                               name: "FK_ProdutoIngrediente_Produto_ProdutoIngredienteId",
+                               column: x => x.ProdutoIngredienteId,
+                               principalTable: "Produto",
+                               principalColumn: "Id",
+                               onDelete: ReferentialAction.Cascade );
+                           table.ForeignKey(
+                               name: "FK_ProdutoIngrediente_Produto_ProdutoProduzidoId",
+                               column: x => x.ProdutoProduzidoId,
+                               principalTable: "Produto",
+                               principalColumn: "Id",
+                               onDelete: ReferentialAction.Cascade );
                        } );
             // Non-unique index on the ingredient reference, so lookups by it avoid a full scan,
             // and the same reference may repeat across rows.

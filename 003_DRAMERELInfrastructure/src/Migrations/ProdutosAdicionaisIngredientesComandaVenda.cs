@@ -31,7 +31,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     ComandaItemId = table.Column<Guid>(nullable: false),
                     ProdutoId = table.Column<Guid>(nullable: false),
-                    Acrescimo = table.Column<decimal>(nullable: false)
+                    Quantidade = table.Column<decimal>(nullable: false)
                 },
                 constraints: table =>
                 {
@@ -82,8 +82,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     ProdutoId = table.Column<Guid>(nullable: false),
                     EmpresaId = table.Column<byte>(nullable: false),
-                    ValorMinimo = table.Column<decimal>(nullable: false),
-                    ValorMaximo = table.Column<decimal>(nullable: false)
+                    Quantidade = table.Column<decimal>(nullable: false),
+                    Preco = table.Column<decimal>(nullable: false)
                 },
                 constraints: table =>
                 {
@@ -113,7 +113,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     VendaItemId = table.Column<Guid>(nullable: false),
                     ProdutoId = table.Column<Guid>(nullable: false),
-                    Acrescimo = table.Column<decimal>(nullable: false)
+                    Quantidade = table.Column<decimal>(nullable: false)
                 },
                 constraints: table =>
                 {
