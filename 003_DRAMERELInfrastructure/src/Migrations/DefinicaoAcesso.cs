@@ -462,6 +462,9 @@ namespace DRAMEREL.Infrastructure.Migrations
 			DefinicaoAcessoMigration.InserirFuncao(
 				ref migrationBuilder, Domain.DefinicaoAcesso.Entities.Funcao.Factory.ManutencaoContador);
 
+			DefinicaoAcessoMigration.InserirFuncao(
+				ref migrationBuilder, Domain.DefinicaoAcesso.Entities.Funcao.Factory.ManutencaoDefinicaoAcesso);
+
 			#endregion // Manutencao
 		}
 	}

@@ -1,6 +1,7 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
@@ -48,10 +49,15 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "IX_FornecedorConfidencial_FornecedorId",
                 table: "FornecedorConfidencial",
                 column: "FornecedorId");
+
+            // Its entry in the access definitions.
+            DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.CadastrosFornecedorConfidencial);
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CadastrosFornecedorConfidencial);
+
             migrationBuilder.DropTable(
                 name: "FornecedorConfidencial");
         }
