@@ -210,7 +210,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 column: "TanqueId");
 
             // Books are indexed by company and by product separately; no index covers company,
-            // product and AnoMes together.
+            // product and book number together.
             migrationBuilder.CreateIndex(
                 name: "IX_LmcLivro_EmpresaId",
                 table: "LmcLivro",
