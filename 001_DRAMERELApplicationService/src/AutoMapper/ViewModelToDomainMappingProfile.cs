@@ -1,9 +1,8 @@
 using AutoMapper;
-using DRAMEREL.ApplicationService.ViewModels.Bancario;
-using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
@@ -11,6 +10,7 @@ using DRAMEREL.ApplicationService.ViewModels.Clinica;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
 using DRAMEREL.ApplicationService.ViewModels.ContaReceber;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
 using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
 using DRAMEREL.ApplicationService.ViewModels.ControleConta;
