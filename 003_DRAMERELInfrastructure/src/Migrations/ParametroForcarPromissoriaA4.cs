@@ -9,6 +9,8 @@ using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20240705140710_ParametroForcarPromissoriaA4")]
     public partial class ParametroForcarPromissoriaA4 : Migration
     {
         /// <summary>
@@ -17,6 +19,23 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         public ParametroForcarPromissoriaA4()
         {
+        }
+
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "ForcarPromissoriaA4",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "ForcarPromissoriaA4",
+                table: "Empresa");
         }
     }
 }
