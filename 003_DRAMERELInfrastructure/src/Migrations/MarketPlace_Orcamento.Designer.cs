@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 
 #nullable disable
 
@@ -8,6 +9,11 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CadastrosMarketPlaceEliminar);
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CadastrosMarketPlaceAlterar);
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CadastrosMarketPlaceIncluir);
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CadastrosMarketPlace);
+
             migrationBuilder.DropTable(
                 name: "OrcamentoItem");
 
