@@ -48,8 +48,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                     table.PrimaryKey("PK_OrdemServico", x => x.Id);
                 });
 
-            // Statuses an order goes through. MediaDias (average days) becomes TempoMedio in
-            // OrdemServicoTempoMedioTimeSpan; CorStatus comes with CorStatus.
+            // Statuses an order goes through. Eliminado comes with OrdemServicoAjustes, MediaDias
+            // (average days) becomes TempoMedio in OrdemServicoTempoMedioTimeSpan, CorStatus comes
+            // with CorStatus.
             migrationBuilder.CreateTable(
                 name: "OrdemServicoStatus",
                 columns: table => new
@@ -57,8 +58,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
                     Descricao = table.Column<string>(type: "text", nullable: false),
                     Status = table.Column<int>(type: "integer", nullable: false),
-                    MediaDias = table.Column<byte>(type: "smallint", nullable: false),
-                    Eliminado = table.Column<bool>(type: "boolean", nullable: false, defaultValue: false)
+                    MediaDias = table.Column<byte>(type: "smallint", nullable: false)
                 },
                 constraints: table =>
                 {
