@@ -29,34 +29,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                     table.PrimaryKey("PK_LayoutRelatorio", x => x.Id);
                 });
 
-            // Scale control by group: a group marks its products as sold by the scale, and each
-            // such product gets its scale code here. Both are replaced by the Balanca* columns of
-            // Produto in AjusteConfiguracaoBalancaCadastroProduto.
-            migrationBuilder.AddColumn<bool>(
-                name: "ProdutoDeBalanca",
-                table: "ProdutoGrupo",
-                type: "boolean",
-                nullable: false,
-                defaultValue: false);
-
-            migrationBuilder.CreateTable(
-                name: "ProdutoBalanca",
-                columns: table => new
-                {
-                    ProdutoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    CodigoProduto = table.Column<int>(type: "integer", nullable: false),
-                    Integracao = table.Column<int>(type: "integer", nullable: false, defaultValue: 1)
-                },
-                constraints: table =>
-                {
-                    table.PrimaryKey("PK_ProdutoBalanca", x => x.ProdutoId);
-                    table.ForeignKey(
-                        name: "FK_ProdutoBalanca_Produto_ProdutoId",
-                        column: x => x.ProdutoId,
-                        principalTable: "Produto",
-                        principalColumn: "Id",
-                        onDelete: ReferentialAction.Cascade);
-                });
+            // The scale control by group (ProdutoGrupo.ProdutoDeBalanca and ProdutoBalanca) is made
+            // by AjusteConfiguracaoBalancaCadastroProduto, which replaces it.
 
             // Access functions of the layout registration, parent first.
             DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.ManutencaoLayoutRelatorio);
@@ -72,13 +46,6 @@ namespace DRAMEREL.Infrastructure.Migrations
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ManutencaoLayoutRelatorioAlterar);
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ManutencaoLayoutRelatorioIncluir);
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ManutencaoLayoutRelatorio);
-
-            migrationBuilder.DropTable(
-                name: "ProdutoBalanca");
-
-            migrationBuilder.DropColumn(
-                name: "ProdutoDeBalanca",
-                table: "ProdutoGrupo");
 
             migrationBuilder.DropTable(
                 name: "LayoutRelatorio");
