@@ -13,6 +13,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20250402140236_AdicionaOrcamentoItemObservacao")]
     public partial class AdicionaOrcamentoItemObservacao : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "Observacao",
+                table: "OrcamentoItem",
+                type: "character varying(500)",
+                maxLength: 500,
+                nullable: true);
+        }
 
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Observacao",
+                table: "OrcamentoItem");
+        }
     }
 }

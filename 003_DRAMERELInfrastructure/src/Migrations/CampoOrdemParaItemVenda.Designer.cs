@@ -14,5 +14,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20240108154530_CampoOrdemParaItemVenda")]
     public partial class CampoOrdemParaItemVenda : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "Ordem",
+                table: "VendaItem",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Ordem",
+                table: "VendaItem");
+        }
     }
 }

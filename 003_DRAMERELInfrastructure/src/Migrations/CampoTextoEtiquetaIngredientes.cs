@@ -11,5 +11,22 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20250713152805_CampoTextoEtiquetaIngredientes")]
     public partial class CampoTextoEtiquetaIngredientes : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "TextoEtiqueta",
+                table: "Produto",
+                type: "text",
+                nullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "TextoEtiqueta",
+                table: "Produto");
+        }
     }
 }

@@ -1,11 +1,55 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 #nullable disable
 
 namespace DRAMEREL.Infrastructure.Migrations
 {
     /// <inheritdoc />
+    [DbContext(typeof(DRAMERELContext))]
+    [Migration("20241129201837_ConfiguracaoComissaoEParametroTabelaPrazo")]
     public partial class ConfiguracaoComissaoEParametroTabelaPrazo : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<decimal>(
+                name: "PorcentagemComissao",
+                table: "Produto",
+                type: "numeric",
+                nullable: false,
+                defaultValue: 0m);
+
+            migrationBuilder.AddColumn<decimal>(
+                name: "PorcentagemComissao",
+                table: "ProdutoGrupo",
+                type: "numeric",
+                nullable: false,
+                defaultValue: 0m);
+
+            migrationBuilder.AddColumn<bool>(
+                name: "ForcarPrecoPrazo",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "PorcentagemComissao",
+                table: "Produto");
+
+            migrationBuilder.DropColumn(
+                name: "PorcentagemComissao",
+                table: "ProdutoGrupo");
+
+            migrationBuilder.DropColumn(
+                name: "ForcarPrecoPrazo",
+                table: "Empresa");
+        }
     }
 }

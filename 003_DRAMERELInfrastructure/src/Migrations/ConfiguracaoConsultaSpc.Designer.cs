@@ -16,5 +16,104 @@ namespace DRAMEREL.Infrastructure.Migrations
         public ConfiguracaoConsultaSpc()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "SpcRegional",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<int>(
+                name: "SpcCodigoEmpresa",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<string>(
+                name: "SpcSenha",
+                table: "Empresa",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "SpcSolicitante",
+                table: "Empresa",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<int>(
+                name: "SpcCodigoConsultaJuridica",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<int>(
+                name: "SpcCodigoConsultaFisica",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<int>(
+                name: "SpcPrazoValidadeConsultaMeses",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.CreateTable(
+                name: "SpcConsulta",
+                columns: table => new
+                {
+                    Documento = table.Column<string>(type: "character varying(14)", maxLength: 14, nullable: false),
+                    DataConsulta = table.Column<DateTime>(type: "timestamp without time zone", nullable: false),
+                    RetornoConsulta = table.Column<string>(type: "text", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_SpcConsulta", x => x.Documento);
+                });
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "SpcConsulta");
+
+            migrationBuilder.DropColumn(
+                name: "SpcRegional",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcCodigoEmpresa",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcSenha",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcSolicitante",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcCodigoConsultaJuridica",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcCodigoConsultaFisica",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "SpcPrazoValidadeConsultaMeses",
+                table: "Empresa");
+        }
     }
 }

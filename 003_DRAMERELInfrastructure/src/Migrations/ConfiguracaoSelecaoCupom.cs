@@ -11,5 +11,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20240528195857_ConfiguracaoSelecaoCupom")]
     public partial class ConfiguracaoSelecaoCupom : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "SelecionarCupomFinalizarVenda",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "SelecionarCupomFinalizarVenda",
+                table: "Empresa");
+        }
     }
 }

@@ -12,5 +12,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20240617174251_ParametroEmpresaAtiva")]
     public partial class ParametroEmpresaAtiva : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "Ativa",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Ativa",
+                table: "Empresa");
+        }
     }
 }

@@ -14,5 +14,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20240125131926_ParametroEstoqueVendaItens")]
     public partial class ParametroEstoqueVendaItens : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "ColunaEstoqueVendaItens",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "ColunaEstoqueVendaItens",
+                table: "Empresa");
+        }
     }
 }

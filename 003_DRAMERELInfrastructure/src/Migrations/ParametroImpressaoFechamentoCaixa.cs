@@ -12,5 +12,23 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20240103185838_ParametroImpressaoFechamentoCaixa")]
     public partial class ParametroImpressaoFechamentoCaixa : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "ImprimirResumoCartoesFechamentoCaixa",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "ImprimirResumoCartoesFechamentoCaixa",
+                table: "Empresa");
+        }
     }
 }
