@@ -31,7 +31,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
                     Nome = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
-                    Ativo = table.Column<bool>(type: "boolean", nullable: false)
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -63,8 +63,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    Origem = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
-                    IndicideImportado = table.Column<bool>(type: "boolean", nullable: false)
+                    NomeModelo = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {

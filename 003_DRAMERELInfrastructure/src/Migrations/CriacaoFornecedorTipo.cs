@@ -22,15 +22,15 @@ namespace DRAMEREL.Infrastructure.Migrations
                 type: "uuid",
                 nullable: true);
 
-            // Nome is required and limited to 150 characters; Excluido marks a type as deleted
+            // NomeTipo is required and limited to 150 characters; Eliminado marks a type as deleted
             // while the row remains.
             migrationBuilder.CreateTable(
                 name: "FornecedorTipo",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    Nome = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
-                    Excluido = table.Column<bool>(type: "boolean", nullable: false)
+                    NomeTipo = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {

@@ -22,14 +22,14 @@ namespace DRAMEREL.Infrastructure.Migrations
                 type: "uuid",
                 nullable: true);
 
-            // Ncm is a required flag, so each subgroup must store true or false.
+            // Eliminado is a required flag, so each subgroup must store true or false.
             migrationBuilder.CreateTable(
                 name: "ProdutoSubgrupo",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    Descricao = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
-                    Ncm = table.Column<bool>(type: "boolean", nullable: false)
+                    NomeSubgrupo = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {
