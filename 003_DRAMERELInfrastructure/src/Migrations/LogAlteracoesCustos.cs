@@ -20,13 +20,12 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    DataCriacao = table.Column<Guid>(type: "uuid", nullable: false),
-                    UsuarioCriacaoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    LancamentoId = table.Column<int>(type: "integer", nullable: false),
-                    LancamentoId1 = table.Column<int>(type: "integer", nullable: false),
-                    CompraTipoFrete = table.Column<decimal>(type: "numeric", nullable: false),
-                    CompraIpi = table.Column<decimal>(type: "numeric", nullable: false),
-                    ProdutoEstoqueId = table.Column<Guid>(type: "uuid", nullable: true)
+                    ProdutoEstoqueId = table.Column<Guid>(type: "uuid", nullable: false),
+                    LancamentoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    OrigemAlteracaoPreco = table.Column<int>(type: "integer", nullable: false),
+                    TipoPrecoAlterado = table.Column<int>(type: "integer", nullable: false),
+                    PrecoAnterior = table.Column<decimal>(type: "numeric", nullable: false),
+                    PrecoAtual = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -37,18 +36,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                         principalTable: "Lancamento",
                         principalColumn: "Id",
                         onDelete: ReferentialAction.Cascade);
-                    // No onDelete is given, so the default applies. A Lancamento row still
-                    // referenced through LancamentoId1 cannot be deleted, while one referenced
-                    // only through LancamentoId takes its rows with it.
-                    table.ForeignKey(
-                        name: "FK_ProdutoEstoqueAlteracaoCusto_Lancamento_LancamentoId1",
-                        column: x => x.LancamentoId1,
-                        principalTable: "Lancamento",
-                        principalColumn: "Id");
-                    // Deleting a ProdutosEstoques row also deletes its cost-change rows. Rows with
-                    // a null ProdutoEstoqueId are not linked to any stock entry, so no such delete
-                    // touches them. The constraint name is cut short with "~" to fit PostgreSQL's
-                    // 63-byte identifier limit.
+                    // Deleting a ProdutosEstoques row also deletes its cost-change rows. The
+                    // constraint name is cut short with "~" to fit PostgreSQL's 63-byte identifier
+                    // limit.
                     table.ForeignKey(
                         name: "FK_ProdutoEstoqueAlteracaoCusto_ProdutosEstoques_ProdutoEstoqu~",
                         column: x => x.ProdutoEstoqueId,
@@ -63,11 +53,6 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "IX_ProdutoEstoqueAlteracaoCusto_LancamentoId",
                 table: "ProdutoEstoqueAlteracaoCusto",
                 column: "LancamentoId");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_ProdutoEstoqueAlteracaoCusto_LancamentoId1",
-                table: "ProdutoEstoqueAlteracaoCusto",
-                column: "LancamentoId1");
 
             migrationBuilder.CreateIndex(
                 name: "IX_ProdutoEstoqueAlteracaoCusto_ProdutoEstoqueId",
