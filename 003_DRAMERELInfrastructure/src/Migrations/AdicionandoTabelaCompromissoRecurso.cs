@@ -60,6 +60,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.InsertData(
                 table: "CompromissoRecurso",
                 columns: new[] { "Id", "NomeRecurso", "Cor", "Eliminado" },
+                columnTypes: new[] { "uuid", "character varying(200)", "integer", "boolean" },
                 values: new object[] { compromissoRecurso.Id, compromissoRecurso.NomeRecurso, compromissoRecurso.Cor, false }
                 );
 

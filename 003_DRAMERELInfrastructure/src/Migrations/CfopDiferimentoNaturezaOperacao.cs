@@ -40,9 +40,11 @@ namespace DRAMEREL.Infrastructure.Migrations
         {
             migrationBuilder.UpdateData(
                 table: "FiscalNatureza",
-                keyColumn: "Id",
-                keyValue: natureza.Id,
+                keyColumns: new string[] { "Id" },
+                keyColumnTypes: new string[] { "uuid" },
+                keyValues: new object[] { natureza.Id },
                 columns: new string[] { "CfopDiferimentoDE", "CfopDiferimentoFE" },
+                columnTypes: new string[] { "text", "text" },
                 values: new object[] { natureza.CfopDiferimentoDE, natureza.CfopDiferimentoFE });
         }
 
