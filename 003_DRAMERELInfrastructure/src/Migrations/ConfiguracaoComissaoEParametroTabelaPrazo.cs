@@ -14,20 +14,6 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.AddColumn<decimal>(
-                name: "PorcentagemComissao",
-                table: "Produto",
-                type: "numeric",
-                nullable: false,
-                defaultValue: 0m);
-
-            migrationBuilder.AddColumn<decimal>(
-                name: "PorcentagemComissao",
-                table: "ProdutoGrupo",
-                type: "numeric",
-                nullable: false,
-                defaultValue: 0m);
-
             migrationBuilder.AddColumn<bool>(
                 name: "ForcarPrecoPrazo",
                 table: "Empresa",
@@ -39,14 +25,6 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.DropColumn(
-                name: "PorcentagemComissao",
-                table: "Produto");
-
-            migrationBuilder.DropColumn(
-                name: "PorcentagemComissao",
-                table: "ProdutoGrupo");
-
             migrationBuilder.DropColumn(
                 name: "ForcarPrecoPrazo",
                 table: "Empresa");
