@@ -39,13 +39,6 @@ namespace DRAMEREL.Infrastructure.Migrations
                 type: "uuid",
                 nullable: true);
 
-            migrationBuilder.AddColumn<decimal>(
-                name: "ValorEntrega",
-                table: "VendaEntrega",
-                type: "numeric",
-                nullable: false,
-                defaultValue: 0m);
-
             migrationBuilder.CreateIndex(
                 name: "IX_VendaEntrega_MotoboyId",
                 table: "VendaEntrega",
@@ -77,10 +70,6 @@ namespace DRAMEREL.Infrastructure.Migrations
 
             migrationBuilder.DropColumn(
                 name: "MotoboyId",
-                table: "VendaEntrega");
-
-            migrationBuilder.DropColumn(
-                name: "ValorEntrega",
                 table: "VendaEntrega");
 
             migrationBuilder.DropTable(
