@@ -16,6 +16,20 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // AdicaoCampoValorDiheiroInformadoFechamentoCaixa_CriacaoTabelaAnp made an earlier Anp
+            // (CodigoAnp, Nome) with this index and key on Produto; they go before the table is made
+            // again with the codes and descriptions of the list.
+            migrationBuilder.DropForeignKey(
+                name: "FK_Produto_Anp_CodigoAnp",
+                table: "Produto");
+
+            migrationBuilder.DropIndex(
+                name: "IX_Produto_CodigoAnp",
+                table: "Produto");
+
+            migrationBuilder.DropTable(
+                name: "Anp");
+
             migrationBuilder.CreateTable(
                 name: "Anp",
                 columns: table => new
@@ -68,6 +82,34 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DropIndex(
                 name: "IX_Produto_CodigoAnp",
                 table: "Produto");
+
+            // Back to the earlier, empty Anp with its index and key.
+            migrationBuilder.CreateTable(
+                name: "Anp",
+                columns: table => new
+                {
+                    CodigoAnp = table.Column<string>(type: "character varying(9)", maxLength: 9, nullable: false),
+                    Nome = table.Column<string>(type: "character varying(200)", maxLength: 200, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Anp", x => x.CodigoAnp);
+                });
+
+            migrationBuilder.Sql("Update \"Produto\" SET \"CodigoAnp\" = null Where Not \"CodigoAnp\" In (Select \"CodigoAnp\" From \"Anp\")");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Produto_CodigoAnp",
+                table: "Produto",
+                column: "CodigoAnp");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_Produto_Anp_CodigoAnp",
+                table: "Produto",
+                column: "CodigoAnp",
+                principalTable: "Anp",
+                principalColumn: "CodigoAnp",
+                onDelete: ReferentialAction.Restrict);
         }
     }
 }
