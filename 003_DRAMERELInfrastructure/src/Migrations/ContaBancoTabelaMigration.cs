@@ -17,6 +17,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.InsertData(
           table: "ContaBancoTabela",
           columns: new string[] { "Id", "NomeBanco", "NumeroBanco" },
+          columnTypes: new string[] { "smallint", "character varying(150)", "character varying(6)" },
           values: new object[]
           {
                     contaBancoTabela.Id,
@@ -33,6 +34,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.DeleteData(
                       table: "ContaBancoTabela",
                       keyColumns: new string[] { "Id" },
+                      keyColumnTypes: new string[] { "smallint" },
                       keyValues: new object[] { contaBancoTabela.Id }
                     );
     }

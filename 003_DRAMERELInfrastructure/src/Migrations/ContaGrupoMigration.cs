@@ -27,6 +27,16 @@ namespace DRAMEREL.Infrastructure.Migrations
             "Ativo" ,
             "Ordem" ,
             "Nivel" },
+           columnTypes: new string[]
+           {"uuid",
+            "character varying(150)",
+            "character varying(1)",
+            "integer",
+            "integer",
+            "boolean",
+            "boolean",
+            "integer",
+            "integer" },
            values: new object[]
            {
                         conta.Id,

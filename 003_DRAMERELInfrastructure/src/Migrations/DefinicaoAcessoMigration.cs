@@ -17,6 +17,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.InsertData(
                     table: "Funcao",
                     columns: new string[] { "Id", "Caminho", "Descricao", "FuncaoPaiId" },
+                    columnTypes: new string[] { "uuid", "character varying(1000)", "character varying(1000)", "uuid" },
                     values: new object[]
                     {
                         funcao.Id,
@@ -36,6 +37,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.DeleteData(
                     table: "Funcao",
                     keyColumns: new string[] { "Id" },
+                    keyColumnTypes: new string[] { "uuid" },
                     keyValues: new object[] { funcao.Id }
                 );
     }
@@ -48,9 +50,11 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
       builder.UpdateData(
                     table: "Funcao",
-                    keyColumn: "Id",
-                    keyValue: funcao.Id,
+                    keyColumns: new string[] { "Id" },
+                    keyColumnTypes: new string[] { "uuid" },
+                    keyValues: new object[] { funcao.Id },
                     columns: new string[] { "Caminho", "Descricao", "FuncaoPaiId" },
+                    columnTypes: new string[] { "character varying(1000)", "character varying(1000)", "uuid" },
                     values: new object[]
                     {
                         funcao.Caminho,

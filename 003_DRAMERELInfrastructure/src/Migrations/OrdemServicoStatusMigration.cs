@@ -18,6 +18,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.InsertData(
                     table: "OrdemServicoStatus",
                     columns: new string[] { "Id", "Descricao", "Status", "TempoMedio", "CorStatus" },
+                    columnTypes: new string[] { "uuid", "text", "integer", "interval", "text" },
                     values: new object[]
                     {
                         status.Id,
@@ -37,6 +38,7 @@ namespace DRAMEREL.Infrastructure.Migrations
       builder.DeleteData(
                     table: "OrdemServicoStatus",
                     keyColumns: new string[] { "Id" },
+                    keyColumnTypes: new string[] { "uuid" },
                     keyValues: new object[] { funcao.Id }
                 );
     }
@@ -49,9 +51,11 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
       builder.UpdateData(
                     table: "OrdemServicoStatus",
-                    keyColumn: "Id",
-                    keyValue: status.Id,
+                    keyColumns: new string[] { "Id" },
+                    keyColumnTypes: new string[] { "uuid" },
+                    keyValues: new object[] { status.Id },
                     columns: new string[] { "Descricao", "Status", "TempoMedio", "CorStatus" },
+                    columnTypes: new string[] { "text", "integer", "interval", "text" },
                     values: new object[]
                     {
                         status.Descricao,
