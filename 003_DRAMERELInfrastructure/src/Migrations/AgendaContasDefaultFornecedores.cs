@@ -10,4 +10,25 @@ namespace DRAMEREL.Infrastructure.Migrations;
 [Migration("20230916194830_AgendaContasDefaultFornecedores")]
 public partial class AgendaContasDefaultFornecedores : Migration
 {
+    /// <summary>
+    /// Company setting that lists the suppliers by default in the bills agenda; existing companies
+    /// start with it off.
+    /// </summary>
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.AddColumn<bool>(
+            name: "AgendaContasDefaultFornecedores",
+            table: "Empresa",
+            type: "boolean",
+            nullable: false,
+            defaultValue: false);
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.DropColumn(
+            name: "AgendaContasDefaultFornecedores",
+            table: "Empresa");
+    }
 }

@@ -9,6 +9,25 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20231127134308_ColunaEliminadoProdutoGrupo")]
     public partial class ColunaEliminadoProdutoGrupo : Migration
     {
+        /// <summary>
+        /// Soft-delete flag for product groups; existing groups start as not deleted.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "Eliminado",
+                table: "ProdutoGrupo",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
 
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Eliminado",
+                table: "ProdutoGrupo");
+        }
     }
 }

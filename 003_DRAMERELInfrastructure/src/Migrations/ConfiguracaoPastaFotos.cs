@@ -10,5 +10,24 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20231129153333_ConfiguracaoPastaFotos")]
     public partial class ConfiguracaoPastaFotos : Migration
     {
+        /// <summary>
+        /// Folder the product pictures are read from; nullable, so existing companies have none.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "PastaFotos",
+                table: "Empresa",
+                type: "text",
+                nullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "PastaFotos",
+                table: "Empresa");
+        }
     }
 }

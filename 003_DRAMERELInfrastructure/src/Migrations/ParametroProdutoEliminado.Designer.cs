@@ -11,5 +11,25 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20230916175450_ParametroProdutoEliminado")]
     public partial class ParametroProdutoEliminado : Migration
     {
+        /// <summary>
+        /// Soft-delete flag for products; existing products start as not deleted.
+        /// </summary>
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "Eliminado",
+                table: "Produto",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Eliminado",
+                table: "Produto");
+        }
     }
 }
