@@ -10,5 +10,34 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20231213150327_CampoImagemCadastroProduto")]
     public partial class CampoImagemCadastroProduto : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Pictures of products and product groups, stored as binary data; nullable, so existing
+            // rows have none.
+            migrationBuilder.AddColumn<byte[]>(
+                name: "Imagem",
+                table: "Produto",
+                type: "bytea",
+                nullable: true);
+
+            migrationBuilder.AddColumn<byte[]>(
+                name: "Imagem",
+                table: "ProdutoGrupo",
+                type: "bytea",
+                nullable: true);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Imagem",
+                table: "ProdutoGrupo");
+
+            migrationBuilder.DropColumn(
+                name: "Imagem",
+                table: "Produto");
+        }
     }
 }

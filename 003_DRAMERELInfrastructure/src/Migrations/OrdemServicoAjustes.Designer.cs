@@ -16,5 +16,25 @@ namespace DRAMEREL.Infrastructure.Migrations
     [Migration("20230704014833_OrdemServicoAjustes")]
     public partial class OrdemServicoAjustes : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Order-service statuses get a soft-delete flag; existing statuses start as not
+            // deleted.
+            migrationBuilder.AddColumn<bool>(
+                name: "Eliminado",
+                table: "OrdemServicoStatus",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "Eliminado",
+                table: "OrdemServicoStatus");
+        }
     }
 }
