@@ -1,8 +1,7 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
-using Npgsql.EntityFrameworkCore.PostgreSQL.Metadata;
+using DRAMEREL.Domain.DefinicaoAcesso.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 #nullable disable
@@ -16,155 +15,54 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // Existing customers get 0 here, so every row already present starts with the same
-            // default address value until it is set.
-            migrationBuilder.AddColumn<int>(
-                name: "EnderecoEntregaDefault",
-                table: "Cliente",
-                type: "integer",
-                nullable: false,
-                defaultValue: 0);
-
-            // Every existing delivery address starts as not default. Nothing in the schema stops a
-            // customer from later having several rows marked true, or none.
-            migrationBuilder.AddColumn<bool>(
-                name: "IsEnderecoEntregaDefault",
-                table: "ClienteEnderecoEntrega",
-                type: "boolean",
-                nullable: false,
-                defaultValue: false);
-
-            // Gravidade is stored as text of up to 255 characters, so the database does not
-            // restrict severity to a fixed set of values.
+            // Delivery address of a sale; VendaId is both the key and the link to the sale, so a
+            // sale has at most one delivery. Street and number are the only mandatory parts.
             migrationBuilder.CreateTable(
-                name: "AcessoDefinicao",
+                name: "VendaEntrega",
                 columns: table => new
                 {
-                    Id = table.Column<int>(type: "integer", nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
-                    IdentificadorUnico = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: false),
-                    Nome = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: false),
-                    Gravidade = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: false),
-                    DataInclusao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false, defaultValueSql: "(now() at time zone 'utc')"),
-                    DataAtualizacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
-                    UsuarioInclusao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: false),
-                    UsuarioAtualizacao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: true)
+                    VendaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Logradouro = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
+                    Numero = table.Column<string>(type: "character varying(10)", maxLength: 10, nullable: false),
+                    Complemento = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: true),
+                    Bairro = table.Column<string>(type: "character varying(100)", maxLength: 100, nullable: true),
+                    CidadeId = table.Column<Guid>(type: "uuid", nullable: true),
+                    Cep = table.Column<string>(type: "character varying(9)", maxLength: 9, nullable: true),
+                    Telefone = table.Column<string>(type: "character varying(15)", maxLength: 15, nullable: true),
+                    Observacao = table.Column<string>(type: "character varying(500)", maxLength: 500, nullable: true)
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_AcessoDefinicao", x => x.Id);
-                })
-                .Annotation("Relational:Collation", "en_US.utf8");
-
-            migrationBuilder.CreateTable(
-                name: "AcessoPerfil",
-                columns: table => new
-                {
-                    Id = table.Column<int>(type: "integer", nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
-                    IdPerfil = table.Column<int>(type: "integer", nullable: false),
-                    Nome = table.Column<string>(type: "character varying(255)", maxLength: 255, nullable: false),
-                    DataInclusao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false, defaultValueSql: "(now() at time zone 'utc')"),
-                    DataAtualizacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
-                    UsuarioInclusao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: false),
-                    UsuarioAtualizacao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: true)
-                },
-                constraints: table =>
-                {
-                    table.PrimaryKey("PK_AcessoPerfil", x => x.Id);
-                })
-                .Annotation("Relational:Collation", "en_US.utf8");
-
-            migrationBuilder.CreateTable(
-                name: "AcessoPerfilAcessoDefinicao",
-                columns: table => new
-                {
-                    Id = table.Column<int>(type: "integer", nullable: false)
-                        .Annotation("Npgsql:ValueGenerationStrategy", NpgsqlValueGenerationStrategy.IdentityByDefaultColumn),
-                    IdAcessoDefinicao = table.Column<int>(type: "integer", nullable: false),
-                    IdAcessoPerfil = table.Column<int>(type: "integer", nullable: false),
-                    IdAcesso = table.Column<int>(type: "integer", nullable: false),
-                    DataInclusao = table.Column<DateTime>(type: "timestamp without time zone", nullable: false, defaultValueSql: "(now() at time zone 'utc')"),
-                    DataAtualizacao = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
-                    UsuarioInclusao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: false),
-                    UsuarioAtualizacao = table.Column<string>(type: "character varying(75)", maxLength: 75, nullable: true)
-                },
-                constraints: table =>
-                {
-                    table.PrimaryKey("PK_AcessoPerfilAcessoDefinicao", x => x.Id);
-                })
-                .Annotation("Relational:Collation", "en_US.utf8");
-
-            // IdentificadorUnico and Nome must each be unique across all definitions. An insert
-            // that repeats either one fails even when the other column differs.
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoDefinicao_IdentificadorUnico",
-                table: "AcessoDefinicao",
-                column: "IdentificadorUnico",
-                unique: true);
+                    table.PrimaryKey("PK_VendaEntrega", x => x.VendaId);
+                    table.ForeignKey(
+                        name: "FK_VendaEntrega_Cidade_CidadeId",
+                        column: x => x.CidadeId,
+                        principalTable: "Cidade",
+                        principalColumn: "Id");
+                    table.ForeignKey(
+                        name: "FK_VendaEntrega_Venda_VendaId",
+                        column: x => x.VendaId,
+                        principalTable: "Venda",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
 
             migrationBuilder.CreateIndex(
-                name: "IX_AcessoDefinicao_Nome",
-                table: "AcessoDefinicao",
-                column: "Nome",
-                unique: true);
+                name: "IX_VendaEntrega_CidadeId",
+                table: "VendaEntrega",
+                column: "CidadeId");
 
-            // Only one AcessoPerfil row may carry a given IdPerfil, and names must also be
-            // distinct, so a second profile for the same IdPerfil is rejected.
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoPerfil_IdPerfil",
-                table: "AcessoPerfil",
-                column: "IdPerfil",
-                unique: true);
-
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoPerfil_Nome",
-                table: "AcessoPerfil",
-                column: "Nome",
-                unique: true);
-
-            // IdAcesso, IdAcessoDefinicao and IdAcessoPerfil get plain indexes with no foreign
-            // keys, so the database never checks that a link row points at an existing definition
-            // or profile, and duplicate pairs are allowed.
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoPerfilAcessoDefinicao_IdAcesso",
-                table: "AcessoPerfilAcessoDefinicao",
-                column: "IdAcesso");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoPerfilAcessoDefinicao_IdAcessoDefinicao",
-                table: "AcessoPerfilAcessoDefinicao",
-                column: "IdAcessoDefinicao");
-
-            migrationBuilder.CreateIndex(
-                name: "IX_AcessoPerfilAcessoDefinicao_IdAcessoPerfil",
-                table: "AcessoPerfilAcessoDefinicao",
-                column: "IdAcessoPerfil");
+            // Access function of the sales report.
+            DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.RelatorioVendas);
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Dropping the two default-address columns loses every customer's default choice, and
-            // running Up again restores only the zero and false defaults.
-            migrationBuilder.DropColumn(
-                name: "EnderecoEntregaDefault",
-                table: "Cliente");
-
-            migrationBuilder.DropColumn(
-                name: "IsEnderecoEntregaDefault",
-                table: "ClienteEnderecoEntrega");
-
-            // Dropping these tables is the only step here that discards whole tables of data.
-            // Since no foreign keys join them, any drop order succeeds.
-            migrationBuilder.DropTable(
-                name: "AcessoDefinicao");
+            DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.RelatorioVendas);
 
             migrationBuilder.DropTable(
-                name: "AcessoPerfil");
-
-            migrationBuilder.DropTable(
-                name: "AcessoPerfilAcessoDefinicao");
+                name: "VendaEntrega");
         }
     }
 }

@@ -15,108 +15,45 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.AlterTable(
-                name: "venda")
-                .OldAnnotation("MySQL:CharSet", "utf8mb4");
-
-            // One row per sale: venda_id is both the key and the sale reference, and no value
-            // generation or foreign key is declared here, so the caller supplies an existing sale
-            // id.
+            // One row per finalised sale, pointing at the posting (Lancamento) of its receivables;
+            // VendaId is both the key and the link to the sale.
             migrationBuilder.CreateTable(
-                name: "venda_efetivacao",
+                name: "VendaEfetivacao",
                 columns: table => new
                 {
-                    venda_id = table.Column<int>(nullable: false),
-                    administradora_id = table.Column<int>(nullable: true),
-                    num_contrato = table.Column<string>(type: "varchar(100)", nullable: true)
-                        .Annotation("MySQL:CharSet", "utf8mb4"),
-                    vidas = table.Column<int>(nullable: true),
-                    operadora_prop = table.Column<string>(type: "varchar(100)", nullable: true)
-                        .Annotation("MySQL:CharSet", "utf8mb4"),
-                    operadora_id = table.Column<int>(nullable: true),
-                    num_An = table.Column<string>(type: "varchar(100)", nullable: true)
-                        .Annotation("MySQL:CharSet", "utf8mb4"),
-                    data_efetivacao = table.Column<DateTime>(nullable: true),
-                    tabela_venda_id = table.Column<int>(nullable: true),
-                    modalidade_id = table.Column<int>(nullable: true),
-                    vigencia = table.Column<DateTime>(nullable: true),
-                    reducao = table.Column<decimal>(nullable: true),
-                    ref_mes1 = table.Column<DateTime>(nullable: true),
-                    mes1 = table.Column<int>(nullable: true),
-                    perc_mes1 = table.Column<decimal>(nullable: true),
-                    ref_mes2 = table.Column<DateTime>(nullable: true),
-                    mes2 = table.Column<int>(nullable: true),
-                    perc_mes2 = table.Column<decimal>(nullable: true),
-                    ref_mes3 = table.Column<DateTime>(nullable: true),
-                    mes3 = table.Column<int>(nullable: true),
-                    perc_mes3 = table.Column<decimal>(nullable: true),
-                    ref_mes4 = table.Column<DateTime>(nullable: true),
-                    mes4 = table.Column<int>(nullable: true),
-                    perc_mes4 = table.Column<decimal>(nullable: true),
-                    valor_if = table.Column<decimal>(type: "decimal(18,2)", nullable: true),
-                    perc_reducao = table.Column<decimal>(type: "decimal(18,2)", nullable: true),
-                    status = table.Column<string>(type: "varchar(100)", nullable: true)
-                        .Annotation("MySQL:CharSet", "utf8mb4"),
-                    usuario_id = table.Column<int>(nullable: true),
-                    ativo_venda = table.Column<bool>(nullable: true),
-                    protocolo_ans = table.Column<string>(type: "varchar(100)", nullable: true)
-                        .Annotation("MySQL:CharSet", "utf8mb4")
+                    VendaId = table.Column<Guid>(type: "uuid", nullable: false),
+                    LancamentoId = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>
                 {
-                    // A second finalisation record for the same sale fails on this key rather than
-                    // adding a row.
-                    table.PrimaryKey("PK_venda_efetivacao", x => x.venda_id);
-                })
-                .Annotation("MySQL:CharSet", "utf8mb4");
+                    table.PrimaryKey("PK_VendaEfetivacao", x => x.VendaId);
+                    table.ForeignKey(
+                        name: "FK_VendaEfetivacao_Lancamento_LancamentoId",
+                        column: x => x.LancamentoId,
+                        principalTable: "Lancamento",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_VendaEfetivacao_Venda_VendaId",
+                        column: x => x.VendaId,
+                        principalTable: "Venda",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
 
-            // With keyValue null, this matches only rows whose column is NULL and sets them to
-            // 0001-01-01 00:00. Rows that already have a date are left unchanged.
-            migrationBuilder.UpdateData(
-                table: "historico_venda_status",
-                keyColumn: "data_aprovacao_esperada",
-                keyValue: null,
-                column: "data_aprovacao_esperada",
-                value: new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified));
-
-            migrationBuilder.UpdateData(
-                table: "historico_venda_status",
-                keyColumn: "previsao_lancamento",
-                keyValue: null,
-                column: "previsao_lancamento",
-                value: new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified));
+            // A posting finalises at most one sale.
+            migrationBuilder.CreateIndex(
+                name: "IX_VendaEfetivacao_LancamentoId",
+                table: "VendaEfetivacao",
+                column: "LancamentoId",
+                unique: true);
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            // Dropping the table discards every finalisation record. The undo cannot bring that
-            // data back.
             migrationBuilder.DropTable(
-                name: "venda_efetivacao");
-
-            // This puts back the character-set annotation that Up removed from venda, so the model
-            // snapshot matches again.
-            migrationBuilder.AlterTable(
-                name: "venda")
-                .Annotation("MySQL:CharSet", "utf8mb4");
-
-            // This updates only rows that are still NULL. Rows filled by Up keep 0001-01-01, so
-            // undoing does not turn them back into NULL. It differs from Up only in
-            // DateTimeKind.Utc.
-            migrationBuilder.UpdateData(
-                table: "historico_venda_status",
-                keyColumn: "data_aprovacao_esperada",
-                keyValue: null,
-                column: "data_aprovacao_esperada",
-                value: new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc));
-
-            migrationBuilder.UpdateData(
-                table: "historico_venda_status",
-                keyColumn: "previsao_lancamento",
-                keyValue: null,
-                column: "previsao_lancamento",
-                value: new DateTime(1, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc));
+                name: "VendaEfetivacao");
         }
     }
 }
