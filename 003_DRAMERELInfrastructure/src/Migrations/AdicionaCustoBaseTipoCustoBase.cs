@@ -34,8 +34,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    Nome = table.Column<string>(type: "character varying(100)", maxLength: 100, nullable: false),
-                    ValorAcrescimo = table.Column<decimal>(type: "numeric", nullable: false)
+                    NomeCusto = table.Column<string>(type: "character varying(100)", maxLength: 100, nullable: false),
+                    ValorCusto = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {

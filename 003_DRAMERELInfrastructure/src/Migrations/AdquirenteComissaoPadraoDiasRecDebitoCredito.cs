@@ -34,9 +34,9 @@ public partial class AdquirenteComissaoPadraoDiasRecDebitoCredito : Migration
             {
                 Id = table.Column<Guid>(nullable: false),
                 AdquirenteId = table.Column<Guid>(nullable: false),
-                PlanoId = table.Column<int>(nullable: false),
-                PrazoPagamentoDebito = table.Column<byte>(nullable: false),
-                PorcentagemComissao = table.Column<decimal>(nullable: false)
+                TipoCartao = table.Column<int>(nullable: false),
+                Parcelas = table.Column<byte>(nullable: false),
+                Comissao = table.Column<decimal>(nullable: false)
             },
             constraints: table =>
             {

@@ -31,17 +31,17 @@ namespace DRAMEREL.Infrastructure.Migrations
                 nullable: false,
                 defaultValue: 0m);
 
-            // EmpresaId is text and nullable, so a printer row may belong to no company. Deleting
-            // a company cascades to its printers and, through the next table, to their group
-            // links.
+            // Each order-ticket printer belongs to one company; Endereco is the optional network
+            // address. Deleting a company cascades to its printers and, through the next table, to
+            // their group links.
             migrationBuilder.CreateTable(
                 name: "ImpressoraComanda",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    TipoComandaLocal = table.Column<byte>(type: "smallint", nullable: false),
-                    Tipo = table.Column<string>(type: "character varying(500)", maxLength: 500, nullable: false),
-                    EmpresaId = table.Column<string>(type: "text", nullable: true)
+                    EmpresaId = table.Column<byte>(type: "smallint", nullable: false),
+                    Impressora = table.Column<string>(type: "character varying(500)", maxLength: 500, nullable: false),
+                    Endereco = table.Column<string>(type: "text", nullable: true)
                 },
                 constraints: table =>
                 {

@@ -28,9 +28,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(),
                     LancamentoId = table.Column<Guid>(),
                     EmpresaId = table.Column<byte>(),
-                    Finalizado = table.Column<int>(),
+                    QuantidadeSecoes = table.Column<int>(),
                     Status = table.Column<int>(),
-                    Tipo = table.Column<int>()
+                    QuantidadeContagens = table.Column<int>()
                 },
                 constraints: table =>
                 {
@@ -77,20 +77,33 @@ namespace DRAMEREL.Infrastructure.Migrations
                         onDelete: ReferentialAction.Cascade);
                 });
 
-            // This table has no primary key and no foreign keys, so the database accepts duplicate
-            // (ProdutoId, BalancoId) rows and product or count ids that don't exist. Deleting a
-            // Balanco also leaves its result rows behind. Any uniqueness or cleanup has to come
-            // from the code that writes here.
+            // One result row per product per stock count: counted quantity against stock on hand.
+            // Deleting the Balanco or the Produto removes its result rows.
             migrationBuilder.CreateTable(
                 "BalancoResultado",
                 table => new
                 {
                     ProdutoId = table.Column<Guid>(),
                     BalancoId = table.Column<Guid>(),
-                    QuantidadeDisponivelAtual = table.Column<decimal>(),
-                    QuantidadeEncontrada = table.Column<decimal>()
+                    Contado = table.Column<decimal>(),
+                    Estoque = table.Column<decimal>()
                 },
-                constraints: table => { });
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_BalancoResultado", x => new { x.BalancoId, x.ProdutoId });
+                    table.ForeignKey(
+                        "FK_BalancoResultado_Balanco_BalancoId",
+                        x => x.BalancoId,
+                        "Balanco",
+                        "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        "FK_BalancoResultado_Produto_ProdutoId",
+                        x => x.ProdutoId,
+                        "Produto",
+                        "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
 
             migrationBuilder.CreateTable(
                 "BalancoSecao",
@@ -98,7 +111,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     Id = table.Column<Guid>(),
                     BalancoId = table.Column<Guid>(),
-                    SecaoId = table.Column<int>()
+                    NumeroSecao = table.Column<int>()
                 },
                 constraints: table =>
                 {
@@ -218,8 +231,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 "BalancoConclusao",
                 "MovimentacaoEstoqueId");
 
-            // BalancoResultado is indexed only on ProdutoId, so a lookup by BalancoId scans the
-            // whole table.
+            // The primary key covers lookups by BalancoId; ProdutoId gets its own index.
             migrationBuilder.CreateIndex(
                 "IX_BalancoResultado_ProdutoId",
                 "BalancoResultado",

@@ -28,8 +28,8 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
-                    Descricao = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
-                    Ativo = table.Column<bool>(type: "boolean", nullable: false)
+                    Indicacao = table.Column<string>(type: "character varying(150)", maxLength: 150, nullable: false),
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {

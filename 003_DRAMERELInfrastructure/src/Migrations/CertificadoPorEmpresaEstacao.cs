@@ -25,9 +25,20 @@ namespace DRAMEREL.Infrastructure.Migrations
                 },
                 constraints: table =>
                 {
-                    // The key includes the serial number, so one company can hold several
-                    // certificates at the same station.
-                    table.PrimaryKey("PK_EstacaoCertificadoEmpresa", x => new { x.EmpresaId, x.EstacaoId, x.CertificadoSerialNumber });
+                    // One certificate per station and company; deleting either removes the row.
+                    table.PrimaryKey("PK_EstacaoCertificadoEmpresa", x => new { x.EstacaoId, x.EmpresaId });
+                    table.ForeignKey(
+                        name: "FK_EstacaoCertificadoEmpresa_Empresa_EmpresaId",
+                        column: x => x.EmpresaId,
+                        principalTable: "Empresa",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_EstacaoCertificadoEmpresa_Estacao_EstacaoId",
+                        column: x => x.EstacaoId,
+                        principalTable: "Estacao",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
                 });
 
             migrationBuilder.CreateIndex(
@@ -38,7 +49,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             // Copies every station that already has a certificate serial number, taking the
             // company from the station's Caixa. Stations whose CaixaId matches no Caixa row are
             // left out by the inner join. The NOT NULL filter keeps rows out that would carry a
-            // null in a primary key column.
+            // null in the required serial-number column.
             migrationBuilder.Sql("INSERT INTO \"EstacaoCertificadoEmpresa\" (\"EstacaoId\", \"EmpresaId\", \"CertificadoSerialNumber\", \"CertificadoSenha\") SELECT E.\"Id\", C.\"EmpresaId\", E.\"CertificadoSerialNumber\", E.\"CertificadoSenha\" FROM \"Estacao\" AS E INNER JOIN \"Caixa\" AS C On E.\"CaixaId\" = C.\"Id\" WHERE NOT E.\"CertificadoSerialNumber\" IS NULL");
         }
 

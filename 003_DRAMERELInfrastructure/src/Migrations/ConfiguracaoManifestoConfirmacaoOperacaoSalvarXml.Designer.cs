@@ -8,7 +8,7 @@ namespace DRAMEREL.Infrastructure.Migrations
         {
             migrationBuilder.AddColumn<bool>("RegistrarXmlAoConfirmarOperacaoManifesto", "Empresa", "boolean", nullable: false, defaultValue: false);
 
-            migrationBuilder.CreateTable("ManifestacaoUltimoStatus", table => new { ChaveAcesso = table.Column<string>("text", nullable: false), StatusUltimaAtualizacao = table.Column<int>("integer", nullable: false) }, null, table =>
+            migrationBuilder.CreateTable("ManifestacaoUltimoStatus", table => new { ChaveAcesso = table.Column<string>("text", nullable: false), Status = table.Column<int>("integer", nullable: false) }, null, table =>
             {
             table.PrimaryKey("PK_ManifestacaoUltimoStatus", x => x.ChaveAcesso);
             }, null);

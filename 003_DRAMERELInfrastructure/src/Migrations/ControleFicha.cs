@@ -26,16 +26,16 @@ namespace DRAMEREL.Infrastructure.Migrations
                 nullable: false,
                 defaultValue: 0);
 
-            // Each ticket row belongs to one sold item and carries the year it was issued for;
-            // nothing here makes VendaItemId or Ano unique.
+            // Each ticket row belongs to one sold item and carries its ticket number; nothing here
+            // makes VendaItemId or Codigo unique.
             migrationBuilder.CreateTable(
                 name: "VendaItemFicha",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
                     VendaItemId = table.Column<Guid>(nullable: false),
-                    Ano = table.Column<int>(nullable: false),
-                    Ativo = table.Column<bool>(nullable: false, defaultValue: false)
+                    Codigo = table.Column<int>(nullable: false),
+                    Baixada = table.Column<bool>(nullable: false, defaultValue: false)
                 },
                 constraints: table =>
                 {

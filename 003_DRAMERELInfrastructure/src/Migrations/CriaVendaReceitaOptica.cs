@@ -15,33 +15,35 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // All lens and pupil-distance values are stored as nullable text of up to 8
-            // characters, not as numbers. Any field may be left empty, and values longer than 8
-            // characters are rejected by PostgreSQL. Observacoes allows up to 1000 characters.
+            // All lens and pupil-distance values (near and far, right and left eye, and the
+            // addition) are stored as nullable text of up to 8 characters, not as numbers. Any
+            // field may be left empty, and values longer than 8 characters are rejected by
+            // PostgreSQL. Observacao allows up to 1000 characters.
             migrationBuilder.CreateTable(
                 name: "VendaReceitaOptica",
                 columns: table => new
                 {
                     VendaId = table.Column<Guid>(type: "uuid", nullable: false),
                     MedicoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    OlhoDireitoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoAdicao = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoDnp = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoPrisma = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoDireitoBase = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoAdicao = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoDnp = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoPrisma = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    OlhoEsquerdoBase = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    DnpLonge = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    DipLonge = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    DipPerto = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
-                    Observacoes = table.Column<string>(type: "character varying(1000)", maxLength: 1000, nullable: true)
+                    DataReceita = table.Column<DateTime>(type: "timestamp without time zone", nullable: true),
+                    PertoDireitoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoDireitoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoDireitoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoDireitoDP = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoEsquerdoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoEsquerdoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoEsquerdoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    PertoEsquerdoDP = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeDireitoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeDireitoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeDireitoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeDireitoDP = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeEsquerdoEsferico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeEsquerdoCilindrico = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeEsquerdoEixo = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    LongeEsquerdoDP = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    Adicao = table.Column<string>(type: "character varying(8)", maxLength: 8, nullable: true),
+                    Observacao = table.Column<string>(type: "character varying(1000)", maxLength: 1000, nullable: true)
                 },
                 constraints: table =>
                 {

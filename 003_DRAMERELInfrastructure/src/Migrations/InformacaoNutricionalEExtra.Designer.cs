@@ -30,14 +30,14 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
-                    TipoEnvase = table.Column<int>(nullable: false),
-                    Marca = table.Column<string>(maxLength: 60, nullable: false),
-                    RiscoAlergico = table.Column<string>(maxLength: 100, nullable: true),
-                    Categoria = table.Column<string>(maxLength: 56, nullable: true),
-                    Origem = table.Column<string>(maxLength: 56, nullable: true),
-                    Industria = table.Column<string>(maxLength: 56, nullable: true),
-                    FabricanteEmbalador = table.Column<string>(maxLength: 56, nullable: true),
-                    Importador = table.Column<string>(maxLength: 56, nullable: true)
+                    CodigoExtra = table.Column<int>(nullable: false),
+                    Descricao = table.Column<string>(maxLength: 60, nullable: false),
+                    Observacao = table.Column<string>(maxLength: 100, nullable: true),
+                    Linha1 = table.Column<string>(maxLength: 56, nullable: true),
+                    Linha2 = table.Column<string>(maxLength: 56, nullable: true),
+                    Linha3 = table.Column<string>(maxLength: 56, nullable: true),
+                    Linha4 = table.Column<string>(maxLength: 56, nullable: true),
+                    Linha5 = table.Column<string>(maxLength: 56, nullable: true)
                 },
                 constraints: table =>
                 {
@@ -49,21 +49,21 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
-                    PorcaoMedidaCaseira = table.Column<int>(nullable: false),
-                    PorcaoMedidaCaseiraUnidade = table.Column<string>(maxLength: 60, nullable: false),
+                    CodigoNutricional = table.Column<int>(nullable: false),
+                    Descricao = table.Column<string>(maxLength: 60, nullable: false),
+                    Quantidade = table.Column<string>(maxLength: 4, nullable: true),
+                    UnidadePorcao = table.Column<string>(maxLength: 1, nullable: true),
+                    ParteInteiraMedCaseira = table.Column<string>(maxLength: 2, nullable: true),
+                    ParteDecimalMedCaseira = table.Column<string>(maxLength: 1, nullable: true),
+                    MedCaseiraUtilizada = table.Column<string>(maxLength: 2, nullable: true),
                     ValorEnergetico = table.Column<string>(maxLength: 4, nullable: true),
-                    ValorEnergeticoUnidade = table.Column<string>(maxLength: 1, nullable: true),
-                    Carboidratos = table.Column<string>(maxLength: 2, nullable: true),
-                    CarboidratosUnidade = table.Column<string>(maxLength: 1, nullable: true),
-                    ProteinaTx = table.Column<string>(maxLength: 2, nullable: true),
-                    ProteinaTxUnidade = table.Column<string>(maxLength: 4, nullable: true),
-                    ValorEnergeticoPorcentagem = table.Column<string>(maxLength: 5, nullable: true),
-                    CarboidratosPorcentagem = table.Column<string>(maxLength: 4, nullable: true),
-                    ProteinaPorcentagem = table.Column<string>(maxLength: 4, nullable: true),
-                    GordurasTotaisPorcentagem = table.Column<string>(maxLength: 4, nullable: true),
-                    SodioPorcentagem = table.Column<string>(maxLength: 4, nullable: true),
-                    FomulaCalculo = table.Column<string>(maxLength: 4, nullable: true),
-                    ComplementoMarcaComercial = table.Column<string>(maxLength: 6, nullable: true)
+                    Carboidratos = table.Column<string>(maxLength: 5, nullable: true),
+                    Proteinas = table.Column<string>(maxLength: 4, nullable: true),
+                    GordurasTotais = table.Column<string>(maxLength: 4, nullable: true),
+                    GordurasSaturadas = table.Column<string>(maxLength: 4, nullable: true),
+                    GordurasTrans = table.Column<string>(maxLength: 4, nullable: true),
+                    FibraAlimentar = table.Column<string>(maxLength: 4, nullable: true),
+                    Sodio = table.Column<string>(maxLength: 6, nullable: true)
                 },
                 constraints: table =>
                 {

@@ -43,7 +43,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                     Id = table.Column<Guid>(nullable: false),
                     FinanceiroValorId = table.Column<Guid>(nullable: false),
                     LancamentoId = table.Column<Guid>(nullable: false),
-                    DataVencimento = table.Column<DateTime>(nullable: false)
+                    DataAnterior = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
                 },
                 constraints: table =>
                 {

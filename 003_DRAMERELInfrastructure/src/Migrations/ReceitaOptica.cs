@@ -25,16 +25,16 @@ namespace DRAMEREL.Infrastructure.Migrations
                 nullable: false,
                 defaultValue: false);
 
-            // Crm is capped at 12 characters; longer values are rejected by the database.
+            // CRM is capped at 12 characters; longer values are rejected by the database.
             migrationBuilder.CreateTable(
                 name: "Medico",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(type: "uuid", nullable: false),
                     PessoaId = table.Column<Guid>(type: "uuid", nullable: false),
-                    Crm = table.Column<string>(type: "character varying(12)", maxLength: 12, nullable: true),
-                    CrmEstado = table.Column<string>(type: "text", nullable: true),
-                    Especialidade = table.Column<bool>(type: "boolean", nullable: false)
+                    CRM = table.Column<string>(type: "character varying(12)", maxLength: 12, nullable: true),
+                    Observacao = table.Column<string>(type: "text", nullable: true),
+                    Eliminado = table.Column<bool>(type: "boolean", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -58,22 +58,22 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     VendaItemId = table.Column<Guid>(type: "uuid", nullable: false),
                     MedicoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    DiagnosticoFundoOlho = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_DP = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_DP = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_Adicao_Perto = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_Adicao_Perto = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_Altura_Pupilar = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_Altura_Pupilar = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_Prisma_Eixo = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_Prisma_Eixo = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_Prisma_Valor = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_Prisma_Valor = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOD_JP = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassOE_JP = table.Column<decimal>(type: "numeric", nullable: true),
-                    SungleassObservacao = table.Column<decimal>(type: "numeric", nullable: true)
+                    PertoDireitoEsferico = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoDireitoCilindrico = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoDireitoEixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoDireitoDP = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoEsquerdoEsferico = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoEsquerdoCilindrico = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoEsquerdoEixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    PertoEsquerdoDP = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeDireitoEsferico = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeDireitoCilindrico = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeDireitoEixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeDireitoDP = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeEsquerdoEsferico = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeEsquerdoCilindrico = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeEsquerdoEixo = table.Column<decimal>(type: "numeric", nullable: true),
+                    LongeEsquerdoDP = table.Column<decimal>(type: "numeric", nullable: true)
                 },
                 constraints: table =>
                 {

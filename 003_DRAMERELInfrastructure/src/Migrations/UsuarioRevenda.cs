@@ -24,17 +24,20 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.InsertData(
                     "Pessoa",
                     new string[] { "Id", "Nome", "Apelido", "CidadeId" },
+                    new string[] { "uuid", "character varying(100)", "character varying(100)", "uuid" },
                     new object[] { idFuncionario, "SISTEMA", "SISTEMA", new Guid("6cb31926-02d0-4651-9ad0-f28982968563") }
                 );
             // Inserts run in this order so each referenced row already exists.
             migrationBuilder.InsertData(
                 "Funcionario",
                 new string[] { "Id", "PessoaId", "DataAdmissao", "Salario" },
+                new string[] { "uuid", "uuid", "timestamp without time zone", "numeric" },
                 new object[] { idFuncionario, idFuncionario, DateTime.Today, 0 }
             );
             migrationBuilder.InsertData(
                 "Usuario",
                 new string[] { "Id", "FuncionarioId", "Login", "Senha", "ChaveCriptografia", "TipoUsuario" },
+                new string[] { "uuid", "uuid", "character varying(100)", "character varying(1024)", "character varying(1024)", "integer" },
                 new object[] { idFuncionario, idFuncionario, "REVENDA", senhaCriptografada, chaveCriptografica, (int)TipoUsuarioENUM.Revenda }
             );
         }
