@@ -35,7 +35,6 @@ using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.ControleOrcamento.Repositories;
 using DRAMEREL.Domain.Core.Bus;
-using DRAMEREL.Domain.Core.Extension;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Core.String;
 using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;
@@ -453,6 +452,15 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                         authXmlDocument.DataAutorizacao, authXmlDocument.DigestValue, authXmlDocument.LoteProtocolo, authXmlDocument.Xml));
                 }
             }
+        }
+
+        /// <summary>
+        /// Stores the access key, protocol, date and digest of an authorization on the note's key
+        /// record.
+        /// </summary>
+        public void RegistrarAutorizacao(FiscalChaveAcessoCommand fiscalChaveAcessoCommand)
+        {
+            _bus.SendCommand(fiscalChaveAcessoCommand);
         }
 
         /// <summary>
