@@ -410,6 +410,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<PlanoVenda, PlanoVendaViewModel>();
             CreateMap<PlanoVendaParcela, PlanoVendaParcelaViewModel>();
 
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicional, ProdutoAdicionalViewModel>();
+
             // ProdutoFamiliaApplicationService
             CreateMap<ProdutoFamilia, ProdutoFamiliaViewModel>();
 
@@ -458,6 +461,14 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<TabelaPreco, TabelaPrecoViewModel>()
                 // Only read when a table is created as a copy of another.
                 .ForMember(d => d.TabelaPrecoIdCopia, o => o.Ignore());
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBase, TipoCustoBaseViewModel>()
+                // The screen's choice for the next change of value; not stored.
+                .ForMember(d => d.ManterPrecoVenda, o => o.Ignore());
+
+            // UnidadeApplicationService
+            CreateMap<Unidade, UnidadeViewModel>();
 
             // UsuarioApplicationService
             CreateMap<Usuario, UsuarioViewModel>()

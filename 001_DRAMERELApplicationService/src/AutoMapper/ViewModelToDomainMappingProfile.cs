@@ -44,6 +44,7 @@ using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
 using DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ProdutoAdicionalCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoFamiliaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoGrupoCommands;
@@ -54,6 +55,7 @@ using DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoNcmCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoSubgrupoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.TabelaPrecoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UsuarioCommands;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -356,6 +358,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // Set by the constructor from statusManifestacao.
                 .ForMember(d => d.SituacaoManifesto, o => o.Ignore());
 
+            // ManutencaoProdutoApplicationService
+            CreateMap<ManutencaoProdutoFiltroViewModel, ProdutoFiltroCommand>();
+
             // MarketPlaceApplicationService
             CreateMap<VendaMarketPlaceConsultaViewModel, AlterarVendaMarketplaceCommand>();
             CreateMap<MarketPlaceViewModel, AtualizarMarketPlaceCommand>();
@@ -392,6 +397,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<PlanoVendaViewModel, AtualizarPlanoVendaCommand>();
             CreateMap<PlanoVendaViewModel, InserirPlanoVendaCommand>();
             CreateMap<PlanoVendaParcelaViewModel, PlanoVendaParcelaCommand>();
+
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicionalViewModel, AtualizarProdutoAdicionalCommand>();
+            CreateMap<ProdutoAdicionalViewModel, InserirProdutoAdicionalCommand>();
 
             // ProdutoApplicationService
             CreateMap<ProdutoUnificacaoViewModel, ProdutoUnificacaoCommand>();
@@ -448,6 +457,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // TabelaPrecoApplicationService
             CreateMap<TabelaPrecoViewModel, AtualizarTabelaPrecoCommand>();
             CreateMap<TabelaPrecoViewModel, InserirTabelaPrecoCommand>();
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBaseViewModel, AlterarTipoCustoBaseCommand>();
+            CreateMap<TipoCustoBaseViewModel, InserirTipoCustoBaseCommand>();
+
+            // UnidadeApplicationService (InserirUnidadeCommand: under ImportacaoApplicationService)
+            CreateMap<UnidadeViewModel, AtualizarUnidadeCommand>();
 
             // UsuarioApplicationService
             CreateMap<UsuarioViewModel, InserirUsuarioCommand>();

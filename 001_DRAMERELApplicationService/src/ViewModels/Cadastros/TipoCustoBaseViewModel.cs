@@ -19,5 +19,10 @@ namespace DRAMEREL.ApplicationService.ViewModels.Cadastros
         public string Sigla { get; set; }
         public decimal ValorCusto { get; set; }
         public decimal CustoReferencia { get; set; }
+        /// <summary>
+        /// On a change of value: keep each product's sale price and recompute its margin, instead of
+        /// keeping the margin and recomputing the price.
+        /// </summary>
+        public bool ManterPrecoVenda { get; set; }
     }
 }
