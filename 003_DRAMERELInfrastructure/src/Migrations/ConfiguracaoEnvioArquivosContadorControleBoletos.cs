@@ -14,6 +14,7 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.AlterColumn<DateTime>(
                 name: "DataUltimoEnvioArquivosEscritorio",
                 table: "Empresa",
+                type: "timestamp without time zone",
                 nullable: false,
                 oldClrType: typeof(DateTime),
                 oldType: "timestamp without time zone",
@@ -24,10 +25,11 @@ namespace DRAMEREL.Infrastructure.Migrations
                 columns: table => new
                 {
                     FinanceiroId = table.Column<Guid>(type: "uuid", nullable: false),
-                    ValorCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    JurosCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    MultaCorrigido = table.Column<decimal>(type: "numeric", nullable: false),
-                    ValorTotalCorrigido = table.Column<decimal>(type: "numeric", nullable: false)
+                    TotalBruto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalDesconto = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalAcrescimo = table.Column<decimal>(type: "numeric", nullable: false),
+                    TotalLiquido = table.Column<decimal>(type: "numeric", nullable: false),
+                    Id = table.Column<Guid>(type: "uuid", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -48,7 +50,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     FinanceiroValorId = table.Column<Guid>(type: "uuid", nullable: false),
                     ContaBancoCarteiraId = table.Column<Guid>(type: "uuid", nullable: false),
-                    CodigoRemessa = table.Column<int>(type: "integer", nullable: false)
+                    NossoNumero = table.Column<int>(type: "integer", nullable: false)
                 },
                 constraints: table =>
                 {
@@ -78,7 +80,7 @@ namespace DRAMEREL.Infrastructure.Migrations
                 {
                     FinanceiroValorId = table.Column<Guid>(type: "uuid", nullable: false),
                     FinanceiroRenegociacaoId = table.Column<Guid>(type: "uuid", nullable: false),
-                    Valor = table.Column<decimal>(type: "numeric", nullable: false)
+                    SaldoCorrigido = table.Column<decimal>(type: "numeric", nullable: false)
                 },
                 constraints: table =>
                 {
