@@ -12,9 +12,22 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         /// <summary>
         /// Keeps, for a sale that came from a Dralenix order, the date of that order; one row per sale.
+        /// The company gets its Dralenix internal code and token, both optional.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.AddColumn<string>(
+                name: "DralenixCodigoInterno",
+                table: "Empresa",
+                type: "text",
+                nullable: true);
+
+            migrationBuilder.AddColumn<string>(
+                name: "DralenixToken",
+                table: "Empresa",
+                type: "text",
+                nullable: true);
+
             migrationBuilder.CreateTable(
                 name: "VendaDralenix",
                 columns: table => new
@@ -45,6 +58,14 @@ namespace DRAMEREL.Infrastructure.Migrations
         {
             migrationBuilder.DropTable(
                 name: "VendaDralenix");
+
+            migrationBuilder.DropColumn(
+                name: "DralenixCodigoInterno",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "DralenixToken",
+                table: "Empresa");
         }
     }
 }
