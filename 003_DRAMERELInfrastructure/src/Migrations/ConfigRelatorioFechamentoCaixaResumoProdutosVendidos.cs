@@ -9,12 +9,20 @@ namespace DRAMEREL.Infrastructure.Migrations
     public partial class ConfigRelatorioFechamentoCaixaResumoProdutosVendidos : Migration {
         /// <summary>
         /// The company chooses whether the cash register closing report carries the summary of products
-        /// sold; off by default.
+        /// sold, and whether the product search matches anywhere in the name (a leading %); both off by
+        /// default.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.AddColumn<bool>(
                 name: "RelatorioFechamentoCaixaComResumoProdutoVendidos",
+                table: "Empresa",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+
+            migrationBuilder.AddColumn<bool>(
+                name: "BuscarProdutoPorcentagem",
                 table: "Empresa",
                 type: "boolean",
                 nullable: false,
@@ -25,6 +33,10 @@ namespace DRAMEREL.Infrastructure.Migrations
         {
             migrationBuilder.DropColumn(
                 name: "RelatorioFechamentoCaixaComResumoProdutoVendidos",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "BuscarProdutoPorcentagem",
                 table: "Empresa");
         }
     }

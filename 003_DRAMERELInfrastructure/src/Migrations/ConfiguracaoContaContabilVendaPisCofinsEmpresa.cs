@@ -13,7 +13,8 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <summary>
         /// Adds three optional text columns to Empresa. Because they are nullable, rows that
         /// already exist keep NULL and the migration needs no default value. A value longer than 60
-        /// characters is rejected by the database.
+        /// characters is rejected by the database. The company also gets the type of its sale screen,
+        /// Antiga (0) for every existing row.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -34,11 +35,18 @@ namespace DRAMEREL.Infrastructure.Migrations
                 table: "Empresa",
                 maxLength: 60,
                 nullable: true);
+
+            migrationBuilder.AddColumn<int>(
+                name: "TipoTelaVenda",
+                table: "Empresa",
+                type: "integer",
+                nullable: false,
+                defaultValue: 0);
         }
 
         /// <summary>
-        /// Down drops all three columns, so any account numbers stored in them are lost when the
-        /// migration is reverted.
+        /// Down drops all four columns, so any account numbers and sale screen types stored in them
+        /// are lost when the migration is reverted.
         /// </summary>
         protected override void Down(MigrationBuilder migrationBuilder)
         {
@@ -52,6 +60,10 @@ namespace DRAMEREL.Infrastructure.Migrations
 
             migrationBuilder.DropColumn(
                 name: "NumeroContaContabilVenda",
+                table: "Empresa");
+
+            migrationBuilder.DropColumn(
+                name: "TipoTelaVenda",
                 table: "Empresa");
         }
     }
