@@ -12,7 +12,8 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         /// <summary>
         /// Retires ClienteProdutoPrecoEspecial: the special prices move to ClientePrecoEspecial, the
-        /// table the mapping reads.
+        /// table the mapping reads. Customers and suppliers get their soft-delete flag; existing rows
+        /// start as not deleted.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
@@ -52,10 +53,32 @@ namespace DRAMEREL.Infrastructure.Migrations
 
             migrationBuilder.DropTable(
                 name: "ClienteProdutoPrecoEspecial");
+
+            migrationBuilder.AddColumn<bool>(
+                name: "Eliminado",
+                table: "Cliente",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
+
+            migrationBuilder.AddColumn<bool>(
+                name: "Eliminado",
+                table: "Fornecedor",
+                type: "boolean",
+                nullable: false,
+                defaultValue: false);
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropColumn(
+                name: "Eliminado",
+                table: "Cliente");
+
+            migrationBuilder.DropColumn(
+                name: "Eliminado",
+                table: "Fornecedor");
+
             migrationBuilder.CreateTable(
                 name: "ClienteProdutoPrecoEspecial",
                 columns: table => new
