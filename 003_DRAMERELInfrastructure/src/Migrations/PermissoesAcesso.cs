@@ -1,3 +1,4 @@
+using System;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -18,6 +19,75 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // A user's attempt at a function the user's groups do not grant is recorded in
+            // AcessoNegado; a user who holds the function may release it once, in
+            // AcessoNegadoPermissao (keyed by the denial, with the releasing user).
+            migrationBuilder.CreateTable(
+                name: "AcessoNegado",
+                columns: table => new
+                {
+                    Id = table.Column<Guid>(type: "uuid", nullable: false),
+                    FuncaoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    UsuarioId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Data = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AcessoNegado", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_AcessoNegado_Funcao_FuncaoId",
+                        column: x => x.FuncaoId,
+                        principalTable: "Funcao",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_AcessoNegado_Usuario_UsuarioId",
+                        column: x => x.UsuarioId,
+                        principalTable: "Usuario",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "AcessoNegadoPermissao",
+                columns: table => new
+                {
+                    AcessoNegadoId = table.Column<Guid>(type: "uuid", nullable: false),
+                    UsuarioId = table.Column<Guid>(type: "uuid", nullable: false),
+                    Data = table.Column<DateTime>(type: "timestamp without time zone", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_AcessoNegadoPermissao", x => x.AcessoNegadoId);
+                    table.ForeignKey(
+                        name: "FK_AcessoNegadoPermissao_AcessoNegado_AcessoNegadoId",
+                        column: x => x.AcessoNegadoId,
+                        principalTable: "AcessoNegado",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                    table.ForeignKey(
+                        name: "FK_AcessoNegadoPermissao_Usuario_UsuarioId",
+                        column: x => x.UsuarioId,
+                        principalTable: "Usuario",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_AcessoNegado_FuncaoId",
+                table: "AcessoNegado",
+                column: "FuncaoId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_AcessoNegado_UsuarioId",
+                table: "AcessoNegado",
+                column: "UsuarioId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_AcessoNegadoPermissao_UsuarioId",
+                table: "AcessoNegadoPermissao",
+                column: "UsuarioId");
+
             // Every entry is built from Funcao.Factory, so the values written to the database are
             // whatever the factory returns when the migration runs, not a copy fixed in this file.
             DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.CaixaOpcoes);
@@ -51,6 +121,12 @@ namespace DRAMEREL.Infrastructure.Migrations
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropTable(
+                name: "AcessoNegadoPermissao");
+
+            migrationBuilder.DropTable(
+                name: "AcessoNegado");
+
             // Down removes only the entries inserted in Up, one call for each, so any entry added
             // to Up needs a matching removal here or a rollback will leave it behind.
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.CaixaOpcoes);
