@@ -6,8 +6,10 @@ using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.Login;
 using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.CaixaDiario.Repositories;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
+using DRAMEREL.Domain.Configuracao.Enums;
 using DRAMEREL.Domain.Configuracao.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.Core.Criptografia;
@@ -45,6 +47,7 @@ if (!existeEmpresa)
             Logradouro = "RUA DAS FLORES", Numero = "100", Bairro = "CENTRO", CidadeId = new Guid("6cb31926-02d0-4651-9ad0-f28982968563"),
             Cep = "78000000", Telefone = "6533334444", Email = "contato@exemplo.com.br"
         },
+        Identificacao = "MATRIZ",
         RegimeTributario = ERegimeTributario.SimplesNacional,
         TipoEmpresa = ETipoEmpresa.Posto,
         LimiteVenda = 10000,
@@ -59,27 +62,29 @@ using (var escopo = provedor.CreateScope())
     Console.WriteLine($"Empresa {empresa.Id}: {empresa.Pessoa.Nome}");
 }
 
-var nomeEstacao = Environment.MachineName;
-using (var escopo = provedor.CreateScope())
-{
-    if (escopo.ServiceProvider.GetRequiredService<IEstacaoRepository>().RecuperarPorNome(nomeEstacao) == null)
-        Chamar<IEstacaoApplicationService>("Estação " + nomeEstacao, s => s.Inserir(new EstacaoViewModel { Id = Guid.NewGuid(), NomeEstacao = nomeEstacao }));
-}
-
 UsuarioViewModel usuario = null;
 Chamar<IUsuarioApplicationService>("Login", s => usuario = s.Autenticar(new LoginViewModel { Login = "SISTEMA", Senha = "<SENHA_SISTEMA>" }));
 if (usuario == null)
     return 1;
 
+// The company, its register (a new station is tied to the register of the login) and the station.
+var nomeEstacao = Environment.MachineName;
 using (var escopo = provedor.CreateScope())
 {
     var servicos = escopo.ServiceProvider;
-    LoginCache.Estacao = servicos.GetRequiredService<IEstacaoRepository>().RecuperarPorNome(nomeEstacao);
-    LoginCache.CaixaId = LoginCache.Estacao.CaixaId ?? Guid.Empty;
     LoginCache.Empresa = servicos.GetRequiredService<IEmpresaRepository>().RecuperarPorId(1);
+    LoginCache.CaixaId = servicos.GetRequiredService<ICaixaRepository>().CaixasPorEmpresaId(1).First(c => !c.Principal).Id;
     LoginCache.UrlNFe = servicos.GetRequiredService<IFiscalRepository>().RecuperarUrlsWebServiceModelo(LoginCache.Empresa.Pessoa.Cidade?.UF, "55", LoginCache.Empresa.AmbienteNFe);
     LoginCache.UrlNFCe = servicos.GetRequiredService<IFiscalRepository>().RecuperarUrlsWebServiceModelo(LoginCache.Empresa.Pessoa.Cidade?.UF, "65", LoginCache.Empresa.AmbienteNFe);
     LoginCache.TabelasPreco = servicos.GetRequiredService<ITabelaPrecoRepository>().RecuperarTodas();
+    if (servicos.GetRequiredService<IEstacaoRepository>().RecuperarPorNome(nomeEstacao) == null)
+        Chamar<IEstacaoApplicationService>("Estação " + nomeEstacao, s => s.Inserir(new EstacaoViewModel { Id = Guid.NewGuid(), NomeEstacao = nomeEstacao, LayoutImpressao = ELayoutImpressao.Bobina }));
+}
+
+using (var escopo = provedor.CreateScope())
+{
+    LoginCache.Estacao = escopo.ServiceProvider.GetRequiredService<IEstacaoRepository>().RecuperarPorNome(nomeEstacao);
+    LoginCache.CaixaId = LoginCache.Estacao.CaixaId ?? LoginCache.CaixaId;
 }
 Console.WriteLine($"Usuário {usuario.Login} ({LoginCache.TipoUsuario}), empresa {LoginCache.Empresa.Id}, estação {LoginCache.Estacao.NomeEstacao}");
 
@@ -93,9 +98,7 @@ foreach (var nome in new[] { "MARIA DA SILVA", "JOÃO DE SOUZA" })
     }));
 }
 
-Chamar<IClienteApplicationService>("Clientes", s =>
-{
-    foreach (var cliente in s.ProcurarPorTexto("%"))
-        Console.WriteLine($"  {cliente.Nome}");
-});
+List<string> clientes = null;
+Chamar<IClienteApplicationService>("Clientes", s => clientes = s.ProcurarPorTexto("%").Select(c => c.Nome).ToList());
+clientes.ForEach(nome => Console.WriteLine("  " + nome));
 return 0;

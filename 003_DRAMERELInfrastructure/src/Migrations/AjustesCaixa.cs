@@ -71,11 +71,34 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.DropColumn(
                 name: "TipoCaixa",
                 table: "CaixaAbertura");
+
+            // An opening's company is now its register's (Caixa.EmpresaId); its own EmpresaId
+            // column keeps no key to Empresa.
+            migrationBuilder.DropForeignKey(
+                name: "FK_CaixaAbertura_Empresa_EmpresaId",
+                table: "CaixaAbertura");
+
+            migrationBuilder.DropIndex(
+                name: "IX_CaixaAbertura_EmpresaId",
+                table: "CaixaAbertura");
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.CreateIndex(
+                name: "IX_CaixaAbertura_EmpresaId",
+                table: "CaixaAbertura",
+                column: "EmpresaId");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_CaixaAbertura_Empresa_EmpresaId",
+                table: "CaixaAbertura",
+                column: "EmpresaId",
+                principalTable: "Empresa",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+
             migrationBuilder.AddColumn<int>(
                 name: "TipoCaixa",
                 table: "CaixaAbertura",

@@ -4,8 +4,10 @@ using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.Login;
 using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.CaixaDiario.Repositories;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
+using DRAMEREL.Domain.Configuracao.Enums;
 using DRAMEREL.Domain.Configuracao.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.Core.Criptografia;
@@ -47,13 +49,13 @@ namespace DRAMEREL.Tests.Banco
             if (!Consultar<IEmpresaApplicationService, bool>(s => s.ExisteEmpresa()))
                 NotificacoesInicio.AddRange(Executar<IEmpresaApplicationService>(s => s.Inserir(NovaEmpresa())));
 
-            if (Consultar<IEstacaoRepository, object>(r => r.RecuperarPorNome(NomeEstacao)) == null)
-                NotificacoesInicio.AddRange(Executar<IEstacaoApplicationService>(s => s.Inserir(new EstacaoViewModel { Id = Guid.NewGuid(), NomeEstacao = NomeEstacao })));
-
-            Consultar<IEstacaoRepository, object>(r => LoginCache.Estacao = r.RecuperarPorNome(NomeEstacao));
-            LoginCache.CaixaId = LoginCache.Estacao?.CaixaId ?? Guid.Empty;
             NotificacoesInicio.AddRange(Executar<IUsuarioApplicationService>(s => s.Autenticar(new LoginViewModel { Login = "SISTEMA", Senha = SenhaSistema })));
             Consultar<IEmpresaRepository, object>(r => LoginCache.Empresa = r.RecuperarPorId(1));
+            // A new station is tied to the register of the login.
+            LoginCache.CaixaId = Consultar<ICaixaRepository, Guid>(r => r.CaixasPorEmpresaId(1).First(c => !c.Principal).Id);
+            if (Consultar<IEstacaoRepository, object>(r => r.RecuperarPorNome(NomeEstacao)) == null)
+                NotificacoesInicio.AddRange(Executar<IEstacaoApplicationService>(s => s.Inserir(new EstacaoViewModel { Id = Guid.NewGuid(), NomeEstacao = NomeEstacao, LayoutImpressao = ELayoutImpressao.Bobina })));
+            Consultar<IEstacaoRepository, object>(r => LoginCache.Estacao = r.RecuperarPorNome(NomeEstacao));
             Consultar<IFiscalRepository, object>(r => LoginCache.UrlNFe = r.RecuperarUrlsWebServiceModelo(LoginCache.Empresa.Pessoa.Cidade?.UF, "55", LoginCache.Empresa.AmbienteNFe));
             Consultar<IFiscalRepository, object>(r => LoginCache.UrlNFCe = r.RecuperarUrlsWebServiceModelo(LoginCache.Empresa.Pessoa.Cidade?.UF, "65", LoginCache.Empresa.AmbienteNFe));
             Consultar<ITabelaPrecoRepository, object>(r => LoginCache.TabelasPreco = r.RecuperarTodas());
@@ -97,6 +99,7 @@ namespace DRAMEREL.Tests.Banco
                 Telefone = "6533334444",
                 Email = "empresa@teste.com.br"
             },
+            Identificacao = "MATRIZ",
             RegimeTributario = ERegimeTributario.SimplesNacional,
             TipoEmpresa = ETipoEmpresa.Posto,
             LimiteVenda = 10000,

@@ -269,7 +269,7 @@ namespace DRAMEREL.Infrastructure.Repositories.CaixaDiario
             var caixaAberturas = _context.CaixaAberturas
                 .AsNoTracking()
                 .Include(x => x.Funcionario).ThenInclude(x => x.Pessoa)
-                .Where(x => x.DataAbertura >= dataInicial && x.DataAbertura <= dataFinal && x.EmpresaId == empresaId)
+                .Where(x => x.DataAbertura >= dataInicial && x.DataAbertura <= dataFinal && x.Caixa.EmpresaId == empresaId)
                 .ToList();
 
             return caixaAberturas;
