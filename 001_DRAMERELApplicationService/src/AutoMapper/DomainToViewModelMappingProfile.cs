@@ -32,6 +32,7 @@ using DRAMEREL.Domain.Agenda.Entities;
 using DRAMEREL.Domain.BackupArquivo.Entities;
 using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -350,6 +351,15 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<FiscalNatureza, FiscalNaturezaViewModel>();
             CreateMap<FiscalNaturezaProcuraCommand, FiscalNaturezaProcuraViewModel>();
 
+            // FornecedorConfidencialApplicationService
+            CreateMap<FornecedorConfidencial, FornecedorConfidencialViewModel>();
+
+            // FornecedorTipoApplicationService
+            CreateMap<FornecedorTipo, FornecedorTipoViewModel>();
+
+            // FuncionarioTipoApplicationService
+            CreateMap<FuncionarioTipo, FuncionarioTipoViewModel>();
+
             // InventarioApplicationService
             CreateMap<Inventario, InventarioViewModel>();
             CreateMap<InventarioProduto, InventarioProdutoViewModel>()
@@ -385,6 +395,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<MarketPlace, MarketPlaceViewModel>();
             CreateMap<VendaMarketPlaceConsultaCommand, VendaMarketPlaceConsultaViewModel>();
 
+            // MotoboyApplicationService
+            CreateMap<Motoboy, MotoboyViewModel>();
+
             // ObjetoApplicationService
             CreateMap<Objeto, ObjetoViewModel>();
 
@@ -405,6 +418,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
 
             // PacienteTipoApplicationService
             CreateMap<PacienteTipo, PacienteTipoViewModel>();
+
+            // PessoaApplicationService
+            CreateMap<PessoaBuscarViewCommand, PessoaBuscarViewModel>();
 
             // PlanoVendaApplicationService
             CreateMap<PlanoVenda, PlanoVendaViewModel>();

@@ -43,6 +43,12 @@ using DRAMEREL.Domain.Cadastros.Commands.ContaContabilCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
 using DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorConfidencialCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.MedicoCommand;
+using DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoFamiliaCommands;
@@ -323,6 +329,25 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<FiscalNaturezaViewModel, InserirFiscalNaturezaCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId));
 
+            // FornecedorApplicationService
+            CreateMap<FornecedorViewModel, AtualizarFornecedorCommand>();
+            CreateMap<FornecedorUnificacaoViewModel, UnificarFornecedorCommand>();
+
+            // FornecedorConfidencialApplicationService
+            CreateMap<FornecedorConfidencialViewModel, InserirFornecedorConfidencialCommand>();
+
+            // FornecedorTipoApplicationService
+            CreateMap<FornecedorTipoViewModel, IncluirFornecedorTipoCommand>();
+            CreateMap<FornecedorTipoViewModel, AtualizarFornecedorTipoCommand>();
+
+            // FuncionarioApplicationService
+            CreateMap<FuncionarioViewModel, InserirFuncionarioCommand>();
+            CreateMap<FuncionarioViewModel, AtualizarFuncionarioCommand>();
+
+            // FuncionarioTipoApplicationService
+            CreateMap<FuncionarioTipoViewModel, InserirFuncionarioTipoCommand>();
+            CreateMap<FuncionarioTipoViewModel, AtualizarFuncionarioTipoCommand>();
+
             // ImportacaoApplicationService
             CreateMap<MovimentacaoEstoqueViewModel, InserirMovimentacaoCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId))
@@ -362,6 +387,14 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<VendasMarketPlaceFiltroViewModel, VendaMarketPlaceConsultaFiltroCommand>();
             CreateMap<MarketPlaceViewModel, InserirMarketPlaceCommand>();
 
+            // MedicoApplicationService
+            CreateMap<MedicoViewModel, InserirMedicoCommand>();
+            CreateMap<MedicoViewModel, AtualizarMedicoCommand>();
+
+            // MotoboyApplicationService
+            CreateMap<MotoboyViewModel, InserirMotoboyCommand>();
+            CreateMap<MotoboyViewModel, AtualizarMotoboyCommand>();
+
             // ObjetoApplicationService
             CreateMap<ObjetoViewModel, AtualizarObjetoCommand>();
             CreateMap<ObjetoViewModel, InserirObjetoCommand>();
@@ -387,6 +420,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // PacienteTipoApplicationService
             CreateMap<PacienteTipoViewModel, AtualizarPacienteTipoCommand>();
             CreateMap<PacienteTipoViewModel, InserirPacienteTipoCommand>();
+
+            // PessoaApplicationService
+            CreateMap<PessoaViewModel, InserirPessoaCommand>();
+            CreateMap<PessoaViewModel, AtualizarPessoaCommand>();
 
             // PlanoVendaApplicationService
             CreateMap<PlanoVendaViewModel, AtualizarPlanoVendaCommand>();
