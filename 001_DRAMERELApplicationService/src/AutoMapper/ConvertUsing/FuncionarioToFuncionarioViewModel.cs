@@ -24,7 +24,8 @@ namespace DRAMEREL.ApplicationService.AutoMapper.ConvertUsing
                 DataAdmissao = source.DataAdmissao,
                 NumeroPis = source.NumeroPis,
                 Salario = source.Salario,
-                Observacao = source.Observacao
+                Observacao = source.Observacao,
+                FuncionarioTipoId = source.FuncionarioTipoId
             };
 
             return destination;
