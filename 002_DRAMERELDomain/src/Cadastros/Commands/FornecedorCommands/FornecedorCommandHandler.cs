@@ -161,7 +161,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands
 
             // Elimina os dados da outra pessoa
             if (fornecedorCorreto.Pessoa.Id != fornecedorEliminar.Pessoa.Id)
-                _pessoaRepository.Eliminar(fornecedorEliminar.Pessoa);
+                _pessoaRepository.Eliminar(fornecedorEliminar.Pessoa.Id);
 
             // Confirma as alterações
             if (!Commit())
