@@ -35,6 +35,7 @@ using DRAMEREL.Domain.Agenda.Entities;
 using DRAMEREL.Domain.BackupArquivo.Entities;
 using DRAMEREL.Domain.Cadastros.Commands.ClienteCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -365,6 +366,15 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<FiscalNatureza, FiscalNaturezaViewModel>();
             CreateMap<FiscalNaturezaProcuraCommand, FiscalNaturezaProcuraViewModel>();
 
+            // FornecedorConfidencialApplicationService
+            CreateMap<FornecedorConfidencial, FornecedorConfidencialViewModel>();
+
+            // FornecedorTipoApplicationService
+            CreateMap<FornecedorTipo, FornecedorTipoViewModel>();
+
+            // FuncionarioTipoApplicationService
+            CreateMap<FuncionarioTipo, FuncionarioTipoViewModel>();
+
             // InventarioApplicationService
             CreateMap<Inventario, InventarioViewModel>();
             CreateMap<InventarioProduto, InventarioProdutoViewModel>()
@@ -403,6 +413,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<MarketPlace, MarketPlaceViewModel>();
             CreateMap<VendaMarketPlaceConsultaCommand, VendaMarketPlaceConsultaViewModel>();
 
+            // MotoboyApplicationService
+            CreateMap<Motoboy, MotoboyViewModel>();
+
             // MovimentacaoEstoqueApplicationService
             CreateMap<MovimentacaoConsultaCommand, MovimentacaoConsultaViewModel>();
             CreateMap<ProdutoEstoque, MovimentacaoEstoqueProdutoViewModel>()
@@ -437,9 +450,15 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // PacienteTipoApplicationService
             CreateMap<PacienteTipo, PacienteTipoViewModel>();
 
+            // PessoaApplicationService
+            CreateMap<PessoaBuscarViewCommand, PessoaBuscarViewModel>();
+
             // PlanoVendaApplicationService
             CreateMap<PlanoVenda, PlanoVendaViewModel>();
             CreateMap<PlanoVendaParcela, PlanoVendaParcelaViewModel>();
+
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicional, ProdutoAdicionalViewModel>();
 
             // ProdutoFamiliaApplicationService
             CreateMap<ProdutoFamilia, ProdutoFamiliaViewModel>();
@@ -489,6 +508,14 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<TabelaPreco, TabelaPrecoViewModel>()
                 // Only read when a table is created as a copy of another.
                 .ForMember(d => d.TabelaPrecoIdCopia, o => o.Ignore());
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBase, TipoCustoBaseViewModel>()
+                // The screen's choice for the next change of value; not stored.
+                .ForMember(d => d.ManterPrecoVenda, o => o.Ignore());
+
+            // UnidadeApplicationService
+            CreateMap<Unidade, UnidadeViewModel>();
 
             // UsuarioApplicationService
             CreateMap<Usuario, UsuarioViewModel>()

@@ -45,7 +45,14 @@ using DRAMEREL.Domain.Cadastros.Commands.ContaContabilCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
 using DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorConfidencialCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.MedicoCommand;
+using DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ProdutoAdicionalCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoFamiliaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoGrupoCommands;
@@ -56,6 +63,7 @@ using DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoNcmCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoSubgrupoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.TabelaPrecoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UsuarioCommands;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -346,6 +354,25 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<FiscalNaturezaViewModel, InserirFiscalNaturezaCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId));
 
+            // FornecedorApplicationService
+            CreateMap<FornecedorViewModel, AtualizarFornecedorCommand>();
+            CreateMap<FornecedorUnificacaoViewModel, UnificarFornecedorCommand>();
+
+            // FornecedorConfidencialApplicationService
+            CreateMap<FornecedorConfidencialViewModel, InserirFornecedorConfidencialCommand>();
+
+            // FornecedorTipoApplicationService
+            CreateMap<FornecedorTipoViewModel, IncluirFornecedorTipoCommand>();
+            CreateMap<FornecedorTipoViewModel, AtualizarFornecedorTipoCommand>();
+
+            // FuncionarioApplicationService
+            CreateMap<FuncionarioViewModel, InserirFuncionarioCommand>();
+            CreateMap<FuncionarioViewModel, AtualizarFuncionarioCommand>();
+
+            // FuncionarioTipoApplicationService
+            CreateMap<FuncionarioTipoViewModel, InserirFuncionarioTipoCommand>();
+            CreateMap<FuncionarioTipoViewModel, AtualizarFuncionarioTipoCommand>();
+
             // ImportacaoApplicationService
             CreateMap<MovimentacaoEstoqueViewModel, InserirMovimentacaoCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId))
@@ -383,11 +410,22 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // Set by the constructor from statusManifestacao.
                 .ForMember(d => d.SituacaoManifesto, o => o.Ignore());
 
+            // ManutencaoProdutoApplicationService
+            CreateMap<ManutencaoProdutoFiltroViewModel, ProdutoFiltroCommand>();
+
             // MarketPlaceApplicationService
             CreateMap<VendaMarketPlaceConsultaViewModel, AlterarVendaMarketplaceCommand>();
             CreateMap<MarketPlaceViewModel, AtualizarMarketPlaceCommand>();
             CreateMap<VendasMarketPlaceFiltroViewModel, VendaMarketPlaceConsultaFiltroCommand>();
             CreateMap<MarketPlaceViewModel, InserirMarketPlaceCommand>();
+
+            // MedicoApplicationService
+            CreateMap<MedicoViewModel, InserirMedicoCommand>();
+            CreateMap<MedicoViewModel, AtualizarMedicoCommand>();
+
+            // MotoboyApplicationService
+            CreateMap<MotoboyViewModel, InserirMotoboyCommand>();
+            CreateMap<MotoboyViewModel, AtualizarMotoboyCommand>();
 
             // MovimentacaoEstoqueApplicationService
             CreateMap<MovimentacaoConsultaFiltroViewModel, MovimentacaoConsultaFiltroCommand>();
@@ -422,10 +460,18 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<PacienteTipoViewModel, AtualizarPacienteTipoCommand>();
             CreateMap<PacienteTipoViewModel, InserirPacienteTipoCommand>();
 
+            // PessoaApplicationService
+            CreateMap<PessoaViewModel, InserirPessoaCommand>();
+            CreateMap<PessoaViewModel, AtualizarPessoaCommand>();
+
             // PlanoVendaApplicationService
             CreateMap<PlanoVendaViewModel, AtualizarPlanoVendaCommand>();
             CreateMap<PlanoVendaViewModel, InserirPlanoVendaCommand>();
             CreateMap<PlanoVendaParcelaViewModel, PlanoVendaParcelaCommand>();
+
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicionalViewModel, AtualizarProdutoAdicionalCommand>();
+            CreateMap<ProdutoAdicionalViewModel, InserirProdutoAdicionalCommand>();
 
             // ProdutoApplicationService
             CreateMap<ProdutoUnificacaoViewModel, ProdutoUnificacaoCommand>();
@@ -482,6 +528,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // TabelaPrecoApplicationService
             CreateMap<TabelaPrecoViewModel, AtualizarTabelaPrecoCommand>();
             CreateMap<TabelaPrecoViewModel, InserirTabelaPrecoCommand>();
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBaseViewModel, AlterarTipoCustoBaseCommand>();
+            CreateMap<TipoCustoBaseViewModel, InserirTipoCustoBaseCommand>();
+
+            // UnidadeApplicationService (InserirUnidadeCommand: under ImportacaoApplicationService)
+            CreateMap<UnidadeViewModel, AtualizarUnidadeCommand>();
 
             // UsuarioApplicationService
             CreateMap<UsuarioViewModel, InserirUsuarioCommand>();
