@@ -12,8 +12,8 @@ using Xunit;
 namespace DRAMEREL.Tests.Estoque
 {
     /// <summary>
-    /// Deposits from a till of the test's own into a bank account of its own, read back in the
-    /// account's statement.
+    /// Deposits from the register of the login into a bank account of the test's own, read back in
+    /// the account's statement.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class ValoresBancariosTests
@@ -28,11 +28,14 @@ namespace DRAMEREL.Tests.Estoque
 
         private (Guid caixaAberturaId, Guid contaBancoId) CaixaAbertoEConta()
         {
-            var caixa = new CaixaViewModel { Id = Guid.NewGuid(), EmpresaId = LoginCache.Empresa.Id, Descricao = "CAIXA " + EstoqueDeTeste.Sufixo() };
-            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Inserir(caixa)).Textos());
-            var abertura = new CaixaAberturaViewModel { CaixaId = caixa.Id, FuncionarioId = LoginCache.FuncionarioId, DataAbertura = DateTime.Now, Turno = 1 };
-            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(abertura)).Textos());
-            var caixaAbertura = Assert.Single(_fixture.Consultar<ICaixaApplicationService, List<CaixaAbertoViewModel>>(s => s.CaixasAbertos(LoginCache.Empresa.Id)), x => x.CaixaId == caixa.Id);
+            // The register of the login, opened once for the run.
+            var caixaAbertura = _fixture.Consultar<ICaixaApplicationService, List<CaixaAbertoViewModel>>(s => s.CaixasAbertos(LoginCache.Empresa.Id)).FirstOrDefault(x => x.CaixaId == LoginCache.CaixaId);
+            if (caixaAbertura == null)
+            {
+                var abertura = new CaixaAberturaViewModel { CaixaId = LoginCache.CaixaId, FuncionarioId = LoginCache.FuncionarioId, DataAbertura = DateTime.Now, Turno = 1 };
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(abertura)).Textos());
+                caixaAbertura = Assert.Single(_fixture.Consultar<ICaixaApplicationService, List<CaixaAbertoViewModel>>(s => s.CaixasAbertos(LoginCache.Empresa.Id)), x => x.CaixaId == LoginCache.CaixaId);
+            }
 
             var tabela = _fixture.Consultar<IContaBancoApplicationService, List<ContaBancoTabelaViewModel>>(s => s.RecuperarTodasContaBancoTabelas()).First();
             var conta = new ContaBancoViewModel { Id = Guid.NewGuid(), ContaBancoTabelaId = tabela.Id, NumeroConta = "12345", Agencia = "0001", Cedente = "CEDENTE " + EstoqueDeTeste.Sufixo(), Ativo = true, EmpresaId = LoginCache.Empresa.Id };
