@@ -5,6 +5,7 @@ using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.ControleBalanco.Enums;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Estoque
@@ -20,7 +21,7 @@ namespace DRAMEREL.Tests.Estoque
         public BalancoTests(BancoFixture fixture)
         {
             _fixture = fixture;
-            Assert.Empty(fixture.NotificacoesInicio.Textos());
+            Assert.Empty(fixture.NotificacoesInicio.Mensagens());
         }
 
         private BalancoViewModel NovoBalanco(int secoes, int contagens) => new BalancoViewModel
@@ -36,32 +37,32 @@ namespace DRAMEREL.Tests.Estoque
         public void Balanco_concluido_deixa_no_estoque_a_quantidade_contada()
         {
             var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 10))).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 10))).Mensagens());
 
             var balanco = NovoBalanco(1, 1);
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Mensagens());
             var conferencia = _fixture.Consultar<IBalancoApplicationService, BalancoConferenciaViewModel>(s => s.Conferencia());
             Assert.Equal(balanco.Id, conferencia.Id);
             Assert.Equal(EBalancoStatus.Aberto, conferencia.Status);
 
             var secao = new BalancoSecaoViewModel { Id = Guid.NewGuid(), BalancoId = balanco.Id, NumeroSecao = 1 };
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao)).Mensagens());
             var contagem = new BalancoSecaoContagemViewModel { Id = Guid.NewGuid(), BalancoSecaoId = secao.Id, FuncionarioId = LoginCache.FuncionarioId, NumeroContagem = 1 };
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagem(contagem)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagem(contagem)).Mensagens());
 
             // Two batches of one product are summed: 4 + 3 counted against 10 in stock.
             foreach (var quantidade in new[] { 4m, 3m })
             {
                 var operacao = new BalancoSecaoContagemOperacaoViewModel { BalancoSecaoContagemId = contagem.Id, UsuarioId = LoginCache.UsuarioId, EmpresaId = LoginCache.Empresa.Id };
                 operacao.Itens.Add(new BalancoSecaoContagemOperacaoItemViewModel { ProdutoId = produtoId, Quantidade = quantidade });
-                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagemOperacao(operacao)).Textos());
+                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagemOperacao(operacao)).Mensagens());
             }
 
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Mensagens());
             Assert.Null(_fixture.Consultar<IBalancoApplicationService, BalancoConferenciaViewModel>(s => s.Conferencia()));
             Assert.Equal(10m, EstoqueDeTeste.Estoque(_fixture, produtoId));
 
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.ConcluirBalanco(balanco.Id)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.ConcluirBalanco(balanco.Id)).Mensagens());
             Assert.Equal(7m, EstoqueDeTeste.Estoque(_fixture, produtoId));
         }
 
@@ -69,7 +70,7 @@ namespace DRAMEREL.Tests.Estoque
         public void Segundo_balanco_aberto_e_secao_acima_do_limite_sao_recusados()
         {
             var balanco = NovoBalanco(1, 1);
-            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Textos());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Mensagens());
 
             try
             {
@@ -88,7 +89,7 @@ namespace DRAMEREL.Tests.Estoque
             }
             finally
             {
-                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Textos());
+                Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Mensagens());
             }
         }
     }

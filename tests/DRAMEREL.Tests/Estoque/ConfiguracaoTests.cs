@@ -3,6 +3,7 @@ using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Configuracao.Enums;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Estoque
@@ -18,23 +19,23 @@ namespace DRAMEREL.Tests.Estoque
         public ConfiguracaoTests(BancoFixture fixture)
         {
             _fixture = fixture;
-            Assert.Empty(fixture.NotificacoesInicio.Textos());
+            Assert.Empty(fixture.NotificacoesInicio.Mensagens());
         }
 
         [Fact]
         public void Layout_inserido_e_achado_por_descricao_e_tipo_alterado_e_eliminado()
         {
-            var layout = new LayoutRelatorioViewModel { Id = Guid.NewGuid(), Tipo = ETipoLayoutRelatorio.EtiquetaCliente, Descricao = "ETIQUETA " + EstoqueDeTeste.Sufixo(), REPX = "<XtraReportsLayoutSerializer />" };
+            var layout = new LayoutRelatorioViewModel { Id = Guid.NewGuid(), Tipo = ETipoLayoutRelatorio.EtiquetaCliente, Descricao = "ETIQUETA " + ProdutosDeTeste.Sufixo(), REPX = "<XtraReportsLayoutSerializer />" };
 
-            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Inserir(layout)).Textos());
+            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Inserir(layout)).Mensagens());
             Assert.Equal(layout.REPX, Assert.Single(_fixture.Consultar<ILayoutRelatorioApplicationService, List<LayoutRelatorioViewModel>>(s => s.RecuperarPorDescricao(layout.Descricao))).REPX);
             Assert.Contains(_fixture.Consultar<ILayoutRelatorioApplicationService, List<LayoutRelatorioViewModel>>(s => s.RecuperarPorTipoLayoutRelatorio(ETipoLayoutRelatorio.EtiquetaCliente)), x => x.Id == layout.Id);
 
             layout.Tipo = ETipoLayoutRelatorio.EtiquetaProduto;
-            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Atualizar(layout)).Textos());
+            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Atualizar(layout)).Mensagens());
             Assert.Equal(ETipoLayoutRelatorio.EtiquetaProduto, _fixture.Consultar<ILayoutRelatorioApplicationService, LayoutRelatorioViewModel>(s => s.RecuperarPorId(layout.Id)).Tipo);
 
-            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Eliminar(layout.Id)).Textos());
+            Assert.Empty(_fixture.Executar<ILayoutRelatorioApplicationService>(s => s.Eliminar(layout.Id)).Mensagens());
             Assert.Null(_fixture.Consultar<ILayoutRelatorioApplicationService, LayoutRelatorioViewModel>(s => s.RecuperarPorId(layout.Id)));
         }
 
@@ -54,14 +55,14 @@ namespace DRAMEREL.Tests.Estoque
         {
             var configuracao = new ConfiguracaoEnvioArquivosContadorViewModel { EmpresaId = LoginCache.Empresa.Id, EmailDestinatario = "contador@teste.com.br", XmlNFes = true, SpedFiscal = true };
 
-            Assert.Empty(_fixture.Executar<IConfiguracaoEnvioArquivosContadorApplicationService>(s => s.Atualizar(configuracao)).Textos());
+            Assert.Empty(_fixture.Executar<IConfiguracaoEnvioArquivosContadorApplicationService>(s => s.Atualizar(configuracao)).Mensagens());
             var gravada = _fixture.Consultar<IConfiguracaoEnvioArquivosContadorApplicationService, ConfiguracaoEnvioArquivosContadorViewModel>(s => s.RecuperarPorEmpresaId(LoginCache.Empresa.Id));
             Assert.Equal("contador@teste.com.br", gravada.EmailDestinatario);
             Assert.True(gravada.XmlNFes);
 
             configuracao.EmailDestinatario = "escritorio@teste.com.br";
             configuracao.XmlNFes = false;
-            Assert.Empty(_fixture.Executar<IConfiguracaoEnvioArquivosContadorApplicationService>(s => s.Atualizar(configuracao)).Textos());
+            Assert.Empty(_fixture.Executar<IConfiguracaoEnvioArquivosContadorApplicationService>(s => s.Atualizar(configuracao)).Mensagens());
             gravada = _fixture.Consultar<IConfiguracaoEnvioArquivosContadorApplicationService, ConfiguracaoEnvioArquivosContadorViewModel>(s => s.RecuperarPorEmpresaId(LoginCache.Empresa.Id));
             Assert.Equal("escritorio@teste.com.br", gravada.EmailDestinatario);
             Assert.False(gravada.XmlNFes);

@@ -4,6 +4,7 @@ using DRAMEREL.ApplicationService.ViewModels.Movimentacao;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.Valores.Commands.MovimentacaoEstoqueGrupoCommands;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Estoque
@@ -16,7 +17,7 @@ namespace DRAMEREL.Tests.Estoque
         public MovimentacaoEstoqueTests(BancoFixture fixture)
         {
             _fixture = fixture;
-            Assert.Empty(fixture.NotificacoesInicio.Textos());
+            Assert.Empty(fixture.NotificacoesInicio.Mensagens());
         }
 
         [Fact]
@@ -25,10 +26,10 @@ namespace DRAMEREL.Tests.Estoque
             var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
             var entrada = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 5);
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Mensagens());
             Assert.Equal(5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Saida, produtoId, 2))).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Saida, produtoId, 2))).Mensagens());
             Assert.Equal(3m, EstoqueDeTeste.Estoque(_fixture, produtoId));
 
             var consulta = _fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<MovimentacaoConsultaViewModel>>(
@@ -46,13 +47,13 @@ namespace DRAMEREL.Tests.Estoque
         {
             var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
             var entrada = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 5);
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Mensagens());
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(entrada.Id)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(entrada.Id)).Mensagens());
             Assert.Equal(0m, EstoqueDeTeste.Estoque(_fixture, produtoId));
             Assert.Empty(_fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaMovimentacaoPorId(entrada.Id)));
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.AtualizarEstoque(new MovimentacaoEstoqueProdutoViewModel { ProdutoId = produtoId, Quantidade = 12.5m })).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.AtualizarEstoque(new MovimentacaoEstoqueProdutoViewModel { ProdutoId = produtoId, Quantidade = 12.5m })).Mensagens());
             Assert.Equal(12.5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
         }
 
@@ -67,25 +68,25 @@ namespace DRAMEREL.Tests.Estoque
         [Fact]
         public void Grupo_inserido_e_achado_pelo_nome_renomeado_e_removido()
         {
-            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + EstoqueDeTeste.Sufixo() };
+            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + ProdutosDeTeste.Sufixo() };
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Mensagens());
             var achados = _fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, List<MovimentacaoEstoqueGrupoBuscarCommand>>(s => s.ProcurarPorTexto(grupo.NomeGrupo.ToLower()).ToList());
             Assert.Equal(grupo.NomeGrupo, Assert.Single(achados).NomeGrupo);
 
             grupo.NomeGrupo += " ALTERADO";
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Atualizar(grupo)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Atualizar(grupo)).Mensagens());
             Assert.Equal(grupo.NomeGrupo, _fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, MovimentacaoEstoqueGrupoViewModel>(s => s.RecuperarPorID(grupo.Id)).NomeGrupo);
 
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Remover(grupo.Id)).Textos());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Remover(grupo.Id)).Mensagens());
             Assert.Null(_fixture.Consultar<IMovimentacaoEstoqueGrupoApplicationService, MovimentacaoEstoqueGrupoBuscarCommand>(s => s.ProcurarPorId(grupo.Id)));
         }
 
         [Fact]
         public void Grupo_com_id_repetido_deixa_notificacao_e_mantem_o_primeiro()
         {
-            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + EstoqueDeTeste.Sufixo() };
-            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Textos());
+            var grupo = new MovimentacaoEstoqueGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = "GRUPO MOV " + ProdutosDeTeste.Sufixo() };
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(grupo)).Mensagens());
 
             var notificacoes = _fixture.Executar<IMovimentacaoEstoqueGrupoApplicationService>(s => s.Inserir(new MovimentacaoEstoqueGrupoViewModel { Id = grupo.Id, NomeGrupo = "OUTRO NOME" }));
 

@@ -7,6 +7,7 @@ using DRAMEREL.ApplicationService.ViewModels.Valores;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Estoque
@@ -23,7 +24,7 @@ namespace DRAMEREL.Tests.Estoque
         public ValoresBancariosTests(BancoFixture fixture)
         {
             _fixture = fixture;
-            Assert.Empty(fixture.NotificacoesInicio.Textos());
+            Assert.Empty(fixture.NotificacoesInicio.Mensagens());
         }
 
         private (Guid caixaAberturaId, Guid contaBancoId) CaixaAbertoEConta()
@@ -33,13 +34,13 @@ namespace DRAMEREL.Tests.Estoque
             if (caixaAbertura == null)
             {
                 var abertura = new CaixaAberturaViewModel { CaixaId = LoginCache.CaixaId, FuncionarioId = LoginCache.FuncionarioId, DataAbertura = DateTime.Now, Turno = 1 };
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(abertura)).Textos());
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(abertura)).Mensagens());
                 caixaAbertura = Assert.Single(_fixture.Consultar<ICaixaApplicationService, List<CaixaAbertoViewModel>>(s => s.CaixasAbertos(LoginCache.Empresa.Id)), x => x.CaixaId == LoginCache.CaixaId);
             }
 
             var tabela = _fixture.Consultar<IContaBancoApplicationService, List<ContaBancoTabelaViewModel>>(s => s.RecuperarTodasContaBancoTabelas()).First();
-            var conta = new ContaBancoViewModel { Id = Guid.NewGuid(), ContaBancoTabelaId = tabela.Id, NumeroConta = "12345", Agencia = "0001", Cedente = "CEDENTE " + EstoqueDeTeste.Sufixo(), Ativo = true, EmpresaId = LoginCache.Empresa.Id };
-            Assert.Empty(_fixture.Executar<IContaBancoApplicationService>(s => s.Incluir(conta)).Textos());
+            var conta = new ContaBancoViewModel { Id = Guid.NewGuid(), ContaBancoTabelaId = tabela.Id, NumeroConta = "12345", Agencia = "0001", Cedente = "CEDENTE " + ProdutosDeTeste.Sufixo(), Ativo = true, EmpresaId = LoginCache.Empresa.Id };
+            Assert.Empty(_fixture.Executar<IContaBancoApplicationService>(s => s.Incluir(conta)).Mensagens());
 
             return (caixaAbertura.Id, conta.Id);
         }
@@ -53,7 +54,7 @@ namespace DRAMEREL.Tests.Estoque
             var (caixaAberturaId, contaBancoId) = CaixaAbertoEConta();
 
             var deposito = new DepositoSaqueViewModel { CaixaAberturaId = caixaAberturaId, ContaBancoId = contaBancoId, TotalDinheiro = 100, Observacao = "DEPÓSITO DE TESTE" };
-            Assert.Empty(_fixture.Executar<IBancoApplicationService>(s => s.DepositarSacar(deposito)).Textos());
+            Assert.Empty(_fixture.Executar<IBancoApplicationService>(s => s.DepositarSacar(deposito)).Mensagens());
 
             var lancamento = Assert.Single(Extrato(contaBancoId));
             Assert.Equal(contaBancoId, lancamento.ContaBancoId);
