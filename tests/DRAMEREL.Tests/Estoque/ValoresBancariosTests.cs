@@ -49,7 +49,7 @@ namespace DRAMEREL.Tests.Estoque
             _fixture.Consultar<IBancoApplicationService, List<ExtratoContaViewModel>>(s => s.Extrato(new BancoValorFiltroViewModel { BancoContaId = contaBancoId, Lancamento = new PeriodoDataViewModel(), Vencimento = new PeriodoDataViewModel() }));
 
         [Fact]
-        public void Deposito_aparece_no_extrato_da_conta_sem_conciliacao()
+        public void Deposito_aparece_no_extrato_e_a_conciliacao_muda_seu_status()
         {
             var (caixaAberturaId, contaBancoId) = CaixaAbertoEConta();
 
@@ -59,6 +59,10 @@ namespace DRAMEREL.Tests.Estoque
             var lancamento = Assert.Single(Extrato(contaBancoId));
             Assert.Equal(contaBancoId, lancamento.ContaBancoId);
             Assert.Equal(EStatusBancario.SemConciliacao, lancamento.Status);
+
+            var status = new BancoValorAlterarStatusViewModel { Status = EStatusBancario.ConciliacaoManual, FinanceiroValorBancoIds = new List<Guid> { lancamento.Id } };
+            Assert.Empty(_fixture.Executar<IBancoApplicationService>(s => s.AtualizarStatus(status)).Mensagens());
+            Assert.Equal(EStatusBancario.ConciliacaoManual, Assert.Single(Extrato(contaBancoId)).Status);
         }
 
         [Fact]

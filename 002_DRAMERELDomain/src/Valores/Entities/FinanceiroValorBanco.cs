@@ -31,6 +31,11 @@ namespace DRAMEREL.Domain.Valores.Entities
         public virtual ContaBanco ContaBanco { get; set; }
 
         public override bool EhValido() => true;
+
+        public void AlterarStatus(EStatusBancario status)
+        {
+            Status = status;
+        }
     }
 
 }

@@ -10,6 +10,7 @@ namespace DRAMEREL.Domain.Valores.Repositories
     public interface IBancoRepository
     {
         void Atualizar(FinanceiroValorBanco valorBanco);
+        FinanceiroValorBanco RecuperarPorId(System.Guid id);
         /// <summary>
         /// Statement rows are selected by the filter command.
         /// </summary>

@@ -29,6 +29,11 @@ public class BancoRepository : IBancoRepository
         _context.Entry(valorBanco).State = EntityState.Modified;
     }
 
+    public FinanceiroValorBanco RecuperarPorId(Guid id)
+    {
+        return _context.FinanceiroValorBancos.AsNoTracking().FirstOrDefault(x => x.Id == id);
+    }
+
     /// <summary>
     /// Lists one bank account's entries. Each optional filter is added only when its value is
     /// present, and a missing bound leaves that side of the range open. The bounds are inclusive.

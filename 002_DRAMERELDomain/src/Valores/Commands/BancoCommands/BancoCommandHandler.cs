@@ -142,6 +142,15 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
 
         public void Handle(AtualizarStatusValorBancarioCommand message)
         {
+            foreach (var id in message.FinanceiroValorBancoIds)
+            {
+                var valorBanco = _bancoRepository.RecuperarPorId(id);
+                valorBanco.AlterarStatus(message.Status);
+                _bancoRepository.Atualizar(valorBanco);
+            }
+
+            if (!Commit())
+                Rollback();
         }
 
         /// <summary>
