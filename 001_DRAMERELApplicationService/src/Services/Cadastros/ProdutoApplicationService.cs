@@ -118,7 +118,7 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
             {
                 // A product with no supplier, an unknown supplier, or a supplier without a
                 // document is always returned.
-                if (produto.FornecedorId != null)
+                if (produto?.FornecedorId != null)
                 {
                     var fornecedores = _fornecedorConfidencialRepository.RecuperarTodosPorEmpresaId(LoginCache.Empresa.Id);
                     var fornecedor = _fornecedorRepository.RecuperarPorId(produto.FornecedorId.Value);
