@@ -1,3 +1,4 @@
+using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Cadastros.Enums;
 using System;
 
@@ -9,7 +10,8 @@ namespace DRAMEREL.ApplicationService.ViewModels.Relatorios
     public class ProdutoProcuraFiltroViewModel
     {
         public EProdutoBusca ProdutoBusca { get; set; }
-        public Guid TabelaPrecoId { get; set; }
+        // The search joins the products priced in this table: the active one unless the caller picks another.
+        public Guid TabelaPrecoId { get; set; } = LoginCache.TabelaPrecoAtiva;
         public bool Eliminado { get; set; }
         public Guid? ProdutoGrupoId { get; set; }
     }
