@@ -19,6 +19,7 @@ namespace DRAMEREL.Domain.Cadastros.Scopes
             // characters fails.
             RuleFor(x => x.NomeSubgrupo)
                 .NotEmpty()
+                .WithMessage("Informe o nome do subgrupo")
                 .NotNull()
                 .WithMessage("Informe o nome do subgrupo")
                 .MaximumLength(150)
