@@ -196,7 +196,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Valores
         {
             var adquirente = _context.AdquirentesMeios
             .Include(x => x.Adquirente)
-            .Where(x => x.Adquirente.NomeRede.Contains(nomeRede))
+            .Where(x => x.Adquirente.NomeRede.Contains(nomeRede) && x.TipoIntegracao == Domain.Valores.Enums.ETipoIntegracaoAdquirente.Tef)
             .AsNoTracking()
             .FirstOrDefault();
 
