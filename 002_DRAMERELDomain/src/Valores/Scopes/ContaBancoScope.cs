@@ -54,7 +54,7 @@ public class ContaBancoScope : AbstractValidator<ContaBanco>
 
     private void NumeroContaScope()
     {
-        RuleFor(x => x.Agencia)
+        RuleFor(x => x.NumeroConta)
             .MaximumLength(15).WithMessage("O tamanho máximo para o número da conta é 15 caracteres.");
     }
 }
