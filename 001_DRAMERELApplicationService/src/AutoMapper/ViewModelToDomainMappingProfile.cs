@@ -2,6 +2,7 @@ using AutoMapper;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
@@ -9,6 +10,7 @@ using DRAMEREL.ApplicationService.ViewModels.Clinica;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
 using DRAMEREL.ApplicationService.ViewModels.ContaReceber;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
 using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
 using DRAMEREL.ApplicationService.ViewModels.ControleConta;
@@ -43,7 +45,14 @@ using DRAMEREL.Domain.Cadastros.Commands.ContaContabilCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ContadorCommands;
 using DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorConfidencialCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FornecedorTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioCommand;
+using DRAMEREL.Domain.Cadastros.Commands.FuncionarioTipoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.MedicoCommand;
+using DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ProdutoAdicionalCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoFamiliaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoGrupoCommands;
@@ -54,6 +63,7 @@ using DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoNcmCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoSubgrupoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.TabelaPrecoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UsuarioCommands;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -62,8 +72,11 @@ using DRAMEREL.Domain.Clinica.Commands.AtendimentoCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteTipoCommands;
 using DRAMEREL.Domain.Clinica.Commands.RacaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.ConfiguracaoEnvioArquivosContadorCommand;
 using DRAMEREL.Domain.Configuracao.Commands.EstacaoCommands;
 using DRAMEREL.Domain.Configuracao.Commands.InformacaoSistemaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.LayoutRelatorioCommands;
+using DRAMEREL.Domain.ControleBalanco.Commands.BalancoCommands;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
@@ -81,6 +94,7 @@ using DRAMEREL.Domain.Core.ValueObjects;
 using DRAMEREL.Domain.DefinicaoAcesso.Commands;
 using DRAMEREL.Domain.Manifesto.Commands.ManifestacaoCommands;
 using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;
+using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoEstoqueGrupoCommands;
 using DRAMEREL.Domain.Pedido.Commands.AnaliseFidelidadeClienteCommands;
 using DRAMEREL.Domain.Pedido.Commands.Comanda;
 using DRAMEREL.Domain.Pedido.Commands.PlanoVendaCommands;
@@ -146,6 +160,20 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<BackupArquivoXmlViewModel, AtualizarBackupArquivoXmlCommand>();
             CreateMap<BackupArquivoXmlViewModel, InserirBackupArquivoXmlCommand>();
             CreateMap<RecuperarBackupArquivoXmlViewModel, RecuperarBackupArquivoXmlCommand>();
+
+            // BalancoApplicationService
+            CreateMap<BalancoViewModel, InserirBalancoCommand>();
+            CreateMap<BalancoSecaoViewModel, InserirBalancoSecaoCommand>();
+            CreateMap<BalancoSecaoContagemViewModel, InserirBalancoSecaoContagemCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoViewModel, InserirBalancoSecaoContagemOperacaoCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoItemViewModel, BalancoSecaoContagemOperacaoItemCommand>();
+
+            // BancoApplicationService
+            CreateMap<BancoValorFiltroViewModel, BancoValorFiltroCommand>();
+            CreateMap<BancoValorAlterarStatusViewModel, AtualizarStatusValorBancarioCommand>();
+            CreateMap<DepositoSaqueViewModel, DepositoSaqueBancarioCommand>()
+                // The screen deposits cash only: no cheque goes with it.
+                .ForMember(d => d.Cheques, o => o.MapFrom(s => new List<BaixaChequeCommand>()));
 
             // BuscaCepApplicationService
             CreateMap<CidadeViewModel, InserirCidadeCommand>();
@@ -237,6 +265,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 .ForMember(d => d.VendaCommand, o => o.Ignore());
             CreateMap<CondicionalItemViewModel, CondicionalItemCommand>();
 
+            // ConfiguracaoEnvioArquivosContadorApplicationService
+            CreateMap<ConfiguracaoEnvioArquivosContadorViewModel, AtualizarConfiguracaoEnvioArquivosContadorCommand>();
+
             // ContaBancoApplicationService
             CreateMap<ContaBancoViewModel, AtualizarContaBancoCommand>();
             CreateMap<ContaBancoViewModel, InserirContaBancoCommand>();
@@ -323,6 +354,25 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<FiscalNaturezaViewModel, InserirFiscalNaturezaCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId));
 
+            // FornecedorApplicationService
+            CreateMap<FornecedorViewModel, AtualizarFornecedorCommand>();
+            CreateMap<FornecedorUnificacaoViewModel, UnificarFornecedorCommand>();
+
+            // FornecedorConfidencialApplicationService
+            CreateMap<FornecedorConfidencialViewModel, InserirFornecedorConfidencialCommand>();
+
+            // FornecedorTipoApplicationService
+            CreateMap<FornecedorTipoViewModel, IncluirFornecedorTipoCommand>();
+            CreateMap<FornecedorTipoViewModel, AtualizarFornecedorTipoCommand>();
+
+            // FuncionarioApplicationService
+            CreateMap<FuncionarioViewModel, InserirFuncionarioCommand>();
+            CreateMap<FuncionarioViewModel, AtualizarFuncionarioCommand>();
+
+            // FuncionarioTipoApplicationService
+            CreateMap<FuncionarioTipoViewModel, InserirFuncionarioTipoCommand>();
+            CreateMap<FuncionarioTipoViewModel, AtualizarFuncionarioTipoCommand>();
+
             // ImportacaoApplicationService
             CreateMap<MovimentacaoEstoqueViewModel, InserirMovimentacaoCommand>()
                 .ForCtorParam("movimentacaoGrupoId", o => o.MapFrom(s => s.MovimentacaoEstoqueGrupoId))
@@ -351,16 +401,38 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // InformacaoSistemaApplicationService
             CreateMap<InformacaoSistemaViewModel, AtualizarInformacaoSistemaCommand>();
 
+            // LayoutRelatorioApplicationService
+            CreateMap<LayoutRelatorioViewModel, AtualizarLayoutRelatorioCommand>();
+            CreateMap<LayoutRelatorioViewModel, InserirLayoutRelatorioCommand>();
+
             // ManifestacaoApplicationService
             CreateMap<ManifestacaoFiltroViewModel, ManifestacaoFiltroCommand>()
                 // Set by the constructor from statusManifestacao.
                 .ForMember(d => d.SituacaoManifesto, o => o.Ignore());
+
+            // ManutencaoProdutoApplicationService
+            CreateMap<ManutencaoProdutoFiltroViewModel, ProdutoFiltroCommand>();
 
             // MarketPlaceApplicationService
             CreateMap<VendaMarketPlaceConsultaViewModel, AlterarVendaMarketplaceCommand>();
             CreateMap<MarketPlaceViewModel, AtualizarMarketPlaceCommand>();
             CreateMap<VendasMarketPlaceFiltroViewModel, VendaMarketPlaceConsultaFiltroCommand>();
             CreateMap<MarketPlaceViewModel, InserirMarketPlaceCommand>();
+
+            // MedicoApplicationService
+            CreateMap<MedicoViewModel, InserirMedicoCommand>();
+            CreateMap<MedicoViewModel, AtualizarMedicoCommand>();
+
+            // MotoboyApplicationService
+            CreateMap<MotoboyViewModel, InserirMotoboyCommand>();
+            CreateMap<MotoboyViewModel, AtualizarMotoboyCommand>();
+
+            // MovimentacaoEstoqueApplicationService
+            CreateMap<MovimentacaoConsultaFiltroViewModel, MovimentacaoConsultaFiltroCommand>();
+
+            // MovimentacaoEstoqueGrupoApplicationService
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, AtualizarMovimentacaoEstoqueGrupoCommand>();
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, InserirMovimentacaoEstoqueGrupoCommand>();
 
             // ObjetoApplicationService
             CreateMap<ObjetoViewModel, AtualizarObjetoCommand>();
@@ -388,10 +460,18 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<PacienteTipoViewModel, AtualizarPacienteTipoCommand>();
             CreateMap<PacienteTipoViewModel, InserirPacienteTipoCommand>();
 
+            // PessoaApplicationService
+            CreateMap<PessoaViewModel, InserirPessoaCommand>();
+            CreateMap<PessoaViewModel, AtualizarPessoaCommand>();
+
             // PlanoVendaApplicationService
             CreateMap<PlanoVendaViewModel, AtualizarPlanoVendaCommand>();
             CreateMap<PlanoVendaViewModel, InserirPlanoVendaCommand>();
             CreateMap<PlanoVendaParcelaViewModel, PlanoVendaParcelaCommand>();
+
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicionalViewModel, AtualizarProdutoAdicionalCommand>();
+            CreateMap<ProdutoAdicionalViewModel, InserirProdutoAdicionalCommand>();
 
             // ProdutoApplicationService
             CreateMap<ProdutoUnificacaoViewModel, ProdutoUnificacaoCommand>();
@@ -448,6 +528,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // TabelaPrecoApplicationService
             CreateMap<TabelaPrecoViewModel, AtualizarTabelaPrecoCommand>();
             CreateMap<TabelaPrecoViewModel, InserirTabelaPrecoCommand>();
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBaseViewModel, AlterarTipoCustoBaseCommand>();
+            CreateMap<TipoCustoBaseViewModel, InserirTipoCustoBaseCommand>();
+
+            // UnidadeApplicationService (InserirUnidadeCommand: under ImportacaoApplicationService)
+            CreateMap<UnidadeViewModel, AtualizarUnidadeCommand>();
 
             // UsuarioApplicationService
             CreateMap<UsuarioViewModel, InserirUsuarioCommand>();
