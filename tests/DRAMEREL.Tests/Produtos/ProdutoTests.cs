@@ -4,10 +4,8 @@ using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.RelatorioTabelaPreco;
 using DRAMEREL.ApplicationService.ViewModels.Relatorios;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
-using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
-using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
@@ -27,11 +25,11 @@ namespace DRAMEREL.Tests.Produtos
         }
 
         /// <summary>
-        /// A group and the unit "UN" (the unit has no service; its handler is reached through the bus).
+        /// A group, and the unit "UN" unless an earlier test made it.
         /// </summary>
         public static Guid NovoGrupo(BancoFixture banco, string nome)
         {
-            banco.Executar<IBus>(b => b.SendCommand(new InserirUnidadeCommand("UN", "UNIDADE", 1)));
+            banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
             var grupo = new ProdutoGrupoViewModel { Id = Guid.NewGuid(), NomeGrupo = nome };
             Assert.Empty(banco.Executar<IProdutoGrupoApplicationService>(s => s.Inserir(grupo)));
             return grupo.Id;

@@ -1,10 +1,8 @@
+using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
 using DRAMEREL.ApplicationService.Interfaces.Valores;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Valores;
-using DRAMEREL.Domain.Cadastros.Commands.FornecedorCommands;
-using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
-using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
 using Xunit;
@@ -43,10 +41,9 @@ namespace DRAMEREL.Tests.Produtos
         [Fact]
         public void Adquirente_grava_meios_planos_e_bandeiras_e_o_tef_da_rede()
         {
-            var fornecedorId = Guid.NewGuid();
-            Assert.Empty(_banco.Executar<IBus>(b => b.SendCommand(new InserirFornecedorCommand(fornecedorId, new PessoaCommand(fornecedorId, "REDE " + _sufixo, "REDE", null, null, null, null,
-                "AV BRASIL", "10", "CENTRO", null, BancoFixture.CidadeId, "78000000", null, null, null, null), null, null))));
-            var adquirente = new AdquirenteViewModel { FornecedorId = fornecedorId, Identificacao = "ADQUIRENTE " + _sufixo, NomeRede = "REDE" + _sufixo };
+            var fornecedor = new FornecedorViewModel { Pessoa = new PessoaViewModel { Nome = "REDE " + _sufixo } };
+            Assert.Empty(_banco.Executar<IFornecedorApplicationService>(s => s.Inserir(fornecedor)));
+            var adquirente = new AdquirenteViewModel { FornecedorId = fornecedor.Id, Identificacao = "ADQUIRENTE " + _sufixo, NomeRede = "REDE" + _sufixo };
             adquirente.MeiosPagamento.Add(new AdquirenteMeioViewModel { Descricao = "POS 1", NumeroSerie = "S1" });
             adquirente.MeiosPagamento.Add(new AdquirenteMeioViewModel { Descricao = "POS 2", NumeroSerie = "S2" });
             adquirente.Planos.Add(new AdquirentePlanoViewModel { TipoCartao = ETipoCartao.Debito, Comissao = 1.5m });
