@@ -516,12 +516,18 @@ namespace DRAMEREL.Domain.ControleCompra.Commands.CompraCommands
         }
 
         /// <summary>
-        /// Assumes that the link exists, because the record is dereferenced without a null check.
-        /// When both the fraction and the product are unchanged, nothing is written.
+        /// A missing link is created, as the purchase's lines with a supplier code link their
+        /// product. When both the fraction and the product are unchanged, nothing is written.
         /// </summary>
         public void Handle(AtualizarVinculoProdutoFornecedorCommand message)
         {
             var produtoFornecedor = _produtoRepository.RecuperarPorCodigoProdutoFornecedor(message.CodigoProdutoFornecedor, message.FornecedorId);
+
+            if (produtoFornecedor == null)
+            {
+                Handle(new IncluirVinculoProdutoFornecedorCommand(message.FornecedorId, message.ProdutoId, message.CodigoProdutoFornecedor, message.FracaoVenda));
+                return;
+            }
 
             if (produtoFornecedor.FracaoVenda == message.FracaoVenda && produtoFornecedor.ProdutoId == message.ProdutoId)
             {
