@@ -989,7 +989,8 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             }
 
             var natureza = _fiscalNaturezaRepository.RecuperarPorId(command.FiscalNaturezaId);
-            if (natureza.MovimentacaoEstoqueGrupoId.HasValue)
+            // An imported note whose nature was not found (empty id) was refused above: no stock moves.
+            if (natureza?.MovimentacaoEstoqueGrupoId.HasValue == true)
             {
                 Guid idMovimentacao = Guid.NewGuid();
                 Guid movimentacaoEstoqueGrupoId = natureza.MovimentacaoEstoqueGrupoId.Value;
@@ -1176,6 +1177,8 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                     // The model is taken from characters 21-22 of the access key.
                     DanfeViewModel danfe = new DanfeViewModel(xmlNota.ChaveAcesso.Substring(20, 2));
                     danfe.ChaveAcesso = xmlNota.ChaveAcesso;
+                    // The key's code (cNF) is characters 36-43 of the access key.
+                    danfe.CodigoChave = int.Parse(xmlNota.ChaveAcesso.Substring(35, 8));
                     danfe.NumeroNota = int.Parse(xmlNota.NumeroNota);
                     danfe.Serie = int.Parse(xmlNota.Serie);
                     danfe.DataNota = xmlNota.DataNota;
