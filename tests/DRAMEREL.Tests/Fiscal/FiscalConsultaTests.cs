@@ -1,0 +1,86 @@
+using DRAMEREL.ApplicationService.Interfaces.Cadastros;
+using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.ApplicationService.ViewModels.Cadastros;
+using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios;
+using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.ControleFiscal.Entities;
+using DRAMEREL.Domain.ControleFiscal.Enums;
+using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
+using Xunit;
+
+namespace DRAMEREL.Tests.Fiscal
+{
+    /// <summary>
+    /// Fiscal queries and the import of issued XMLs (job 57): no SEFAZ is called.
+    /// </summary>
+    [Collection(BancoCollection.Nome)]
+    public class FiscalConsultaTests
+    {
+        private readonly BancoFixture _banco;
+
+        public FiscalConsultaTests(BancoFixture banco)
+        {
+            _banco = banco;
+        }
+
+        /// <summary>
+        /// An NF-e the company issued to a customer of the test's own, for two products of the
+        /// test's own (3 × 15.00 and 2 × 20.00), read and imported: the note read and the
+        /// notifications of the import.
+        /// </summary>
+        public static (DanfeViewModel, Guid, Guid, List<string>) ImportarNota(BancoFixture banco, DateTime data, string natureza = "VENDA DE MERCADORIA")
+        {
+            var grupo = ProdutosDeTeste.NovoGrupo(banco);
+            var unidade = ProdutosDeTeste.NovaUnidade(banco);
+            var (ean1, ean2) = (CompraTests.NovoEan(), CompraTests.NovoEan());
+            var produto1 = ProdutosDeTeste.NovoProduto(banco, grupo, unidade, ean1);
+            var produto2 = ProdutosDeTeste.NovoProduto(banco, grupo, unidade, ean2);
+            // The note's lines are in the unit "UN" (the note's unit column is 4 long), unless an earlier test made it.
+            banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
+            var cliente = new PessoaViewModel { Nome = Documentos.NomeUnico("CLIENTE"), CpfCnpj = NotasDeTeste.NovoCnpj() };
+            Assert.Empty(banco.Executar<IPessoaApplicationService>(s => s.Inserir(cliente)).Mensagens());
+
+            var cnpj = LoginCache.Empresa.Pessoa.CpfCnpj.Documento;
+            var xml = NotasDeTeste.NFe(NotasDeTeste.ChaveAcesso(cnpj, new Random().Next(1000, 999999), data), cnpj, "EMPRESA TESTE LTDA", cliente.CpfCnpj, data, natureza,
+                new NotasDeTeste.Item("1", ean1, "PRODUTO UM", 3, 15), new NotasDeTeste.Item("2", ean2, "PRODUTO DOIS", 2, 20));
+
+            List<DanfeViewModel> notas = null;
+            Assert.Empty(banco.Executar<IFiscalApplicationService>(s => notas = s.LeituraXmlImportarNotas(new List<System.Xml.XmlDocument> { xml })).Mensagens());
+            return (notas.Single(), produto1, produto2, banco.Executar<IFiscalApplicationService>(s => s.ImportarNotas(notas)).Mensagens().ToList());
+        }
+
+        [Fact]
+        public void Nota_emitida_importada_aparece_na_consulta_com_suas_linhas_e_nos_produtos_vendidos_por_tributo()
+        {
+            var data = DateTime.Today.AddDays(-1);
+            var (nota, produto1, produto2, notificacoes) = ImportarNota(_banco, data);
+
+            Assert.Empty(notificacoes);
+            Assert.Equal(FiscalNatureza.Factory.VendaId(), nota.FiscalNaturezaId);
+            var filtro = new FiscalConsultaFiltroViewModel { DataInicial = data, DataFinal = data, ProdutoId = produto1 };
+            var consultada = Assert.Single(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(filtro)));
+            Assert.Equal(("NFE", nota.ChaveAcesso, nota.NumeroNota, 85M), (consultada.Tipo, consultada.ChaveAcesso, consultada.NumeroNota, consultada.TotalNota));
+
+            var linhas = _banco.Consultar<IFiscalApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaNotaPorId(consultada.FiscalId));
+            Assert.Equal(new[] { (produto1, 3M, 45M), (produto2, 2M, 40M) }, linhas.OrderBy(x => x.Quantidade == 2).Select(x => (x.ProdutoId, x.Quantidade, x.TotalBruto)));
+
+            var vendidos = _banco.Consultar<IFiscalApplicationService, List<ProdutoVendidoTributoViewModel>>(s => s.ProdutosVendidosPorTributo(new ProdutosVendidosFiltroViewModel { EmpresaId = 1, DataInicial = data, DataFinal = data }));
+            Assert.Equal(45M, vendidos.Single(x => x.ProdutoId == produto1).Total);
+            Assert.Equal(40M, vendidos.Single(x => x.ProdutoId == produto2).Total);
+        }
+
+        [Fact]
+        public void Nota_de_natureza_desconhecida_nao_e_importada()
+        {
+            var data = DateTime.Today.AddDays(-3);
+            var (nota, produto1, _, notificacoes) = ImportarNota(_banco, data, "REMESSA PARA CONSERTO");
+
+            Assert.Equal(Guid.Empty, nota.FiscalNaturezaId);
+            Assert.Contains("FiscalNaturezaId: Informe uma natureza de operação válida", notificacoes);
+            Assert.Empty(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(new FiscalConsultaFiltroViewModel { DataInicial = data, DataFinal = data, ProdutoId = produto1 })));
+        }
+    }
+}
