@@ -135,8 +135,10 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         /// </summary>
         public Empresa? RecuperarPorId(byte id)
         {
+            // The company's city and its accountant's city are often the same row: one instance
+            // for both, so that Atualizar can attach the company read here.
             return _context.Empresas
-                .AsNoTracking()
+                .AsNoTrackingWithIdentityResolution()
                 .Include(x => x.Pessoa)
                 .ThenInclude(x => x.Cidade)
                 .Include(x => x.ContadorEmpresa)
