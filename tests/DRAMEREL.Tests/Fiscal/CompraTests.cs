@@ -36,20 +36,20 @@ namespace DRAMEREL.Tests.Fiscal
         /// Two products of the test's own (cost 10, no stock) and the supplier's NF-e of 10 × 4.00
         /// and 5 × 6.00 for them, read into a draft.
         /// </summary>
-        private (Guid, Guid, CompraViewModel) LerCompra(string chave = null)
+        public static (Guid, Guid, CompraViewModel) LerCompra(BancoFixture banco, string chave = null, DateTime? dataNota = null)
         {
-            var grupo = ProdutosDeTeste.NovoGrupo(_banco);
-            var unidade = ProdutosDeTeste.NovaUnidade(_banco);
+            var grupo = ProdutosDeTeste.NovoGrupo(banco);
+            var unidade = ProdutosDeTeste.NovaUnidade(banco);
             var (ean1, ean2) = (NovoEan(), NovoEan());
-            var produto1 = ProdutosDeTeste.NovoProduto(_banco, grupo, unidade, ean1);
-            var produto2 = ProdutosDeTeste.NovoProduto(_banco, grupo, unidade, ean2);
+            var produto1 = ProdutosDeTeste.NovoProduto(banco, grupo, unidade, ean1);
+            var produto2 = ProdutosDeTeste.NovoProduto(banco, grupo, unidade, ean2);
             var cnpj = NotasDeTeste.NovoCnpj();
-            var data = DateTime.Today.AddDays(-2);
+            var data = dataNota ?? DateTime.Today.AddDays(-2);
             var xml = NotasDeTeste.NFe(chave ?? NotasDeTeste.ChaveAcesso(cnpj, 321, data), cnpj, Documentos.NomeUnico("DISTRIBUIDORA"), "11222333000181", data, "VENDA DE MERCADORIA",
                 new NotasDeTeste.Item("A1", ean1, "REFRIGERANTE", 10, 4), new NotasDeTeste.Item("B2", ean2, "SUCO", 5, 6));
 
             CompraViewModel compra = null;
-            Assert.Empty(_banco.Executar<ICompraApplicationService>(s => compra = s.LeituraXml(xml)).Mensagens());
+            Assert.Empty(banco.Executar<ICompraApplicationService>(s => compra = s.LeituraXml(xml)).Mensagens());
             return (produto1, produto2, compra);
         }
 
@@ -58,7 +58,7 @@ namespace DRAMEREL.Tests.Fiscal
         [Fact]
         public void Compra_lida_do_xml_entra_com_custo_estoque_vinculos_e_financeiro_e_eliminada_sai_do_estoque()
         {
-            var (produto1, produto2, compra) = LerCompra();
+            var (produto1, produto2, compra) = LerCompra(_banco);
 
             Assert.Equal("0000000321", compra.NumeroNota);
             Assert.Equal(70, compra.TotalNota);
@@ -109,13 +109,13 @@ namespace DRAMEREL.Tests.Fiscal
         [Fact]
         public void Compra_vincula_os_codigos_e_a_de_chave_ja_lancada_a_desconhecida_e_o_periodo_invertido_notificam()
         {
-            var (_, _, compra) = LerCompra();
+            var (_, _, compra) = LerCompra(_banco);
             compra.Produtos.ForEach(x => x.FiscalNaturezaId = FiscalNatureza.Factory.CompraId());
             Assert.Empty(_banco.Executar<ICompraApplicationService>(s => s.InserirCompra(compra)).Mensagens());
             // The lines' supplier codes are linked by the insert itself.
             Assert.NotNull(_banco.Consultar<IProdutoRepository, object>(r => r.RecuperarPorCodigoProdutoFornecedor("A1", compra.Fornecedor.Id)));
 
-            var (_, _, repetida) = LerCompra(compra.ChaveAcesso);
+            var (_, _, repetida) = LerCompra(_banco, compra.ChaveAcesso);
             repetida.Produtos.ForEach(x => x.FiscalNaturezaId = FiscalNatureza.Factory.CompraId());
             Assert.Contains("Erro: Já existe uma compra com a mesma chave de acesso lançada!", _banco.Executar<ICompraApplicationService>(s => s.InserirCompra(repetida)).Mensagens());
             Assert.Empty(_banco.Consultar<ICompraApplicationService, List<CompraConsultaViewModel>>(s => s.Consultar(new CompraConsultaFiltroViewModel { FornecedorId = repetida.Fornecedor.Id })));
