@@ -58,6 +58,8 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
             var query = _context.Produtos.AsNoTracking()
                 .Include(x => x.ProdutoGrupo)
                 .Include(x => x.Fornecedores)
+                .ThenInclude(x => x.Fornecedor)
+                .ThenInclude(x => x.Pessoa)
                 .Include(x => x.ProdutoTabelaPrecos)
                 .ThenInclude(x => x.TabelaPreco)
                 .Include(x => x.Estoques)
