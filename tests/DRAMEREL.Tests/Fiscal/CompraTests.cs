@@ -84,6 +84,9 @@ namespace DRAMEREL.Tests.Fiscal
             var itens = _banco.Consultar<ICompraApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaCompra(compra.Id));
             Assert.Equal(new[] { 10M, 5M }, itens.OrderBy(x => x.Preco).Select(x => x.Quantidade));
             Assert.Equal((10M, 4M), (Produto(produto1).Estoque.Estoque, Produto(produto1).Estoque.PrecoCusto));
+            // The purchase makes the issuer a supplier of its products, as the product list shows.
+            var listado = _banco.Consultar<IProdutoApplicationService, List<ProdutoViewModel>>(s => s.RecuperarTodos().ToList()).Single(x => x.Id == produto2);
+            Assert.Equal(compra.Fornecedor.Pessoa.Nome, Assert.Single(listado.Fornecedores).Nome);
 
             // Sale price 15 over the cost 4 of this purchase.
             var conferencia = _banco.Consultar<ICompraApplicationService, List<CompraProdutoPrecoVendaConferenciaViewModel>>(s => s.ObterProdutosPrecoVendaConferencia(compra.Id));
