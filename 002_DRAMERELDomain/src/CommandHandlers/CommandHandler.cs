@@ -40,8 +40,17 @@ namespace DRAMEREL.Domain.CommandHandlers
             if (!_uow.HasOpenTransaction())
             {
                 _uow.BeginTransaction();
+                _abriuTransacao = true;
             }
         }
+
+        private bool _abriuTransacao;
+
+        /// <summary>
+        /// Inside a transaction another handler opened, this handler's work is only saved into it:
+        /// the handler that opened it commits or rolls back the whole.
+        /// </summary>
+        private bool DentroDeOutraTransacao => _uow.HasOpenTransaction() && !_abriuTransacao;
 
         /// <summary>
         /// Saves and commits the call's work; false when a notification was raised in the call,
@@ -56,6 +65,11 @@ namespace DRAMEREL.Domain.CommandHandlers
 
             try
             {
+                if (DentroDeOutraTransacao)
+                {
+                    return _uow.SaveChanges().Success;
+                }
+                _abriuTransacao = false;
                 return _uow.Commit().Success;
             }
             catch (Exception ex)
@@ -72,6 +86,11 @@ namespace DRAMEREL.Domain.CommandHandlers
 
         public void Rollback()
         {
+            if (DentroDeOutraTransacao)
+            {
+                return;
+            }
+            _abriuTransacao = false;
             _uow.Rollback();
         }
     }
