@@ -684,7 +684,7 @@ public class CaixaApplicationService : ICaixaApplicationService
     {
         var caixaAbertura = _repository.RecuperarCaixaAberturaPorCaixaId(caixaId);
 
-        foreach (var item in _repository.CaixasAbertosPorEmpresaId(caixaAbertura.EmpresaId))
+        foreach (var item in _repository.CaixasAbertosPorEmpresaId(caixaAbertura.Caixa.EmpresaId))
         {
             if (item.CaixaId == caixaId)
             {

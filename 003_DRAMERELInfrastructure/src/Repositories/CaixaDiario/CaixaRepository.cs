@@ -361,6 +361,7 @@ namespace DRAMEREL.Infrastructure.Repositories.CaixaDiario
             return _context.CaixaAberturas
                 .AsNoTracking()
                 .Include(x => x.Lancamento)
+                .Include(x => x.Caixa)
                 .Include(x => x.CaixaFechamento)
                 .Where(x => x.CaixaId == caixaId && x.CaixaFechamento == null)
                 .OrderByDescending(x => x.Lancamento.DataLancamento)
