@@ -63,7 +63,7 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
         public void Handle(RecebimentoClienteCommand message)
         {
             var caixaAbertura = _caixaRepository.RecuperarCaixaAberturaPorCaixaId(LoginCache.CaixaId);
-            if (caixaAbertura.CaixaFechamento != null)
+            if (caixaAbertura == null || caixaAbertura.CaixaFechamento != null)
             {
                 _bus.RaiseEvent(new DomainNotification("Erro", "O caixa não está aberto!"));
                 return;
@@ -376,7 +376,7 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
         public void Handle(BaixarFinanceiroCommand message)
         {
             var caixaAbertura = _caixaRepository.RecuperarCaixaAberturaPorCaixaId(LoginCache.CaixaId);
-            if (caixaAbertura.CaixaFechamento != null)
+            if (caixaAbertura == null || caixaAbertura.CaixaFechamento != null)
             {
                 _bus.RaiseEvent(new DomainNotification("Erro", "O caixa não está aberto!"));
                 return;
@@ -578,6 +578,8 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
             }
 
 
+            financeiroDebito.CaixaFinanceiro = new CaixaFinanceiro(message.DebitoCaixaAberturaId, financeiroDebito.Id);
+            financeiroCredito.CaixaFinanceiro = new CaixaFinanceiro(message.CreditoCaixaAberturaId, financeiroCredito.Id);
             _repository.Inserir(financeiroDebito);
             _repository.Inserir(financeiroCredito);
 
@@ -600,7 +602,7 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
                 caixaAbertura = _caixaRepository.CofrePorEmpresaId(LoginCache.Empresa.Id);
             }
 
-            if (caixaAbertura.CaixaFechamento != null)
+            if (caixaAbertura == null || caixaAbertura.CaixaFechamento != null)
             {
                 _bus.RaiseEvent(new DomainNotification("Erro", "Seu caixa está fechado"));
                 return;
@@ -659,7 +661,7 @@ namespace DRAMEREL.Domain.Valores.Commands.FinanceiroCommands
                 caixaAbertura = _caixaRepository.CofrePorEmpresaId(LoginCache.Empresa.Id);
             }
 
-            if (caixaAbertura.CaixaFechamento != null)
+            if (caixaAbertura == null || caixaAbertura.CaixaFechamento != null)
             {
                 _bus.RaiseEvent(new DomainNotification("Erro", "Seu caixa está fechado"));
                 return;
