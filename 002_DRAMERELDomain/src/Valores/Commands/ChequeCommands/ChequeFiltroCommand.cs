@@ -24,8 +24,8 @@ namespace DRAMEREL.Domain.Valores.Commands.ChequeCommands
             // form of the same code. A null or empty value is kept as given, so that filter is
             // left unset.
             Banco = string.IsNullOrEmpty(banco) ? banco : Strings.FormataTexto(banco, 3, EAlinhamentoTexto.Direita, "0");
-            // The cheque number is padded the same way, to 13 characters.
-            NumeroCheque = string.IsNullOrEmpty(numeroCheque) ? numeroCheque : Strings.FormataTexto(numeroCheque, 13, EAlinhamentoTexto.Direita, "0");
+            // The cheque number is padded the same way, to the 10 characters it is stored with.
+            NumeroCheque = string.IsNullOrEmpty(numeroCheque) ? numeroCheque : Strings.FormataTexto(numeroCheque, 10, EAlinhamentoTexto.Direita, "0");
             Emitente = emitente;
             DataVencimento = dataVencimento;
             Valor = valor;
