@@ -1,0 +1,137 @@
+using DRAMEREL.ApplicationService.Interfaces.CaixaDiario;
+using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.Domain.CaixaDiario.Repositories;
+using DRAMEREL.Tests.Banco;
+using Xunit;
+using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
+
+namespace DRAMEREL.Tests.Caixa
+{
+    /// <summary>
+    /// Register shifts: opening, top-up and withdrawal, closing with the blind check, reversal.
+    /// </summary>
+    [Collection(BancoCollection.Nome)]
+    public class CaixaTests
+    {
+        private readonly BancoFixture _fixture;
+
+        public CaixaTests(BancoFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        private static CaixaSuprimentoSangriaViewModel Movimento(Guid grupoId, string historico, decimal valor) =>
+            new CaixaSuprimentoSangriaViewModel { ContaGrupoId = grupoId, DataLancamento = DateTime.Now, Historico = historico, Valor = valor };
+
+        /// <summary>
+        /// An open shift with a top-up of 100 and a withdrawal of 30.
+        /// </summary>
+        private (Guid CaixaId, Guid AberturaId, Guid FuncionarioId) CaixaComMovimento()
+        {
+            var caixa = Caixa.Movimento.AbrirCaixaNovo(_fixture);
+            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
+            {
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Movimento(ContaGrupoFatory.SuprimentoId(), "TROCO INICIAL", 100))));
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Movimento(ContaGrupoFatory.SangriaId(), "RETIRADA", 30))));
+            });
+            return caixa;
+        }
+
+        private CaixaFechamentoViewModel Fechamento(Guid aberturaId, Guid funcionarioId, decimal troco)
+        {
+            var fechamento = _fixture.Consultar<ICaixaApplicationService, CaixaFechamentoViewModel>(s => s.IniciarFechamentoCaixa(aberturaId));
+            fechamento.DataFechamento = DateTime.Now;
+            fechamento.ValorDinheiroInformado = 65;
+            fechamento.NovoCaixa.FuncionarioId = funcionarioId;
+            fechamento.NovoCaixa.DataAbertura = DateTime.Now;
+            fechamento.NovoCaixa.SaldoAbertura = troco;
+            return fechamento;
+        }
+
+        [Fact]
+        public void Caixa_aberto_guarda_suprimento_e_sangria()
+        {
+            var caixa = CaixaComMovimento();
+
+            var aberto = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
+            Assert.Equal(caixa.AberturaId, aberto.Id);
+            Assert.True(aberto.Aberto);
+            var valores = Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
+            Assert.Equal(new[] { 100m, -30m }, valores.OrderByDescending(v => v.ValorOriginal).Select(v => v.ValorOriginal));
+            Assert.Equal(ContaGrupoFatory.SangriaId(), valores.Single(v => v.ValorOriginal < 0).GrupoId);
+        }
+
+        [Fact]
+        public void Caixa_fechado_leva_ao_cofre_a_soma_dos_movimentos_menos_o_troco()
+        {
+            var caixa = CaixaComMovimento();
+            var cofreId = _fixture.Consultar<ICaixaRepository, Guid>(r => r.CofrePorEmpresaId(1).Id);
+
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20))));
+
+            // 100 - 30 = 70: 20 go to the next shift of the register, 50 to the safe.
+            var fechado = Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
+            Assert.Equal(0, fechado.Sum(v => v.ValorOriginal));
+            var novo = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
+            Assert.NotEqual(caixa.AberturaId, novo.Id);
+            Assert.Equal(20, Caixa.Movimento.ValoresEmCaixa(_fixture, novo.Id).Sum(v => v.ValorOriginal));
+            var lancamentoFechamento = fechado.First(v => v.Historico == "VALOR DE FECHAMENTO DE CAIXA").LancamentoId;
+            Assert.Equal(50, Caixa.Movimento.ValoresEmCaixa(_fixture, cofreId).Where(v => v.LancamentoId == lancamentoFechamento).Sum(v => v.ValorOriginal));
+            var conferencia = _fixture.Consultar<ICaixaApplicationService, CaixaFechamentoConferenciaSimplificadaViewModel>(s => s.ConferenciaSimplificada(caixa.AberturaId));
+            Assert.Equal(50, conferencia.RetiradaFechamento);
+            Assert.Equal(20, conferencia.TrocoAberturaNovoCaixa);
+
+            // The blind check sets what the system counted against what the operator typed.
+            var cega = _fixture.Consultar<ICaixaApplicationService, CaixaCegoConferenciaViewModel>(s => s.CaixaCegoConferencia(caixa.AberturaId));
+            Assert.Equal(100, cega.Suprimentos);
+            Assert.Equal(30, cega.Sangrias);
+            var dinheiro = cega.ConferenciaValores.Single(c => c.Descricao == "Dinheiro");
+            Assert.Equal(70, dinheiro.ValorSistema);
+            Assert.Equal(65, dinheiro.ValorInformado);
+        }
+
+        [Fact]
+        public void Estorno_do_fechamento_devolve_os_valores_ao_caixa()
+        {
+            var caixa = CaixaComMovimento();
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20))));
+
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.EstornarFechamento(caixa.AberturaId)));
+
+            Assert.True(_fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorId(caixa.AberturaId)).Aberto);
+            Assert.Equal(70, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+            Assert.DoesNotContain(_fixture.Consultar<ICaixaApplicationService, List<CaixaFechadoProcuraViewModel>>(s => s.ProcurarCaixaFechado(new CaixaProcuraFiltroViewModel { EmpresaId = 1 })), f => f.Id == caixa.AberturaId);
+        }
+
+        [Fact]
+        public void Novo_caixa_sem_funcionario_ou_aberto_antes_do_anterior_nao_fecha()
+        {
+            var caixa = CaixaComMovimento();
+
+            var semFuncionario = Fechamento(caixa.AberturaId, Guid.Empty, 20);
+            Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(semFuncionario)), n => n.Value == "Informe o funcionário para o novo caixa.");
+            var antes = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20);
+            antes.NovoCaixa.DataAbertura = DateTime.Now.AddHours(-3);
+            Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(antes)), n => n.Key == "NovoCaixa.DataAbertura");
+
+            Assert.True(_fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorId(caixa.AberturaId)).Aberto);
+            Assert.Equal(70, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+        }
+
+        [Fact]
+        public void Sangria_sem_historico_ou_em_caixa_fechado_nao_grava()
+        {
+            var caixa = CaixaComMovimento();
+
+            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
+                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Movimento(ContaGrupoFatory.SangriaId(), "", 10))), n => n.Value == "Informe uma observação para o lançamento."));
+            var fechamento = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 0);
+            fechamento.NovoCaixa = null;
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(fechamento)));
+            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
+                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Movimento(ContaGrupoFatory.SuprimentoId(), "REFORCO", 10))), n => n.Value == "Seu caixa está fechado"));
+
+            Assert.Equal(2, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Count(v => v.Historico != "VALOR DE FECHAMENTO DE CAIXA"));
+        }
+    }
+}
