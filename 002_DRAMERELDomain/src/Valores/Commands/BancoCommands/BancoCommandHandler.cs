@@ -164,10 +164,10 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
                 {
                     // The net flow is the gross amount minus the fee. For example, 100 with a fee
                     // of 3 gives 97 to card sales and 3 to card fees.
-                    financeiroValorOriginal.AdicionarFluxo(new FinanceiroValorFluxo(Guid.NewGuid(), lancamento.Id, financeiroValorOriginal.Id , Entities.ContaGrupo.ContaGrupoFatory.VendasCartaoId(), financeiroValor.Valor - financeiroValor.ValorComissao));
+                    _financeiroRepository.InserFluxo(new FinanceiroValorFluxo(Guid.NewGuid(), lancamento.Id, financeiroValorOriginal.Id , Entities.ContaGrupo.ContaGrupoFatory.VendasCartaoId(), financeiroValor.Valor - financeiroValor.ValorComissao));
                     
                     if (financeiroValor.ValorComissao > 0)
-                        financeiroValorOriginal.AdicionarFluxo(new FinanceiroValorFluxo(Guid.NewGuid(), lancamento.Id, financeiroValorOriginal.Id, Entities.ContaGrupo.ContaGrupoFatory.TarifaCartaoId(), financeiroValor.ValorComissao));
+                        _financeiroRepository.InserFluxo(new FinanceiroValorFluxo(Guid.NewGuid(), lancamento.Id, financeiroValorOriginal.Id, Entities.ContaGrupo.ContaGrupoFatory.TarifaCartaoId(), financeiroValor.ValorComissao));
                     
                     financeiroValorOriginal.ZerarSaldo();
 
