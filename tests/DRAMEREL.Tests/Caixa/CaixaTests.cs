@@ -20,7 +20,7 @@ namespace DRAMEREL.Tests.Caixa
             _fixture = fixture;
         }
 
-        private static CaixaSuprimentoSangriaViewModel Movimento(Guid grupoId, string historico, decimal valor) =>
+        private static CaixaSuprimentoSangriaViewModel Dinheiro(Guid grupoId, string historico, decimal valor) =>
             new CaixaSuprimentoSangriaViewModel { ContaGrupoId = grupoId, DataLancamento = DateTime.Now, Historico = historico, Valor = valor };
 
         /// <summary>
@@ -28,11 +28,11 @@ namespace DRAMEREL.Tests.Caixa
         /// </summary>
         private (Guid CaixaId, Guid AberturaId, Guid FuncionarioId) CaixaComMovimento()
         {
-            var caixa = Caixa.Movimento.AbrirCaixaNovo(_fixture);
-            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
+            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            Movimento.NoCaixa(caixa.CaixaId, () =>
             {
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Movimento(ContaGrupoFatory.SuprimentoId(), "TROCO INICIAL", 100))));
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Movimento(ContaGrupoFatory.SangriaId(), "RETIRADA", 30))));
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Dinheiro(ContaGrupoFatory.SuprimentoId(), "TROCO INICIAL", 100))));
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "RETIRADA", 30))));
             });
             return caixa;
         }
@@ -56,7 +56,7 @@ namespace DRAMEREL.Tests.Caixa
             var aberto = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
             Assert.Equal(caixa.AberturaId, aberto.Id);
             Assert.True(aberto.Aberto);
-            var valores = Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
+            var valores = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
             Assert.Equal(new[] { 100m, -30m }, valores.OrderByDescending(v => v.ValorOriginal).Select(v => v.ValorOriginal));
             Assert.Equal(ContaGrupoFatory.SangriaId(), valores.Single(v => v.ValorOriginal < 0).GrupoId);
         }
@@ -70,13 +70,13 @@ namespace DRAMEREL.Tests.Caixa
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20))));
 
             // 100 - 30 = 70: 20 go to the next shift of the register, 50 to the safe.
-            var fechado = Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
+            var fechado = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
             Assert.Equal(0, fechado.Sum(v => v.ValorOriginal));
             var novo = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
             Assert.NotEqual(caixa.AberturaId, novo.Id);
-            Assert.Equal(20, Caixa.Movimento.ValoresEmCaixa(_fixture, novo.Id).Sum(v => v.ValorOriginal));
+            Assert.Equal(20, Movimento.ValoresEmCaixa(_fixture, novo.Id).Sum(v => v.ValorOriginal));
             var lancamentoFechamento = fechado.First(v => v.Historico == "VALOR DE FECHAMENTO DE CAIXA").LancamentoId;
-            Assert.Equal(50, Caixa.Movimento.ValoresEmCaixa(_fixture, cofreId).Where(v => v.LancamentoId == lancamentoFechamento).Sum(v => v.ValorOriginal));
+            Assert.Equal(50, Movimento.ValoresEmCaixa(_fixture, cofreId).Where(v => v.LancamentoId == lancamentoFechamento).Sum(v => v.ValorOriginal));
             var conferencia = _fixture.Consultar<ICaixaApplicationService, CaixaFechamentoConferenciaSimplificadaViewModel>(s => s.ConferenciaSimplificada(caixa.AberturaId));
             Assert.Equal(50, conferencia.RetiradaFechamento);
             Assert.Equal(20, conferencia.TrocoAberturaNovoCaixa);
@@ -99,7 +99,7 @@ namespace DRAMEREL.Tests.Caixa
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.EstornarFechamento(caixa.AberturaId)));
 
             Assert.True(_fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorId(caixa.AberturaId)).Aberto);
-            Assert.Equal(70, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+            Assert.Equal(70, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
             Assert.DoesNotContain(_fixture.Consultar<ICaixaApplicationService, List<CaixaFechadoProcuraViewModel>>(s => s.ProcurarCaixaFechado(new CaixaProcuraFiltroViewModel { EmpresaId = 1 })), f => f.Id == caixa.AberturaId);
         }
 
@@ -115,7 +115,7 @@ namespace DRAMEREL.Tests.Caixa
             Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(antes)), n => n.Key == "NovoCaixa.DataAbertura");
 
             Assert.True(_fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorId(caixa.AberturaId)).Aberto);
-            Assert.Equal(70, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+            Assert.Equal(70, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
         }
 
         [Fact]
@@ -123,15 +123,15 @@ namespace DRAMEREL.Tests.Caixa
         {
             var caixa = CaixaComMovimento();
 
-            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
-                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Movimento(ContaGrupoFatory.SangriaId(), "", 10))), n => n.Value == "Informe uma observação para o lançamento."));
+            Movimento.NoCaixa(caixa.CaixaId, () =>
+                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "", 10))), n => n.Value == "Informe uma observação para o lançamento."));
             var fechamento = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 0);
             fechamento.NovoCaixa = null;
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(fechamento)));
-            Caixa.Movimento.NoCaixa(caixa.CaixaId, () =>
-                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Movimento(ContaGrupoFatory.SuprimentoId(), "REFORCO", 10))), n => n.Value == "Seu caixa está fechado"));
+            Movimento.NoCaixa(caixa.CaixaId, () =>
+                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Dinheiro(ContaGrupoFatory.SuprimentoId(), "REFORCO", 10))), n => n.Value == "Seu caixa está fechado"));
 
-            Assert.Equal(2, Caixa.Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Count(v => v.Historico != "VALOR DE FECHAMENTO DE CAIXA"));
+            Assert.Equal(2, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Count(v => v.Historico != "VALOR DE FECHAMENTO DE CAIXA"));
         }
     }
 }
