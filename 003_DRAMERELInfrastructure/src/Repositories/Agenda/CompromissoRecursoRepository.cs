@@ -52,11 +52,11 @@ namespace DRAMEREL.Infrastructure.Repositories.Agenda
         }
 
         /// <summary>
-        /// Returns null when no row has the id.
+        /// Returns null when no row has the id. Tracked, so the flag set by the deletion handler is
+        /// saved by its Commit.
         /// </summary>
         public CompromissoRecurso RecuperarPorId(Guid id) {
             return _context.CompromissosRecursos
-                .AsNoTracking()
                 .FirstOrDefault(x => x.Id == id);
         }
     }
