@@ -85,23 +85,23 @@ namespace DRAMEREL.Domain.BackupArquivo.Commands.BackupArquivoXmlCommands
             }
 
             // For example, March 2024 gives root\03-2024.
-            path += @"\" + message.DataArquivo.ToString("MM-yyyy");
+            path = Path.Combine(path, message.DataArquivo.ToString("MM-yyyy"));
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
 
             if (message.EmissaoXml == EEmissaoXml.Terceiros)
-                path += @"\Compra";
+                path = Path.Combine(path, "Compra");
             else
             {
                 // Characters 20 and 21 of the key give the model: 55 gives NFe, 65 NFCe, 59 SAT.
                 // Any other model is written straight into the month folder.
                 string modelo = message.ChaveAcesso.Substring(20, 2);
                 if (modelo == "55")
-                    path += @"\NFe";
+                    path = Path.Combine(path, "NFe");
                 else if (modelo == "65")
-                    path += @"\NFCe";
+                    path = Path.Combine(path, "NFCe");
                 else if (modelo == "59")
-                    path += @"\SAT";
+                    path = Path.Combine(path, "SAT");
             }
 
             if (!Directory.Exists(path))
@@ -109,7 +109,7 @@ namespace DRAMEREL.Domain.BackupArquivo.Commands.BackupArquivoXmlCommands
 
             // Passing false overwrites an existing file of the same key. The uncompressed text
             // from the command is what gets written.
-            using (var sw = new StreamWriter($"{path}\\{message.ChaveAcesso}.xml", false))
+            using (var sw = new StreamWriter(Path.Combine(path, $"{message.ChaveAcesso}.xml"), false))
             {
                 sw.Write(message.ConteudoXml);
                 sw.Flush();
