@@ -9,7 +9,10 @@ namespace DRAMEREL.Domain.Model
     {
         public Guid Id { get; protected set; }
 
-        public ValidationResult ValidationResult { get; protected set; }
+        /// <summary>
+        /// Starts empty (valid), so an entity with no rules that only reads it is valid.
+        /// </summary>
+        public ValidationResult ValidationResult { get; protected set; } = new ValidationResult();
 
         /// <summary>
         /// Entities with rules override this with their scope; the others are always valid.
