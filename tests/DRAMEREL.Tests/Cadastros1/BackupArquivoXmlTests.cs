@@ -76,6 +76,11 @@ namespace DRAMEREL.Tests.Cadastros1
             Assert.DoesNotContain(compra.ChaveAcesso, proprias);
             Assert.Equal(new[] { compra.ChaveAcesso }, Listar(nfe: false, nfce: false, compra: true).Select(x => x.ChaveAcesso).Intersect(new[] { nfe.ChaveAcesso, nfce.ChaveAcesso, compra.ChaveAcesso }));
 
+            // Storing a key again replaces its content.
+            nfce.ConteudoXml = "<NFe>2a</NFe>";
+            Assert.Empty(_banco.Executar<IBackupArquivoXmlApplicationService>(s => s.Inserir(nfce)));
+            Assert.Equal("<NFe>2a</NFe>", Util.UnzipString(_banco.Consultar<IBackupArquivoXmlApplicationService, BackupArquivoXmlViewModel>(s => s.RecuperarPorChaveAcesso(nfce.ChaveAcesso)).ConteudoXml));
+
             nfe.ConteudoXml = "<NFe>1a</NFe>";
             Assert.Empty(_banco.Executar<IBackupArquivoXmlApplicationService>(s => s.Atualizar(nfe)));
             Assert.Equal("<NFe>1a</NFe>", Util.UnzipString(_banco.Consultar<IBackupArquivoXmlApplicationService, BackupArquivoXmlViewModel>(s => s.RecuperarPorChaveAcesso(nfe.ChaveAcesso)).ConteudoXml));

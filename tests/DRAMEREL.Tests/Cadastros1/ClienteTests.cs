@@ -24,7 +24,7 @@ namespace DRAMEREL.Tests.Cadastros1
         /// <summary>
         /// A random CPF with its two check digits.
         /// </summary>
-        private static string NovoCpf()
+        internal static string NovoCpf()
         {
             var d = Enumerable.Range(0, 9).Select(_ => Random.Shared.Next(10)).ToList();
             for (var n = 9; n < 11; n++)
