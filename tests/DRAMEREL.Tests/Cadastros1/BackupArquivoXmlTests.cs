@@ -3,7 +3,6 @@ using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
 using DRAMEREL.Domain.BackupArquivo.Enums;
 using DRAMEREL.Domain.Core.String;
 using DRAMEREL.Tests.Banco;
-using Npgsql;
 using Xunit;
 
 namespace DRAMEREL.Tests.Cadastros1
@@ -28,18 +27,6 @@ namespace DRAMEREL.Tests.Cadastros1
             DataArquivo = Data, EmpresaId = 1, EmissaoXml = emissao, ConteudoXml = conteudo
         };
 
-        /// <summary>
-        /// The folder is a setting of the company's row: set it there and give back the one it had.
-        /// </summary>
-        private string TrocarPastaBackupXml(string pasta)
-        {
-            using var conexao = new NpgsqlConnection(_banco.ConnectionString);
-            conexao.Open();
-            using var comando = new NpgsqlCommand("UPDATE \"Empresa\" e SET \"PastaBackupXml\" = @pasta FROM \"Empresa\" a WHERE e.\"Id\" = 1 AND a.\"Id\" = 1 RETURNING a.\"PastaBackupXml\"", conexao);
-            comando.Parameters.AddWithValue("pasta", (object)pasta ?? DBNull.Value);
-            return comando.ExecuteScalar() as string;
-        }
-
         private List<BackupArquivoXmlViewModel> Listar(bool nfe, bool nfce, bool compra) =>
             _banco.Consultar<IBackupArquivoXmlApplicationService, List<BackupArquivoXmlViewModel>>(s => s.BackupArquivosXml(
                 new RecuperarBackupArquivoXmlViewModel { EmpresaId = 1, DataInicial = Data.Date, DataFinal = Data.Date, NFe = nfe, NFCe = nfce, Compra = compra }));
@@ -51,7 +38,7 @@ namespace DRAMEREL.Tests.Cadastros1
             var nfce = NovoXml("65", "<NFe>2</NFe>");
             var compra = NovoXml("55", "<NFe>3</NFe>", EEmissaoXml.Terceiros);
             var pasta = Directory.CreateTempSubdirectory().FullName;
-            var anterior = TrocarPastaBackupXml(pasta);
+            var anterior = ConfiguracaoEmpresa.Trocar(_banco, "PastaBackupXml", pasta);
             try
             {
                 foreach (var xml in new[] { nfe, nfce, compra })
@@ -63,7 +50,7 @@ namespace DRAMEREL.Tests.Cadastros1
             }
             finally
             {
-                TrocarPastaBackupXml(anterior);
+                ConfiguracaoEmpresa.Trocar(_banco, "PastaBackupXml", anterior);
                 Directory.Delete(pasta, true);
             }
 

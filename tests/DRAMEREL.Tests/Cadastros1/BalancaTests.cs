@@ -79,6 +79,14 @@ namespace DRAMEREL.Tests.Cadastros1
             Assert.Contains(Linhas("ITENSMGV.txt"), l => l.StartsWith($"010{codigo:000000}008990005{picanha.NomeProduto,-50}{codigo:000000}0000{codigo:000000}1"));
             Assert.Contains($"N{codigo:000000}01000010180250000002601500600000000055", Linhas("INFNUTRI.txt"));
             Assert.Contains(Linhas("TXINFO.txt"), l => l.StartsWith($"{codigo:000000}{"MANTER REFRIGERADO",-100}{"DE 0 A 4 GRAUS",-56}") && l.Length == 6 + 100 + 15 * 56);
+
+            // The company's MGV7 setting swaps the three Toledo files for their MGV7 layout.
+            var anterior = ConfiguracaoEmpresa.Trocar(_banco, "ArquivoBalancaMgv7", true);
+            try { arquivos = _banco.Consultar<IBalancaApplicationService, List<ArquivoBalancaViewModel>>(s => s.Arquivos(1)); }
+            finally { ConfiguracaoEmpresa.Trocar(_banco, "ArquivoBalancaMgv7", anterior); }
+            Assert.Contains(Linhas("ITENSMGV.txt"), l => l.StartsWith($"010{codigo:000000}008990005") && l.EndsWith($"|01|{"",70}{new string('0', 25)}||0||{new string('0', 22)}"));
+            Assert.Contains(Linhas("INFNUTRI.txt"), l => l.StartsWith($"N{codigo:000000}01000010180250000002601500600000000055" + "0000|1100100"));
+            Assert.Contains(Linhas("TXINFO.txt"), l => l.StartsWith($"{codigo:000000}{"MANTER REFRIGERADO",-100}") && l.Length == 6 + 100 + 20 * 56);
         }
     }
 }
