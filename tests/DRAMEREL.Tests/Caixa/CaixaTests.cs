@@ -1,5 +1,6 @@
 using DRAMEREL.ApplicationService.Interfaces.CaixaDiario;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
+using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
 using DRAMEREL.Tests.Banco;
 using Xunit;
@@ -26,14 +27,11 @@ namespace DRAMEREL.Tests.Caixa
         /// <summary>
         /// An open shift with a top-up of 100 and a withdrawal of 30.
         /// </summary>
-        private (Guid CaixaId, Guid AberturaId, Guid FuncionarioId) CaixaComMovimento()
+        private (Guid AberturaId, Guid FuncionarioId) CaixaComMovimento()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
-            Movimento.NoCaixa(caixa.CaixaId, () =>
-            {
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Dinheiro(ContaGrupoFatory.SuprimentoId(), "TROCO INICIAL", 100))));
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "RETIRADA", 30))));
-            });
+            var caixa = Movimento.AbrirTurno(_fixture);
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Dinheiro(ContaGrupoFatory.SuprimentoId(), "TROCO INICIAL", 100))));
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "RETIRADA", 30))));
             return caixa;
         }
 
@@ -53,8 +51,9 @@ namespace DRAMEREL.Tests.Caixa
         {
             var caixa = CaixaComMovimento();
 
-            var aberto = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
+            var aberto = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(LoginCache.CaixaId));
             Assert.Equal(caixa.AberturaId, aberto.Id);
+            Assert.Equal(caixa.FuncionarioId, aberto.FuncionarioId);
             Assert.True(aberto.Aberto);
             var valores = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
             Assert.Equal(new[] { 100m, -30m }, valores.OrderByDescending(v => v.ValorOriginal).Select(v => v.ValorOriginal));
@@ -72,7 +71,7 @@ namespace DRAMEREL.Tests.Caixa
             // 100 - 30 = 70: 20 go to the next shift of the register, 50 to the safe.
             var fechado = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
             Assert.Equal(0, fechado.Sum(v => v.ValorOriginal));
-            var novo = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.CaixaId));
+            var novo = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(LoginCache.CaixaId));
             Assert.NotEqual(caixa.AberturaId, novo.Id);
             Assert.Equal(20, Movimento.ValoresEmCaixa(_fixture, novo.Id).Sum(v => v.ValorOriginal));
             var lancamentoFechamento = fechado.First(v => v.Historico == "VALOR DE FECHAMENTO DE CAIXA").LancamentoId;
@@ -94,7 +93,10 @@ namespace DRAMEREL.Tests.Caixa
         public void Estorno_do_fechamento_devolve_os_valores_ao_caixa()
         {
             var caixa = CaixaComMovimento();
-            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20))));
+            var fechamento = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 0);
+            fechamento.NovoCaixa = null;
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(fechamento)));
+            Assert.Equal(0, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
 
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.EstornarFechamento(caixa.AberturaId)));
 
@@ -119,19 +121,16 @@ namespace DRAMEREL.Tests.Caixa
         }
 
         [Fact]
-        public void Sangria_sem_historico_ou_em_caixa_fechado_nao_grava()
+        public void Sangria_sem_historico_ou_sem_turno_aberto_nao_grava()
         {
             var caixa = CaixaComMovimento();
 
-            Movimento.NoCaixa(caixa.CaixaId, () =>
-                Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "", 10))), n => n.Value == "Informe uma observação para o lançamento."));
-            var fechamento = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 0);
-            fechamento.NovoCaixa = null;
-            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(fechamento)));
-            Movimento.NoCaixa(caixa.CaixaId, () =>
+            Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Sangria(Dinheiro(ContaGrupoFatory.SangriaId(), "", 10))), n => n.Value == "Informe uma observação para o lançamento.");
+            Assert.Equal(70, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+            Movimento.SemTurnoAberto(_fixture, () =>
                 Assert.Contains(_fixture.Executar<ICaixaApplicationService>(s => s.Suprimento(Dinheiro(ContaGrupoFatory.SuprimentoId(), "REFORCO", 10))), n => n.Value == "Seu caixa está fechado"));
 
-            Assert.Equal(2, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Count(v => v.Historico != "VALOR DE FECHAMENTO DE CAIXA"));
+            Assert.DoesNotContain(Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId), v => v.Historico == "REFORCO");
         }
     }
 }

@@ -29,11 +29,11 @@ namespace DRAMEREL.Tests.Caixa
         /// </summary>
         private Guid AberturaComDoisCheques()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var clienteId = Movimento.NovoCliente(_fixture);
             Movimento.LancarConta(_fixture, clienteId, 100, 10);
             var recebimento = Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), Movimento.Cheque(60, "123456"), Movimento.Cheque(40, "777"));
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(recebimento))));
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(recebimento)));
             return caixa.AberturaId;
         }
 

@@ -1,8 +1,6 @@
-using DRAMEREL.ApplicationService.Interfaces.CaixaDiario;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.Cheques;
 using DRAMEREL.ApplicationService.Interfaces.Valores;
-using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
@@ -81,12 +79,12 @@ namespace DRAMEREL.Tests.Caixa
         [Fact]
         public void Recebimento_maior_que_a_conta_quita_e_devolve_o_troco_pelo_caixa()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var clienteId = Movimento.NovoCliente(_fixture);
             Movimento.LancarConta(_fixture, clienteId, 100, 10);
             var recebimento = Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 120 });
 
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(recebimento))));
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(recebimento)));
 
             Assert.Empty(Movimento.Pendentes(_fixture, clienteId));
             var valores = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId);
@@ -96,21 +94,18 @@ namespace DRAMEREL.Tests.Caixa
         }
 
         [Fact]
-        public void Recebimento_sem_pagamento_com_saldo_alterado_ou_em_caixa_fechado_nao_grava()
+        public void Recebimento_sem_pagamento_com_saldo_alterado_ou_sem_turno_aberto_nao_grava()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var clienteId = Movimento.NovoCliente(_fixture);
             Movimento.LancarConta(_fixture, clienteId, 100, 10);
             var alterado = Movimento.Pendentes(_fixture, clienteId);
             alterado[0].Saldo = 90;
 
-            Movimento.NoCaixa(caixa.CaixaId, () =>
-            {
-                Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId)))), n => n.Value == "Não foi informado o pagamento.");
-                Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, alterado, new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 90 }))), n => n.Value.Contains("foi alterado por outra estação"));
-                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(new CaixaFechamentoViewModel { CaixaAberturaId = caixa.AberturaId, DataFechamento = DateTime.Now })));
-                Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 100 }))), n => n.Value == "O caixa não está aberto!");
-            });
+            Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId)))), n => n.Value == "Não foi informado o pagamento.");
+            Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, alterado, new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 90 }))), n => n.Value.Contains("foi alterado por outra estação"));
+            Movimento.SemTurnoAberto(_fixture, () =>
+                Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 100 }))), n => n.Value == "O caixa não está aberto!"));
 
             Assert.Equal(100, Assert.Single(Movimento.Pendentes(_fixture, clienteId)).Saldo);
             Assert.Empty(Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId));
@@ -119,7 +114,7 @@ namespace DRAMEREL.Tests.Caixa
         [Fact]
         public void Conta_da_agenda_em_parcelas_e_alterada_e_baixada_no_caixa()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var conta = ContaDaAgenda();
             Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.IncluirLancamentoManualFinanceiro(conta)));
             var agenda = Agenda(conta.PessoaId);
@@ -130,7 +125,7 @@ namespace DRAMEREL.Tests.Caixa
 
             agenda[0].ValorBaixa = 40;
             var baixa = new BaixaFinanceiroViewModel { CaixaAberturaId = caixa.AberturaId, Observacao = "PAGAMENTO DA LUZ", PagamentoDinheiro = 40, Vencimentos = { agenda[0] } };
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarFinanceiro(baixa))));
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarFinanceiro(baixa)));
 
             Assert.Equal(new[] { (40m, 0m), (45m, 45m) }, Agenda(conta.PessoaId).Select(a => (a.Valor, a.Saldo)));
             Assert.Equal(-40, Assert.Single(Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId)).ValorOriginal);
@@ -139,7 +134,7 @@ namespace DRAMEREL.Tests.Caixa
         [Fact]
         public void Baixa_com_pagamento_maior_que_o_devido_ou_parcelas_que_nao_somam_o_total_notificam()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var errada = ContaDaAgenda(segundaParcela: 30);
             Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.IncluirLancamentoManualFinanceiro(errada)), n => n.Key == "Vencimentos");
             Assert.Empty(Agenda(errada.PessoaId));
@@ -149,7 +144,7 @@ namespace DRAMEREL.Tests.Caixa
             parcela.ValorBaixa = 40;
 
             var baixa = new BaixaFinanceiroViewModel { CaixaAberturaId = caixa.AberturaId, Observacao = "PAGAMENTO DA LUZ", PagamentoDinheiro = 50, Vencimentos = { parcela } };
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarFinanceiro(baixa)), n => n.Value == "O valor do pagamento difere do total da baixa!"));
+            Assert.Contains(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarFinanceiro(baixa)), n => n.Value == "O valor do pagamento difere do total da baixa!");
 
             Assert.Equal(40, Agenda(conta.PessoaId)[0].Saldo);
             Assert.Empty(Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId));
@@ -158,7 +153,7 @@ namespace DRAMEREL.Tests.Caixa
         [Fact]
         public void Vencimentos_de_cartao_sao_baixados_no_banco_menos_a_comissao()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var clienteId = Movimento.NovoCliente(_fixture);
             var fornecedor = new FornecedorViewModel { Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("REDE"), CpfCnpj = Documentos.NovoCpf() } };
             Assert.Empty(_fixture.Executar<IFornecedorApplicationService>(s => s.Inserir(fornecedor)));
@@ -171,7 +166,7 @@ namespace DRAMEREL.Tests.Caixa
             Assert.Empty(_fixture.Executar<IContaBancoApplicationService>(s => s.Incluir(conta)));
             Movimento.LancarConta(_fixture, clienteId, 300, 10);
             var cartoes = new[] { 100m, 200m }.Select(v => new PagamentoViewModel(ETipoPagamento.CartaoPos) { Valor = v, Cartao = new PagamentoCartaoViewModel { AdquirenteMeioId = meio.Id, CartaoBandeiraId = 1, TipoCartao = ETipoCartao.Credito, Parcelas = 1 } }).ToArray();
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), cartoes)))));
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), cartoes))));
             VencimentoCartaoFiltroViewModel Filtro(EStatusCartaoFiltro status) => new VencimentoCartaoFiltroViewModel { EmpresaId = 1, AdquirenteId = adquirente.Id, Status = status };
 
             var vencimentos = _fixture.Consultar<IFinanceiroApplicationService, List<VencimentoCartaoViewModel>>(s => s.CalcularComissaoVencimentosCartao(s.ConsultarVencimentoCartao(Filtro(EStatusCartaoFiltro.Pendente))));
@@ -191,12 +186,12 @@ namespace DRAMEREL.Tests.Caixa
         /// <summary>
         /// A register holding 40 in cash and a cheque of 60 received from a customer.
         /// </summary>
-        private ((Guid CaixaId, Guid AberturaId, Guid FuncionarioId) Caixa, ChequeConsultaViewModel Cheque) CaixaComDinheiroECheque()
+        private ((Guid AberturaId, Guid FuncionarioId) Caixa, ChequeConsultaViewModel Cheque) CaixaComDinheiroECheque()
         {
-            var caixa = Movimento.AbrirCaixaNovo(_fixture);
+            var caixa = Movimento.AbrirTurno(_fixture);
             var clienteId = Movimento.NovoCliente(_fixture);
             Movimento.LancarConta(_fixture, clienteId, 100, 10);
-            Movimento.NoCaixa(caixa.CaixaId, () => Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), Movimento.Cheque(60, "555"), new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 40 })))));
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), Movimento.Cheque(60, "555"), new PagamentoViewModel(ETipoPagamento.Dinheiro) { Valor = 40 }))));
             var cheque = _fixture.Consultar<IChequeApplicationService, List<ChequeConsultaViewModel>>(s => s.Consultar(new ChequeFiltroViewModel { EmpresaId = 1, CaixaAberturaId = caixa.AberturaId })).Single();
             return (caixa, cheque);
         }

@@ -7,6 +7,7 @@ using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
 using DRAMEREL.ApplicationService.ViewModels.Relatorios.Valores;
 using DRAMEREL.ApplicationService.ViewModels.Valores;
 using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.CaixaDiario.Repositories;
 using DRAMEREL.Domain.Valores.Commands.Caixa;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
@@ -16,37 +17,54 @@ using Xunit;
 namespace DRAMEREL.Tests.Caixa
 {
     /// <summary>
-    /// Data the register, receivable and cheque tests start from: a register of their own, opened by a
+    /// Data the register, receivable and cheque tests start from: a shift of their own, opened by a
     /// new employee, and a new customer, so that sums read back hold only what the test made.
     /// </summary>
     public static class Movimento
     {
-        public static (Guid CaixaId, Guid AberturaId, Guid FuncionarioId) AbrirCaixaNovo(BancoFixture fixture)
+        /// <summary>
+        /// The open shift of the login's register ("CAIXA 01"), the one calls book into.
+        /// </summary>
+        public static Guid TurnoAtual(BancoFixture fixture) =>
+            fixture.Consultar<ICaixaRepository, Guid>(r => r.RecuperarCaixaAberturaPorCaixaId(LoginCache.CaixaId).Id);
+
+        private static void FecharTurnoAtual(BancoFixture fixture)
         {
-            var funcionario = new FuncionarioViewModel { Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("OPERADOR"), CpfCnpj = Documentos.NovoCpf() } };
-            Assert.Empty(fixture.Executar<IFuncionarioApplicationService>(s => s.Inserir(funcionario)));
-            var caixa = new CaixaViewModel { Id = Guid.NewGuid(), EmpresaId = 1, Descricao = Documentos.NomeUnico("CAIXA") };
-            Assert.Empty(fixture.Executar<ICaixaApplicationService>(s => s.Inserir(caixa)));
-            Assert.Empty(fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(new CaixaAberturaViewModel { CaixaId = caixa.Id, FuncionarioId = funcionario.Pessoa.Id, DataAbertura = DateTime.Now.AddHours(-2) })));
-            var abertura = fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorCaixaId(caixa.Id));
-            return (caixa.Id, abertura.Id, funcionario.Pessoa.Id);
+            var aberturaId = TurnoAtual(fixture);
+            Assert.Empty(fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(new CaixaFechamentoViewModel { CaixaAberturaId = aberturaId, DataFechamento = DateTime.Now })));
         }
 
         /// <summary>
-        /// Runs the calls as the station whose login holds this register, then gives the login its
-        /// register back.
+        /// A new shift of the login's register, opened by a new employee once the shift in course is
+        /// closed, so that the register keeps one open shift and it holds only what the test makes.
         /// </summary>
-        public static void NoCaixa(Guid caixaId, Action chamadas)
+        public static (Guid AberturaId, Guid FuncionarioId) AbrirTurno(BancoFixture fixture)
         {
-            var anterior = LoginCache.CaixaId;
-            LoginCache.CaixaId = caixaId;
+            FecharTurnoAtual(fixture);
+            return NovoTurno(fixture);
+        }
+
+        private static (Guid AberturaId, Guid FuncionarioId) NovoTurno(BancoFixture fixture)
+        {
+            var funcionario = new FuncionarioViewModel { Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("OPERADOR"), CpfCnpj = Documentos.NovoCpf() } };
+            Assert.Empty(fixture.Executar<IFuncionarioApplicationService>(s => s.Inserir(funcionario)));
+            Assert.Empty(fixture.Executar<ICaixaApplicationService>(s => s.AbrirCaixa(new CaixaAberturaViewModel { CaixaId = LoginCache.CaixaId, FuncionarioId = funcionario.Pessoa.Id, DataAbertura = DateTime.Now })));
+            return (TurnoAtual(fixture), funcionario.Pessoa.Id);
+        }
+
+        /// <summary>
+        /// Runs the calls while the login's register has no open shift, then opens a new one.
+        /// </summary>
+        public static void SemTurnoAberto(BancoFixture fixture, Action chamadas)
+        {
+            FecharTurnoAtual(fixture);
             try
             {
                 chamadas();
             }
             finally
             {
-                LoginCache.CaixaId = anterior;
+                NovoTurno(fixture);
             }
         }
 
