@@ -354,7 +354,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.Comanda
         /// </summary>
         private bool ComandaValida(Pedido.Entities.Comanda comanda)
         {
-            if (comanda.ValidationResult.IsValid)
+            if (comanda.EhValido())
             {
                 return true;
             }
