@@ -111,8 +111,8 @@ namespace DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands
             {
                 var saldo = _condicionalRepository.RecuperarSaldoProdutoPorClienteId(condicional.ClienteId, empresaId, item.ProdutoId);
 
-                // Undoing a lending takes the quantity back out of the balance and out of stock,
-                // the mirror of ProcessarItens.
+                // Undoing a lending takes the quantity back out of the balance and puts it back in
+                // stock, the mirror of ProcessarItens.
                 if (condicional.Operacao == EOperacaoCondicional.Inclusao)
                 {
                     if (saldo == null || saldo.Quantidade < item.Quantidade)
@@ -136,7 +136,7 @@ namespace DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands
                     }
 
                     var estoque = _produtoEstoqueRepository.RecuperarPorProdutoIdEmpresaId(item.ProdutoId, empresaId);
-                    estoque.RemoverDoEstoque(item.Quantidade);
+                    estoque.AdicionarNoEstoque(item.Quantidade);
                     _produtoEstoqueRepository.Atualizar(estoque);
                 }
                 else
@@ -157,7 +157,7 @@ namespace DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands
                     if (condicional.Operacao == EOperacaoCondicional.Devolucao)
                     {
                         var estoque = _produtoEstoqueRepository.RecuperarPorProdutoIdEmpresaId(item.ProdutoId, empresaId);
-                        estoque.AdicionarNoEstoque(item.Quantidade);
+                        estoque.RemoverDoEstoque(item.Quantidade);
                         _produtoEstoqueRepository.Atualizar(estoque);
                     }
                 }
