@@ -61,7 +61,9 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
 
         public void Eliminar(Venda venda)
         {
-            _context.Vendas.Remove(venda);
+            // Only the sale is marked: its loaded lancamento and consignment may already be tracked
+            // by a nested command of the same call; the database cascades to the sale's own rows.
+            _context.Entry(venda).State = EntityState.Deleted;
         }
 
         public void Estornar(Venda venda)
