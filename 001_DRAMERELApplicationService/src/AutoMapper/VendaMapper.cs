@@ -38,6 +38,8 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 };
                 pagamento.Prazo.Numero = "1/1";
                 pagamento.Prazo.DataVencimento = DateTime.Today;
+                // The financial values are built from the installments, so the one installment is listed.
+                pagamento.Prazo.Parcelas.Add(new PagamentoPrazoParcelaViewModel { DataVencimento = pagamento.Prazo.DataVencimento, Valor = pagamento.Valor });
                 venda.AdicionarPagamento(pagamento);
             }
             else if (venda.Pagamentos.Count == 0)
