@@ -133,7 +133,7 @@ namespace DRAMEREL.Tests.Vendas
         }
 
         [Fact]
-        public void Efetivacao_com_pagamento_menor_notifica_e_a_prevenda_segue_pendente()
+        public void Efetivacao_com_pagamento_menor_ou_o_caixa_fechado_notifica_e_a_prevenda_segue_pendente()
         {
             var venda = NovaVenda();
             Assert.Empty(Executar(s => s.InserirPrevenda(venda)));
@@ -141,6 +141,17 @@ namespace DRAMEREL.Tests.Vendas
             efetivacao.Pagamentos.Add(Dinheiro(49));
 
             Assert.Contains("Erro: O valor do pagamento informado menor que o valor da venda!", Executar(s => s.Efetivar(efetivacao)));
+            efetivacao.Pagamentos[0].Valor = 50;
+            var caixaId = LoginCache.CaixaId;
+            try
+            {
+                LoginCache.CaixaId = NovoCaixa(_fixture);
+                Assert.Contains("Erro: Não é possível fetivar a venda, seu caixa está fechado!", Executar(s => s.Efetivar(efetivacao)));
+            }
+            finally
+            {
+                LoginCache.CaixaId = caixaId;
+            }
             Assert.Contains(Consultar(s => s.PrevendasPendentesPorEmpresaId(LoginCache.Empresa.Id)), x => x.Id == venda.Id);
         }
 
