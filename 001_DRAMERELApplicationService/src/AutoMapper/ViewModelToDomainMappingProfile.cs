@@ -2,6 +2,7 @@ using AutoMapper;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
+using DRAMEREL.ApplicationService.ViewModels.Bancario;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
@@ -9,6 +10,7 @@ using DRAMEREL.ApplicationService.ViewModels.Clinica;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
 using DRAMEREL.ApplicationService.ViewModels.ContaReceber;
+using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
 using DRAMEREL.ApplicationService.ViewModels.ControleCondicional;
 using DRAMEREL.ApplicationService.ViewModels.ControleConta;
@@ -50,6 +52,7 @@ using DRAMEREL.Domain.Cadastros.Commands.FuncionarioTipoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.MedicoCommand;
 using DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands;
 using DRAMEREL.Domain.Cadastros.Commands.PessoaCommands;
+using DRAMEREL.Domain.Cadastros.Commands.ProdutoAdicionalCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoFamiliaCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoGrupoCommands;
@@ -60,6 +63,7 @@ using DRAMEREL.Domain.Cadastros.Commands.ProdutoModeloCommands;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoNcmCommand;
 using DRAMEREL.Domain.Cadastros.Commands.ProdutoSubgrupoCommands;
 using DRAMEREL.Domain.Cadastros.Commands.TabelaPrecoCommands;
+using DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Commands.UsuarioCommands;
 using DRAMEREL.Domain.Cadastros.ValueObject;
@@ -68,8 +72,11 @@ using DRAMEREL.Domain.Clinica.Commands.AtendimentoCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteCommands;
 using DRAMEREL.Domain.Clinica.Commands.PacienteTipoCommands;
 using DRAMEREL.Domain.Clinica.Commands.RacaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.ConfiguracaoEnvioArquivosContadorCommand;
 using DRAMEREL.Domain.Configuracao.Commands.EstacaoCommands;
 using DRAMEREL.Domain.Configuracao.Commands.InformacaoSistemaCommands;
+using DRAMEREL.Domain.Configuracao.Commands.LayoutRelatorioCommands;
+using DRAMEREL.Domain.ControleBalanco.Commands.BalancoCommands;
 using DRAMEREL.Domain.ControleCompra.Commands.CompraCommands;
 using DRAMEREL.Domain.ControleCondicional.Commands.CondicionalCommands;
 using DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands;
@@ -87,6 +94,7 @@ using DRAMEREL.Domain.Core.ValueObjects;
 using DRAMEREL.Domain.DefinicaoAcesso.Commands;
 using DRAMEREL.Domain.Manifesto.Commands.ManifestacaoCommands;
 using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands;
+using DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoEstoqueGrupoCommands;
 using DRAMEREL.Domain.Pedido.Commands.AnaliseFidelidadeClienteCommands;
 using DRAMEREL.Domain.Pedido.Commands.Comanda;
 using DRAMEREL.Domain.Pedido.Commands.PlanoVendaCommands;
@@ -152,6 +160,20 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<BackupArquivoXmlViewModel, AtualizarBackupArquivoXmlCommand>();
             CreateMap<BackupArquivoXmlViewModel, InserirBackupArquivoXmlCommand>();
             CreateMap<RecuperarBackupArquivoXmlViewModel, RecuperarBackupArquivoXmlCommand>();
+
+            // BalancoApplicationService
+            CreateMap<BalancoViewModel, InserirBalancoCommand>();
+            CreateMap<BalancoSecaoViewModel, InserirBalancoSecaoCommand>();
+            CreateMap<BalancoSecaoContagemViewModel, InserirBalancoSecaoContagemCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoViewModel, InserirBalancoSecaoContagemOperacaoCommand>();
+            CreateMap<BalancoSecaoContagemOperacaoItemViewModel, BalancoSecaoContagemOperacaoItemCommand>();
+
+            // BancoApplicationService
+            CreateMap<BancoValorFiltroViewModel, BancoValorFiltroCommand>();
+            CreateMap<BancoValorAlterarStatusViewModel, AtualizarStatusValorBancarioCommand>();
+            CreateMap<DepositoSaqueViewModel, DepositoSaqueBancarioCommand>()
+                // The screen deposits cash only: no cheque goes with it.
+                .ForMember(d => d.Cheques, o => o.MapFrom(s => new List<BaixaChequeCommand>()));
 
             // BuscaCepApplicationService
             CreateMap<CidadeViewModel, InserirCidadeCommand>();
@@ -242,6 +264,9 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // The service builds the sale command of the operation.
                 .ForMember(d => d.VendaCommand, o => o.Ignore());
             CreateMap<CondicionalItemViewModel, CondicionalItemCommand>();
+
+            // ConfiguracaoEnvioArquivosContadorApplicationService
+            CreateMap<ConfiguracaoEnvioArquivosContadorViewModel, AtualizarConfiguracaoEnvioArquivosContadorCommand>();
 
             // ContaBancoApplicationService
             CreateMap<ContaBancoViewModel, AtualizarContaBancoCommand>();
@@ -376,10 +401,17 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // InformacaoSistemaApplicationService
             CreateMap<InformacaoSistemaViewModel, AtualizarInformacaoSistemaCommand>();
 
+            // LayoutRelatorioApplicationService
+            CreateMap<LayoutRelatorioViewModel, AtualizarLayoutRelatorioCommand>();
+            CreateMap<LayoutRelatorioViewModel, InserirLayoutRelatorioCommand>();
+
             // ManifestacaoApplicationService
             CreateMap<ManifestacaoFiltroViewModel, ManifestacaoFiltroCommand>()
                 // Set by the constructor from statusManifestacao.
                 .ForMember(d => d.SituacaoManifesto, o => o.Ignore());
+
+            // ManutencaoProdutoApplicationService
+            CreateMap<ManutencaoProdutoFiltroViewModel, ProdutoFiltroCommand>();
 
             // MarketPlaceApplicationService
             CreateMap<VendaMarketPlaceConsultaViewModel, AlterarVendaMarketplaceCommand>();
@@ -394,6 +426,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // MotoboyApplicationService
             CreateMap<MotoboyViewModel, InserirMotoboyCommand>();
             CreateMap<MotoboyViewModel, AtualizarMotoboyCommand>();
+
+            // MovimentacaoEstoqueApplicationService
+            CreateMap<MovimentacaoConsultaFiltroViewModel, MovimentacaoConsultaFiltroCommand>();
+
+            // MovimentacaoEstoqueGrupoApplicationService
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, AtualizarMovimentacaoEstoqueGrupoCommand>();
+            CreateMap<MovimentacaoEstoqueGrupoViewModel, InserirMovimentacaoEstoqueGrupoCommand>();
 
             // ObjetoApplicationService
             CreateMap<ObjetoViewModel, AtualizarObjetoCommand>();
@@ -429,6 +468,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             CreateMap<PlanoVendaViewModel, AtualizarPlanoVendaCommand>();
             CreateMap<PlanoVendaViewModel, InserirPlanoVendaCommand>();
             CreateMap<PlanoVendaParcelaViewModel, PlanoVendaParcelaCommand>();
+
+            // ProdutoAdicionalApplicationService
+            CreateMap<ProdutoAdicionalViewModel, AtualizarProdutoAdicionalCommand>();
+            CreateMap<ProdutoAdicionalViewModel, InserirProdutoAdicionalCommand>();
 
             // ProdutoApplicationService
             CreateMap<ProdutoUnificacaoViewModel, ProdutoUnificacaoCommand>();
@@ -485,6 +528,13 @@ namespace DRAMEREL.ApplicationService.AutoMapper
             // TabelaPrecoApplicationService
             CreateMap<TabelaPrecoViewModel, AtualizarTabelaPrecoCommand>();
             CreateMap<TabelaPrecoViewModel, InserirTabelaPrecoCommand>();
+
+            // TipoCustoBaseApplicationService
+            CreateMap<TipoCustoBaseViewModel, AlterarTipoCustoBaseCommand>();
+            CreateMap<TipoCustoBaseViewModel, InserirTipoCustoBaseCommand>();
+
+            // UnidadeApplicationService (InserirUnidadeCommand: under ImportacaoApplicationService)
+            CreateMap<UnidadeViewModel, AtualizarUnidadeCommand>();
 
             // UsuarioApplicationService
             CreateMap<UsuarioViewModel, InserirUsuarioCommand>();
