@@ -50,7 +50,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(Executar(s => s.IncluirOperacao(inclusao)));
 
             Assert.Equal(new Dictionary<Guid, decimal> { [produto1] = 3, [produto2] = 1 }, Saldo());
-            Assert.Equal(-3m, Estoque(_fixture, produto1));
+            Assert.Equal(-3m, EstoqueAtual(_fixture, produto1));
             Assert.Equal(2, _fixture.Consultar<ICondicionalApplicationService, int>(s => s.RecuperarProdutosOperacaoPorCondicionalId(inclusao.Id).Count));
         }
 
@@ -77,7 +77,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(Executar(s => s.IncluirOperacao(venda)));
 
             Assert.Empty(Saldo());
-            Assert.Equal(-2m, Estoque(_fixture, produtoId));
+            Assert.Equal(-2m, EstoqueAtual(_fixture, produtoId));
             Assert.Equal(30m, _fixture.Consultar<IVendaApplicationService, decimal>(s => s.VisualizarVenda(venda.Venda.Id).PagamentoDinheiro));
         }
 
@@ -92,7 +92,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(_fixture.Executar<IVendaApplicationService>(s => s.Eliminar(venda.Venda.Id)).Textos());
 
             Assert.Equal(3m, Saldo()[produtoId]);
-            Assert.Equal(-3m, Estoque(_fixture, produtoId));
+            Assert.Equal(-3m, EstoqueAtual(_fixture, produtoId));
         }
 
         [Fact]
@@ -104,7 +104,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Contains(Executar(s => s.IncluirOperacao(Operacao(EOperacaoCondicional.Devolucao, (produtoId, 2)))), x => x.EndsWith("Saldo do produto insuficiente para a operação!"));
 
             Assert.Equal(1m, Saldo()[produtoId]);
-            Assert.Equal(-1m, Estoque(_fixture, produtoId));
+            Assert.Equal(-1m, EstoqueAtual(_fixture, produtoId));
         }
 
         [Fact]
@@ -119,11 +119,11 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Contains("Erro: Operação de condicional não é a ultima lançada para o cliente!", Executar(s => s.EstornarOperacao(primeira.Id)));
             Assert.Empty(Executar(s => s.EstornarOperacao(segunda.Id)));
             Assert.Equal(2m, Saldo()[produtoId]);
-            Assert.Equal(-2m, Estoque(_fixture, produtoId));
+            Assert.Equal(-2m, EstoqueAtual(_fixture, produtoId));
 
             Assert.Empty(Executar(s => s.EstornarOperacao(primeira.Id)));
             Assert.Empty(Saldo());
-            Assert.Equal(0m, Estoque(_fixture, produtoId));
+            Assert.Equal(0m, EstoqueAtual(_fixture, produtoId));
         }
     }
 }

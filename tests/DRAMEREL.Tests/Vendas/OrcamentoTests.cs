@@ -84,7 +84,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(_fixture.Executar<IVendaApplicationService>(s => s.Inserir(venda)).Textos());
 
             Assert.False(Existe(orcamento.Id));
-            Assert.Equal(-2m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(-2m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
         }
     }
 }

@@ -55,8 +55,8 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Equal(20m, lida.PagamentoPrazo);
             var prazo = Assert.Single(_fixture.Consultar<IFinanceiroRepository, List<FinanceiroValor>>(r => r.RecuperarFinanceirosPorLancamentoId(venda.LancamentoId).Single().FinanceiroValores.Where(v => v.ValorEspecie == EEspecieValor.Prazo).ToList()));
             Assert.Equal(DateTime.Today.AddDays(30), prazo.DataVencimento);
-            Assert.Equal(-2m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
-            Assert.Equal(-1m, Estoque(_fixture, venda.Produtos[1].ProdutoId));
+            Assert.Equal(-2m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(-1m, EstoqueAtual(_fixture, venda.Produtos[1].ProdutoId));
             Assert.Equal(new[] { 2m, 1m }, Consultar(s => s.ProdutosVendaId(venda.Id)).Select(x => x.Quantidade));
             Assert.Contains(Consultar(s => s.VendasRealizadasCaixa(CaixaAberto(_fixture))), x => x.Id == venda.Id);
             var relatorio = Consultar(s => s.RelatorioVendasRealizadas(new ProdutosVendidosFiltroViewModel { EmpresaId = LoginCache.Empresa.Id, DataInicial = DateTime.Today, DataFinal = DateTime.Today.AddDays(1), FuncionarioId = venda.FuncionarioId, CanalOrigem = ECanalVendaOrigem.Todos }));
@@ -109,7 +109,7 @@ namespace DRAMEREL.Tests.Vendas
 
             Assert.Contains("Pagamentos: O valor informado de pagamentos é menor que o valor da venda.", Executar(s => s.Inserir(venda)));
             Assert.False(Existe(venda.Id));
-            Assert.Equal(0m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(0m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
         }
 
         [Fact]
@@ -168,8 +168,8 @@ namespace DRAMEREL.Tests.Vendas
 
             Assert.Equal(75m, Consultar(s => s.VisualizarVenda(venda.Id)).TotalLiquido);
             Assert.Equal(5m, Assert.Single(Consultar(s => s.ProdutosVendaId(venda.Id))).Quantidade);
-            Assert.Equal(-5m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
-            Assert.Equal(0m, Estoque(_fixture, venda.Produtos[1].ProdutoId));
+            Assert.Equal(-5m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(0m, EstoqueAtual(_fixture, venda.Produtos[1].ProdutoId));
         }
 
         [Fact]
@@ -182,7 +182,7 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(Executar(s => s.Eliminar(venda.Id)));
 
             Assert.False(Existe(venda.Id));
-            Assert.Equal(0m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(0m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
             Assert.Empty(_fixture.Consultar<IFinanceiroRepository, List<Financeiro>>(r => r.RecuperarFinanceirosPorLancamentoId(venda.LancamentoId)));
         }
 
@@ -212,8 +212,8 @@ namespace DRAMEREL.Tests.Vendas
             Assert.Empty(Executar(s => s.TransferirVendaOutraFilial(venda.Id, filialId)));
 
             Assert.Equal(filialId, _fixture.Consultar<IVendaRepository, byte>(r => r.BuscarPorId(venda.Id).Lancamento.EmpresaId));
-            Assert.Equal(0m, Estoque(_fixture, venda.Produtos[0].ProdutoId));
-            Assert.Equal(-2m, Estoque(_fixture, venda.Produtos[0].ProdutoId, filialId));
+            Assert.Equal(0m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(-2m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId, filialId));
         }
 
         [Fact]

@@ -108,7 +108,7 @@ namespace DRAMEREL.Tests.Vendas
             return prazo;
         }
 
-        public static decimal Estoque(BancoFixture fixture, Guid produtoId, byte? empresaId = null) =>
+        public static decimal EstoqueAtual(BancoFixture fixture, Guid produtoId, byte? empresaId = null) =>
             fixture.Consultar<IProdutoRepository, decimal>(r => r.RecuperarEstoquePorProdutoId(produtoId, empresaId ?? LoginCache.Empresa.Id).Estoque);
 
         /// <summary>
