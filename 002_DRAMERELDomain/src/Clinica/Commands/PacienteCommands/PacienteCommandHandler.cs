@@ -84,6 +84,11 @@ public class PacienteCommandHandler : CommandHandler,
             return;
 
         var paciente = _pacienteRepository.RecuperarPorId(message.Id);
+
+        _pacienteRepository.Eliminar(paciente);
+
+        if (!Commit())
+            Rollback();
     }
 
     /// <summary>
