@@ -1,6 +1,7 @@
 using System;
 using Microsoft.EntityFrameworkCore.Migrations;
 using DRAMEREL.Domain.DefinicaoAcesso.Entities;
+using DRAMEREL.Domain.Movimentacao.Entities;
 
 #nullable disable
 
@@ -149,11 +150,17 @@ namespace DRAMEREL.Infrastructure.Migrations
             DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceita);
             DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceitaIncluir);
             DefinicaoAcessoMigration.InserirFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceitaEliminar);
+
+            // The stock-movement groups a production run books its output and its ingredients under.
+            migrationBuilder.InsertData("MovimentacaoEstoqueGrupo", new[] { "Id", "NomeGrupo" }, new[] { "uuid", "character varying(150)" }, new object[] { MovimentacaoEstoqueGrupo.Factory.ProducaoId, "PRODUÇÃO" });
+            migrationBuilder.InsertData("MovimentacaoEstoqueGrupo", new[] { "Id", "NomeGrupo" }, new[] { "uuid", "character varying(150)" }, new object[] { MovimentacaoEstoqueGrupo.Factory.ProducaoIngredienteId, "PRODUÇÃO - INGREDIENTES" });
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DeleteData("MovimentacaoEstoqueGrupo", "Id", "uuid", MovimentacaoEstoqueGrupo.Factory.ProducaoIngredienteId);
+            migrationBuilder.DeleteData("MovimentacaoEstoqueGrupo", "Id", "uuid", MovimentacaoEstoqueGrupo.Factory.ProducaoId);
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceitaEliminar);
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceitaIncluir);
             DefinicaoAcessoMigration.EliminarFuncao(ref migrationBuilder, Funcao.Factory.ProducaoReceita);

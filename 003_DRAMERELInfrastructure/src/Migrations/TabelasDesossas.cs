@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using DRAMEREL.Domain.Movimentacao.Entities;
 using DRAMEREL.Infrastructure.Persistence.Contexts;
 
 #pragma warning restore CA1814
@@ -128,11 +129,17 @@ namespace DRAMEREL.Infrastructure.Migrations
                 name: "IX_DesossaPecaCorte_ProdutoId",
                 table: "DesossaPecaCorte",
                 column: "ProdutoId");
+
+            // The stock-movement groups a deboning run books the piece out and the cuts in under.
+            migrationBuilder.InsertData("MovimentacaoEstoqueGrupo", new[] { "Id", "NomeGrupo" }, new[] { "uuid", "character varying(150)" }, new object[] { MovimentacaoEstoqueGrupo.Factory.DesossaPecaId, "DESOSSA - PEÇA" });
+            migrationBuilder.InsertData("MovimentacaoEstoqueGrupo", new[] { "Id", "NomeGrupo" }, new[] { "uuid", "character varying(150)" }, new object[] { MovimentacaoEstoqueGrupo.Factory.DesossaCorteId, "DESOSSA - CORTES" });
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DeleteData("MovimentacaoEstoqueGrupo", "Id", "uuid", MovimentacaoEstoqueGrupo.Factory.DesossaCorteId);
+            migrationBuilder.DeleteData("MovimentacaoEstoqueGrupo", "Id", "uuid", MovimentacaoEstoqueGrupo.Factory.DesossaPecaId);
             migrationBuilder.DropTable(
                 name: "Desossa");
 

@@ -164,6 +164,7 @@ namespace DRAMEREL.Domain.Receitas.Commands.DesossaCommands
             });
             peca.Cortes.Where(x => message.Cortes.Select(c => c.ProdutoId).Contains(x.ProdutoId)).ToList().ForEach(x =>
             {
+                x.Porcentagem = message.Cortes.First(c => c.ProdutoId == x.ProdutoId).Porcentagem;
                 _desossaRepostory.AtualizarCorte(x);
             });
             message.Cortes.Where(x => !peca.Cortes.Select(c => c.ProdutoId).Contains(x.ProdutoId)).ToList().ForEach(x =>

@@ -115,7 +115,15 @@ namespace DRAMEREL.Domain.Receitas.Commands.ReceitaCommands
 
         public void Handle(EliminarReceitaCommand message)
         {
-            var receita = _receitaRepository.RecuperarProducaoPorId(message.ReceitaId);
+            var receita = _receitaRepository.RecuperarPorId(message.ReceitaId);
+
+            _receitaRepository.Eliminar(receita);
+
+            if (Commit()) { }
+            else
+            {
+                Rollback();
+            }
         }
 
         public void Handle(InserirProducaoCommand message)
