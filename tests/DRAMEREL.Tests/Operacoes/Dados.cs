@@ -35,11 +35,11 @@ namespace DRAMEREL.Tests.Operacoes
                 Assert.Fail(string.Join("\n", notificacoes.Select(x => $"{x.Key}: {x.Value}")));
         }
 
-        public static Guid NovoGrupo(BancoFixture fixture)
+        public static ProdutoGrupoViewModel NovoGrupo(BancoFixture fixture)
         {
             var grupo = new ProdutoGrupoViewModel { NomeGrupo = Documentos.NomeUnico("GRUPO") };
             fixture.Executar<IProdutoGrupoApplicationService>(s => s.Inserir(grupo)).SemNotificacoes();
-            return grupo.Id;
+            return grupo;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace DRAMEREL.Tests.Operacoes
             var produto = new ProdutoViewModel
             {
                 NomeProduto = Documentos.NomeUnico("PRODUTO"),
-                ProdutoGrupoId = grupoId ?? NovoGrupo(fixture),
+                ProdutoGrupoId = grupoId ?? NovoGrupo(fixture).Id,
                 UnidadeId = unidadeId,
                 Ncm = "22021000",
                 PisCofinsCstVenda = EFiscalCstPisCofinsSaida.TributadoAliquotaBasica,
@@ -101,7 +101,7 @@ namespace DRAMEREL.Tests.Operacoes
         public static VendaViewModel Vender(BancoFixture fixture, Guid funcionarioId, Guid clienteId, VendaEntregaViewModel entrega, params VendaItemViewModel[] itens)
         {
             CaixaAberto(fixture);
-            var venda = new VendaViewModel { Id = Guid.NewGuid(), LancamentoId = Guid.NewGuid(), FuncionarioId = funcionarioId, ClienteId = clienteId, Entrega = entrega };
+            var venda = new VendaViewModel { Id = Guid.NewGuid(), LancamentoId = Guid.NewGuid(), FuncionarioId = funcionarioId, ClienteId = clienteId, Cupom = "", Entrega = entrega };
             venda.Produtos.AddRange(itens);
             venda.AdicionarPagamento(new PagamentoViewModel(ETipoPagamento.Dinheiro) { FinanceiroValorId = Guid.NewGuid(), Valor = venda.TotalLiquido });
             fixture.Executar<IVendaApplicationService>(s => s.Inserir(venda)).SemNotificacoes();

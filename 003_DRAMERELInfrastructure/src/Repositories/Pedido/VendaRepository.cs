@@ -464,23 +464,22 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             string andWhere = "";
             string joinCaixa = "";
 
-            // Each filter assigns andWhere rather than appending to it. Only the last filter
-            // checked in this sequence ends up in the SQL.
+            // Each filter appends its condition, so the filters given apply together.
             if (produtoGrupoId.HasValue == true)
             {
                 andWhere = " And P.\"ProdutoGrupoId\" = @produtoGrupoId";
             }
             if (produtoGrupoPaiId.HasValue == true)
             {
-                andWhere = " And PG.\"ProdutoGrupoPaiId\" = @produtoGrupoPaiId";
+                andWhere += " And PG.\"ProdutoGrupoPaiId\" = @produtoGrupoPaiId";
             }
             if (funcionarioId.HasValue == true)
             {
-                andWhere = " And V.\"FuncionarioId\" = @funcionarioId";
+                andWhere += " And V.\"FuncionarioId\" = @funcionarioId";
             }
             if (fornecedorId.HasValue == true)
             {
-                andWhere = " And P.\"FornecedorId\" = @fornecedorId";
+                andWhere += " And P.\"FornecedorId\" = @fornecedorId";
             }
             // The till filter limits the results to sales whose Lancamento has a payment recorded
             // on an opening of that till.
