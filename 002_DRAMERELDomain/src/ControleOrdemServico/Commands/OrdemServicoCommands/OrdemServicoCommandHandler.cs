@@ -103,13 +103,14 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.OrdemServicoCommands
         }
 
         /// <summary>
-        /// Removal goes through the sale. Only EliminarVendaCommand is sent for the order's
-        /// VendaId, and no order row is touched here.
+        /// Removal goes through the sale: the order is removed and EliminarVendaCommand is sent for
+        /// the order's VendaId, in one transaction.
         /// </summary>
         public void Handle(EliminarOrdemServicoCommand message)
         {
             var ordemServico = _ordemServicoRepository.RecuperarPorId(message.OrdemServicoId);
             BeginTransaction();
+            _ordemServicoRepository.Eliminar(ordemServico);
             _bus.SendCommand(new Pedido.Commands.VendaCommands.EliminarVendaCommand(ordemServico.VendaId));
 
             if (!Commit())
