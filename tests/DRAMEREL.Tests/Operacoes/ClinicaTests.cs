@@ -85,15 +85,21 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         [Fact]
-        public void Paciente_sem_nome_ou_tipo_notifica_e_nao_grava()
+        public void Paciente_tipo_ou_raca_sem_nome_notifica_e_nao_grava()
         {
             var paciente = new PacienteViewModel { Id = Guid.NewGuid(), Nome = "", RacaId = Guid.NewGuid() };
+            var tipo = new PacienteTipoViewModel { Id = Guid.NewGuid(), NomeTipo = "" };
+            var raca = new RacaViewModel { Id = Guid.NewGuid(), NomeRaca = "" };
 
             var notificacoes = _fixture.Executar<IPacienteApplicationService>(s => s.Inserir(paciente));
 
             Assert.Contains(notificacoes, n => n.Value == "Informe o nome do paciente");
             Assert.Contains(notificacoes, n => n.Value == "Informe o tipo do paciente.");
             Assert.Null(_fixture.Consultar<IPacienteApplicationService, PacienteViewModel>(s => s.RecuperarPorId(paciente.Id)));
+            Assert.Contains(_fixture.Executar<IPacienteTipoApplicationService>(s => s.Inserir(tipo)), n => n.Value == "Informe o nome do tipo de paciente.");
+            Assert.Null(_fixture.Consultar<IPacienteTipoApplicationService, PacienteTipoViewModel>(s => s.RecuperarPorId(tipo.Id)));
+            Assert.Contains(_fixture.Executar<IRacaApplicationService>(s => s.Inserir(raca)), n => n.Value == "Informe o nome do raça de paciente.");
+            Assert.Null(_fixture.Consultar<IRacaApplicationService, RacaViewModel>(s => s.RecuperarPorId(raca.Id)));
         }
 
         [Fact]
