@@ -7,11 +7,9 @@ using DRAMEREL.ApplicationService.ViewModels.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.Valores;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
-using DRAMEREL.Domain.Cadastros.Commands.UnidadeCommands;
 using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Enums;
-using DRAMEREL.Domain.Core.Bus;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
@@ -48,7 +46,7 @@ namespace DRAMEREL.Tests.Operacoes
         public static ProdutoViewModel NovoProduto(BancoFixture fixture, Guid? grupoId = null, decimal estoque = 0)
         {
             var unidadeId = "T" + Guid.NewGuid().ToString("N").Substring(0, 5).ToUpper();
-            fixture.Executar<IBus>(b => b.SendCommand(new InserirUnidadeCommand(unidadeId, "UNIDADE DE TESTE", 1))).SemNotificacoes();
+            fixture.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = unidadeId, Descricao = "UNIDADE DE TESTE", FracaoUnitaria = 1 })).SemNotificacoes();
             var produto = new ProdutoViewModel
             {
                 NomeProduto = Documentos.NomeUnico("PRODUTO"),
