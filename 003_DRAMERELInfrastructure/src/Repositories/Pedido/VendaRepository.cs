@@ -61,7 +61,9 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
 
         public void Eliminar(Venda venda)
         {
-            _context.Vendas.Remove(venda);
+            // Only the sale is marked: its loaded lancamento and consignment may already be tracked
+            // by a nested command of the same call; the database cascades to the sale's own rows.
+            _context.Entry(venda).State = EntityState.Deleted;
         }
 
         public void Estornar(Venda venda)
@@ -464,23 +466,22 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             string andWhere = "";
             string joinCaixa = "";
 
-            // Each filter assigns andWhere rather than appending to it. Only the last filter
-            // checked in this sequence ends up in the SQL.
+            // Each filter appends its condition, so the filters given apply together.
             if (produtoGrupoId.HasValue == true)
             {
                 andWhere = " And P.\"ProdutoGrupoId\" = @produtoGrupoId";
             }
             if (produtoGrupoPaiId.HasValue == true)
             {
-                andWhere = " And PG.\"ProdutoGrupoPaiId\" = @produtoGrupoPaiId";
+                andWhere += " And PG.\"ProdutoGrupoPaiId\" = @produtoGrupoPaiId";
             }
             if (funcionarioId.HasValue == true)
             {
-                andWhere = " And V.\"FuncionarioId\" = @funcionarioId";
+                andWhere += " And V.\"FuncionarioId\" = @funcionarioId";
             }
             if (fornecedorId.HasValue == true)
             {
-                andWhere = " And P.\"FornecedorId\" = @fornecedorId";
+                andWhere += " And P.\"FornecedorId\" = @fornecedorId";
             }
             // The till filter limits the results to sales whose Lancamento has a payment recorded
             // on an opening of that till.
