@@ -30,7 +30,7 @@ namespace DRAMEREL.Tests.Fiscal
             _banco = banco;
         }
 
-        public static string NovoEan() => "789" + Guid.NewGuid().ToString("N").Where(char.IsDigit).Concat("0000000000").Take(10).Aggregate("", (a, c) => a + c);
+        public static string NovoEan() => "789" + Random.Shared.NextInt64(1_000_000_000, 10_000_000_000);
 
         /// <summary>
         /// Two products of the test's own (cost 10, no stock) and the supplier's NF-e of 10 × 4.00

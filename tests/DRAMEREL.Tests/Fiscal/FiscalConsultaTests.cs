@@ -6,7 +6,7 @@ using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.ApplicationService.ViewModels.Relatorios;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.ControleFiscal.Entities;
-using DRAMEREL.Domain.ControleFiscal.Enums;
+using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Tests.Banco;
 using DRAMEREL.Tests.Cadastros;
 using Xunit;
@@ -76,11 +76,11 @@ namespace DRAMEREL.Tests.Fiscal
         public void Nota_de_natureza_desconhecida_nao_e_importada()
         {
             var data = DateTime.Today.AddDays(-3);
-            var (nota, produto1, _, notificacoes) = ImportarNota(_banco, data, "REMESSA PARA CONSERTO");
+            var (nota, _, _, notificacoes) = ImportarNota(_banco, data, "REMESSA PARA CONSERTO");
 
             Assert.Equal(Guid.Empty, nota.FiscalNaturezaId);
             Assert.Contains("FiscalNaturezaId: Informe uma natureza de operação válida", notificacoes);
-            Assert.Empty(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(new FiscalConsultaFiltroViewModel { DataInicial = data, DataFinal = data, ProdutoId = produto1 })));
+            Assert.Null(_banco.Consultar<IFiscalRepository, object>(r => r.RecuperarPorChaveAcesso(nota.ChaveAcesso)));
         }
     }
 }
