@@ -53,7 +53,7 @@ namespace DRAMEREL.Tests.Fiscal
         }
 
         [Fact]
-        public void Nota_emitida_importada_aparece_na_consulta_com_suas_linhas_e_nos_produtos_vendidos_por_tributo()
+        public void Nota_emitida_importada_aparece_na_consulta_com_suas_linhas_seu_danfe_e_nos_produtos_vendidos_por_tributo()
         {
             var data = DateTime.Today.AddDays(-1);
             var (nota, produto1, produto2, notificacoes) = ImportarNota(_banco, data);
@@ -66,6 +66,10 @@ namespace DRAMEREL.Tests.Fiscal
 
             var linhas = _banco.Consultar<IFiscalApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaNotaPorId(consultada.FiscalId));
             Assert.Equal(new[] { (produto1, 3M, 45M), (produto2, 2M, 40M) }, linhas.OrderBy(x => x.Quantidade == 2).Select(x => (x.ProdutoId, x.Quantidade, x.TotalBruto)));
+
+            // The DANFE of a stored note is rebuilt from the database and its XML backup.
+            var danfe = _banco.Consultar<IFiscalApplicationService, DanfeViewModel>(s => s.RecuperarDanfePorChaveAcesso(nota.ChaveAcesso));
+            Assert.Equal((nota.NumeroNota, nota.Protocolo, 2, nota.Xml), (danfe.NumeroNota, danfe.Protocolo, danfe.Produtos.Count, danfe.Xml));
 
             var vendidos = _banco.Consultar<IFiscalApplicationService, List<ProdutoVendidoTributoViewModel>>(s => s.ProdutosVendidosPorTributo(new ProdutosVendidosFiltroViewModel { EmpresaId = 1, DataInicial = data, DataFinal = data }));
             Assert.Equal(45M, vendidos.Single(x => x.ProdutoId == produto1).Total);
