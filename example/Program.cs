@@ -17,6 +17,8 @@ using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.IoC;
 using Microsoft.Extensions.DependencyInjection;
 
+// The front end's machines are pt-BR, and the code parses numbers in the current culture.
+System.Globalization.CultureInfo.DefaultThreadCurrentCulture = System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
 var conexao = args.Length > 0 ? args[0] : "Host=/var/run/postgresql;Username=root;Database=dramerel_exemplo";
 File.WriteAllText("Conecta.include", Cryptografia.EncryptStringAES(conexao, Cryptografia.ChaveDataBase));
 var provedor = NativeInjectorBootStrapper.CriarProvedor();

@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
@@ -13,6 +14,8 @@ using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.Core.Criptografia;
 using DRAMEREL.Domain.Core.Notifications;
 using DRAMEREL.IoC;
+using DRAMEREL.Stubs.Servicos;
+using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Npgsql;
 using Xunit;
@@ -38,6 +41,8 @@ namespace DRAMEREL.Tests.Banco
 
         public BancoFixture()
         {
+            Servicos = Servidor.Iniciar();
+            ApontarServicos(Servidor.Endereco(Servicos));
             NomeBanco = "dramerel_teste_" + Guid.NewGuid().ToString("N").Substring(0, 12);
             File.WriteAllText("Conecta.include", Cryptografia.EncryptStringAES(ConnectionString, Cryptografia.ChaveDataBase));
             Provedor = NativeInjectorBootStrapper.CriarProvedor();
@@ -65,6 +70,27 @@ namespace DRAMEREL.Tests.Banco
         public string ConnectionString => $"Host=/var/run/postgresql;Username=root;Database={NomeBanco}";
         public IServiceProvider Provedor { get; }
         public List<DomainNotification> NotificacoesInicio { get; }
+        /// <summary>
+        /// The stand-in server of the outside hosts (stubs/Servicos), in this process.
+        /// </summary>
+        public WebApplication Servicos { get; }
+
+        /// <summary>
+        /// Points every outside address the code calls at the stand-in server.
+        /// </summary>
+        public static void ApontarServicos(string endereco)
+        {
+            EnderecosExternos.ViaCep = endereco + "/viacep/ws/";
+            EnderecosExternos.EanPictures = endereco + "/eanpictures/api/";
+            EnderecosExternos.GestorTributario = endereco + "/imendes/api/";
+            EnderecosExternos.IBPTax = endereco + "/ibpt/";
+            EnderecosExternos.ListaUrlNFe = endereco + "/servicos/servicos.asmx/RetornaListaUrlNFe40?chave=TESTE&Uf=";
+            EnderecosExternos.RecepcaoEventoNacional = endereco + "/sefaz/AN/NFeRecepcaoEvento4";
+            EnderecosExternos.DistribuicaoDFe = endereco + "/sefaz/AN/NFeDistribuicaoDFe";
+            EnderecosExternos.BancoInterBoletos = endereco + "/bancointer/openbanking/v1/certificado/boletos";
+            EnderecosExternos.PixMatera = endereco + "/pix/";
+            EnderecosExternos.Spc = endereco + "/spc/";
+        }
 
         /// <summary>
         /// One call of the caller: its own scope, and the notifications it raised.
@@ -109,6 +135,7 @@ namespace DRAMEREL.Tests.Banco
 
         public void Dispose()
         {
+            Servicos.StopAsync().Wait();
             NpgsqlConnection.ClearAllPools();
             using var conexao = new NpgsqlConnection("Host=/var/run/postgresql;Username=root;Database=postgres");
             conexao.Open();

@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using Newtonsoft.Json;
 using System;
 using System.Net.Http;
@@ -16,11 +17,6 @@ namespace DRAMEREL.ApplicationService.Handlers.PixMatera
     /// </summary>
     public class ApiPixMatera : IDisposable
     {
-        /// <summary>
-        /// Base address of the API. The only place it is written.
-        /// </summary>
-        public const string EnderecoBase = "https://api.matera.com/pix/";
-
         private readonly HttpClient _client;
         private readonly string _secret;
         private readonly bool _validarRetorno;
@@ -34,7 +30,7 @@ namespace DRAMEREL.ApplicationService.Handlers.PixMatera
             _secret = secret;
             _validarRetorno = validarRetorno;
 
-            _client = new HttpClient { BaseAddress = new Uri(EnderecoBase) };
+            _client = new HttpClient { BaseAddress = new Uri(EnderecosExternos.PixMatera) };
             _client.DefaultRequestHeaders.Add("Api-Access-Key", token);
             _client.DefaultRequestHeaders.Add("Tax-Identifier", documento);
         }

@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using AutoMapper;
 using Newtonsoft.Json;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
@@ -37,7 +38,7 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
         {
             // The code is concatenated into the URL as given, so any formatting must be removed by
             // the caller.
-            WebRequest request = WebRequest.Create("https://viacep.com.br/ws/" + cep + "/json/");
+            WebRequest request = WebRequest.Create(EnderecosExternos.ViaCep + cep + "/json/");
             request.Method = "GET";
             // Request and read sit outside the try, so network and HTTP errors reach the caller
             // instead of returning null.

@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using AutoMapper;
 using Include.Core.Enums;
 using Include.Core.Helper;
@@ -1023,7 +1024,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
         /// </summary>
         public IBPTaxViewModel AtualizarIBPTax()
         {
-            string url = $"https://www.ibptax-downloads.example/ibptax/{LoginCache.Empresa.Pessoa.Cidade.UF}.zip";
+            string url = $"{EnderecosExternos.IBPTax}{LoginCache.Empresa.Pessoa.Cidade.UF}.zip";
             string conteudo = "";
 
             try
@@ -1092,7 +1093,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
         /// </summary>
         public void AtualizarUrls()
         {
-            var retorno = Get($"https://nfe-servicos.example/servicos/servicos.asmx/RetornaListaUrlNFe40?chave=API_KEY_PLACEHOLDER&Uf={LoginCache.Empresa.Pessoa.Cidade.UF}");
+            var retorno = Get($"{EnderecosExternos.ListaUrlNFe}{LoginCache.Empresa.Pessoa.Cidade.UF}");
             if (string.IsNullOrEmpty(retorno))
             {
                 return;

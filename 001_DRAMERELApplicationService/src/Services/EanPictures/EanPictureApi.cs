@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using Newtonsoft.Json;
 using DRAMEREL.ApplicationService.ViewModels.EanPictures;
 using System;
@@ -12,7 +13,7 @@ namespace DRAMEREL.ApplicationService.Services.EanPictures
     {
         public EanPictureApi()
         {
-            BaseAddress = new Uri("http://www.eanpictures.com.br:9000/api/");
+            BaseAddress = new Uri(EnderecosExternos.EanPictures);
         }
 
         public string BuscarDescricaoPorCodigoBarra(string codigoBarra)

@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using AutoMapper;
 using Include.Core.Helper;
 using Newtonsoft.Json;
@@ -32,8 +33,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
         IMapper _mapper;
         IDomainNotificationHandler<DomainNotification> _notifications;
 
-        private string _urlEnviaRecebeDados = "http://consultatributos.com.br:8080/api/v1/public/EnviaRecebeDados";
-        private string _urlSaneamento = "http://consultatributos.com.br:8080/api/v1/public/Saneamento";
+        private string _urlEnviaRecebeDados = EnderecosExternos.GestorTributario + "v1/public/EnviaRecebeDados";
+        private string _urlSaneamento = EnderecosExternos.GestorTributario + "v1/public/Saneamento";
 
         public GestorTributarioApplicationService(IVendaRepository vendaRepository, IImendesRepository imendesRepository, IProdutoRepository produtoRepository, IBus bus, IMapper mapper, IDomainNotificationHandler<DomainNotification> notifications)
         {

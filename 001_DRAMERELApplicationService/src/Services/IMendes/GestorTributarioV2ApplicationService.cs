@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,8 +34,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
         private IProdutoRepository _produtoReposository;
         private IVendaRepository _vendaRepository;
         private IDomainNotificationHandler<DomainNotification> _notifications;
-        private string _urlEnviaRecebeDados = "http://consultatributos.com.br:8080/api/v2/public/EnviaRecebeDados";
-        private string _urlSaneamento = "http://consultatributos.com.br:8080/api/v2/public/Saneamento";
+        private string _urlEnviaRecebeDados = EnderecosExternos.GestorTributario + "v2/public/EnviaRecebeDados";
+        private string _urlSaneamento = EnderecosExternos.GestorTributario + "v2/public/Saneamento";
 
         public GestorTributarioV2ApplicationService(IVendaRepository vendaRepository, IImendesRepository imendesRepository, IProdutoRepository produtoRepository, IBus bus,
                                                       IMapper mapper, IDomainNotificationHandler<DomainNotification> notifications)

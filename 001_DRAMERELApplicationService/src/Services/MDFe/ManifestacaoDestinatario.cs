@@ -185,7 +185,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
             XmlDocument XMLRetorno = new XmlDocument();
             try
             {
-                XMLRetorno = CallWebService("https://www.nfe.fazenda.gov.br/NFeRecepcaoEvento4/NFeRecepcaoEvento4.asmx", "NFeRecepcaoEvento4/nfeRecepcaoEvento", xmlEvento(chaveAcesso, codigoEvento, descricaoEvento, Justificacao));
+                XMLRetorno = CallWebService(EnderecosExternos.RecepcaoEventoNacional, "NFeRecepcaoEvento4/nfeRecepcaoEvento", xmlEvento(chaveAcesso, codigoEvento, descricaoEvento, Justificacao));
                 var nodeCampos = XMLRetorno.GetElementsByTagName("cStat", "http://www.portalfiscal.inf.br/nfe");                
                 // The reply carries two cStat elements, the lot status and then the event status.
                 // Success here means exactly two, with the second one equal to 135.

@@ -45,7 +45,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
             };
 
             var client = new HttpClient(httpClientHandler);
-            var resourceUri = "https://www1.nfe.fazenda.gov.br/NFeDistribuicaoDFe/NFeDistribuicaoDFe.asmx";
+            var resourceUri = EnderecosExternos.DistribuicaoDFe;
 
             var content = new StringContent(soapEncapsulado, Encoding.UTF8, "application/soap+xml");
 
@@ -68,7 +68,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
         {
             var soapEncapsulado = RetornaTextoSOAPEncapsulado(arquivo);
 
-            var request = (HttpWebRequest)WebRequest.Create(new Uri("https://www1.nfe.fazenda.gov.br/NFeDistribuicaoDFe/NFeDistribuicaoDFe.asmx"));
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(EnderecosExternos.DistribuicaoDFe));
             // The length is computed from UTF-8 bytes, not characters, to match the encoding the
             // body is written in.
             request.ContentLength = Encoding.UTF8.GetBytes(soapEncapsulado).Length; request.ClientCertificates.Add(_autenticacao.Certificado);

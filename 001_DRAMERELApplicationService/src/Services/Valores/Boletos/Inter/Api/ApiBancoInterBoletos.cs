@@ -1,3 +1,4 @@
+using DRAMEREL.ApplicationService.Handlers;
 using Newtonsoft.Json;
 using DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.ViewModels;
 using Include.Core.Helper;
@@ -39,7 +40,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.Api {
             handler.ClientCertificates.Add(certificate);
 
             client = new HttpClient(handler);
-            client.BaseAddress = new Uri("https://apis.bancointer.com.br/openbanking/v1/certificado/boletos");
+            client.BaseAddress = new Uri(EnderecosExternos.BancoInterBoletos);
             // Every request sends the account number as a default header, so one instance serves
             // one account.
             client.DefaultRequestHeaders.Add("x-inter-conta-corrente", numeroConta);
