@@ -48,7 +48,13 @@ namespace DRAMEREL.Tests.Estoque
             var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
             var entrada = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoId, 5);
             Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(entrada)).Mensagens());
+            var saida = EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Saida, produtoId, 2);
+            saida.Produtos.Add(new MovimentacaoEstoqueProdutoViewModel { ProdutoId = produtoId, Quantidade = 1, Preco = 10 });
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(saida)).Mensagens());
+            Assert.Equal(2m, EstoqueDeTeste.Estoque(_fixture, produtoId));
 
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(saida.Id)).Mensagens());
+            Assert.Equal(5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
             Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(entrada.Id)).Mensagens());
             Assert.Equal(0m, EstoqueDeTeste.Estoque(_fixture, produtoId));
             Assert.Empty(_fixture.Consultar<IMovimentacaoEstoqueApplicationService, List<ProdutoVisualizaViewModel>>(s => s.RecuperarProdutosDaMovimentacaoPorId(entrada.Id)));

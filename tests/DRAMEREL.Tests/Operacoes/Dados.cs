@@ -108,5 +108,8 @@ namespace DRAMEREL.Tests.Operacoes
 
         public static decimal Estoque(BancoFixture fixture, Guid produtoId) =>
             fixture.Consultar<IProdutoRepository, decimal>(r => r.RecuperarEstoquePorProdutoId(produtoId, LoginCache.Empresa.Id).Estoque);
+
+        public static (decimal, decimal) CustoLucro(BancoFixture fixture, Guid produtoId) =>
+            fixture.Consultar<IProdutoRepository, (decimal, decimal)>(r => { var e = r.RecuperarEstoquePorProdutoId(produtoId, LoginCache.Empresa.Id); return (e.PrecoCusto, e.Lucro); });
     }
 }

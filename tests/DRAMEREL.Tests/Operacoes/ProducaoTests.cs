@@ -42,8 +42,9 @@ namespace DRAMEREL.Tests.Operacoes
             _fixture.Executar<IReceitaApplicationService>(s => s.Atualizar(receita)).SemNotificacoes();
             Assert.Equal(3m, Assert.Single(_fixture.Consultar<IReceitaApplicationService, ReceitaViewModel>(s => s.RecuperarPorId(receita.Id)).Ingredientes).Quantidade);
 
-            _fixture.Executar<IReceitaApplicationService>(s => s.RegistrarProducao(new ProducaoViewModel { UsuarioId = LoginCache.UsuarioId, EmpresaId = 1, ReceitaId = receita.Id, Quantidade = 2, QuantidadeProduzida = 5 })).SemNotificacoes();
-            Assert.Equal((4m, 10m, 5m), (Dados.Estoque(_fixture, farinha), Dados.Estoque(_fixture, ovo), Dados.Estoque(_fixture, resultado.Id)));
+            _fixture.Executar<IReceitaApplicationService>(s => s.RegistrarProducao(new ProducaoViewModel { UsuarioId = LoginCache.UsuarioId, EmpresaId = 1, ReceitaId = receita.Id, Quantidade = 2, QuantidadeProduzida = 4 })).SemNotificacoes();
+            Assert.Equal((4m, 10m, 4m), (Dados.Estoque(_fixture, farinha), Dados.Estoque(_fixture, ovo), Dados.Estoque(_fixture, resultado.Id)));
+            Assert.Equal((15m, 0m), Dados.CustoLucro(_fixture, resultado.Id));
             var producao = Assert.Single(_fixture.Consultar<IReceitaApplicationService, List<ProducaoConsultaViewModel>>(s => s.ConsultarProducao(new ProducaoConsultaFiltroViewModel { DataInicial = DateTime.Today, DataFinal = DateTime.Today, ReceitaId = receita.Id })));
             Assert.Equal((2m, resultado.NomeProduto), (producao.Quantidade, producao.NomeProduto));
 
@@ -90,6 +91,7 @@ namespace DRAMEREL.Tests.Operacoes
             desossa.Cortes.Add(new DesossaPecaCorteViewModel { ProdutoId = fraldinha, Peso = 3 });
             _fixture.Executar<IDesossaApplicationService>(s => s.InserirDesossa(desossa)).SemNotificacoes();
             Assert.Equal((10m, 7m, 3m), (Dados.Estoque(_fixture, boi), Dados.Estoque(_fixture, picanha), Dados.Estoque(_fixture, fraldinha)));
+            Assert.Equal((7m, 114.28571m), Dados.CustoLucro(_fixture, picanha));
             var filtro = new DesossaConsultaFiltroViewModel { DesossaPecaId = peca.Id, Periodo = new PeriodoDataViewModel { DataInicial = DateTime.Today, DataFinal = DateTime.Today } };
             var feita = Assert.Single(_fixture.Consultar<IDesossaApplicationService, List<DesossaConsultaViewModel>>(s => s.ConsultarDesossa(filtro)));
             Assert.Equal((10m, peca.NomePeca), (feita.PesoPeca, feita.NomePeca));

@@ -89,10 +89,10 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                                 var producto = message.Produtos.FirstOrDefault(x => x.ProdutoId == estoque.ProdutoId);
                                 var custoUnitarioEntrada = producto.Preco;
 
-                                // The margin argument is sale price over (sale price minus cost)
-                                // times 100, e.g. 100 and 60 give 250; a cost equal to the sale
-                                // price divides by zero, which lands in the catch.
-                                if (produtoEstoque.AtualizarCusto(lancamento.Id, EOrigemAlteracaoPreco.Movimentacao, produtoEstoque.PrecoCompra, custoUnitarioEntrada, (produtoEstoque.PrecoVendaVista / (produtoEstoque.PrecoVendaVista - custoUnitarioEntrada)) * 100, produtoEstoque.PrecoVendaVista, produtoEstoque.PrecoVendaPrazo))
+                                // The margin is a percentage of cost, as in the product register:
+                                // cost 60 and sale price 100 give 66.67; a zero cost gives zero.
+                                var lucro = custoUnitarioEntrada == decimal.Zero ? decimal.Zero : ((produtoEstoque.PrecoVendaVista - custoUnitarioEntrada) / custoUnitarioEntrada) * 100;
+                                if (produtoEstoque.AtualizarCusto(lancamento.Id, EOrigemAlteracaoPreco.Movimentacao, produtoEstoque.PrecoCompra, custoUnitarioEntrada, lucro, produtoEstoque.PrecoVendaVista, produtoEstoque.PrecoVendaPrazo))
                                 {
                                     // Cost changes are only persisted when AtualizarCusto reports
                                     // a change.
@@ -171,9 +171,8 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
 
                 var movimentacao = _movimentacaoEstoqueRepository.RecuperarPorId(message.Id);
 
-                // Unlike insertion, lines are not grouped here, so stock is adjusted once per
-                // line.
-                foreach (var produto in movimentacao.Produtos)
+                // As on insertion, lines are summed per product so stock is adjusted once per product.
+                foreach (var produto in movimentacao.Produtos.GroupBy(x => x.ProdutoId).Select(x => new { ProdutoId = x.Key, Quantidade = x.Sum(p => p.Quantidade) }))
                 {
                     // Atualiza os dados do produto estoque
                     var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(produto.ProdutoId, LoginCache.Empresa.Id);
