@@ -90,16 +90,24 @@ namespace DRAMEREL.Tests.Caixa
         }
 
         [Fact]
-        public void Estorno_do_fechamento_devolve_os_valores_ao_caixa()
+        public void Estorno_do_fechamento_devolve_os_valores_ao_caixa_e_tira_o_novo_turno()
         {
             var caixa = CaixaComMovimento();
             var fechamento = Fechamento(caixa.AberturaId, caixa.FuncionarioId, 0);
             fechamento.NovoCaixa = null;
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(fechamento)));
-            Assert.Equal(0, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
-
+            var ultimo = _fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.UltimoCaixaPorCaixaId(LoginCache.CaixaId));
+            Assert.Equal((caixa.AberturaId, false), (ultimo.Id, ultimo.Aberto));
             Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.EstornarFechamento(caixa.AberturaId)));
 
+            // Closed again leaving 20 of change to a new shift: the reversal takes that shift away.
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.FecharCaixa(Fechamento(caixa.AberturaId, caixa.FuncionarioId, 20))));
+            var novoId = Movimento.TurnoAtual(_fixture);
+            Assert.Equal(0, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+            Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.EstornarFechamento(caixa.AberturaId)));
+
+            Assert.Equal(caixa.AberturaId, Movimento.TurnoAtual(_fixture));
+            Assert.Null(_fixture.Consultar<ICaixaRepository, object>(r => r.RetornarCaixaAberturaPorId(novoId)));
             Assert.True(_fixture.Consultar<ICaixaApplicationService, CaixaAbertoViewModel>(s => s.RecuperarCaixaAberturaPorId(caixa.AberturaId)).Aberto);
             Assert.Equal(70, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
             Assert.DoesNotContain(_fixture.Consultar<ICaixaApplicationService, List<CaixaFechadoProcuraViewModel>>(s => s.ProcurarCaixaFechado(new CaixaProcuraFiltroViewModel { EmpresaId = 1 })), f => f.Id == caixa.AberturaId);

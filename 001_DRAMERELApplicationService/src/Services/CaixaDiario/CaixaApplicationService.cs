@@ -484,10 +484,6 @@ public class CaixaApplicationService : ICaixaApplicationService
         return _mapper.Map<List<CaixaViewModel>>(lista);
     }
 
-    /// <summary>
-    /// Aberto is always true here, even if the latest opening has already been closed.
-    /// UltimosCaixas computes it from CaixaFechamento instead.
-    /// </summary>
     public CaixaAbertoViewModel? UltimoCaixaPorCaixaId(Guid caixaId)
     {
         var ultimoCaixa = _repository.ObterUltimoPorCaixaId(caixaId);
@@ -505,7 +501,7 @@ public class CaixaApplicationService : ICaixaApplicationService
             Descricao = ultimoCaixa.Caixa.Descricao,
             FuncionarioId = ultimoCaixa.FuncionarioId,
             FuncionarioNome = ultimoCaixa.Caixa.Principal ? "COFRE" : ultimoCaixa.Funcionario.Pessoa.Nome,
-            Aberto = true
+            Aberto = ultimoCaixa.CaixaFechamento == null
         };
     }
 

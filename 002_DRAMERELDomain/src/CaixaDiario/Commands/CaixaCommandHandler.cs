@@ -196,7 +196,7 @@ namespace DRAMEREL.Domain.CaixaDiario.Commands
         /// <summary>
         /// Reverses a closing. It deletes every Financeiro written under the closing's lancamento,
         /// on both sides and including the change to the next opening. It then returns the
-        /// transferred cheques to this opening and removes the closing.
+        /// transferred cheques to this opening and removes the closing and the next opening.
         /// </summary>
         public void Handle(EstornarCaixaFechamentoCommand message)
         {

@@ -53,8 +53,10 @@ namespace DRAMEREL.Infrastructure.Repositories.CaixaDiario
         public void EstornarFechamento(CaixaFechamento caixaFechamento)
         {
             // Reversing a closing deletes its row, which makes the session count as open again in
-            // the queries above. It is persisted only when the context is saved.
+            // the queries above, and the next opening the closing made under its lancamento. It is
+            // persisted only when the context is saved.
             _context.CaixaFechamentos.Remove(caixaFechamento);
+            _context.CaixaAberturas.RemoveRange(_context.CaixaAberturas.Where(x => x.LancamentoId == caixaFechamento.LancamentoId));
         }
 
         public void Fechamento(CaixaFechamento caixaFechamento)
