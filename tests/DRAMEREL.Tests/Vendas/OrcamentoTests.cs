@@ -29,12 +29,14 @@ namespace DRAMEREL.Tests.Vendas
         private bool Existe(Guid orcamentoId) => _fixture.Consultar<IOrcamentoRepository, bool>(r => r.RecuperarPorId(orcamentoId) != null);
 
         /// <summary>
-        /// A stored quote of two items (2 x 15 and 1 x 20) by a new employee to a new customer.
+        /// A stored quote of two items (2 x 15 and 1 x 20) by a new employee to a new customer, with
+        /// a remark unless told otherwise.
         /// </summary>
-        private VendaViewModel NovoOrcamento()
+        private VendaViewModel NovoOrcamento(bool comObservacao = true)
         {
             var orcamento = Venda(NovoFuncionario(_fixture), NovoCliente(_fixture), Item(NovoProduto(_fixture), 2), Item(NovoProduto(_fixture), 1, 20));
-            orcamento.VendaObservacao = new VendaObservacaoViewModel { Observacao = "ENTREGAR NA OBRA" };
+            if (comObservacao)
+                orcamento.VendaObservacao = new VendaObservacaoViewModel { Observacao = "ENTREGAR NA OBRA" };
             Assert.Empty(Executar(s => s.Inserir(orcamento)));
             return orcamento;
         }
@@ -56,9 +58,9 @@ namespace DRAMEREL.Tests.Vendas
         }
 
         [Fact]
-        public void Orcamento_atualizado_troca_os_itens_e_o_eliminado_some()
+        public void Orcamento_sem_observacao_atualizado_troca_os_itens_e_o_eliminado_some()
         {
-            var orcamento = NovoOrcamento();
+            var orcamento = NovoOrcamento(comObservacao: false);
             var lido = Consultar(s => s.ObterPorId(orcamento.Id));
             lido.Produtos.RemoveAt(0);
             lido.Produtos[0].Quantidade = 4;

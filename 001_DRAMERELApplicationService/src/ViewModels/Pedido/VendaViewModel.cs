@@ -39,7 +39,7 @@ public class VendaViewModel
 
     public decimal FreteMarketPlace { get; set; }
 
-    public VendaObservacaoViewModel VendaObservacao { get; set; }
+    public VendaObservacaoViewModel VendaObservacao { get; set; } = new VendaObservacaoViewModel();
 
     /// <summary>
     /// The note of VendaObservacao, read by the map to the sale commands.
