@@ -96,7 +96,7 @@ namespace DRAMEREL.Tests.Vendas
             var lida = Consultar(s => s.ObterVendaPorId(venda.Id.ToString()));
             Assert.Equal(venda.ClienteId.ToString(), lida.Cliente.Id);
             Assert.Equal(new[] { 100m, 150m }, lida.Itens.Select(x => x.Total));
-            Assert.Equal(295m, lida.Pagamento.Sum(x => x.Valor));
+            Assert.Equal(250m, Assert.Single(lida.Pagamento).Valor);
         }
 
         [Fact]

@@ -63,7 +63,8 @@ namespace DRAMEREL.ApplicationService.Services.ControleMarketPlace
         /// <summary>
         /// idVenda is the id of a marketplace sale as Consulta lists it (VendaId, as text). Null
         /// when the text is no id or the sale is not a marketplace sale. Payments are read from
-        /// the sale's effectuation, so a sale not yet effectuated has none.
+        /// the sale's effectuation, so a sale not yet effectuated has none; the fee and commission
+        /// entries the sale adds to its receivable are no payments and are left out.
         /// </summary>
         public VendaMarketplaceViewModel ObterVendaPorId(string idVenda)
         {
@@ -73,6 +74,9 @@ namespace DRAMEREL.ApplicationService.Services.ControleMarketPlace
             if (venda == null || venda.VendaMarketPlace == null) return null;
 
             var cliente = _clienteRepository.RecuperarPorId(venda.ClienteId);
+            var pagamentos = _vendaRepository.PagamentosVendaPorIds(new List<Guid> { vendaId }).ToList();
+            pagamentos.Remove(pagamentos.FirstOrDefault(x => x.Valor == venda.VendaMarketPlace.TotalTaxa));
+            pagamentos.Remove(pagamentos.FirstOrDefault(x => x.Valor == venda.VendaMarketPlace.TotalComissao));
 
             return new VendaMarketplaceViewModel
             {
@@ -95,7 +99,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleMarketPlace
                     Preco = x.Preco,
                     Total = x.TotalLiquido
                 }).ToList(),
-                Pagamento = _vendaRepository.PagamentosVendaPorIds(new List<Guid> { vendaId }).Select(x =>
+                Pagamento = pagamentos.Select(x =>
                 {
                     var cartao = x.FinanceiroValorCartoes?.FirstOrDefault();
                     int.TryParse(cartao?.Nsu, out var nsu);
