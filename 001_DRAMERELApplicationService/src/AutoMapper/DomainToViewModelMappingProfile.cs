@@ -9,6 +9,7 @@ using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
 using DRAMEREL.ApplicationService.ViewModels.Clinica;
 using DRAMEREL.ApplicationService.ViewModels.Configuracao;
+using DRAMEREL.ApplicationService.ViewModels.ConsultaSpc;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
 using DRAMEREL.ApplicationService.ViewModels.ControleBalanco;
 using DRAMEREL.ApplicationService.ViewModels.ControleCompra;
@@ -68,6 +69,7 @@ using DRAMEREL.Domain.Pedido.Entities;
 using DRAMEREL.Domain.Receitas.Commands.DesossaCommands;
 using DRAMEREL.Domain.Receitas.Commands.ReceitaCommands;
 using DRAMEREL.Domain.Receitas.Entities;
+using DRAMEREL.Domain.Spc.Entities;
 using DRAMEREL.Domain.Valores.Commands.ChequeCommands;
 using DRAMEREL.Domain.Valores.Commands.ContaCliente;
 using DRAMEREL.Domain.Valores.Commands.FinanceiroCommands;
@@ -545,6 +547,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
 
             // VendaLucratividadeApplicationService
             CreateMap<VendaItemLucratividadeViewCommand, VendaItemLucratividadeViewModel>();
+
+            // SpcApplicationService: the stored reply is the bureau's JSON, read with the System.Text.Json names of its view models
+            CreateMap<SpcConsulta, SpcConsultaViewModel>()
+                .ForMember(d => d.Retorno, o => o.MapFrom(s => System.Text.Json.JsonSerializer.Deserialize<SpcConsultaRetornoViewModel>(s.RetornoConsulta, (System.Text.Json.JsonSerializerOptions)null)));
 
             // Hand-written converters (AutoMapper/ConvertUsing)
             CreateMap<Funcionario, FuncionarioViewModel>()
