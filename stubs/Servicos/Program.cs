@@ -19,6 +19,9 @@ namespace DRAMEREL.Stubs.Servicos
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             var app = builder.Build();
+            Smtp.Mapear(app);
+            Spc.Mapear(app);
+            Pix.Mapear(app);
             return app;
         }
 
