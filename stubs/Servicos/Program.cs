@@ -20,6 +20,7 @@ namespace DRAMEREL.Stubs.Servicos
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             var app = builder.Build();
             ViaCep.Mapear(app);
+            EanPictures.Mapear(app);
             return app;
         }
 
