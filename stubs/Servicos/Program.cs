@@ -21,6 +21,7 @@ namespace DRAMEREL.Stubs.Servicos
             var app = builder.Build();
             ViaCep.Mapear(app);
             EanPictures.Mapear(app);
+            Imendes.Mapear(app);
             return app;
         }
 

@@ -35,7 +35,7 @@ namespace DRAMEREL.Tests.Cadastros
             return grupo.Id;
         }
 
-        public static Guid NovoProduto(BancoFixture fixture, Guid grupoId, string unidadeId, string codigoBarra = null, Guid? tipoCustoBaseId = null, decimal custoBase = 0)
+        public static Guid NovoProduto(BancoFixture fixture, Guid grupoId, string unidadeId, string codigoBarra = null, Guid? tipoCustoBaseId = null, decimal custoBase = 0, string ncm = "22021000")
         {
             var produto = new ProdutoViewModel
             {
@@ -43,7 +43,7 @@ namespace DRAMEREL.Tests.Cadastros
                 ProdutoGrupoId = grupoId,
                 UnidadeId = unidadeId,
                 CodigoBarra = codigoBarra,
-                Ncm = "22021000",
+                Ncm = ncm,
                 PisCofinsCstVenda = EFiscalCstPisCofinsSaida.TributadoAliquotaBasica,
                 PisCofinsCstCompra = EFiscalCstPisCofinsEntrada.CreditoReceitaTributadaMercadoInterno,
                 TipoCustoBaseId = tipoCustoBaseId,
