@@ -22,6 +22,7 @@ namespace DRAMEREL.Stubs.Servicos
             ViaCep.Mapear(app);
             EanPictures.Mapear(app);
             Imendes.Mapear(app);
+            Ibpt.Mapear(app);
             return app;
         }
 
