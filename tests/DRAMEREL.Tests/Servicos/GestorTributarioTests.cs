@@ -54,14 +54,14 @@ namespace DRAMEREL.Tests.Servicos
         }
 
         [Fact]
-        public void Regra_revista_traz_o_produto_nos_alterados_e_o_reclassifica()
+        public async Task Regra_revista_traz_o_produto_nos_alterados_e_o_reclassifica()
         {
             var id = NovoProduto("04012010", CompraTests.NovoEan());
             Assert.Empty(Processar(id).Mensagens());
             Assert.Equal((EFiscalTributo.Isento, 0m), (Produto(id).Estoque.Tributo, Produto(id).Estoque.AliquotaIcms));
 
             using var cliente = new HttpClient();
-            Assert.Equal(HttpStatusCode.OK, cliente.PostAsync(Servidor.Endereco(_banco.Servicos) + "/imendes/regras/04012010?simbPDV=T&pICMS=12", null).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.OK, (await cliente.PostAsync(Servidor.Endereco(_banco.Servicos) + "/imendes/regras/04012010?simbPDV=T&pICMS=12", null)).StatusCode);
 
             Assert.Equal("Sucesso", Assert.Single(_banco.Executar<IGestorTributarioApplicationService>(s => s.ProcessarProdutosAlterados())).Key);
             Assert.Equal((EFiscalTributo.Tributado, 12m), (Produto(id).Estoque.Tributo, Produto(id).Estoque.AliquotaIcms));
