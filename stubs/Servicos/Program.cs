@@ -22,6 +22,10 @@ namespace DRAMEREL.Stubs.Servicos
             Smtp.Mapear(app);
             Spc.Mapear(app);
             Pix.Mapear(app);
+            ViaCep.Mapear(app);
+            EanPictures.Mapear(app);
+            Imendes.Mapear(app);
+            Ibpt.Mapear(app);
             return app;
         }
 
