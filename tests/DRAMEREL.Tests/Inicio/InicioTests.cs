@@ -7,8 +7,11 @@ using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.Login;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
+using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Configuracao.Repositories;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Cadastros;
+using DRAMEREL.Tests.Operacoes;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -60,7 +63,7 @@ namespace DRAMEREL.Tests.Inicio
         }
 
         [Fact]
-        public void Login_aceita_a_senha_certa_e_recusa_a_errada()
+        public void Login_aceita_a_senha_certa_e_recusa_a_errada_e_o_usuario_removido()
         {
             UsuarioViewModel usuario = null;
             Assert.Empty(_banco.Executar<IUsuarioApplicationService>(s => usuario = s.Autenticar(new LoginViewModel { Login = "SISTEMA", Senha = BancoFixture.SenhaSistema })));
@@ -69,6 +72,13 @@ namespace DRAMEREL.Tests.Inicio
             var notificacoes = _banco.Executar<IUsuarioApplicationService>(s => Assert.Null(s.Autenticar(new LoginViewModel { Login = "SISTEMA", Senha = "errada" })));
 
             Assert.Contains(notificacoes, n => n.Value == "Usuário ou senha inválidos!");
+
+            var removido = new UsuarioViewModel { FuncionarioId = Dados.NovoFuncionario(_banco), TipoUsuario = ETipoUsuario.Colaborador, Login = Documentos.NomeUnico("REMOVIDO").Replace(" ", ""), Senha = "segredo1" };
+            Assert.Empty(_banco.Executar<IUsuarioApplicationService>(s => s.Inserir(removido)));
+            var login = new LoginViewModel { Login = removido.Login, Senha = removido.Senha };
+            Assert.Equal(removido.Id, _banco.Consultar<IUsuarioApplicationService, UsuarioViewModel>(s => s.AutenticarApi(login)).Id);
+            Assert.Empty(_banco.Executar<IUsuarioApplicationService>(s => s.Remover(removido.Id)));
+            Assert.Contains(_banco.Executar<IUsuarioApplicationService>(s => Assert.Null(s.Autenticar(login))), n => n.Value == "Usuário ou senha inválidos!");
         }
 
         [Fact]

@@ -96,7 +96,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 .AsNoTracking()
                 .Include(x => x.Funcionario)
                 .ThenInclude(x => x.Pessoa)
-                .Where(x => x.Login.ToUpper() == login.ToUpper())
+                .Where(x => !x.Eliminado && x.Login.ToUpper() == login.ToUpper())
                 .ToList()
                 .Where(x => Cryptografia.DecryptStringAES(x.Senha, x.ChaveCriptografia) == senha)
                 .FirstOrDefault();
