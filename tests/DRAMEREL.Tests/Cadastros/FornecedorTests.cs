@@ -89,7 +89,7 @@ namespace DRAMEREL.Tests.Cadastros
         }
 
         [Fact]
-        public void Tipo_de_fornecedor_inserido_atualizado_e_achado_pelo_nome()
+        public void Tipo_de_fornecedor_inserido_atualizado_achado_pelo_nome_e_eliminado()
         {
             var tipo = new FornecedorTipoViewModel { NomeTipo = Documentos.NomeUnico("ATACADO") };
             Assert.Empty(_fixture.Executar<IFornecedorTipoApplicationService>(s => s.Inserir(tipo)));
@@ -99,6 +99,9 @@ namespace DRAMEREL.Tests.Cadastros
 
             Assert.Equal(tipo.NomeTipo, _fixture.Consultar<IFornecedorTipoApplicationService, FornecedorTipoViewModel>(s => s.RecuperarPorId(tipo.Id)).NomeTipo);
             Assert.Equal(tipo.Id, Assert.Single(_fixture.Consultar<IFornecedorTipoApplicationService, List<FornecedorTipoViewModel>>(s => s.ProcurarPorNome(tipo.NomeTipo))).Id);
+
+            Assert.Empty(_fixture.Executar<IFornecedorTipoApplicationService>(s => s.Eliminar(tipo.Id)));
+            Assert.Empty(_fixture.Consultar<IFornecedorTipoApplicationService, List<FornecedorTipoViewModel>>(s => s.ProcurarPorNome(tipo.NomeTipo)));
         }
 
         [Fact]

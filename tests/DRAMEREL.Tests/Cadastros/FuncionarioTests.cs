@@ -72,7 +72,7 @@ namespace DRAMEREL.Tests.Cadastros
         }
 
         [Fact]
-        public void Tipo_de_funcionario_inserido_atualizado_e_achado()
+        public void Tipo_de_funcionario_inserido_atualizado_achado_e_eliminado()
         {
             var tipo = new FuncionarioTipoViewModel { NomeTipo = Documentos.NomeUnico("CAIXA") };
             Assert.Empty(_fixture.Executar<IFuncionarioTipoApplicationService>(s => s.Inserir(tipo)));
@@ -83,6 +83,9 @@ namespace DRAMEREL.Tests.Cadastros
             Assert.Equal(tipo.NomeTipo, _fixture.Consultar<IFuncionarioTipoApplicationService, FuncionarioTipoViewModel>(s => s.RecuperarPorId(tipo.Id)).NomeTipo);
             Assert.Equal(tipo.Id, Assert.Single(_fixture.Consultar<IFuncionarioTipoApplicationService, List<FuncionarioTipoViewModel>>(s => s.ProcurarPorId(tipo.Id))).Id);
             Assert.Equal(tipo.Id, Assert.Single(_fixture.Consultar<IFuncionarioTipoApplicationService, List<FuncionarioTipoViewModel>>(s => s.ProcurarPorNomeTipo(tipo.NomeTipo))).Id);
+
+            Assert.Empty(_fixture.Executar<IFuncionarioTipoApplicationService>(s => s.Eliminar(tipo.Id)));
+            Assert.Empty(_fixture.Consultar<IFuncionarioTipoApplicationService, List<FuncionarioTipoViewModel>>(s => s.ProcurarPorNomeTipo(tipo.NomeTipo)));
         }
 
         [Fact]

@@ -17,7 +17,7 @@ namespace DRAMEREL.Tests.Cadastros
         }
 
         [Fact]
-        public void Medico_inserido_e_achado_pelo_nome_e_pelo_documento()
+        public void Medico_inserido_achado_pelo_nome_e_pelo_documento_e_eliminado()
         {
             var medico = new MedicoViewModel
             {
@@ -41,6 +41,9 @@ namespace DRAMEREL.Tests.Cadastros
             lido.CRM = "CRM-MT 4321";
             Assert.Empty(_fixture.Executar<IMedicoApplicationService>(s => s.Atualizar(lido)));
             Assert.Equal("CRM-MT 4321", _fixture.Consultar<IMedicoApplicationService, MedicoViewModel>(s => s.RecuperarPorID(lido.Id)).CRM);
+
+            Assert.Empty(_fixture.Executar<IMedicoApplicationService>(s => s.Eliminar(lido.Id)));
+            Assert.Empty(_fixture.Consultar<IMedicoApplicationService, List<MedicoBuscarCommand>>(s => s.ProcurarPorTexto(medico.Pessoa.Nome).ToList()));
         }
 
         [Fact]

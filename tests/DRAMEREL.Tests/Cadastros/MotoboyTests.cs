@@ -16,7 +16,7 @@ namespace DRAMEREL.Tests.Cadastros
         }
 
         [Fact]
-        public void Motoboy_inserido_atualizado_e_achado_pelo_nome()
+        public void Motoboy_inserido_atualizado_achado_pelo_nome_e_eliminado()
         {
             var motoboy = new MotoboyViewModel { Nome = Documentos.NomeUnico("MOTOBOY"), Cpf = Documentos.NovoCpf(), Telefone = "65999990000" };
             Assert.Empty(_fixture.Executar<IMotoboyApplicationService>(s => s.Inserir(motoboy)));
@@ -29,6 +29,9 @@ namespace DRAMEREL.Tests.Cadastros
             Assert.Equal(motoboy.Cpf, lido.Cpf);
             Assert.Equal("SO NOITE", lido.Observacao);
             Assert.Equal(motoboy.Id, Assert.Single(_fixture.Consultar<IMotoboyApplicationService, List<MotoboyViewModel>>(s => s.ProcurarPorNome(motoboy.Nome))).Id);
+
+            Assert.Empty(_fixture.Executar<IMotoboyApplicationService>(s => s.Eliminar(motoboy.Id)));
+            Assert.Empty(_fixture.Consultar<IMotoboyApplicationService, List<MotoboyViewModel>>(s => s.ProcurarPorNome(motoboy.Nome)));
         }
 
         [Fact]

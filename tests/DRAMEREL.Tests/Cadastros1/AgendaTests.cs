@@ -103,7 +103,8 @@ namespace DRAMEREL.Tests.Cadastros1
 
             Assert.Empty(_banco.Executar<ICompromissoRecursoApplicationService>(s => s.Eliminar(recurso.Id)));
             Assert.True(_banco.Consultar<ICompromissoRecursoRepository, bool>(r => r.RecuperarPorId(recurso.Id).Eliminado));
-            Assert.Contains(_banco.Consultar<ICompromissoRecursoApplicationService, List<CompromissoRecursoViewModel>>(s => s.RecuperarTodos()), r => r.Id == recurso.Id);
+            Assert.DoesNotContain(_banco.Consultar<ICompromissoRecursoApplicationService, List<CompromissoRecursoViewModel>>(s => s.RecuperarTodos()), r => r.Id == recurso.Id);
+            Assert.Equal(prefixo + " 2", Assert.Single(_banco.Consultar<ICompromissoRecursoApplicationService, List<CompromissoRecursoViewModel>>(s => s.RecuperarPorNome(prefixo))).NomeRecurso);
         }
 
         [Fact]

@@ -44,6 +44,7 @@ namespace DRAMEREL.Tests.Cadastros1
 
             SemNotificacao<IClienteIndicacaoMarketingApplicationService>(s => s.Eliminar(indicacao.Id));
             Assert.True(_banco.Consultar<IClienteIndicacaoMarketingRepository, bool>(r => r.RecuperarPorId(indicacao.Id).Eliminado));
+            Assert.Equal(nome + " FM", Assert.Single(_banco.Consultar<IClienteIndicacaoMarketingApplicationService, List<ClienteIndicacaoMarketingViewModel>>(s => s.ProcurarPorIndicacao(nome))).Indicacao);
         }
 
         [Fact]
@@ -73,6 +74,7 @@ namespace DRAMEREL.Tests.Cadastros1
 
             SemNotificacao<IClienteTipoApplicationService>(s => s.Eliminar(tipo.Id));
             Assert.True(_banco.Consultar<IClienteTipoRepository, bool>(r => r.RecuperarPorId(tipo.Id).Eliminado));
+            Assert.Equal(nome + " B", Assert.Single(_banco.Consultar<IClienteTipoApplicationService, List<ClienteTipoViewModel>>(s => s.RecuperarPorNomeTipo(nome))).NomeTipo);
         }
 
         [Fact]

@@ -101,6 +101,7 @@ namespace DRAMEREL.Tests.Operacoes
 
             _fixture.Executar<IDesossaApplicationService>(s => s.EliminarDesossaPeca(peca.Id)).SemNotificacoes();
             Assert.True(_fixture.Consultar<IDesossaRepository, bool>(r => r.RecuperarPorId(peca.Id).Eliminado));
+            Assert.Empty(_fixture.Consultar<IDesossaApplicationService, List<DesossaPecaViewModel>>(s => s.RecuperarDesossaPecas(peca.NomePeca)));
         }
     }
 }

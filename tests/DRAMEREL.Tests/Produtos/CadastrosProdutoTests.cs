@@ -37,6 +37,7 @@ namespace DRAMEREL.Tests.Produtos
 
             Assert.Empty(_banco.Executar<IProdutoFamiliaApplicationService>(s => s.Eliminar(familia.Id)));
             Assert.True(_banco.Consultar<IProdutoFamiliaRepository, bool>(r => r.RecuperarPorId(familia.Id).Eliminado));
+            Assert.Empty(_banco.Consultar<IProdutoFamiliaApplicationService, List<ProdutoFamiliaViewModel>>(s => s.ProcurarPorNome(_sufixo)));
 
             var invalida = new ProdutoFamiliaViewModel { Nome = "" };
             Assert.Contains(_banco.Executar<IProdutoFamiliaApplicationService>(s => s.Inserir(invalida)), n => n.Value == "Informe o nome da família");
@@ -129,6 +130,7 @@ namespace DRAMEREL.Tests.Produtos
 
             Assert.Empty(_banco.Executar<IProdutoModeloApplicationService>(s => s.Eliminar(modelo.Id)));
             Assert.True(_banco.Consultar<IProdutoModeloRepository, bool>(r => r.RecuperarPorId(modelo.Id).Eliminado));
+            Assert.Empty(_banco.Consultar<IProdutoModeloApplicationService, List<ProdutoModeloViewModel>>(s => s.ProcurarPorNomeCategoria("MODELO " + _sufixo)));
 
             var invalido = new ProdutoModeloViewModel { NomeCategoria = "" };
             Assert.Contains(_banco.Executar<IProdutoModeloApplicationService>(s => s.Inserir(invalido)), n => n.Value == "Informe o nome do modelo");
@@ -168,6 +170,7 @@ namespace DRAMEREL.Tests.Produtos
 
             Assert.Empty(_banco.Executar<IProdutoSubgrupoApplicationService>(s => s.Eliminar(subgrupo.Id)));
             Assert.Empty(_banco.Consultar<IProdutoSubgrupoApplicationService, List<ProdutoSubgrupoViewModel>>(s => s.RecuperarPorProdutoGrupoId(produto.ProdutoGrupoId)));
+            Assert.Empty(_banco.Consultar<IProdutoSubgrupoApplicationService, List<ProdutoSubgrupoViewModel>>(s => s.ProcurarPorNome("SUBGRUPO " + _sufixo)));
 
             var invalido = new ProdutoSubgrupoViewModel { NomeSubgrupo = "" };
             Assert.Equal(new[] { "Informe o nome do subgrupo" }, _banco.Executar<IProdutoSubgrupoApplicationService>(s => s.Inserir(invalido)).Select(n => n.Value));

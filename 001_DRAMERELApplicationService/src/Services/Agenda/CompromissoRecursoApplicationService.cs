@@ -64,8 +64,8 @@ namespace DRAMEREL.ApplicationService.Services.Agenda
 
         public List<CompromissoRecursoViewModel> RecuperarTodos()
         {
-            // Lists every resource by passing "%" to the name search. This only works if
-            // ProcurarPorNome treats "%" as a match-all pattern.
+            // Lists every resource not eliminated by passing "%" to the name search. This only
+            // works if ProcurarPorNome treats "%" as a match-all pattern.
             return _mapper.Map<List<CompromissoRecursoViewModel>>(_compromissoRecursoRepository.ProcurarPorNome("%"));
         }
     }

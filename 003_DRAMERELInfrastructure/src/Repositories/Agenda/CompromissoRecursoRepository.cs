@@ -41,12 +41,12 @@ namespace DRAMEREL.Infrastructure.Repositories.Agenda
 
         /// <summary>
         /// Prefix match on NomeRecurso, ordered by name. Wildcards in the input still act as
-        /// wildcards; an empty string matches every row.
+        /// wildcards; an empty string matches every row not eliminated.
         /// </summary>
         public List<CompromissoRecurso> ProcurarPorNome(string nomeRecurso) {
             return _context.CompromissosRecursos
                 .AsNoTracking()
-                .Where(x => EF.Functions.Like(x.NomeRecurso, $"{nomeRecurso}%"))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.NomeRecurso, $"{nomeRecurso}%"))
                 .OrderBy(x => x.NomeRecurso)
                 .ToList();
         }

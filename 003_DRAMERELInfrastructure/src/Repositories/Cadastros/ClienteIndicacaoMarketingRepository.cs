@@ -35,7 +35,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         public IEnumerable<ClienteIndicacaoMarketing> ProcurarPorIndicacao(string indicacao)
         {
             return _context.ClientesIndicacoesMarketing.AsNoTracking()
-                .Where(x => EF.Functions.Like(x.Indicacao, $"{indicacao}%")).ToList();
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Indicacao, $"{indicacao}%")).ToList();
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         {
             // Prefix match: the input is placed before a trailing %, and any % or _ in it still
             // acts as a wildcard. The result is a deferred query that runs when enumerated.
-            return _context.ClientesTipos.AsNoTracking().Where(x => EF.Functions.Like(x.NomeTipo, string.Format("{0}%", nomeTipo)));
+            return _context.ClientesTipos.AsNoTracking().Where(x => x.Eliminado == false && EF.Functions.Like(x.NomeTipo, string.Format("{0}%", nomeTipo)));
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         {
             return _context.FornecedorTipos
                 .AsNoTracking()
-                .Where(x => EF.Functions.Like(x.NomeTipo, String.Format("{0}%", nomeTipo)))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.NomeTipo, String.Format("{0}%", nomeTipo)))
                 .OrderBy(x => x.NomeTipo);
         }
 

@@ -38,8 +38,8 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
 
         public IEnumerable<FuncionarioTipo> RecuperarPorNomeTipo(string nomeTipo)
         {
-            // Case-sensitive prefix match on the type name; an empty name returns all types.
-            return _context.FuncionariosTipos.AsNoTracking().Where(x => EF.Functions.Like(x.NomeTipo, string.Format("{0}%", nomeTipo))).ToList();
+            // Case-sensitive prefix match on the type name; an empty name returns all active types.
+            return _context.FuncionariosTipos.AsNoTracking().Where(x => x.Ativo && EF.Functions.Like(x.NomeTipo, string.Format("{0}%", nomeTipo))).ToList();
         }
     }
 }

@@ -32,10 +32,10 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
 
         public IEnumerable<Motoboy> ProcurarPorNome(string nome)
         {
-            // Prefix match on the name with no case folding; an empty name returns every courier.
+            // Prefix match on the name with no case folding; an empty name returns every courier not eliminated.
             return _context.Motoboys
                 .AsNoTracking()
-                .Where(x => EF.Functions.Like(x.Nome, nome + "%")).ToList();
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Nome, nome + "%")).ToList();
         }
 
         public Motoboy RecuperarPorId(Guid id)

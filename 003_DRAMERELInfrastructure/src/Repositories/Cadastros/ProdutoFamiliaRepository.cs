@@ -39,9 +39,9 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         public List<ProdutoFamilia> ProcurarPorNome(string nome)
         {
             // Contains match: "ali" finds "Familia A" and "Alimentos"; an empty string returns all
-            // families, ordered by name.
+            // families not eliminated, ordered by name.
             return _context.ProdutosFamilias
-                .Where(x => EF.Functions.Like(x.Nome, $"%{nome}%"))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Nome, $"%{nome}%"))
                 .OrderBy(x => x.Nome)
                 .ToList();
         }

@@ -34,7 +34,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         {
             return _context.ProdutosModelos
                 .AsNoTracking()
-                .Where(x => EF.Functions.Like(x.NomeModelo, $"{nomeModelo}%"))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.NomeModelo, $"{nomeModelo}%"))
                 .ToList();
         }
 

@@ -34,8 +34,8 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         public List<ProdutoSubgrupo> ProcurarPorNome(string nome)
         {
             // Matches the name anywhere in the text. An empty name gives the pattern "%%", which
-            // returns every subgroup, deleted ones included.
-            return this._context.ProdutoSubgrupos.AsNoTracking().Where(x => EF.Functions.Like(x.NomeSubgrupo, $"%{nome}%")).OrderBy(x => x.NomeSubgrupo).ToList();
+            // returns every subgroup not eliminated.
+            return this._context.ProdutoSubgrupos.AsNoTracking().Where(x => x.Eliminado == false && EF.Functions.Like(x.NomeSubgrupo, $"%{nome}%")).OrderBy(x => x.NomeSubgrupo).ToList();
         }
 
         public ProdutoSubgrupo RecuperarPorId(Guid id)

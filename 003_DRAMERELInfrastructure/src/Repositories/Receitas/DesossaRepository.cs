@@ -126,7 +126,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Receitas
         }
 
         /// <summary>
-        /// Substring match; an empty name matches every piece. Returns a deferred query, run on
+        /// Substring match; an empty name matches every piece not eliminated. Returns a deferred query, run on
         /// each enumeration.
         /// </summary>
         public IEnumerable<DesossaPeca> RecuperarPorNomePeca(string nomePeca)
@@ -135,7 +135,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Receitas
                 .AsNoTracking()
                 .Include(x => x.Cortes)
                 .ThenInclude(x => x.Produto)
-                .Where(x => EF.Functions.Like(x.NomePeca, $"%{nomePeca}%"));
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.NomePeca, $"%{nomePeca}%"));
         }
     }
 }

@@ -59,7 +59,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Repositories.Cadastros
         {
             return _context.Medicos
                 .Include(x => x.Pessoa)
-                .Where(x => EF.Functions.Like(x.Pessoa.Nome, nome + "%"))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Pessoa.Nome, nome + "%"))
                 .Select(x => new MedicoBuscarCommand(x.Id, x.Pessoa.Nome))
                 .ToList();
         }
@@ -73,7 +73,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Repositories.Cadastros
             return _context.Medicos
                 .Include(x => x.Pessoa)
                 .ThenInclude(x => x.Cidade)
-                .Where(x => EF.Functions.Like(x.Pessoa.Nome, nome + "%")).ToList();
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Pessoa.Nome, nome + "%")).ToList();
         }
 
         /// <summary>
