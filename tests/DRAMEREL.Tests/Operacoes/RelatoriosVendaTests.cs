@@ -10,6 +10,7 @@ using DRAMEREL.ApplicationService.ViewModels.Relatorios.VendaLucratividade;
 using DRAMEREL.Domain.Pedido.Enums;
 using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
+using Npgsql;
 using Xunit;
 
 namespace DRAMEREL.Tests.Operacoes
@@ -45,6 +46,19 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         private static PeriodoDataViewModel Hoje() => new PeriodoDataViewModel { DataInicial = DateTime.Today, DataFinal = DateTime.Today };
+
+        /// <summary>
+        /// A tank of company 1 holding the product, which makes it a fuel; no service of this code writes tanks.
+        /// </summary>
+        private void Tanque(Guid produtoId)
+        {
+            using var conexao = new NpgsqlConnection(_fixture.ConnectionString);
+            conexao.Open();
+            using var comando = new NpgsqlCommand("INSERT INTO \"Tanque\" (\"Id\", \"EmpresaId\", \"ProdutoId\", \"Capacidade\", \"Estoque\", \"NumeroTanqueLmc\", \"Ativo\") VALUES (@id, 1, @produtoId, 15000, 0, 1, true)", conexao);
+            comando.Parameters.AddWithValue("id", Guid.NewGuid());
+            comando.Parameters.AddWithValue("produtoId", produtoId);
+            comando.ExecuteNonQuery();
+        }
 
         [Fact]
         public void Produtos_vendidos_resumo_e_entregas_somam_as_vendas_feitas()
@@ -116,15 +130,16 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         [Fact]
-        public void Painel_soma_as_vendas_novas_por_grupo_forma_de_pagamento_e_periodo_do_dia()
+        public void Painel_soma_as_vendas_novas_por_grupo_combustivel_forma_de_pagamento_e_periodo_do_dia()
         {
             var filtro = new ProdutosVendidosFiltroViewModel { EmpresaId = 1, DataInicial = DateTime.Today, DataFinal = DateTime.Today };
-            (decimal geral, decimal outros, decimal dinheiro, int vendas, decimal ticket) Totais()
+            (decimal geral, decimal outros, decimal combustiveis, decimal dinheiro, int vendas, decimal ticket) Totais()
             {
-                var semana = _fixture.Consultar<IDashboardApplicationService, List<VendaDiaSemanaHorarioViewModel>>(s => s.VendasPorDiaSemanaPeriodo(new ProdutosVendidosFiltroViewModel { EmpresaId = 1, DataInicial = DateTime.Today, DataFinal = DateTime.Now }));
+                var semana = _fixture.Consultar<IDashboardApplicationService, List<VendaDiaSemanaHorarioViewModel>>(s => s.VendasPorDiaSemanaPeriodo(filtro));
                 Assert.Equal(28, semana.Count);
                 return (_fixture.Consultar<IDashboardApplicationService, TotalVendasViewModel>(s => s.TotalVendasGeral(filtro)).TotalLiquido ?? 0,
                     _fixture.Consultar<IDashboardApplicationService, TotalVendasViewModel>(s => s.TotalVendasOutrosProdutos(filtro)).TotalLiquido ?? 0,
+                    _fixture.Consultar<IDashboardApplicationService, TotalVendasViewModel>(s => s.TotalVendasCombustiveis(filtro)).TotalLiquido ?? 0,
                     _fixture.Consultar<IDashboardApplicationService, List<FormasPagamentoViewModel>>(s => s.FormasPagamento(filtro)).Where(x => x.ValorEspecie == EEspecieValor.Dinheiro).Sum(x => x.Valor),
                     semana.Sum(x => x.Quantidade),
                     _fixture.Consultar<IDashboardApplicationService, TotalVendasViewModel>(s => s.TotalTicketMedio(filtro)).TotalLiquido ?? 0);
@@ -132,10 +147,11 @@ namespace DRAMEREL.Tests.Operacoes
             var antes = Totais();
 
             Vender();
+            Tanque(_produtoB);
 
             var depois = Totais();
             Assert.Equal(65m, depois.geral - antes.geral);
-            Assert.Equal(65m, depois.outros - antes.outros);
+            Assert.Equal((45m, 20m), (depois.outros - antes.outros, depois.combustiveis - antes.combustiveis));
             Assert.Equal(65m, depois.dinheiro - antes.dinheiro);
             Assert.Equal(2, depois.vendas - antes.vendas);
             Assert.Equal(65m, Math.Round(depois.ticket * depois.vendas - antes.ticket * antes.vendas, 2));

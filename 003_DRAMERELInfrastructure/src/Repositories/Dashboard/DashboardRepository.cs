@@ -39,14 +39,21 @@ namespace DRAMEREL.Infrastructure.Repositories.Dashboard
             return result;
         }
 
-        /// <summary>
-        /// Fuel sales are always reported as zero here.
-        /// </summary>
         public TotalVendasViewCommand TotalVendasCombustiveis(ProdutosVendidosFiltroViewCommand filtro)
         {
-            decimal valor = 0;
+            DateTime? dataInicial = filtro.DataInicial;
+            DateTime? dataFinal = filtro.DataFinal.DataFinal();
+            byte empresaId = filtro.EmpresaId;
+            // The join to Tanque with TQ.Id IS NOT NULL keeps only items whose product has a tank,
+            // meaning fuel items: the items TotalVendasOutrosProdutos leaves out.
+            string sql = "SELECT SUM(VI.\"TotalLiquido\") AS TotalLiquido From \"VendaItem\" AS VI Inner Join \"Venda\" AS V On VI.\"VendaId\" = V.\"Id\" Inner Join \"VendaEfetivacao\" AS VE On V.\"Id\" = VE.\"VendaId\" Inner Join \"Lancamento\" AS L On VE.\"LancamentoId\" = L.\"Id\" Left Join \"Tanque\" AS TQ On VI.\"ProdutoId\" = TQ.\"ProdutoId\" Where L.\"EmpresaId\"=@empresaId and TQ.\"Id\" is not null And L.\"DataLancamento\" Between @dataInicial And @dataFinal";
 
-            return new TotalVendasViewCommand(valor);
+            var result = _context
+                            .Connection()
+                            .Query<TotalVendasViewCommand>(sql, new { empresaId, dataInicial, dataFinal })
+                            .Single();
+
+            return result;
         }
 
         public TotalVendasViewCommand TotalVendasOutrosProdutos(ProdutosVendidosFiltroViewCommand filtro)
@@ -151,9 +158,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Dashboard
         public List<DateTime> DatasVendas(ProdutosVendidosFiltroViewCommand filtro)
         {
             var dataInicial = filtro.DataInicial;
-            // Unlike the other queries, DataFinal() is not applied here, so entries later on the
-            // final day than the given time are left out.
-            var dataFinal = filtro.DataFinal;
+            var dataFinal = filtro.DataFinal.DataFinal();
             var empresaId = filtro.EmpresaId;
 
             // Returns one date per sale, repeats included, and in no set order.
