@@ -65,7 +65,7 @@ namespace DRAMEREL.Tests.Operacoes
         {
             Vender();
 
-            var filtroProdutos = new RelatorioProdutoVendidoFiltroViewModel { Periodo = new PeriodoDataViewModel { DataInicial = DateTime.Today, DataFinal = DateTime.Now }, ProdutoGrupoId = _grupoId, Tipo = ETipoRelatorioProdutoVendido.MaisVendidos };
+            var filtroProdutos = new RelatorioProdutoVendidoFiltroViewModel { Periodo = Hoje(), ProdutoGrupoId = _grupoId, Tipo = ETipoRelatorioProdutoVendido.MaisVendidos };
             var produtos = _fixture.Consultar<IRelatorioProdutoVendidoApplicationService, List<RelatorioProdutoVendidoViewModel>>(s => s.RelatorioProdutosVendidos(filtroProdutos));
             Assert.Equal(new[] { _produtoA, _produtoB }, produtos.Select(x => x.Id));
             Assert.Equal((3m, 45m, 15m), (produtos[0].Quantidade, produtos[0].Total, produtos[0].PrecoMedio));

@@ -1142,7 +1142,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             }
 
             var produtos = _context.Connection().Query<RelatorioProdutoVendidoCommand>(sqlBase
-                , new { dataInicial = filtro.Periodo.DataInicial, dataFinal = filtro.Periodo.DataFinal, 
+                , new { dataInicial = filtro.Periodo.DataInicial, dataFinal = filtro.Periodo.DataFinal.DataFinal(), 
                         fornecedorId = filtro.FornecedorId, produtoGrupoId = filtro.ProdutoGrupoId, limite = filtro.Limite }).ToList();
 
             return produtos;
