@@ -9,6 +9,8 @@ using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Tests.Banco;
 using DRAMEREL.Tests.Cadastros;
+using DRAMEREL.Tests.Operacoes;
+using Npgsql;
 using Xunit;
 
 namespace DRAMEREL.Tests.Fiscal
@@ -74,6 +76,41 @@ namespace DRAMEREL.Tests.Fiscal
             var vendidos = _banco.Consultar<IFiscalApplicationService, List<ProdutoVendidoTributoViewModel>>(s => s.ProdutosVendidosPorTributo(new ProdutosVendidosFiltroViewModel { EmpresaId = 1, DataInicial = data, DataFinal = data }));
             Assert.Equal(45M, vendidos.Single(x => x.ProdutoId == produto1).Total);
             Assert.Equal(40M, vendidos.Single(x => x.ProdutoId == produto2).Total);
+        }
+
+        [Fact]
+        public void Cupons_nao_referenciados_do_cliente_e_de_seus_conveniados_aparecem_uma_vez()
+        {
+            var (funcionario, cliente, conveniado, produto) = (Dados.NovoFuncionario(_banco), Dados.NovoCliente(_banco), Dados.NovoCliente(_banco), Dados.NovoProduto(_banco));
+            // No service writes the agreement link: the row is written as the register of agreements would.
+            using (var conexao = new NpgsqlConnection(_banco.ConnectionString))
+            {
+                conexao.Open();
+                using var comando = new NpgsqlCommand("INSERT INTO \"ClienteConveniado\" (\"ClienteId\", \"ConveniadoClienteId\") VALUES (@cliente, @conveniado)", conexao);
+                comando.Parameters.AddWithValue("cliente", cliente);
+                comando.Parameters.AddWithValue("conveniado", conveniado);
+                comando.ExecuteNonQuery();
+            }
+            _banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
+            var cnpj = LoginCache.Empresa.Pessoa.CpfCnpj.Documento;
+            // A sale of the customer and its NFC-e, imported as issued for that sale.
+            string Cupom(Guid clienteId)
+            {
+                var venda = Dados.Vender(_banco, funcionario, clienteId, null, Dados.Item(produto.Id, 1));
+                var cpf = _banco.Consultar<IPessoaApplicationService, PessoaViewModel>(s => s.RecuperarPorId(clienteId)).CpfCnpj;
+                var xml = NotasDeTeste.NFe(NotasDeTeste.ChaveAcesso(cnpj, new Random().Next(1000, 999999), DateTime.Today, "65"), cnpj, "EMPRESA TESTE LTDA", cpf, DateTime.Today, "VENDA DE MERCADORIA",
+                    new NotasDeTeste.Item("1", "SEM GTIN", produto.NomeProduto, 1, 15));
+                List<DanfeViewModel> notas = null;
+                Assert.Empty(_banco.Executar<IFiscalApplicationService>(s => notas = s.LeituraXmlImportarNotas(new List<System.Xml.XmlDocument> { xml })).Mensagens());
+                notas[0].VendasId.Add(venda.Id);
+                Assert.Empty(_banco.Executar<IFiscalApplicationService>(s => s.ImportarNotas(notas)).Mensagens());
+                return notas[0].ChaveAcesso;
+            }
+            var chaves = new[] { Cupom(cliente), Cupom(conveniado) };
+
+            var cupons = _banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.SatsNaoReferenciadosNFe(cliente));
+
+            Assert.Equal(chaves.Order(), cupons.Select(x => x.ChaveAcesso).Order());
         }
 
         [Fact]

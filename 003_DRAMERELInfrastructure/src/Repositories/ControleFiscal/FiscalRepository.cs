@@ -283,8 +283,9 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
 
     public ICollection<FiscalConsultaCommand> SatsConveniadosNaoReferenciadosNFe(byte empresaId, Guid clienteId)
     {
-        // This is the same query as SatsNaoReferenciadosNFe, plus F."Observacao" in the result.
-        // Keep the joins of both in step when either changes.
+        // This is the same query as SatsNaoReferenciadosNFe, plus F."Observacao" in the result, for
+        // the coupons of the customer's conveniados (ClienteConveniado) instead of its own. Keep the
+        // joins of both in step when either changes.
         string queryString = "Select Distinct F.\"Id\" As FiscalId, CASE WHEN F.\"Modelo\" = '65' THEN 'NFCE' ELSE 'SAT' END Tipo, F.\"DataNota\", FC.\"ChaveAcesso\", F.\"NumeroNota\", P.\"Id\" AS PessoaId, " +
             "P.\"Nome\" AS Destinatario, FN.\"Natureza\", FN.\"Operacao\", F.\"Situacao\", F.\"TotalNota\", FV.\"VendaId\", F.\"Observacao\" " +
             "From \"FiscalPedido\" AS FV " +
@@ -295,7 +296,7 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
             "Inner Join \"FiscalChaveAcesso\" AS FC On (F.\"Id\" = FC.\"FiscalId\" And NOT FC.\"Protocolo\" Is Null) " +
             "Left Join \"VendaCupomArquivado\" AS VCA On FV.\"VendaId\" = VCA.\"VendaId\" " +
             "Left Join (Select FR.\"Id\", FRN.\"ChaveAcesso\" From \"FiscalReferenciaNFe\" AS FRN  Inner Join \"Fiscal\" AS FR On (FRN.\"FiscalId\" = FR.\"Id\" And FR.\"Situacao\" = 0 And FR.\"Modelo\" = '55')) As FR On FC.\"ChaveAcesso\" = FR.\"ChaveAcesso\" " +
-            "Where VCA.\"VendaId\" IS Null And FR.\"Id\" Is NULL And F.\"Modelo\" In ('65', '59') And F.\"EmpresaId\" = @empresaId And (CL.\"Id\" = @clienteId) " +
+            "Where VCA.\"VendaId\" IS Null And FR.\"Id\" Is NULL And F.\"Modelo\" In ('65', '59') And F.\"EmpresaId\" = @empresaId And CL.\"Id\" In (Select CC.\"ConveniadoClienteId\" From \"ClienteConveniado\" AS CC Where CC.\"ClienteId\" = @clienteId) " +
             "Order By F.\"DataNota\"";
 
         return _context.Connection().Query<FiscalConsultaCommand>(queryString, new { empresaId, clienteId }).ToList();
