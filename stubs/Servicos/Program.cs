@@ -4,13 +4,20 @@
 //   dotnet run --project stubs/Servicos -- --urls http://127.0.0.1:5080
 // and point the caller's settings (EnderecosExternos, the FiscalUrl table) at it; a test starts it
 // in-process on a free loopback port with Servidor.Iniciar().
+// `dotnet run --project stubs/Servicos -- certificado <CNPJ>` makes the stand-in A1 certificate (Certificado.cs).
 using System.Globalization;
 
 namespace DRAMEREL.Stubs.Servicos
 {
     public static class Servidor
     {
-        public static void Main(string[] args) => Criar(args).Run();
+        public static void Main(string[] args)
+        {
+            if (args.FirstOrDefault() == "certificado")
+                Console.WriteLine(Certificado.Criar(args[1]));
+            else
+                Criar(args).Run();
+        }
 
         public static WebApplication Criar(string[] args)
         {
@@ -19,6 +26,8 @@ namespace DRAMEREL.Stubs.Servicos
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             var app = builder.Build();
+            ListaUrlNFe.Mapear(app);
+            Sefaz.Mapear(app);
             return app;
         }
 
