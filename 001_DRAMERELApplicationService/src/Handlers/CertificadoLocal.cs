@@ -3,6 +3,7 @@ using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Core.Notifications;
 using System;
 using System.ComponentModel;
+using System.Formats.Asn1;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
@@ -290,8 +291,8 @@ namespace DRAMEREL.ApplicationService.Handlers
         }
 
         /// <summary>
-        /// Reads the platform's formatted text for "URL=" rather than the ASN.1 structure. Any text
-        /// without it makes the constructor throw.
+        /// Reads the first URI of the distribution points from the extension's DER. An extension
+        /// without one makes the constructor throw.
         /// </summary>
         public class X509CrlDistribPointExtension
         {
@@ -302,17 +303,9 @@ namespace DRAMEREL.ApplicationService.Handlers
                 this.Oid = extension.Oid;
                 this.Critical = extension.Critical;
                 this.RawData = extension.RawData;
-                this.CrlDistribPoint = null;
-                var asnData = new AsnEncodedData(extension.Oid, extension.RawData);
-                var indexOfPontosDistr = asnData.Format(false).ToUpper().Trim().IndexOf("URL="); //testar URL= pois OID é inválido (2.5.29.31)
-                var indexOfFinalLinha = asnData.Format(false).ToUpper().Trim().IndexOf(",", indexOfPontosDistr);
-                if (indexOfPontosDistr < 0)
-                    throw new Exception("Extensão não possui Pontos de distribuição da lista de certificados revogados");
-                else
-                    if (indexOfFinalLinha > indexOfPontosDistr)
-                        this.CrlDistribPoint = asnData.Format(false).Trim().Substring(indexOfPontosDistr + 5, indexOfFinalLinha - (indexOfPontosDistr + 4));
-                    else
-                        this.CrlDistribPoint = asnData.Format(false).Trim().Substring(indexOfPontosDistr + 5);
+                // The URI of a GeneralName is its context tag [6].
+                this.CrlDistribPoint = ValoresDer(extension.RawData).FirstOrDefault(x => x.Tag == new Asn1Tag(TagClass.ContextSpecific, 6)).Texto
+                    ?? throw new Exception("Extensão não possui Pontos de distribuição da lista de certificados revogados");
             }
 
             public Oid Oid { get; private set; }
@@ -325,8 +318,8 @@ namespace DRAMEREL.ApplicationService.Handlers
         }
 
         /// <summary>
-        /// Reads the 14 CNPJ digits from the formatted subject-alternative-name text that follows
-        /// "2.16.76.1.3.3=" (14 characters).
+        /// Reads the 14 CNPJ digits from the subject alternative name's DER: the value that follows
+        /// the otherName's OID 2.16.76.1.3.3.
         /// </summary>
         public class X509CnpjExtension
         {
@@ -337,25 +330,10 @@ namespace DRAMEREL.ApplicationService.Handlers
                 this.Oid = extension.Oid;
                 this.Critical = extension.Critical;
                 this.RawData = extension.RawData;
-                this.Cnpj = "";
-                var asnData = new AsnEncodedData(extension.Oid, extension.RawData);
-                var indexOfCNPJ = asnData.Format(false).ToUpper().Trim().IndexOf("2.16.76.1.3.3="); // OID do CNPJ no certificado ICP-Brasil
-                if (indexOfCNPJ < 0)
-                    throw new Exception("Extensão não possui CNPJ (OID=2.16.76.1.3.3)");
-                else
-                {
-                    // 47 characters hold 16 hex bytes separated by spaces (16 × 3 − 1). Text that
-                    // is too short makes Substring throw.
-                    var CadeiaOidCnpj = asnData.Format(false).Trim().Substring(indexOfCNPJ + 14, 47);
-                    var CNPJ = "";
-                    int i; var p = CadeiaOidCnpj.Split(' '); // transforma cadeia hexa em vetor
-                    // Skips tokens 0 and 1. Each remaining token is an ASCII digit in hex, such as
-                    // "35" for "5", and its second character is kept. Prepending from 15 down to 2
-                    // keeps the original order.
-                    for (i = 15; i >= 2; i--) // Troca ordem para primeiro #
-                        CNPJ = p[i].Substring(1, 1) + CNPJ;
-                    this.Cnpj = CNPJ;
-                }
+                // OID do CNPJ no certificado ICP-Brasil; a value shorter than 14 characters throws.
+                var CNPJ = ValoresDer(extension.RawData).SkipWhile(x => x.Texto != "2.16.76.1.3.3").Skip(1).FirstOrDefault().Texto
+                    ?? throw new Exception("Extensão não possui CNPJ (OID=2.16.76.1.3.3)");
+                this.Cnpj = CNPJ[..14];
             }
 
             public Oid Oid { get; private set; }
@@ -365,6 +343,24 @@ namespace DRAMEREL.ApplicationService.Handlers
             public byte[] RawData { get; private set; }
 
             public bool Critical { get; private set; }
+        }
+
+        /// <summary>
+        /// The primitive values of a DER structure in order, constructed ones opened: an OID as its
+        /// dotted text, any other value as the ASCII text of its bytes.
+        /// </summary>
+        private static IEnumerable<(Asn1Tag Tag, string Texto)> ValoresDer(ReadOnlyMemory<byte> der)
+        {
+            var leitor = new AsnReader(der, AsnEncodingRules.DER);
+            while (leitor.HasData)
+            {
+                var tag = leitor.PeekTag();
+                var conteudo = leitor.PeekContentBytes();
+                var codificado = leitor.ReadEncodedValue();
+                foreach (var valor in tag.IsConstructed ? ValoresDer(conteudo)
+                    : new[] { (tag, tag == Asn1Tag.ObjectIdentifier ? AsnDecoder.ReadObjectIdentifier(codificado.Span, AsnEncodingRules.DER, out _) : Encoding.ASCII.GetString(conteudo.Span)) })
+                    yield return valor;
+            }
         }
 
         /// <summary>
