@@ -55,7 +55,7 @@ namespace DRAMEREL.ApplicationService.Interfaces.ControleFiscal
         List<ProdutoVisualizaViewModel> RecuperarProdutosDaNotaPorId(Guid fiscalId);
         FiscalViewModel ClonarPorFiscalId(Guid fiscalId);
         /// <summary>
-        /// Takes a company id, unlike EnviarContingencias, which takes none.
+        /// Takes a company id; EnviarContingencias takes none and resends those of the login's company.
         /// </summary>
         void EnviarContinencias(byte empresaId);
         /// <summary>

@@ -921,6 +921,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
 
         public void EnviarContingencias()
         {
+            EnviarContinencias(LoginCache.Empresa.Id);
         }
 
         /// <summary>
@@ -1121,7 +1122,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                     xn.SelectSingleNode("UrlNfeStatusServico").InnerText,
                     xn.SelectSingleNode("UrlDanfce").InnerText,
                     xn.SelectSingleNode("UrlQrcode").InnerText,
-                    ""));
+                    xn.SelectSingleNode("UrlConsultaCadastro")?.InnerText ?? ""));
             }
             _bus.SendCommand(command);
         }
