@@ -556,7 +556,8 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                 else
                 {
                     // The existing Id is kept, so an update replaces the URL values of that row
-                    // instead of creating another row for the same state, model and environment.
+                    // instead of creating another row for the same state, model and environment; a
+                    // list without a taxpayer-query address keeps the stored one.
                     _fiscalRepository.AtualizarFiscalUrl(
                         new FiscalUrl(
                             id: fiscalUrl.Id,
@@ -572,7 +573,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                             urlNfeStatusServico: fctUrl.UrlNfeStatusServico,
                             urlDanfe: fctUrl.UrlDanfe,
                             urlQrcode: fctUrl.UrlQrcode,
-                            urlConsultaCadastro: fctUrl.UrlConsultaCadastro
+                            urlConsultaCadastro: string.IsNullOrEmpty(fctUrl.UrlConsultaCadastro) ? fiscalUrl.UrlConsultaCadastro : fctUrl.UrlConsultaCadastro
                         )
                     );
                 }
