@@ -143,7 +143,8 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
         
         /// <summary>
         /// Parses one reply page. Continuar ends up true only when the reply is not a rejection,
-        /// the status is not the blocked-document one, and ultNSU is present.
+        /// the status is neither the blocked-document one nor "no document found", and ultNSU is
+        /// present.
         /// </summary>
         public void AtribuiRetorno(XmlDocument xmlRetorno)
         {
@@ -167,7 +168,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                 }
                 else
                 {
-                    Continuar = Status != EStatusManifesto.DocumentoBloqueadoFaltaRegularizacaoFiscalDoEmitente;
+                    Continuar = Status != EStatusManifesto.DocumentoBloqueadoFaltaRegularizacaoFiscalDoEmitente && Status != EStatusManifesto.NenhumDocumentoLocalizado;
                 }
 
                 if (!Continuar)
