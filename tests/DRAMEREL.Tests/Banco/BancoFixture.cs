@@ -10,6 +10,7 @@ using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.Configuracao.Enums;
 using DRAMEREL.Domain.Configuracao.Repositories;
+using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.Core.Criptografia;
 using DRAMEREL.Domain.Core.Notifications;
@@ -127,6 +128,7 @@ namespace DRAMEREL.Tests.Banco
             },
             Identificacao = "MATRIZ",
             RegimeTributario = ERegimeTributario.SimplesNacional,
+            AmbienteNFe = EAmbienteEmissao.Homologacao,
             TipoEmpresa = ETipoEmpresa.Posto,
             LimiteVenda = 10000,
             SenhaLiberacaoVendaLimiteExcedido = "123",
