@@ -222,7 +222,7 @@ namespace DRAMEREL.Stubs.Servicos
         private static string Distribuir(XmlElement pedido)
         {
             var interessado = V(pedido, "CNPJ") ?? V(pedido, "CPF");
-            var documentos = Distribuicao.Select((d, i) => (Nsu: i + 1L, d.Cnpj, d.Schema, d.Xml)).Where(d => d.Cnpj == interessado).ToList();
+            var documentos = Distribuicao.Where(d => d.Cnpj == interessado).Select((d, i) => (Nsu: i + 1L, d.Cnpj, d.Schema, d.Xml)).ToList();
             var chave = V(pedido, "chNFe");
             Notas.TryGetValue(chave ?? "", out var nota);
             var lote = chave == null ? documentos.Where(d => d.Nsu > long.Parse(V(pedido, "ultNSU") ?? V(pedido, "NSU") ?? "0")).Take(50).ToList()

@@ -1,6 +1,7 @@
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.Domain.Autenticacao;
+using DRAMEREL.Domain.BackupArquivo.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
@@ -62,12 +63,13 @@ namespace DRAMEREL.Tests.Fiscal
                 var lida = _banco.Consultar<IFiscalApplicationService, DanfeViewModel>(s => s.RecuperarDanfePorChaveAcesso(danfe.ChaveAcesso));
                 Assert.Equal((modelo, danfe.Protocolo, 30M), (lida.ChaveAcesso.Substring(20, 2), lida.Protocolo, lida.TotalNota));
                 Assert.Matches("^111[0-9]{12}$", lida.Protocolo);
-                Assert.Contains($"<nProt>{danfe.Protocolo}</nProt>", lida.Xml);
-                Assert.StartsWith("<nfeProc", lida.Xml);
+                var backup = _banco.Consultar<IBackupArquivoXmlRepository, string>(r => r.RecuperarPorChaveAcesso(danfe.ChaveAcesso).DescompactarConteudoXml());
+                Assert.StartsWith("<nfeProc", backup);
+                Assert.Contains($"<nProt>{danfe.Protocolo}</nProt>", backup);
 
                 // The same note sent again carries the same key: refused as a duplicate, nothing stored.
                 Assert.Contains($"Erro: A nota fiscal não foi autorizada!\r\n204 - Rejeição: Duplicidade de NF-e [nProt:{danfe.Protocolo}]", Executar(s => Assert.Null(s.Inserir(nota))));
-                Assert.Equal(danfe.Id, Nota(danfe.ChaveAcesso).Id);
+                Assert.Single(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(new FiscalConsultaFiltroViewModel { ProdutoId = nota.Produtos[0].ProdutoId })));
             }
         }
 
