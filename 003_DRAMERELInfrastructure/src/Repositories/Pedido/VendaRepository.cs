@@ -135,7 +135,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                         $"On VP.\"ProdutoId\" = P.\"Id\" Left Join \"Anp\" AS NP On P.\"CodigoAnp\" = NP.\"CodigoAnp\" Inner Join \"ProdutosEstoques\" AS PE On P.\"Id\" = PE.\"ProdutoId\" " +
                         $"And PE.\"EmpresaId\" = @empresaId " +
                         $"Left Join \"VendaItemObservacao\" AS VIO On VP.\"Id\" = VIO.\"VendaItemId\" " +
-                        $"Where VP.\"VendaId\" In @vendaIds " +
+                        $"Where VP.\"VendaId\" = ANY(@vendaIds) " +
                         $"Group By VP.\"ProdutoId\", P.\"CodigoBarra\", P.\"Sku\", " +
                         $"CASE WHEN VIO.\"Observacao\" IS NULL THEN P.\"NomeProduto\" ELSE CONCAT(P.\"NomeProduto\", CONCAT(' - ', VIO.\"Observacao\")) END, " +
                         $"P.\"CodigoAnp\", NP.\"Descricao\", P.\"Origem\", P.\"Ncm\", P.\"CodigoAnp\", P.\"Cest\", P.\"UnidadeId\", (VP.\"Preco\" + (VP.\"TotalAcrescimo\" / VP.\"Quantidade\")), " +
@@ -156,7 +156,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                             $"From \"VendaItem\" As VP Inner Join \"Produto\" AS P " +
                             $"On VP.\"ProdutoId\" = P.\"Id\" Left Join \"Anp\" AS NP On P.\"CodigoAnp\" = NP.\"CodigoAnp\" Inner Join \"ProdutosEstoques\" AS PE On P.\"Id\" = PE.\"ProdutoId\" " +
                             $"And PE.\"EmpresaId\" = @empresaId " +
-                            $"Where VP.\"VendaId\" In @vendaIds " +
+                            $"Where VP.\"VendaId\" = ANY(@vendaIds) " +
                             $"Group By VP.\"ProdutoId\", P.\"CodigoBarra\", P.\"Sku\", P.\"NomeProduto\", " +
                             $"P.\"Origem\", P.\"Ncm\", P.\"CodigoAnp\", P.\"Cest\", P.\"UnidadeId\", (VP.\"Preco\" + (VP.\"TotalAcrescimo\" / VP.\"Quantidade\")), " +
                             $"PE.\"ReducaoIcms\", PE.\"AliquotaIcms\", PE.\"Tributo\", P.\"PisCofinsCstVenda\"{andOrdenacao}, P.\"CodigoAnp\", NP.\"Descricao\"{ibsCbs}{orderBy}",
@@ -178,7 +178,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                         $"From \"VendaItem\" As VP Inner Join \"Produto\" AS P " +
                         $"On VP.\"ProdutoId\" = P.\"Id\" Left Join \"Anp\" AS NP On P.\"CodigoAnp\" = NP.\"CodigoAnp\" Inner Join \"ProdutosEstoques\" AS PE On P.\"Id\" = PE.\"ProdutoId\" " +
                         $"And PE.\"EmpresaId\" = @empresaId " +
-                        $"Where VP.\"VendaId\" In @vendaIds Order By VP.\"Ordem\"",
+                        $"Where VP.\"VendaId\" = ANY(@vendaIds) Order By VP.\"Ordem\"",
                         new { empresaId = LoginCache.Empresa.Id, vendaIds = vendaIds }
                     ).ToList();
             }
