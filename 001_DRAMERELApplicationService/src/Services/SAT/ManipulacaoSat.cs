@@ -351,11 +351,11 @@ namespace DRAMEREL.ApplicationService.Services.SAT
             Ocupado = true;
             try
             {
-                retorno.Carrega(ConvertString(_equipamento.IBloquearSAT(numeroSessao, codigoAtivacao)));
+                retorno.Carrega(ConvertString(_equipamento.IDesbloquearSAT(numeroSessao, codigoAtivacao)));
             }
             catch (Exception ex)
             {
-                retorno.mensagemSEFAZ = "Não foi possível bloquear o SAT!" + Strings.CrLf() + "Mensagem: " + ex.Message;
+                retorno.mensagemSEFAZ = "Não foi possível desbloquear o SAT!" + Strings.CrLf() + "Mensagem: " + ex.Message;
             }
             Ocupado = false;
             return retorno;
