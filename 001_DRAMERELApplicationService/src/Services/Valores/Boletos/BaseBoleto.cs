@@ -30,8 +30,9 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos
         #region Propriedades de Impressão
 
         /// <summary>
-        /// Number of whole days between the due date and a fixed base date. The absolute value
-        /// makes due dates before the base give a positive count as well.
+        /// Number of whole days between the due date and a fixed base date, in FEBRABAN's four
+        /// digits: past 9999 (21 Feb 2025) the count starts again at 1000 (22 Feb 2025). The
+        /// absolute value makes due dates before the base give a positive count as well.
         /// </summary>
         public int FatorVencimento
         {
@@ -39,7 +40,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos
             {
                 var fatorVencimentoAtual = new DateTime(1997, 10, 7);
                 var diff = DataVencimento.Subtract(fatorVencimentoAtual);
-                return Math.Abs(diff.Days);
+                return (Math.Abs(diff.Days) - 1000) % 9000 + 1000;
             }
         }
 

@@ -35,7 +35,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.Api {
             // file is missing or unreadable, the constructor throws.
             X509Certificate certificate =
                 new X509Certificate(
-                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @".\Inter API_Certificado.cer");
+                    Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Inter API_Certificado.cer"));
 
             handler.ClientCertificates.Add(certificate);
 
@@ -57,14 +57,14 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.Api {
         public async Task<T> GetAsync<T>(string uri) {
             var st = "";
 
-            // A leading slash is added to non-empty paths so they join the base address. Query
-            // strings from Consulta also get it and become "/?...". An empty uri goes to the base
-            // address itself.
-            if (uri != "" && !uri.StartsWith("/")) {
+            // A path is joined to the base address with a slash and a query string from Consulta
+            // is appended as it is, both after the base path (a relative "/..." would drop it). An
+            // empty uri goes to the base address itself.
+            if (uri != "" && !uri.StartsWith("/") && !uri.StartsWith("?")) {
                 st = "/";
             }
 
-            var content = await client.GetAsync(st + uri);
+            var content = await client.GetAsync(client.BaseAddress + st + uri);
 
             var returnString = await content.Content.ReadAsStringAsync();
 
