@@ -6467,6 +6467,9 @@ namespace DRAMEREL.Infrastructure.Migrations
                     b.Property<int>("NossoNumero")
                         .HasColumnType("integer");
 
+                    b.Property<int>("Remessa")
+                        .HasColumnType("integer");
+
                     b.HasKey("FinanceiroValorId");
 
                     b.HasIndex("ContaBancoCarteiraId");

@@ -41,8 +41,7 @@ public class ContaBancoCarteira : Entity
     public string CarteiraVariacao { get; private set; }
     public string CodigoConvenio { get; private set; }
     /// <summary>
-    /// Sequence counter of the last remittance file. It is held as int and only replaced through
-    /// the constructor.
+    /// Sequence counter of the last remittance file, held as int; each remittance advances it.
     /// </summary>
     public int UltimaRemessa { get; private set; }
     public decimal JurosDemora { get; private set; }
@@ -65,4 +64,14 @@ public class ContaBancoCarteira : Entity
     /// </summary>
     public ICollection<FinanceiroValorBoleto> Boletos { get; set; }
     #endregion
+
+    public void AlterarUltimoBoleto(int ultimoBoleto)
+    {
+        UltimoBoleto = ultimoBoleto;
+    }
+
+    public void AlterarUltimaRemessa(int ultimaRemessa)
+    {
+        UltimaRemessa = ultimaRemessa;
+    }
 }

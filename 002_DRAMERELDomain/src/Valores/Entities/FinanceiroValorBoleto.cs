@@ -23,9 +23,18 @@ namespace DRAMEREL.Domain.Valores.Entities
         public Guid FinanceiroValorId { get; private set; }
         public Guid ContaBancoCarteiraId { get; private set; }
         public int NossoNumero { get; private set; }
+        /// <summary>
+        /// Number of the remittance file the slip went to the bank in; 0 until it is sent.
+        /// </summary>
+        public int Remessa { get; private set; }
 
         public virtual ContaBancoCarteira ContaBancoCarteira { get; set; }
         public virtual FinanceiroValor FinanceiroValor { get; set; }
+
+        public void AtribuirRemessa(int remessa)
+        {
+            Remessa = remessa;
+        }
 
     }
 }
