@@ -19,6 +19,7 @@ namespace DRAMEREL.Stubs.Servicos
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             var app = builder.Build();
+            BancoInter.Mapear(app);
             return app;
         }
 
