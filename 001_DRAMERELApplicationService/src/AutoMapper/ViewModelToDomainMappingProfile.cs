@@ -1,4 +1,6 @@
 using AutoMapper;
+using DRAMEREL.ApplicationService.Services.Valores.Boletos.Bradesco;
+using DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter;
 using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Agenda;
 using DRAMEREL.ApplicationService.ViewModels.BackupArquivos;
@@ -264,6 +266,10 @@ namespace DRAMEREL.ApplicationService.AutoMapper
                 // The service builds the sale command of the operation.
                 .ForMember(d => d.VendaCommand, o => o.Ignore());
             CreateMap<CondicionalItemViewModel, CondicionalItemCommand>();
+
+            // BoletoApplicationService: the slip's data to each bank's slip
+            CreateMap<BoletoViewModel, BoletoBradesco>();
+            CreateMap<BoletoViewModel, BoletoInter>();
 
             // ConfiguracaoEnvioArquivosContadorApplicationService
             CreateMap<ConfiguracaoEnvioArquivosContadorViewModel, AtualizarConfiguracaoEnvioArquivosContadorCommand>();
