@@ -35,6 +35,7 @@ namespace DRAMEREL.Stubs.Servicos
             Ibpt.Mapear(app);
             ListaUrlNFe.Mapear(app);
             Sefaz.Mapear(app);
+            BancoInter.Mapear(app);
             return app;
         }
 
