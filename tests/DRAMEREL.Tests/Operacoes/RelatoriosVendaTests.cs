@@ -147,6 +147,8 @@ namespace DRAMEREL.Tests.Operacoes
             var antes = Totais();
 
             Vender();
+            // Product B held in two tanks is still counted once.
+            Tanque(_produtoB);
             Tanque(_produtoB);
 
             var depois = Totais();

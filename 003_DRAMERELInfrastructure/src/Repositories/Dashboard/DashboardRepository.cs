@@ -44,9 +44,9 @@ namespace DRAMEREL.Infrastructure.Repositories.Dashboard
             DateTime? dataInicial = filtro.DataInicial;
             DateTime? dataFinal = filtro.DataFinal.DataFinal();
             byte empresaId = filtro.EmpresaId;
-            // The join to Tanque with TQ.Id IS NOT NULL keeps only items whose product has a tank,
-            // meaning fuel items: the items TotalVendasOutrosProdutos leaves out.
-            string sql = "SELECT SUM(VI.\"TotalLiquido\") AS TotalLiquido From \"VendaItem\" AS VI Inner Join \"Venda\" AS V On VI.\"VendaId\" = V.\"Id\" Inner Join \"VendaEfetivacao\" AS VE On V.\"Id\" = VE.\"VendaId\" Inner Join \"Lancamento\" AS L On VE.\"LancamentoId\" = L.\"Id\" Left Join \"Tanque\" AS TQ On VI.\"ProdutoId\" = TQ.\"ProdutoId\" Where L.\"EmpresaId\"=@empresaId and TQ.\"Id\" is not null And L.\"DataLancamento\" Between @dataInicial And @dataFinal";
+            // Only items whose product has a tank, meaning fuel items: the items
+            // TotalVendasOutrosProdutos leaves out. EXISTS counts a product held in several tanks once.
+            string sql = "SELECT SUM(VI.\"TotalLiquido\") AS TotalLiquido From \"VendaItem\" AS VI Inner Join \"Venda\" AS V On VI.\"VendaId\" = V.\"Id\" Inner Join \"VendaEfetivacao\" AS VE On V.\"Id\" = VE.\"VendaId\" Inner Join \"Lancamento\" AS L On VE.\"LancamentoId\" = L.\"Id\" Where L.\"EmpresaId\"=@empresaId and Exists (Select 1 From \"Tanque\" AS TQ Where TQ.\"ProdutoId\" = VI.\"ProdutoId\") And L.\"DataLancamento\" Between @dataInicial And @dataFinal";
 
             var result = _context
                             .Connection()
