@@ -35,7 +35,7 @@ namespace DRAMEREL.Tests.Cadastros
             return grupo.Id;
         }
 
-        public static Guid NovoProduto(BancoFixture fixture, Guid grupoId, string unidadeId, string codigoBarra = null, Guid? tipoCustoBaseId = null, decimal custoBase = 0, string ncm = "22021000")
+        public static Guid NovoProduto(BancoFixture fixture, Guid grupoId, string unidadeId, string codigoBarra = null, Guid? tipoCustoBaseId = null, decimal custoBase = 0, string ncm = "22021000", string codigoAnp = null)
         {
             var produto = new ProdutoViewModel
             {
@@ -44,6 +44,7 @@ namespace DRAMEREL.Tests.Cadastros
                 UnidadeId = unidadeId,
                 CodigoBarra = codigoBarra,
                 Ncm = ncm,
+                CodigoAnp = codigoAnp,
                 PisCofinsCstVenda = EFiscalCstPisCofinsSaida.TributadoAliquotaBasica,
                 PisCofinsCstCompra = EFiscalCstPisCofinsEntrada.CreditoReceitaTributadaMercadoInterno,
                 TipoCustoBaseId = tipoCustoBaseId,

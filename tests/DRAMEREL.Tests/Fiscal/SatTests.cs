@@ -3,6 +3,7 @@ using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
 using DRAMEREL.ApplicationService.Interfaces.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
+using DRAMEREL.ApplicationService.ViewModels.Pedido;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
@@ -10,6 +11,8 @@ using DRAMEREL.Domain.ControleFiscal.Repositories;
 using DRAMEREL.Domain.Pedido.Repositories;
 using DRAMEREL.Tests.Banco;
 using DRAMEREL.Tests.Cadastros;
+using System.Globalization;
+using System.Xml.Linq;
 using Xunit;
 using static DRAMEREL.Tests.Fiscal.SatDeTeste;
 using static DRAMEREL.Tests.Vendas.VendasDeTeste;
@@ -30,6 +33,7 @@ namespace DRAMEREL.Tests.Fiscal
             _banco = banco;
             CaixaAberto(banco);
             Ativado(banco);
+            banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
         }
 
         /// <summary>
@@ -38,10 +42,14 @@ namespace DRAMEREL.Tests.Fiscal
         /// </summary>
         private (DanfeViewModel, Guid) Cupom()
         {
-            _banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
             var grupo = ProdutosDeTeste.NovoGrupo(_banco);
-            var venda = Venda(NovoFuncionario(_banco), NovoCliente(_banco), Item(ProdutosDeTeste.NovoProduto(_banco, grupo, "UN"), 2), Item(ProdutosDeTeste.NovoProduto(_banco, grupo, "UN"), 1, 20));
-            venda.AdicionarPagamento(Dinheiro(50));
+            return Cupom(50, Item(ProdutosDeTeste.NovoProduto(_banco, grupo, "UN"), 2), Item(ProdutosDeTeste.NovoProduto(_banco, grupo, "UN"), 1, 20));
+        }
+
+        private (DanfeViewModel, Guid) Cupom(decimal dinheiro, params VendaItemViewModel[] itens)
+        {
+            var venda = Venda(NovoFuncionario(_banco), NovoCliente(_banco), itens);
+            venda.AdicionarPagamento(Dinheiro(dinheiro));
             Assert.Empty(_banco.Executar<IVendaApplicationService>(s => s.Inserir(venda)).Textos());
             FiscalViewModel nota = null;
             Assert.Empty(_banco.Executar<IFiscalApplicationService>(s => nota = s.NovaNotaVenda(new List<Guid> { venda.Id }, "59", Guid.Empty, "")).Textos());
@@ -70,6 +78,28 @@ namespace DRAMEREL.Tests.Fiscal
             var filtro = new FiscalConsultaFiltroViewModel { NFe = false, NFCe = false, DataInicial = DateTime.Today, DataFinal = DateTime.Today, PessoaId = nota.PessoaId };
             var cancelamento = Assert.Single(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(filtro)), x => x.ChaveAcesso != danfe.ChaveAcesso);
             Assert.Equal((nota.NumeroNota + 1, "59", EFiscalSituacaoDocumento.Cancelado, 50m), (cancelamento.NumeroNota, cancelamento.ChaveAcesso.Substring(20, 2), cancelamento.Situacao, cancelamento.TotalNota));
+        }
+
+        /// <summary>
+        /// Only a fuel item (its product has an ANP code) goes truncated with a 3-decimal price; a
+        /// weighed item of a product without one is rounded, so the coupon's total is the note's.
+        /// </summary>
+        [Fact]
+        public void Item_sem_codigo_ANP_e_arredondado_e_so_o_combustivel_e_truncado()
+        {
+            var anp = new AnpViewModel { CodigoAnp = new Random().Next(100000000, 999999999).ToString(), Descricao = "GASOLINA " + ProdutosDeTeste.Sufixo() };
+            Assert.Empty(_banco.Executar<IAnpApplicationService>(s => s.Inserir(anp)).Textos());
+            var grupo = ProdutosDeTeste.NovoGrupo(_banco);
+            var pesado = ProdutosDeTeste.NovoProduto(_banco, grupo, "UN");
+            var combustivel = ProdutosDeTeste.NovoProduto(_banco, grupo, "UN", codigoAnp: anp.CodigoAnp);
+
+            var (danfe, _) = Cupom(110, Item(pesado, 1.237m, 39.90m), Item(combustivel, 10, 5.90m));
+
+            var cfe = XDocument.Parse(danfe.Xml);
+            var itens = cfe.Descendants("prod").ToDictionary(x => Guid.Parse(x.Element("cProd").Value), x => (x.Element("indRegra").Value, x.Element("vUnCom").Value));
+            Assert.Equal(("A", "39.90"), itens[pesado]);
+            Assert.Equal(("T", "5.900"), itens[combustivel]);
+            Assert.Equal(Nota(danfe.ChaveAcesso).TotalNota, decimal.Parse(cfe.Descendants("vCFe").Single().Value, CultureInfo.InvariantCulture));
         }
 
         [Fact]

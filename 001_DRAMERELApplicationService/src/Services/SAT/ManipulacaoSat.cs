@@ -508,7 +508,7 @@ namespace DRAMEREL.ApplicationService.Services.SAT
             sb.Append("<NCM>" + produto.Ncm.RetornaNumeros() + "</NCM>");
             //se for combustivel confere se o total do item esta de acordo com quantidade * preco
             //se nao estiver ajusta quantidade
-            if (produto.CodigoAnp != "")
+            if (produto.CodigoAnp.RetornaCampo() != "")
             {
                 // Truncates to cents. For example, 10.1234 × 5.899 × 100 = 5971.99… truncates to
                 // 5971, giving 59.71. If the supplied gross total differs, the quantity is
@@ -528,10 +528,10 @@ namespace DRAMEREL.ApplicationService.Services.SAT
             sb.Append("<qCom>" + produto.Quantidade.RetornaMoedaXml(4) + "</qCom>");
             // Fuel items (those with an ANP code) send the unit price with 3 decimals; other items
             // use 2.
-            sb.Append("<vUnCom>" + produto.Preco.RetornaMoedaXml(produto.CodigoAnp != "" ? 3 : 2) + "</vUnCom>");
+            sb.Append("<vUnCom>" + produto.Preco.RetornaMoedaXml(produto.CodigoAnp.RetornaCampo() != "" ? 3 : 2) + "</vUnCom>");
             // The rounding rule is "T" (truncate) for fuel and "A" (round) for other items,
             // matching the truncation used above.
-            sb.Append("<indRegra>" + (produto.CodigoAnp != ""?"T":"A") + "</indRegra>");
+            sb.Append("<indRegra>" + (produto.CodigoAnp.RetornaCampo() != ""?"T":"A") + "</indRegra>");
             if (produto.Desconto > 0)
             {
                 sb.Append("<vDesc>" + produto.Desconto.RetornaMoedaXml() + "</vDesc>");
@@ -540,8 +540,6 @@ namespace DRAMEREL.ApplicationService.Services.SAT
             {
                 sb.Append("<vOutro>" + produto.Outros.RetornaMoedaXml() + "</vOutro>");
             }
-            // Compares RetornaCampo() instead of the raw value used by the fuel checks above. That
-            // makes this check and those checks behave differently when CodigoAnp is null.
             if (produto.CodigoAnp.RetornaCampo() != "")
             {
                 sb.Append("<obsFiscoDet  xCampoDet=\"Cod. Produto ANP\">");
