@@ -38,14 +38,17 @@ public class ProdutoToManutencaoProdutoViewModel : ITypeConverter<Produto, Manut
         // company is used.
         var estoque = source.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
 
-        // The stock values are read straight off that entry, so the product must have a stock row
+        // The stock values are read straight off that entry when the product has a stock row
         // for the current company.
-        destination.PrecoCompra = estoque.PrecoCompra;
-        destination.PrecoCusto = estoque.PrecoCusto;
-        destination.Tributo = estoque.Tributo;
-        destination.AliquotaIcmsIss = estoque.AliquotaIcms;
-        destination.ReducaoIcms = estoque.ReducaoIcms;
-        destination.Estoque = estoque.Estoque;
+        if (estoque != null)
+        {
+            destination.PrecoCompra = estoque.PrecoCompra;
+            destination.PrecoCusto = estoque.PrecoCusto;
+            destination.Tributo = estoque.Tributo;
+            destination.AliquotaIcmsIss = estoque.AliquotaIcms;
+            destination.ReducaoIcms = estoque.ReducaoIcms;
+            destination.Estoque = estoque.Estoque;
+        }
 
         // Each price table is added through AdicionarTabelaPreco; the table name needs TabelaPreco
         // loaded.
