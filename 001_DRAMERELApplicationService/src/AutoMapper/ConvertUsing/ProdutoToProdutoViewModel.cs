@@ -64,26 +64,29 @@ namespace DRAMEREL.ApplicationService.AutoMapper.ConvertUsing
             // Only the stock row of the company in LoginCache is shown; other companies' stock
             // never reaches this model.
             var estoque = source.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
-            // The stock model is built from that row, so the product must have a stock entry for
-            // the current company.
-            destination.Estoque = new ProdutoEstoqueViewModel
+            // The stock model is built from that row when the product has one for the current
+            // company; otherwise the empty model the view model starts with stays.
+            if (estoque != null)
             {
-                Id = estoque.Id,
-                PrecoCompra = estoque.PrecoCompra,
-                PrecoCusto = estoque.PrecoCusto,
-                Lucro = estoque.Lucro,
-                PrecoVendaVista = estoque.PrecoVendaVista,
-                PrecoVendaPrazo = estoque.PrecoVendaPrazo,
-                Tributo = estoque.Tributo,
-                AliquotaIcms = estoque.AliquotaIcms,
-                ReducaoIcms = estoque.ReducaoIcms,
-                IvaST = estoque.IvaST,
-                Estoque = estoque.Estoque,
-                ProdutoRevenda = estoque.ProdutoRevenda,
-                ProdutoUsoConsumo = estoque.ProdutoUsoConsumo,
-                Ativo = estoque.Ativo,
-                Favorito = estoque.Favorito,
-            };
+                destination.Estoque = new ProdutoEstoqueViewModel
+                {
+                    Id = estoque.Id,
+                    PrecoCompra = estoque.PrecoCompra,
+                    PrecoCusto = estoque.PrecoCusto,
+                    Lucro = estoque.Lucro,
+                    PrecoVendaVista = estoque.PrecoVendaVista,
+                    PrecoVendaPrazo = estoque.PrecoVendaPrazo,
+                    Tributo = estoque.Tributo,
+                    AliquotaIcms = estoque.AliquotaIcms,
+                    ReducaoIcms = estoque.ReducaoIcms,
+                    IvaST = estoque.IvaST,
+                    Estoque = estoque.Estoque,
+                    ProdutoRevenda = estoque.ProdutoRevenda,
+                    ProdutoUsoConsumo = estoque.ProdutoUsoConsumo,
+                    Ativo = estoque.Ativo,
+                    Favorito = estoque.Favorito,
+                };
+            }
 
             // Suppliers are optional; each listed one needs Fornecedor and its Pessoa loaded to
             // supply the name.
@@ -108,7 +111,7 @@ namespace DRAMEREL.ApplicationService.AutoMapper.ConvertUsing
                     ProdutoIngredienteId = ingrediente.ProdutoIngredienteId,
                     NomeProduto = ingrediente.Ingrediente.NomeProduto,
                     Quantidade = ingrediente.Quantidade,
-                    PrecoCusto = ingrediente.Ingrediente.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault().PrecoCusto
+                    PrecoCusto = ingrediente.Ingrediente.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault()?.PrecoCusto ?? 0
                 });
             }
 

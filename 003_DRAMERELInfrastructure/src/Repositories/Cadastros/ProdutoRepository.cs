@@ -50,7 +50,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         public Produto RecuperarPorId(Guid id)
         {
             return _context.Produtos.AsNoTracking().Include(x => x.Fornecedores).ThenInclude(x => x.Fornecedor).ThenInclude(x => x.Pessoa).Include(x => x.Lotes).Include(x => x.ProdutoTabelaPrecos).ThenInclude(x => x.TabelaPreco).Include(x => x.Estoques)
-                .Include(x => x.Ingredientes).ThenInclude(x => x.Ingrediente).Include(x => x.Estoques).Include(x => x.PrecosPorQuantidade).Where(ProdutoSpecs.RecuperarPorId(id)).FirstOrDefault();
+                .Include(x => x.Ingredientes).ThenInclude(x => x.Ingrediente).ThenInclude(x => x.Estoques).Include(x => x.Estoques).Include(x => x.PrecosPorQuantidade).Where(ProdutoSpecs.RecuperarPorId(id)).FirstOrDefault();
         }
 
         public IEnumerable<Produto> RecuperarTodos(ProdutoFiltroCommand filtro)
@@ -65,6 +65,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 .Include(x => x.Estoques)
                 .Include(x => x.Ingredientes)
                 .ThenInclude(x => x.Ingrediente)
+                .ThenInclude(x => x.Estoques)
                 .Include(x => x.Estoques)
                 .Where(x => x.Eliminado == filtro.ProdutosEliminados);
 
