@@ -23,6 +23,7 @@ namespace DRAMEREL.ApplicationService.Handlers
     {
         #region Codigo Fonte
         X509Certificate2 _certificado;
+        RSA _chaveCertificado;
         internal static class SafeNativeMethods
         {
             [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Auto)]
@@ -142,6 +143,7 @@ namespace DRAMEREL.ApplicationService.Handlers
         {
             // Opening with OpenExistingOnly throws if the store is missing, and the getter catches
             // that.
+            _chaveCertificado = null;
             var st = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             st.Open(OpenFlags.OpenExistingOnly);
             // Uses ordinal string equality, so the configured serial must be in the same hex form
@@ -157,7 +159,7 @@ namespace DRAMEREL.ApplicationService.Handlers
             // key.
             if (_certificado is not null && certificadoSenha != "")
             {
-                using var key = _certificado.GetRSAPrivateKey();
+                var key = _certificado.GetRSAPrivateKey();
                 RSACng rsaCng = key as RSACng;
                 RSACryptoServiceProvider rsaProvider = key as RSACryptoServiceProvider;
                 if (rsaCng != null)
@@ -176,7 +178,10 @@ namespace DRAMEREL.ApplicationService.Handlers
                     }
                     var prop = new CngProperty("SmartCardPin", senha, CngPropertyOptions.None);
                     rsaCng.Key.SetProperty(prop);
+                    _chaveCertificado = rsaCng;
                 }
+                else
+                    key?.Dispose();
             }
         }
 
@@ -443,7 +448,7 @@ namespace DRAMEREL.ApplicationService.Handlers
                 referencia.DigestMethod = "http://www.w3.org/2000/09/xmldsig#sha1";
 
                 //atribuindo a assinatura configuração do certificado
-                assinadoXML.SigningKey = Certificado.PrivateKey;
+                assinadoXML.SigningKey = _chaveCertificado ?? Certificado.PrivateKey;
 
                 //faz a inserção da referencia no objeto assinadodoXML
                 assinadoXML.AddReference(referencia);
