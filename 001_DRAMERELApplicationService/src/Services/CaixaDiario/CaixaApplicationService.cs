@@ -418,11 +418,16 @@ public class CaixaApplicationService : ICaixaApplicationService
             return null;
         }
         // Only keys whose two characters at offset 20 are "65" or "59" qualify, and the first
-        // match is used. If none match, numeroNotaFiscal is null and is still passed to
-        // RecuperarPorChaveAcesso. Substring(20, 2) throws on any key shorter than 22 characters.
+        // match is used. If none match, numeroNotaFiscal is null and an error notification is
+        // raised. Substring(20, 2) throws on any key shorter than 22 characters.
         var numeroNotaFiscal = chaves.Where(x => new List<string> { "65", "59" }.Contains(x.Substring(20, 2))).FirstOrDefault();
-        var fiscal = _fiscalRepository.RecuperarPorChaveAcesso(numeroNotaFiscal);
-        var autorizacao = fiscal.FiscalChavesAcesso.FirstOrDefault();
+        var fiscal = numeroNotaFiscal == null ? null : _fiscalRepository.RecuperarPorChaveAcesso(numeroNotaFiscal);
+        var autorizacao = fiscal?.FiscalChavesAcesso.FirstOrDefault();
+        if (autorizacao == null)
+        {
+            _bus.RaiseEvent(new DomainNotification("Erro", "Não foi encontrada a nota fiscal da última venda!"));
+            return null;
+        }
         return new FiscalCancelamentoViewModel()
         {
             ChaveAcesso = numeroNotaFiscal,
