@@ -231,11 +231,11 @@ namespace DRAMEREL.ApplicationService.Services.ControleCompra
 
                 // Negative stock counts as zero so that it cannot pull the weighted average below
                 // the new cost.
-                var estoqueCusto = estoqueProduto.Estoque < 0 ? 0M : estoqueProduto.Estoque;
+                var estoqueCusto = estoqueProduto == null || estoqueProduto.Estoque < 0 ? 0M : estoqueProduto.Estoque;
 
                 // This guard keeps the weighted average from dividing by zero. When stock plus
                 // entry is zero, the average stays equal to the purchase cost.
-                if (estoqueCusto + produto.QuantidadeEntrada > 0)
+                if (estoqueProduto != null && estoqueCusto + produto.QuantidadeEntrada > 0)
                 {
                     // This is a weighted average of the new entry and the existing stock. Example:
                     // 10 units at 5 plus 20 in stock at 4 gives (50 + 80) / 30 ≈ 4.33.
