@@ -153,7 +153,8 @@ namespace DRAMEREL.ApplicationService.Services.ControleCompra
                             };
 
                             pagamento.Prazo.Numero = compra.NumeroNota + "-" + parcela;
-                            pagamento.Prazo.DataVencimento = DateTime.Parse(RetornaValorString(node1, "dVenc"));
+                            var dVenc = RetornaValorString(node1, "dVenc");
+                            pagamento.Prazo.DataVencimento = dVenc == "" ? compra.DataEntrega : DateTime.Parse(dVenc);
                             compra.Duplicatas.Add(pagamento);
                         }
                     }
