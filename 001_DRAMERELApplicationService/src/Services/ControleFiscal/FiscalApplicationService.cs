@@ -1381,8 +1381,14 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
             cartaCorrecao.GerarLote();
 
             var retorno = _nfe.EnviarCartaCorrecao(cartaCorrecao);
-            // The event is stored whether or not the authority accepted it, using the XML produced
-            // by GerarLote.
+            // A null return means the authority refused or could not be reached, so no event is
+            // stored.
+            if (retorno == null)
+            {
+                return null;
+            }
+
+            // The accepted event is stored using the XML produced by GerarLote.
             var command = new InserirFiscalEventoCommand(cartaCorrecao.FiscalId, "110110", cartaCorrecao.SequenciaEvento, cartaCorrecao.DataEmissao, cartaCorrecao.ConteudoXml);
             _bus.SendCommand(command);
 
