@@ -24,6 +24,10 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
             {
                 PegaObs = (decimal.Parse(PegaObs.Remove(PegaObs.Length - 2)) + (decimal)0.01).ToString();
             }
+            else
+            {
+                PegaObs = PegaObs.Remove(PegaObs.Length - 2);
+            }
             return decimal.Parse(PegaObs);
         }
         internal static string FormatoData(DateTime? data)
