@@ -135,10 +135,12 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
             foreach (var empresa in Empresas)
             {
                 // Each company gets its own copy of the shared product and unit lists. The
-                // Movimentou and Usada flags are set on the shared item objects, though, so marks
-                // from one company carry into the next.
+                // Movimentou and Usada flags are set on the shared item objects, though, so they
+                // are cleared before each company is processed.
                 empresa.Produtos = Produtos.ToList();
                 empresa.Unidades = Unidades.ToList();
+                empresa.Produtos.ForEach(x => { x.Movimentou = false; });
+                empresa.Unidades.ForEach(x => { x.Usada = false; });
 
                 bloco0.Add(empresa.Registro0140);
 
