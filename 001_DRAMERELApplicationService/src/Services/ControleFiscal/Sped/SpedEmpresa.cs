@@ -71,10 +71,10 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
         #region Propriedades
 
         /// <summary>
-        /// Takes four characters of the CNPJ starting at index 8, so Cnpj must be an unformatted
-        /// string of digits; a masked value would make the parse fail.
+        /// Takes four characters of the CNPJ digits starting at index 8; any mask punctuation is
+        /// removed first.
         /// </summary>
-        public int Id => Int32.Parse(Cnpj.Substring(8, 4));
+        public int Id => Int32.Parse(Cnpj.RetornaNumeros().Substring(8, 4));
         public ViewModels.ESpedFinalidadeArquivo TipoEscrituracao { get; set; }
         public byte SituacaoEspecial { get; set; }
         public string ReciboAnterior { get; set; }
