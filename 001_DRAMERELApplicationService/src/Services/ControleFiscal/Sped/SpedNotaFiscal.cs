@@ -228,8 +228,8 @@ public class SpedNotaFiscal
             foreach (var prod in this.Produtos)
             {
                 // The share uses the line value before its price is adjusted in this same pass. A
-                // zero TotalProdutos throws DivideByZeroException here.
-                perc = (prod.Quantidade * prod.Preco) / this.TotalProdutos;
+                // zero sum of line values throws DivideByZeroException here.
+                perc = (prod.Quantidade * prod.Preco) / dasda2;
 
                 if (this.Desconto != sad1)
                 {
