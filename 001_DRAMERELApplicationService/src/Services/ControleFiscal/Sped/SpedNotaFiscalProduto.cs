@@ -344,8 +344,8 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
             }
             set
             {
-                // The setter reads SimplesNacional, which the constructor assigns last, so every
-                // CST set during construction is cut to its last two digits.
+                // The setter reads SimplesNacional, which the constructor assigns last, so the
+                // constructor sets the flag briefly around each CST it assigns.
                 if ((!SimplesNacional) && value.Length > 2)
                     value = value.Substring(value.Length - 2);
 
@@ -427,7 +427,9 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
             Outros = outros;
             MovimentacaoFisica = movimentouEstoque;
             OrigemMercadoria = origemMercadoria;
+            SimplesNacional = simplesNacional;
             CstIcms = cstIcms;
+            SimplesNacional = false;
             Cfop = Strings.RetornaNumeros(cfop);
             FiscalNaturezaId = codigoNaturezaOperacao;
             BaseIcms = baseIcms;
@@ -495,10 +497,14 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
                 // ST.
                 ValorReducaoIcms = (Quantidade * Preco) - BaseIcms;
                 if (ValorReducaoIcms == 0)
+                {
+                    SimplesNacional = simplesNacional;
                     if (valorIcmsSt == 0)
                         CstIcms = "000";
                     else
                         CstIcms = "010";
+                    SimplesNacional = false;
+                }
             }
             else
                 ValorReducaoIcms = 0;
