@@ -16,9 +16,9 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
         public SpedSatContimatic(List<SpedNotaFiscal> notas)
         {
             this.Notas = notas;
-            // Each OrderBy replaces the previous sort instead of refining it, so the order is by
-            // emission date only. Grouping relies on equal Serie values being adjacent.
-            var notasOrdernada = Notas.OrderBy(s => s.ChaveAcesso.Substring(22, 9)).OrderBy(s => s.NumeroNota).OrderBy(s => s.DataEmissao).ToList();
+            // Sorted by Serie first, then emission date and receipt number. Grouping relies on
+            // equal Serie values being adjacent.
+            var notasOrdernada = Notas.OrderBy(s => s.Serie).ThenBy(s => s.DataEmissao).ThenBy(s => s.NumeroNota).ThenBy(s => s.ChaveAcesso.Substring(22, 9)).ToList();
             SAT sat = null;
             int serieAtual = -1;
             foreach (var n in notasOrdernada)
