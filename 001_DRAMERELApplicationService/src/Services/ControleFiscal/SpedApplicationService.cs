@@ -519,7 +519,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                             LoginCache.Empresa.RegimeTributario == ERegimeTributario.SimplesNacionalExcessoSublimite)
                         {
                             //Forçar CST correto para SPED
-                            switch (produto.Estoques.First().Tributo)
+                            switch (produto.Estoques.Where(e => e.EmpresaId == empresaId).First().Tributo)
                             {
                                 case EFiscalTributo.Tributado:
                                     cst = "102";
@@ -545,7 +545,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                             }
                             else
                             {
-                                var estoque = produto.Estoques.First();
+                                var estoque = produto.Estoques.Where(e => e.EmpresaId == empresaId).First();
                                 switch (estoque.Tributo)
                                 {
                                     case EFiscalTributo.Tributado:
