@@ -92,7 +92,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.Method = "POST";
             httpWebRequest.ContentType = "application/json";
-            httpWebRequest.ContentLength = dados.Length;
+            httpWebRequest.ContentLength = Encoding.UTF8.GetByteCount(dados);
             httpWebRequest.Headers.Add("Login", "00000000000000");
             httpWebRequest.Headers.Add("Senha", "<SENHA_GESTOR_TRIBUTARIO>");
 
@@ -102,7 +102,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
 
             try
             {
-                var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), Encoding.ASCII);
+                var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), new UTF8Encoding(false));
                 streamWriter.Write(dados);
                 streamWriter.Close();
 
@@ -241,6 +241,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
             foreach (var produto in produtosDisponiveis)
             {
                 var estoque = produto.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                if (estoque == null)
+                    continue;
 
                 var totalVenda = vendas.Where(x => x.ProdutoId == produto.Id).Sum(x => x.TotalLiquido);
 
@@ -319,6 +321,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
                     foreach (var produto in listaProdutos)
                     {
                         var estoque = produto.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                        if (estoque == null)
+                            continue;
 
                         envio.Add(
                             new ImendesProdutoViewModel
@@ -346,6 +350,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
                         continue;
 
                     var estoque = produto.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                    if (estoque == null)
+                        continue;
 
                     envio.Add(
                             new ImendesProdutoViewModel
