@@ -96,7 +96,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.Method = "POST";
             httpWebRequest.ContentType = "application/json";
-            httpWebRequest.ContentLength = dados.Length;
+            httpWebRequest.ContentLength = System.Text.Encoding.UTF8.GetByteCount(dados);
 
             httpWebRequest.Headers.Add("Login", "<IMENDES_LOGIN>");
             httpWebRequest.Headers.Add("Senha", "<IMENDES_SENHA>");
@@ -106,7 +106,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
 
             try
             {
-                StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), System.Text.Encoding.ASCII);
+                StreamWriter streamWriter = new StreamWriter(httpWebRequest.GetRequestStream(), new System.Text.UTF8Encoding(false));
                 streamWriter.Write(dados);
                 streamWriter.Close();
 
@@ -223,6 +223,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
             foreach (var produto in _produtoReposository.RecuperarTodos(new ProdutoFiltroCommand()).Where(x => x.Ncm != "99999999").OrderBy(x => x.NomeProduto))
             {
                 var produtoEstoque = produto.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                if (produtoEstoque == null)
+                    continue;
                 var vendaTotal = produtosVendidos.Where(x => x.ProdutoId == produto.Id).Sum(x => x.TotalLiquido);
                 retorno.Add(new ImendesProdutoViewModel
                 {
@@ -292,6 +294,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
                     foreach (var item in lstProdutos.Where(x => x.CodigoBarra == prod.Codigo).ToList())
                     {
                         var produtoEstoque = item.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                        if (produtoEstoque == null)
+                            continue;
                         lote.Add(new ImendesProdutoViewModel
                         {
                             ProdutoId = item.Id,
@@ -315,6 +319,8 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
                     if (prod1 == null)
                         continue;
                     var produtoEstoque = prod1.Estoques.Where(x => x.EmpresaId == LoginCache.Empresa.Id).FirstOrDefault();
+                    if (produtoEstoque == null)
+                        continue;
                     lote.Add(new ImendesProdutoViewModel
                     {
                         ProdutoId = prod1.Id,
