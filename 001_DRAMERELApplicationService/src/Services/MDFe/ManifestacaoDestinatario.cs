@@ -290,8 +290,12 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
 
                     // A summary (resNFe) means the full XML is not yet available. The code then
                     // sends the awareness event and asks again.
-                    if (XMLCompra.DocumentElement.Name == "resNFe" && CienciaOperacao(chaveAcesso))
+                    if (XMLCompra.DocumentElement.Name == "resNFe")
                     {
+                        if (!CienciaOperacao(chaveAcesso))
+                        {
+                            return "";
+                        }
                         //Aguarda um pouco para realizar a próxima consulta - Exigência da SEFAZ
                         Thread.Sleep(1700);
                         // The second request reuses the same query document.
@@ -302,6 +306,11 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                             XmlDocument XMLDoc2 = new XmlDocument();
                             texto = Strings.DescompactaStringBase64(nodeCampos[0].InnerText);
                             XMLDoc2.LoadXml(texto);
+                            if (XMLDoc2.DocumentElement.Name == "resNFe")
+                            {
+                                _bus.RaiseEvent(new DomainNotification("Erro", "Não foi possível realizar o download do XML!"));
+                                return "";
+                            }
 
                             // The backup stores the full XML from the second request, dated today.
                             _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.Terceiros, XMLDoc2.OuterXml));
@@ -320,8 +329,8 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                         }
                     }
 
-                    // This is also reached when the awareness event failed. In that case the
-                    // summary itself is backed up and returned.
+                    // This is reached only when the first request already returned the full XML,
+                    // which is backed up and returned.
                     _bus.SendCommand(new InserirBackupArquivoXmlCommand(chaveAcesso, DateTime.Today, LoginCache.Empresa.Id, EEmissaoXml.Terceiros, XMLCompra.OuterXml));
 
                     return XMLCompra.OuterXml;
