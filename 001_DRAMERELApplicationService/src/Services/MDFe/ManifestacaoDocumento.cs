@@ -1,6 +1,7 @@
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.Manifesto.Enums;
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace DRAMEREL.ApplicationService.Services.MDFe
@@ -30,9 +31,9 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
             IE = doc.GetElementsByTagName("IE").Item(0).InnerText;
             DataEmissao = DateTime.Parse(doc.GetElementsByTagName("dhEmi").Item(0).InnerText);
             TipoNota = (EFiscalTipoOperacao)int.Parse(doc.GetElementsByTagName("tpNF").Item(0).InnerText);
-            // decimal.Parse uses the current culture. Where '.' is a group separator, "150.00"
-            // reads as 15000, and dividing by 100 gives 150.
-            TotalNota = decimal.Parse(doc.GetElementsByTagName("vNF").Item(0).InnerText) / 100;
+            // The XML always writes '.' as the decimal point, so the total is read with the
+            // invariant culture.
+            TotalNota = decimal.Parse(doc.GetElementsByTagName("vNF").Item(0).InnerText, CultureInfo.InvariantCulture);
             DigestValue = doc.GetElementsByTagName("digVal").Item(0).InnerText;
             DataAutorizacao = DateTime.Parse(doc.GetElementsByTagName("dhRecbto").Item(0).InnerText);
             SituacaoNota = (EManifestoSituacaoNota)int.Parse(doc.GetElementsByTagName("cSitNFe").Item(0).InnerText);
@@ -89,7 +90,7 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                     
                     DataEmissao = DateTime.Parse(doc.GetElementsByTagName("dhEmi").Item(0).InnerText);
                     TipoNota = (EFiscalTipoOperacao)int.Parse(doc.GetElementsByTagName("tpNF").Item(0).InnerText);
-                    TotalNota = decimal.Parse(doc.GetElementsByTagName("vNF").Item(0).InnerText) / 100;
+                    TotalNota = decimal.Parse(doc.GetElementsByTagName("vNF").Item(0).InnerText, CultureInfo.InvariantCulture);
                     DigestValue = doc.GetElementsByTagName("DigestValue").Item(0).InnerText;
                     DataAutorizacao = DateTime.Parse(doc.GetElementsByTagName("dhRecbto").Item(0).InnerText);
                     SituacaoNota = EManifestoSituacaoNota.Autorizada;
