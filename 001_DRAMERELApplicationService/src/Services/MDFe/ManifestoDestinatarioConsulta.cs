@@ -182,6 +182,9 @@ namespace DRAMEREL.ApplicationService.Services.MDFe
                 // NSU moves forward before the documents are read, so the next page starts after
                 // this one even if reading the contents fails.
                 NSU = long.Parse(xmlRetorno.GetElementsByTagName("ultNSU").Item(0).InnerText);
+                XmlNode maxNSU = xmlRetorno.GetElementsByTagName("maxNSU").Item(0);
+                if (maxNSU != null && NSU >= long.Parse(maxNSU.InnerText))
+                    Continuar = false;
 
                 long nsuDocumento = 0;
                 string conteudo = "";
