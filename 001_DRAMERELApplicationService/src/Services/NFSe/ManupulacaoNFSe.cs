@@ -3,6 +3,7 @@ using Include.Core.Helper;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.Domain.Autenticacao;
 using System;
+using System.Security;
 using System.Text;
 using System.Xml;
 
@@ -116,8 +117,8 @@ namespace DRAMEREL.ApplicationService.Services.NFSe
             sb.Append(@"</nota>");
 
             XmlDocument nf = new XmlDocument();
-            // LoadXml throws if any interpolated value breaks the XML, because values are inserted
-            // without escaping.
+            // The service and tomador texts are escaped; the company's fields are inserted as they
+            // stand, so LoadXml throws if one of them breaks the XML.
             nf.LoadXml(sb.ToString());
 
             return nf;
@@ -137,7 +138,7 @@ namespace DRAMEREL.ApplicationService.Services.NFSe
             //Serializar o produto para a tag Serviço
             sb.Append(@"<servico>");
             sb.Append($@"<quantidade>{produto.Quantidade}</quantidade>");
-            sb.Append($@"<atividade>{produto.Descricao}</atividade>");
+            sb.Append($@"<atividade>{Escapar(produto.Descricao)}</atividade>");
             sb.Append($@"<valor>{Strings.RetornaMoedaXml(produto.Preco, 2)}</valor>");
             sb.Append($@"<deducao>{0}</deducao>");
             sb.Append($@"<codigoservico>{produto.Ncm}</codigoservico>");
@@ -159,26 +160,31 @@ namespace DRAMEREL.ApplicationService.Services.NFSe
             // Returns only the inner elements; the caller wraps them in the tomador tag.
             StringBuilder sb = new StringBuilder();
 
-            sb.Append($@"<endereco>{destinatario.Logradouro}</endereco>");
-            sb.Append($@"<numero>{destinatario.Numero}</numero>");
-            sb.Append($@"<complemento>{destinatario.Complemento}</complemento>");
-            sb.Append($@"<bairro>{destinatario.Bairro}</bairro>");
-            sb.Append($@"<cep>{destinatario.Cep}</cep>");
-            sb.Append($@"<cidade>{destinatario.NomeCidade}</cidade>");
-            sb.Append($@"<uf>{destinatario.Uf}</uf>");
+            sb.Append($@"<endereco>{Escapar(destinatario.Logradouro)}</endereco>");
+            sb.Append($@"<numero>{Escapar(destinatario.Numero)}</numero>");
+            sb.Append($@"<complemento>{Escapar(destinatario.Complemento)}</complemento>");
+            sb.Append($@"<bairro>{Escapar(destinatario.Bairro)}</bairro>");
+            sb.Append($@"<cep>{Escapar(destinatario.Cep)}</cep>");
+            sb.Append($@"<cidade>{Escapar(destinatario.NomeCidade)}</cidade>");
+            sb.Append($@"<uf>{Escapar(destinatario.Uf)}</uf>");
             sb.Append(@"<pais>Brasil</pais>");
-            sb.Append($@"<nome>{destinatario.Nome}</nome>");
-            sb.Append($@"<nomeFantasia>{destinatario.Apelido}</nomeFantasia>");
+            sb.Append($@"<nome>{Escapar(destinatario.Nome)}</nome>");
+            sb.Append($@"<nomeFantasia>{Escapar(destinatario.Apelido)}</nomeFantasia>");
             sb.Append(@"<inscricao></inscricao>");
-            sb.Append($@"<cpfCnpj>{destinatario.CpfCnpj}</cpfCnpj>");
-            sb.Append($@"<rgie>{destinatario.IE}</rgie>");
+            sb.Append($@"<cpfCnpj>{Escapar(destinatario.CpfCnpj)}</cpfCnpj>");
+            sb.Append($@"<rgie>{Escapar(destinatario.IE)}</rgie>");
             sb.Append( "<passaporte></passaporte>");
             sb.Append( "<nascionalidade></nascionalidade>");
-            sb.Append($@"<email>{destinatario.Email}</email>");
+            sb.Append($@"<email>{Escapar(destinatario.Email)}</email>");
             sb.Append( "<ddd></ddd>");
             sb.Append( "<fone></fone>");
 
             return sb;
+        }
+
+        private static string Escapar(object valor)
+        {
+            return SecurityElement.Escape(valor?.ToString());
         }
 
     }
