@@ -274,13 +274,13 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
                 {
                     if (!impresso.Impressora.ImprimirItensSeparado && impresso.Impressora.Grupos.Any(x => x.ProdutoGrupoId == produto.ProdutoGrupoId))
                     {
-                        // Items appended to an existing job carry the sale's observation, while
-                        // the item that opens a job carries its own item observation.
+                        // Items appended to an existing job carry their own item observation,
+                        // like the item that opens a job.
                         impresso.Itens.Add(new ComandaOperacaoItemViewModel()
                         {
                             ProdutoId = item.ProdutoId,
                             NomeProduto = item.NomeProduto,
-                            Observacao = venda.Observacao,
+                            Observacao = item.Observacao,
                             Quantidade = item.Quantidade
                         });
                         produtoSemGrupoImpressora = true;
@@ -409,10 +409,13 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
                             break;
                         case EEspecieValor.Outros:
                             pagamento = new PagamentoViewModel(ETipoPagamento.Deposito);
-                            pagamento.Bancario = new PagamentoBancarioViewModel()
+                            if (pag.BancoContaId.HasValue)
                             {
-                                BancoContaId = pag.BancoContaId.Value,
-                            };
+                                pagamento.Bancario = new PagamentoBancarioViewModel()
+                                {
+                                    BancoContaId = pag.BancoContaId.Value,
+                                };
+                            }
                             break;
                         default:
                             pagamento = new PagamentoViewModel(ETipoPagamento.Dinheiro);
