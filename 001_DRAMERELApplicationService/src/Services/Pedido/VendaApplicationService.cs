@@ -333,9 +333,9 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
         }
 
         /// <summary>
-        /// Release passwords are compared with the logged-in company's settings. Both the due-date
-        /// grace case and the customer limit case check the grace/overdue password; every other
-        /// release type checks the limit-exceeded password.
+        /// Release passwords are compared with the logged-in company's settings. The due-date
+        /// grace case checks the grace/overdue password; every other release type, the customer
+        /// limit case included, checks the limit-exceeded password.
         /// </summary>
         public bool VendaLiberacao(VendaLiberacaoViewModel liberacao)
         {
@@ -345,7 +345,7 @@ namespace DRAMEREL.ApplicationService.Services.Pedido
             }
             if (liberacao.Liberacao == EVendaLiberacao.LimiteCliente)
             {
-                return liberacao.Senha == LoginCache.Empresa.SenhaLiberacaoVendaCarenciaAtraso;
+                return liberacao.Senha == LoginCache.Empresa.SenhaLiberacaoVendaLimiteExcedido;
             }
 
             return liberacao.Senha == LoginCache.Empresa.SenhaLiberacaoVendaLimiteExcedido;
