@@ -27,14 +27,14 @@ namespace DRAMEREL.ApplicationService.Services.RelatorioTabelaPreco
             // becomes 5.50.
             decimal acrescimo = 1 + (filtro.Acrescimo / 100);
             // The price comes from the stock row of the company logged in. A product without such
-            // a row makes FirstOrDefault return null, which throws NullReferenceException.
+            // a row gets a price of zero.
             return produtos.Select(x => new ProdutoPrecoViewModel()
             {
                 Id = x.Id,
                 CodigoBarra = x.CodigoBarra,
                 NomeProduto = x.NomeProduto,
-                PrecoVendaPrazo = x.Estoques.FirstOrDefault(e => e.EmpresaId == LoginCache.Empresa.Id).PrecoVendaPrazo * acrescimo,
-                PrecoVendaVista = x.Estoques.FirstOrDefault(e => e.EmpresaId == LoginCache.Empresa.Id).PrecoVendaVista * acrescimo,
+                PrecoVendaPrazo = (x.Estoques.FirstOrDefault(e => e.EmpresaId == LoginCache.Empresa.Id)?.PrecoVendaPrazo ?? 0) * acrescimo,
+                PrecoVendaVista = (x.Estoques.FirstOrDefault(e => e.EmpresaId == LoginCache.Empresa.Id)?.PrecoVendaVista ?? 0) * acrescimo,
                 Sku = x.Sku,
                 CodigoProduto = x.CodigoProduto,
             }).OrderBy(x => x.NomeProduto).ToList();
