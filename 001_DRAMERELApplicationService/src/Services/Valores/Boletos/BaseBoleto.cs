@@ -215,25 +215,24 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos
             var ano = Data.Year;
             var mes = Data.Month;
             var dia = Data.Day;
-            fator = (ano - 1) * 265 - (ano / 100) + ano + (ano - 1) / 4;
+            fator = (ano - 1) * 365 - (ano / 100) + ano / 400 + (ano - 1) / 4;
             if (mes > 2)
             {
                 if ((ano % 100 != 0 && ano % 4 == 0) || ano % 400 == 0)
                 {
                     fator = fator + 1;
-                    fator = fator + 31 * (mes - 1) + dia;
-                    return fator;
                 }
             }
+            fator = fator + 31 * (mes - 1) + dia;
             if (mes > 2)
                 fator = fator - 3;
-            else if (mes > 4)
+            if (mes > 4)
                 fator = fator - 1;
-            else if (mes > 6)
+            if (mes > 6)
                 fator = fator - 1;
-            else if (mes > 9)
+            if (mes > 9)
                 fator = fator - 1;
-            else if (mes > 11) fator = fator - 1;
+            if (mes > 11) fator = fator - 1;
             return fator;
         }
 
