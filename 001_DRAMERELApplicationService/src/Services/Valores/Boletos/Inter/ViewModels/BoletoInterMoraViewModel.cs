@@ -14,6 +14,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores.Boletos.Inter.ViewModels
             {
                 CodigoMora = "TAXAMENSAL";
                 Taxa = taxa;
+                Data = dataVencimento.Date.AddDays(1);
             }
             else
             {
