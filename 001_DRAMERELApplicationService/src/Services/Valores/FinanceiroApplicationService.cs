@@ -386,7 +386,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
             foreach (var item in baixaViewModel.Vencimentos)
             {
                 // All generated payments take the account group of the first due date; with no due
-                // dates the cast to Guid below throws when any payment is present.
+                // dates no payment is generated.
                 if (contaGrupoId == null) contaGrupoId = item.ContaGrupoId;
 
                 baixa.Vencimentos.Add(new BaixarFinanceiroVencimentoCommand(item.FinanceiroValorId, item.PessoaId, item.ContaGrupoId, item.Saldo, item.Desconto, item.Juros, item.ValorBaixa, item.TipoOperacao));
@@ -398,7 +398,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
             // match the sign of the total before they are compared.
             bool debito = baixa.TotalBaixa < 0;
 
-            if (baixaViewModel.PagamentoDinheiro != 0)
+            if (baixaViewModel.PagamentoDinheiro != 0 && contaGrupoId != null)
             {
                 pagamentos.Add(new FinanceiroValorDinheiroCommand(Guid.NewGuid(), Guid.Empty,
                     (byte)EEspecieValor.Dinheiro, (Guid)contaGrupoId,
@@ -416,6 +416,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
             baixaViewModel.LancamentosBancarios.ForEach(x =>
             {
+                if (contaGrupoId == null) return;
                 // The bank payment species is passed as the literal 1 rather than an enum member.
                 pagamentos.Add(new FinanceiroValorBancarioCommand(Guid.NewGuid(), Guid.Empty,
                     (byte)1, x.BancoContaId, (Guid)contaGrupoId,
@@ -594,10 +595,10 @@ namespace DRAMEREL.ApplicationService.Services.Valores
                             foreach (var p in plano)
                             {
                                 // Tiers are sorted by Parcelas ascending and the first tier whose
-                                // limit is strictly greater than the count wins, so with tiers 3,
-                                // 6 and 12 a count of 6 takes the 12 tier; a count at or above the
+                                // limit is at least the count wins, so with tiers 3,
+                                // 6 and 12 a count of 6 takes the 6 tier; a count above the
                                 // highest tier leaves the fee at zero.
-                                if (parcela < p.Parcelas)
+                                if (parcela <= p.Parcelas)
                                 {
                                     comissao = p.Comissao;
                                     break;
@@ -625,7 +626,7 @@ namespace DRAMEREL.ApplicationService.Services.Valores
 
                             foreach (var p in plano)
                             {
-                                if (parcela < p.Parcelas)
+                                if (parcela <= p.Parcelas)
                                 {
                                     comissao = p.Comissao;
                                     break;
