@@ -18,6 +18,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ClienteTipoCommands
         IHandler<EliminarClienteTipoCommand>
     {
         private readonly IClienteTipoRepository _clienteTipoRepository;
+        private readonly IBus _bus;
 
         public ClienteTipoCommandHandler(IClienteTipoRepository clienteTipoRepository,
             IUnitOfWork uow, 
@@ -25,6 +26,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ClienteTipoCommands
             IDomainNotificationHandler<DomainNotification> notifications) : base(uow, bus, notifications)
         {
             _clienteTipoRepository = clienteTipoRepository;
+            _bus = bus;
         }
 
         public void Handle(InserirClienteTipoCommand message)
@@ -61,8 +63,14 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ClienteTipoCommands
 
         public void Handle(EliminarClienteTipoCommand message)
         {
-            // Nothing checks for a missing record before Eliminar is called on the result.
+            // A missing record is notified before Eliminar is called on the result.
             var tipo = _clienteTipoRepository.RecuperarPorId(message.Id);
+            if (tipo == null)
+            {
+                _bus.RaiseEvent(new DomainNotification("Erro", "Tipo de cliente não localizado."));
+                return;
+            }
+
             tipo.Eliminar();
             _clienteTipoRepository.Atualizar(tipo);
             if (!Commit())
