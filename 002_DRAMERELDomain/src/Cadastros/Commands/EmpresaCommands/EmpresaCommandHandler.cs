@@ -94,8 +94,8 @@ namespace DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands
             // defaults for settings the insert command does not carry.
             var novaEmpresa = new Empresa(id, pessoaId, message.Identificacao, "temporaria", message.RegimeTributario, message.NFeNumero, message.NFeSerie, message.NFCeNumero, message.NFCeSerie,
                 message.NFCeCsc, message.NFCeCscNumeroOrdem, message.SATCodigoAssociacao, message.ServidorEmail, message.JurosDemora, message.TipoEmpresa,
-                message.AmbienteNFe, message.InscricaoMunicipal, message.Cnae, message.LimiteVenda, message.SenhaLiberacaoVendaLimiteExcedido,
-                message.SenhaLiberacaoVendaCarenciaAtraso, message.CarenciaAtraso, message.Distribuidora, message.DralenixCodigoInterno, message.DralenixToken,
+                message.AmbienteNFe, message.InscricaoMunicipal, message.Cnae, message.LimiteVenda, message.SenhaLiberacaoVendaCarenciaAtraso,
+                message.SenhaLiberacaoVendaLimiteExcedido, message.CarenciaAtraso, message.Distribuidora, message.DralenixCodigoInterno, message.DralenixToken,
                 true, true, ENovaVendaFocoInicial.Produto, message.LiberacaoClienteLimiteExcedido, message.ImpressaoComprovanteFiscalOpcional, false, 4, false, false,
                 "", "", "", ETipoTelaVenda.Antiga, DateTime.Today, message.ChaveNFSe, message.ControleMarketplace, message.ObservacaoItemVenda, message.Logotipo,
                 message.Prevenda, message.ImprimirFechamentoCaixa, message.PastaBackupXml, message.PermiteEditarVenda, message.EtiquetaBalancaTotal,
