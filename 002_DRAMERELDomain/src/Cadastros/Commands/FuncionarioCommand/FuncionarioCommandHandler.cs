@@ -43,10 +43,9 @@ namespace DRAMEREL.Domain.Cadastros.Commands.FuncionarioCommand
                 var pessoaPorDocumento = _pessoaRepository.RecuperarPorCpfCnpj(new CPFCNPJ(message.Pessoa.CpfCnpj));
                 if (pessoaPorDocumento != null)
                 {
-                    // Existing only when ids match; otherwise the stored id is reused but the
-                    // person is still inserted. Example: sent id A, stored id B gives insert with
-                    // id B.
-                    pessoaExistente = pessoaId == pessoaPorDocumento.Id;
+                    // A stored person with this document is reused under its stored id and updated.
+                    // Example: sent id A, stored id B gives update with id B.
+                    pessoaExistente = true;
                     pessoaId = pessoaPorDocumento.Id;
                 }
             }
