@@ -41,11 +41,10 @@ namespace DRAMEREL.Domain.Cadastros.Commands.MedicoCommand
                 var pessoaPorDocumento = _pessoaRepository.RecuperarPorCpfCnpj(new CPFCNPJ(message.Pessoa.CpfCnpj));
                 if (pessoaPorDocumento != null)
                 {
-                    // The person counts as existing only when the sent id already matches the
-                    // stored one; otherwise the stored id is adopted, yet the person is still
-                    // inserted below. Example: sent id A, stored id B gives pessoaId B and
-                    // pessoaExistente false.
-                    pessoaExistente = pessoaId == pessoaPorDocumento.Id;
+                    // A person stored with this document counts as existing; the stored id is
+                    // adopted and the person is updated below. Example: sent id A, stored id B
+                    // gives pessoaId B and pessoaExistente true.
+                    pessoaExistente = true;
                     pessoaId = pessoaPorDocumento.Id;
                 }
             }
