@@ -18,11 +18,13 @@ namespace DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands
          IHandler<EliminarMotoboyCommand>
     {
         private IMotoboyRepository _motoboyRepository;
+        private IBus _bus;
 
         public MotoboyCommandHandler(IMotoboyRepository repository, IUnitOfWork uow, IBus bus, IDomainNotificationHandler<DomainNotification> notifications)
             : base(uow, bus, notifications)
         {
             _motoboyRepository = repository;
+            _bus = bus;
         }
 
         public void Handle(InserirMotoboyCommand message)
@@ -57,9 +59,13 @@ namespace DRAMEREL.Domain.Cadastros.Commands.MotoboyCommands
 
         public void Handle(EliminarMotoboyCommand message)
         {
-            // The record is loaded without a null check, so an unknown id throws on Eliminar
-            // below.
+            // An unknown id leaves nothing to remove, so it is notified and the command stops here.
             var motoboy = _motoboyRepository.RecuperarPorId(message.Id);
+            if (motoboy == null)
+            {
+                _bus.RaiseEvent(new DomainNotification("Erro", "Motoboy não localizado."));
+                return;
+            }
             motoboy.Eliminar();
 
             // Removal is an update of the entity state, not a physical delete.
