@@ -401,8 +401,8 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands
             estoque.AdicionarNoEstoque(message.Estoque - estoque.Estoque);
             _repository.AtualizarEstoque(estoque);
 
-            // Rollback here runs after a successful commit.
-            if (Commit())
+            // Rollback here runs after a failed commit.
+            if (!Commit())
             {
                 Rollback();
             }
