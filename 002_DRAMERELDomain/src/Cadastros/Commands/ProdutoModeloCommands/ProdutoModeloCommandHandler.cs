@@ -18,10 +18,12 @@ public class ProdutoModeloCommandHandler : CommandHandler,
         IHandler<EliminarProdutoModeloCommand>
 {
     private readonly IProdutoModeloRepository _ProdutoModeloRepository;
+    private readonly IBus _bus;
     public ProdutoModeloCommandHandler(IProdutoModeloRepository ProdutoModeloRepository, IUnitOfWork uow, IBus bus,
         IDomainNotificationHandler<DomainNotification> notifications) : base(uow, bus, notifications)
     {
         _ProdutoModeloRepository = ProdutoModeloRepository;
+        _bus = bus;
     }
     public void Handle(InserirProdutoModeloCommand message)
     {
@@ -64,8 +66,13 @@ public class ProdutoModeloCommandHandler : CommandHandler,
     }
     public void Handle(EliminarProdutoModeloCommand message)
     {
-        // No null check here: an unknown id reaches Eliminar on a null reference and throws.
+        // An unknown id has no record to mark, so it is notified and nothing is saved.
         var categoria = _ProdutoModeloRepository.RecuperarPorId(message.Id);
+        if (categoria == null)
+        {
+            _bus.RaiseEvent(new DomainNotification("Erro", "Modelo de produto não localizado."));
+            return;
+        }
         categoria.Eliminar();
         _ProdutoModeloRepository.Atualizar(categoria);
         if (!Commit())
