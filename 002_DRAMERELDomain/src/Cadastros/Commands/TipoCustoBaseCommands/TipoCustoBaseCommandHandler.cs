@@ -88,7 +88,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands
                         if (manterPrecoVenda)
                         {
                             // Mantem preço de venda a vista e altera lucro
-                            lucro = (estoque.PrecoVendaVista - custo) / custo * 100;
+                            lucro = custo == 0 ? estoque.Lucro : (estoque.PrecoVendaVista - custo) / custo * 100;
                             precoVendaVista = estoque.PrecoVendaVista;
                             precoVendaPrazo = estoque.PrecoVendaPrazo;
                         }
@@ -114,7 +114,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.TipoCustoBaseCommands
                             precoVendaVista = estoque.PrecoVendaVista;
                             precoVendaPrazo = estoque.PrecoVendaPrazo;
                         }
-                        lucro = Math.Round((precoVendaVista - custo) / custo * 100, 2);
+                        lucro = custo == 0 ? estoque.Lucro : Math.Round((precoVendaVista - custo) / custo * 100, 2);
                     }
 
                     if (estoque.AtualizarCusto(lancamento.Id, EOrigemAlteracaoPreco.TipoCustoBase, estoque.PrecoCompra, custo, lucro, precoVendaVista, precoVendaPrazo))
