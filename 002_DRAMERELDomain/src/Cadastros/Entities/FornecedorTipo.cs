@@ -24,7 +24,7 @@ namespace DRAMEREL.Domain.Cadastros.Entities
         /// <summary>
         /// This declares its own Id with a private setter on top of the Entity base.
         /// </summary>
-        public Guid Id { get; private set; }
+        public new Guid Id { get => base.Id; private set => base.Id = value; }
         public string NomeTipo { get; private set; }
         public bool Eliminado { get; private set; }
         #endregion
