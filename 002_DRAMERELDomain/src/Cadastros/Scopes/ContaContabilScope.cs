@@ -23,12 +23,12 @@ namespace DRAMEREL.Domain.Cadastros.Scopes
 
         private void DataAlteracaoScopes()
         {
-            // Compared with the local date at validation time, so any time later than midnight
-            // today fails.
+            // Compared by date with the local date at validation time, so any time today
+            // passes.
             RuleFor(x => x.DataAlteracao)
                 .NotNull()
                 .WithMessage("Informe a data de alteração/inclusão da conta.")
-                .LessThanOrEqualTo(DateTime.Today)
+                .Must(d => Convert.ToDateTime(d).Date <= DateTime.Today)
                 .WithMessage("A data de alterção não pode ser maior que a data atual.");
         }
 
