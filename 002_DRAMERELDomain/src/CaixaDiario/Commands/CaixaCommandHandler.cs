@@ -131,7 +131,7 @@ namespace DRAMEREL.Domain.CaixaDiario.Commands
 
                 // Any non-zero remainder is moved, including a negative one. Pending cheques
                 // travel only with this transfer.
-                if (valorCaixa != 0)
+                if (valorCaixa != 0 || cheques.Any())
                     TransferirValores(lancamento.Id, LoginCache.Empresa.Id, message.DataFechamento, caixa.CaixaAberturaId, cofre.Id, Valores.Entities.ContaGrupo.ContaGrupoFatory.SangriaId(), Valores.Entities.ContaGrupo.ContaGrupoFatory.SuprimentoId(), "VALOR DE FECHAMENTO DE CAIXA", valorCaixa, cheques);
 
                 // The closing is saved after its transfers, inside the same transaction.
@@ -270,7 +270,10 @@ namespace DRAMEREL.Domain.CaixaDiario.Commands
                     {
                         var valorCaixa = _financeiroRepository.ValoresEmCaixa(caixa.Id).Where(x => x.ValorEspecie == EEspecieValor.Dinheiro).Sum(x => x.ValorOriginal);
                         var cheques = _financeiroRepository.ChequesPendentesPorCaixaAberturaId(caixa.Id);
-                        var valorCheques = cheques.Sum(x => x.FinanceiroValor.Valor);
+                        // Cheques this closing already moved to the safe count as well; they keep
+                        // their place and their transfer record.
+                        var valorCheques = cheques.Sum(x => x.FinanceiroValor.Valor)
+                            + _financeiroRepository.ChequesTransferidosPorLancamentoId(caixa.CaixaFechamento.LancamentoId).Sum(x => _financeiroRepository.ObterFinanceiroValorChequePorId(x.FinanceiroValorChequeId).FinanceiroValor.Valor);
 
                         if (valorCaixa != 0)
                             _financeiroRepository.InserirFinanceiroValor(new FinanceiroValor(Guid.NewGuid(), origem.Id, 1, Valores.Entities.ContaGrupo.ContaGrupoFatory.SangriaId(), caixa.CaixaFechamento.DataFechamento, "", -valorCaixa, 0, EEspecieConta.Caixa, EEspecieValor.Dinheiro));
