@@ -236,7 +236,7 @@ namespace DRAMEREL.Domain.ControleCompra.Commands.CompraCommands
 
                         if (message.AtualizarCusto != EOpcaoAtualizarCusto.NaoAtualizar && compraProduto != null)
                         {
-                            precoCompra = compraProduto.Preco;
+                            precoCompra = compraProduto.FracaoVenda != 0 ? compraProduto.Preco / compraProduto.FracaoVenda : compraProduto.Preco;
                             precoCustoMedio = compraProduto.PrecoCustoMedio;
                         }
 
