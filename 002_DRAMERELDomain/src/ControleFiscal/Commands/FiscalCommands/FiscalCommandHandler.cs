@@ -601,7 +601,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                     protocolo: message.Protocolo,
                     dataAutorizacao: message.DataAutorizacao,
                     digestValue: message.DigestValue,
-                    loteProtocolo: message.LoteProtocolo == null? "N" : message.Protocolo
+                    loteProtocolo: message.LoteProtocolo == null? "N" : message.LoteProtocolo
                 );
                 _fiscalRepository.AtualizarChaveAcesso(ftChaveAcesso);
             }
@@ -615,7 +615,7 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.FiscalCommands
                     protocolo: message.Protocolo,
                     dataAutorizacao: message.DataAutorizacao,
                     digestValue: message.DigestValue,
-                    loteProtocolo: message.LoteProtocolo == null? "N" : message.Protocolo
+                    loteProtocolo: message.LoteProtocolo == null? "N" : message.LoteProtocolo
                 );
                 _fiscalRepository.AtualizarChaveAcesso(ftChaveAcesso);
             }
