@@ -51,14 +51,17 @@ namespace DRAMEREL.Domain.ControleFiscal.Commands.IbpTaxCommands
                 this.BeginTransaction();
                 _ibpTaxRepostitory.EliminarIBPTax(message.Uf);
                 _ibpTaxRepostitory.InserirIBPTax(ibpTax);
-            }
-            finally
-            {
-                // Commit is attempted from the finally block, and a failed commit is rolled back.
+
+                // Commit is attempted once both steps succeed, and a failed commit is rolled back.
                 if (!Commit())
                 {
                     Rollback();
                 }
+            }
+            catch
+            {
+                Rollback();
+                throw;
             }
         }
     }
