@@ -108,7 +108,7 @@ namespace DRAMEREL.Domain.ControleInventario.Commands
 
                 inventario.Produtos.Add(
                     new Domain.ControleInventario.Entities.InventarioProduto(
-                        Guid.NewGuid(), // Id
+                        inventario.Id, // InventarioId
                         item.ProdutoId, // ProdutoId
                         quantidadeEstoque, // Quantidade
                         valorCustoEconomico, // Preco
