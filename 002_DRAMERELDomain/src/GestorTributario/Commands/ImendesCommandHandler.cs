@@ -100,7 +100,7 @@ namespace DRAMEREL.Domain.GestorTributario.Commands
                         // Only the tax type, ICMS rate and ICMS reduction come from the reply.
                         // Every other stock field is passed back unchanged so the update keeps the
                         // current prices and flags.
-                        var estoqueFiscal = new AtualizarProdutoEstoqueCommand(estoque.Id,
+                        var estoqueFiscal = estoque == null ? null : new AtualizarProdutoEstoqueCommand(estoque.Id,
                                                                              tributo,
                                                                              produto.Retorno.AliquotaIcms,
                                                                              produto.Retorno.ReducaoIcms,
@@ -165,7 +165,10 @@ namespace DRAMEREL.Domain.GestorTributario.Commands
 
                         // The product update is dispatched through the bus as a separate command.
                         // That command carries the stock update built above.
-                        _bus.SendCommand(p);
+                        if (estoque != null)
+                        {
+                            _bus.SendCommand(p);
+                        }
 
                         // Keeps the full raw reply, including fields that are not applied to the
                         // product, as a record of what the service returned.
