@@ -70,7 +70,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.Comanda
                 comanda.ComandaItens.Add(comandaItem);
                 // Each operation item keeps the new tab item's id so that the operation can later
                 // be undone item by item.
-                operacao.Itens.Add(new ComandaOperacaoItem(Guid.NewGuid(), comanda.Id, item.ProdutoId, item.Quantidade, comandaItem.Id));
+                operacao.Itens.Add(new ComandaOperacaoItem(Guid.NewGuid(), operacao.Id, item.ProdutoId, item.Quantidade, comandaItem.Id));
             }
 
             // Validation comes after the item loop so that any rules over the tab's items see the
