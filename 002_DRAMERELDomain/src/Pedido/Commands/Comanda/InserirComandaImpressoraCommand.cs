@@ -16,6 +16,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.Comanda
             Endereco = endereco;
             EmpresaId = empresaId;
             ImprimirItensSeparado = imprimirItensSeparado;
+            Grupos = new List<ImpressoraComandaGrupoCommand>();
         }
 
         public Guid Id { get; private set; }
