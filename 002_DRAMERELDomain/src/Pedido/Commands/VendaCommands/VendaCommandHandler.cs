@@ -617,7 +617,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
                         case EFormaFechamento.DiaEspecifico:
                             if (cliente.DiaFechamento <= DateTime.Today.Day)
                                 dataVencimento = dataVencimento.AddMonths(1);
-                            dataVencimento = new DateTime(dataVencimento.Year, dataVencimento.Month, (int)cliente.DiaFechamento);
+                            dataVencimento = new DateTime(dataVencimento.Year, dataVencimento.Month, Math.Min((int)cliente.DiaFechamento, DateTime.DaysInMonth(dataVencimento.Year, dataVencimento.Month)));
                             break;
                     }
 
@@ -952,7 +952,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
             {
                 index++;
                 var vendaItem = new VendaItem(Guid.NewGuid(), item.ProdutoId, venda.Id, null, item.Quantidade, item.Preco, item.TotalBruto, item.TotalDesconto, item.TotalAcrescimo,
-                                             item.TotalLiquido, item.Tributo, item.AliquotaIcms, item.PisCofinsCst, item.PrecoCusto, item.FatorEstoqueUnitario, index);
+                                             item.TotalLiquido, item.Tributo, item.AliquotaIcms, item.PisCofinsCst, item.PrecoCusto * item.FatorEstoqueUnitario, item.FatorEstoqueUnitario, index);
 
                 if (!string.IsNullOrEmpty(item.Observacao))
                 {
@@ -1097,9 +1097,9 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
         }
 
         /// <summary>
-        /// A sale is editable when it is a marketplace sale or has no effectivation. For any other
-        /// effectivated sale it returns false whether or not its cash register opening has a
-        /// closing; the error notification is raised only when that opening is closed.
+        /// A sale is editable when it is a marketplace sale or has no effectivation. Any other
+        /// effectivated sale is refused with the error notification, whether or not its cash
+        /// register opening has a closing: the edit callers send no payments to rewrite.
         /// </summary>
         private bool ValidarEdicaoVenda(Venda venda) 
         {
@@ -1107,12 +1107,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
 
             if(venda.Efetivacao != null)
             {
-                var financeiro = _financeiroRepository.RecuperarFinanceirosPorLancamentoId(venda.Efetivacao.LancamentoId);
-
-                var caixaFinanceiro = _caixaRepository.RetornarCaixaAberturaPorId(financeiro.First().CaixaFinanceiro.CaixaAberturaId);
-
-                if(caixaFinanceiro.CaixaFechamento != null)
-                    _bus.RaiseEvent(new DomainNotification("Erro", "Não é possível editar uma venda efetivada!"));
+                _bus.RaiseEvent(new DomainNotification("Erro", "Não é possível editar uma venda efetivada!"));
 
                 return false;
             }
@@ -1313,19 +1308,27 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
             var itensBanco = _repository.ItensVendaPorId(message.VendaId);
 
             // Moving a sale to another branch returns each item's quantity to the old branch's
-            // stock and takes it from the new one. Both stock rows must already exist, and this
-            // uses raw quantities without the stock factor or ingredients.
+            // stock and takes it from the new one. Both stock rows must already exist, and
+            // quantities use the stock factor and ingredients as the sale did.
             foreach (var item in itensBanco)
             {
-                // DEVOLVE O ITEM ATUAL
-                var estoqueAtual = _produtoRepository.RecuperarEstoquePorProdutoId(item.ProdutoId, venda.Lancamento.EmpresaId);
-                estoqueAtual.AdicionarNoEstoque(item.Quantidade);
-                _produtoRepository.AtualizarEstoque(estoqueAtual);
+                var ingredientes = _produtoRepository.RecuperarIngredientesPorProdutoId(item.ProdutoId);
+                var movimentos = ingredientes.Any()
+                    ? ingredientes.Select(x => new ItemEstoqueAuxiliar { ProdutoId = x.ProdutoIngredienteId, Quantidade = x.Quantidade * item.Quantidade * item.FatorEstoqueUnitario }).ToList()
+                    : new List<ItemEstoqueAuxiliar> { new ItemEstoqueAuxiliar { ProdutoId = item.ProdutoId, Quantidade = item.Quantidade * item.FatorEstoqueUnitario } };
 
-                // INSERE O ESTOQUE NO DEPOSITO SOLICITADO
-                estoqueAtual = _produtoRepository.RecuperarEstoquePorProdutoId(item.ProdutoId, message.EmpresaId);
-                estoqueAtual.RemoverDoEstoque(item.Quantidade);
-                _produtoRepository.AtualizarEstoque(estoqueAtual);
+                foreach (var movimento in movimentos)
+                {
+                    // DEVOLVE O ITEM ATUAL
+                    var estoqueAtual = _produtoRepository.RecuperarEstoquePorProdutoId(movimento.ProdutoId, venda.Lancamento.EmpresaId);
+                    estoqueAtual.AdicionarNoEstoque(movimento.Quantidade);
+                    _produtoRepository.AtualizarEstoque(estoqueAtual);
+
+                    // INSERE O ESTOQUE NO DEPOSITO SOLICITADO
+                    estoqueAtual = _produtoRepository.RecuperarEstoquePorProdutoId(movimento.ProdutoId, message.EmpresaId);
+                    estoqueAtual.RemoverDoEstoque(movimento.Quantidade);
+                    _produtoRepository.AtualizarEstoque(estoqueAtual);
+                }
             }
 
             venda.Lancamento.TrocarEmpresaId(message.EmpresaId);
