@@ -57,8 +57,10 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
                 _bus.RaiseEvent(new DomainNotification("CaixaAberturaId", "Informe o caixa para o débito!"));
             if (!message.ContaBancoId.HasValue)
                 _bus.RaiseEvent(new DomainNotification("ContaBancoId", "Informe a conta bancária para o crédito!"));
-            // A notification does not stop the method. Execution continues, so a missing
-            // CaixaAberturaId or ContaBancoId still reaches the .Value calls below.
+            // A notification does not stop the method, so a missing CaixaAberturaId or
+            // ContaBancoId ends it here, before the .Value calls below.
+            if (!message.CaixaAberturaId.HasValue || !message.ContaBancoId.HasValue)
+                return;
             if (message.TotalDinheiro == 0 && !message.Cheques.Any())
                 _bus.RaiseEvent(new DomainNotification("TotalDinheiro", "Informe o valor para o depósito!"));
 
