@@ -18,6 +18,7 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
             Observacao = observacao;
             TotalDinheiro = totalDinheiro;
             Saque = saque;
+            Cheques = new List<BaixaChequeCommand>();
         }
 
         public Guid? CaixaAberturaId { get; private set; }
@@ -26,8 +27,7 @@ namespace DRAMEREL.Domain.Valores.Commands.BancoCommands
         public decimal TotalDinheiro { get; private set; }
         public bool Saque { get; private set; }
         /// <summary>
-        /// This is not set by the constructor. The handler calls Any() on it, so it must be filled
-        /// before the command is handled.
+        /// The constructor sets this to an empty list. The handler calls Any() on it.
         /// </summary>
         public List<BaixaChequeCommand> Cheques { get; private set; }
     }
