@@ -46,9 +46,9 @@ namespace DRAMEREL.Domain.Valores.Commands.ContaBancoCommands
 
         public void Handle(AtualizarContaBancoCommand message)
         {
-            // Also built as active; the update writes every field from the command.
+            // Takes Ativo from the command; the update writes every field from the command.
             var contaBanco = new ContaBanco(message.Id, message.ContaBancoTabelaId, message.NumeroConta, message.Agencia,
-                                       message.Cedente, message.Cnpj, message.EmpresaId, true, message.CodigoTef);
+                                       message.Cedente, message.Cnpj, message.EmpresaId, message.Ativo, message.CodigoTef);
 
             if (!ValidarContaBanco(contaBanco))
                 return;
