@@ -191,9 +191,9 @@ namespace DRAMEREL.Domain.Valores.Entities
                             grupoId == null ? ContaGrupo.ContaGrupoFatory.ContaGrupoVendaCheque().Id : grupoId.Value, (valor as FinanceiroValorChequeCommand).DataVencimento, "", valor.Valor, valor.Valor,
                             EEspecieConta.Caixa, EEspecieValor.Cheque);
 
-                        // The cheque detail is keyed by the entry id, not the value id, and is
+                        // The cheque detail is keyed by the value id, and is
                         // stored with status Empresa against the given cash-register opening.
-                        cheque.FinanceiroValorCheque = new FinanceiroValorCheque(financeiro.Id,
+                        cheque.FinanceiroValorCheque = new FinanceiroValorCheque(cheque.Id,
                                 (valor as FinanceiroValorChequeCommand).Banco,
                                 (valor as FinanceiroValorChequeCommand).Numero,
                                 (valor as FinanceiroValorChequeCommand).Emitente,
