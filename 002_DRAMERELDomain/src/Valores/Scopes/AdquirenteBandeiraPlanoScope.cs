@@ -52,8 +52,8 @@ namespace DRAMEREL.Domain.Valores.Scopes
 
         private void ComissaoScope()
         {
-            RuleFor(x => x.Parcelas)
-                .GreaterThanOrEqualTo((byte)0)
+            RuleFor(x => x.Comissao)
+                .GreaterThan(0)
                 .WithMessage("A comissão para o plano deve ser maior que zero");
         }
     }
