@@ -54,10 +54,10 @@ internal class AdquirenteMeioScope : AbstractValidator<AdquirenteMeio>
 
     private void NumeroSerieScope()
     {
-        RuleFor(x => x.Descricao)
+        RuleFor(x => x.NumeroSerie)
         .NotEmpty()
-        .WithMessage("Informe uma identificação para o meio de comunicação com a adquirente.")
+        .WithMessage("Informe um número de série para o meio de comunicação com a adquirente.")
         .MaximumLength(150)
-        .WithMessage("A descrição para o meio de comunicação com a adquirente não pode ser maior que 10 caracteres.");
+        .WithMessage("O número de série para o meio de comunicação com a adquirente não pode ser maior que 150 caracteres.");
     }
 }
