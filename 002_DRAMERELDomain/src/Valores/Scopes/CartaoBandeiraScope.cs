@@ -36,7 +36,7 @@ public class CartaoBandeiraScope : AbstractValidator<CartaoBandeira>
 
     private void CodigoConciliadorScope()
     {
-        RuleFor(x => x.NomeBandeira)
+        RuleFor(x => x.CodigoConciliador)
             .MaximumLength(3)
             .WithMessage("O tamanho máximo para o código do conciliador é de 3 caracteres.");
     }
