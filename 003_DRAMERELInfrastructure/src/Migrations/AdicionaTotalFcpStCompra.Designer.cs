@@ -33,10 +33,10 @@ namespace DRAMEREL.Infrastructure.Migrations
             migrationBuilder.Sql(@"Update ""ProdutosEstoques""
                                     SET ""PrecoCusto"" = CP.PrecoCusto, 
                                         ""Lucro"" = (""PrecoVendaVista"" - CP.PrecoCusto) / CP.PrecoCusto * 100
-                                    From (Select C.""EmpresaId"", CP.""ProdutoId"", Sum(CP.""TotalProduto"" + CP.""TotalIcmsSt"" + CP.""TotalFrete"" + CP.""TotalIpi"" - CP.""TotalDesconto"" + CP.""TotalOutros"") / Sum(CP.""Quantidade"" * CP.""FracaoVenda"") AS PrecoCusto
+                                    From (Select C.""EmpresaId"", CP.""ProdutoId"", Sum(CP.""TotalProduto"" + CP.""TotalIcmsSt"" + CP.""TotalFrete"" + CP.""TotalIpi"" - CP.""TotalDesconto"" + CP.""TotalOutros"") / NULLIF(Sum(CP.""Quantidade"" * CP.""FracaoVenda""), 0) AS PrecoCusto
                                           From ""Compra"" AS C Inner Join ""CompraProduto"" AS CP On C.""Id"" = CP.""CompraId""
                                           Group By C.""EmpresaId"", CP.""ProdutoId"") AS CP
-                                    Where ""ProdutosEstoques"".""EmpresaId"" = CP.""EmpresaId"" And ""ProdutosEstoques"".""ProdutoId"" = CP.""ProdutoId""");
+                                    Where ""ProdutosEstoques"".""EmpresaId"" = CP.""EmpresaId"" And ""ProdutosEstoques"".""ProdutoId"" = CP.""ProdutoId"" And CP.PrecoCusto <> 0");
         }
 
 
