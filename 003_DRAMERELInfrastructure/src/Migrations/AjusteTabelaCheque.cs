@@ -385,12 +385,18 @@ namespace DRAMEREL.Infrastructure.Migrations
                 newName: "CodigoAbertura");
 
             // Id is non-nullable, so rows already in the table need a value for the column to be
-            // added at all. They receive this default, not the values dropped in Up.
+            // added at all. This default only lets the column be added. The next step gives each
+            // row a distinct value, though not the values dropped in Up.
             migrationBuilder.AddColumn<Guid>(
                 name: "Id",
                 table: "FinanceiroValorCheque",
                 nullable: false,
                 defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+
+            // FinanceiroValorId is unique while it is the key, so copying it gives every row a
+            // distinct Id. Transfers already hold these values, so their key can point at Id.
+            migrationBuilder.Sql(
+                "UPDATE \"FinanceiroValorCheque\" SET \"Id\" = \"FinanceiroValorId\";");
 
             // With the key back on Id, FinanceiroValorId is no longer constrained to be unique, so
             // several cheque rows may again share one FinanceiroValor.
