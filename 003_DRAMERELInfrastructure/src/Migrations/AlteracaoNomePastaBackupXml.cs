@@ -11,17 +11,12 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The old column is dropped and a new one added, so existing folder values are not
-            // carried over to PastaBackupXml.
-            migrationBuilder.DropColumn(
+            // The old column is renamed, so existing folder values are carried over to
+            // PastaBackupXml.
+            migrationBuilder.RenameColumn(
                 name: "PastaBackupXmlCompra",
-                table: "Empresa");
-
-            // Nullable, so existing Empresa rows receive null here.
-            migrationBuilder.AddColumn<string>(
-                name: "PastaBackupXml",
                 table: "Empresa",
-                nullable: true);
+                newName: "PastaBackupXml");
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
