@@ -75,10 +75,12 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             // Database defaults apply only when a row is inserted without a value for the column;
             // EF Core sends the CLR value instead when it differs from the type's default, so an
-            // explicit 0 or false may be replaced by these defaults on insert.
+            // explicit 0 or false may be replaced by these defaults on insert. JurosDemora,
+            // ImprimirComprovantePrazo and Ativa are ValueGeneratedNever: EF always sends them.
             builder.Property(x => x.JurosDemora)
                 .IsRequired()
-                .HasDefaultValue(2);
+                .HasDefaultValue(2)
+                .ValueGeneratedNever();
 
             builder.Property(x => x.TipoEmpresa)
                 .IsRequired()
@@ -116,7 +118,8 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.ImprimirComprovantePrazo)
                 .IsRequired()
-                .HasDefaultValue(true);
+                .HasDefaultValue(true)
+                .ValueGeneratedNever();
 
             builder.Property(x => x.LiberacaoClienteLimiteExcedido)
                 .IsRequired()
@@ -190,7 +193,8 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Cadastros
 
             builder.Property(x => x.Ativa)
                 .IsRequired()
-                .HasDefaultValue(true);
+                .HasDefaultValue(true)
+                .ValueGeneratedNever();
 
             builder.Property(x => x.PedidoBobinaMenor)
                 .IsRequired()
