@@ -25,7 +25,7 @@ namespace DRAMEREL.Infrastructure.Persistence.Mapping.Valores
             // The database defaults are used only when the row is inserted without these columns.
             // EF may send false for MeioPadrao and true for Ativo on the CLR side, so check the
             // entity defaults.
-            builder.Property(x => x.Ativo).IsRequired().HasDefaultValue(true);
+            builder.Property(x => x.Ativo).IsRequired().HasDefaultValue(true).ValueGeneratedNever();
             builder.Property(x => x.MeioPadrao).IsRequired().HasDefaultValue(false);
 
             builder
