@@ -39,10 +39,11 @@ public class ContaGrupoMapping : IEntityTypeConfiguration<ContaGrupo>
 
         builder.Property(x => x.Nivel);
 
-        // Rows inserted without Ativo set get true from the database default.
+        // Rows inserted without the Ativo column get true from the database default; EF always sends the value.
         builder.Property(x => x.Ativo)
             .IsRequired()
-            .HasDefaultValue(true);
+            .HasDefaultValue(true)
+            .ValueGeneratedNever();
 
         builder.Property(x => x.Ordem);
 
