@@ -71,6 +71,9 @@ namespace DRAMEREL.Infrastructure.Repositories.BackupArquivos
                 filtro = filtro + "'59', ";
             }
 
+            if (filtro.Length == 0)
+                return new List<BackupArquivoXml>();
+
             filtro = filtro.Remove(filtro.Length - 2);
 
             string query = $@"Select * From ""BackupArquivoXml"" Where ""EmpresaId"" = @empresaId And ""DataArquivo"" Between @dataInicial And @dataFinal And Substring(""ChaveAcesso"", 21,2) In ({filtro}){geral}";
