@@ -83,8 +83,8 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
         }
 
         /// <summary>
-        /// The name is uppercased in SQL but the search text is not, so a lowercase search matches
-        /// nothing; % or _ in the text act as wildcards.
+        /// Both the name and the search text are uppercased, so the match ignores case; % or _ in
+        /// the text act as wildcards.
         /// </summary>
         public IEnumerable<FornecedorBuscarCommand> ProcurarPorTexto(string nome)
         {
@@ -92,7 +92,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 .AsNoTracking()
                 .Include(x => x.Pessoa)
                 .ThenInclude(x => x.Cidade)
-                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Pessoa.Nome.ToUpper(), String.Format("%{0}%", nome)))
+                .Where(x => x.Eliminado == false && EF.Functions.Like(x.Pessoa.Nome.ToUpper(), String.Format("%{0}%", nome).ToUpper()))
                 .OrderBy(x => x.Pessoa.Nome)
                 .Select(x => new FornecedorBuscarCommand(x.Id, x.Pessoa.Nome, x.Pessoa.CpfCnpj.Documento, x.Pessoa.Cidade.NomeCidade))
                 .ToList();
