@@ -106,15 +106,15 @@ public class MovimentacaoEstoqueRepository : IMovimentacaoEstoqueRepository
 
     /// <summary>
     /// Sums quantity changes for one product from the inventory date onward: entries add, every
-    /// other operation subtracts, so the result is the net change since that date. empresaId is not
-    /// part of the filter, so movements from every company are counted.
+    /// other operation subtracts, so the result is the net change since that date. Only movements
+    /// posted by the company empresaId are counted.
     /// </summary>
     public decimal SomarMovimentacoesItemAPartirDeUmaData(byte empresaId, Guid produtoId, DateTime dataInventario)
     {
         return _context.MovimentacaoProdutos
                    .Include(x => x.Movimentacao).ThenInclude(x => x.Lancamento)
                    .AsNoTracking()
-                   .Where(x => x.ProdutoId == produtoId && x.Movimentacao.Lancamento.DataLancamento >= dataInventario)
+                   .Where(x => x.ProdutoId == produtoId && x.Movimentacao.Lancamento.EmpresaId == empresaId && x.Movimentacao.Lancamento.DataLancamento >= dataInventario)
                    .Sum(x => x.Movimentacao.Operacao == EFiscalTipoOperacao.Entrada ? x.Quantidade : -x.Quantidade);
     }
 
