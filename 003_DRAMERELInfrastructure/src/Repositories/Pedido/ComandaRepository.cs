@@ -135,10 +135,10 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             // above zero make up the balance. Because the item join is an inner join, a tab whose
             // items are all at zero drops out entirely. Each item is priced from the Vista price
             // table. A product with no row in that table is left out of both the sum and the list.
-            var commandText = "Select C.\"Id\", L.\"DataLancamento\", C.\"Identificacao\", sum(I.\"Saldo\" * PT.\"PrecoVenda\") As Saldo From \"Comanda\" As C Inner Join \"Lancamento\" AS L On C.\"LancamentoId\" = L.\"Id\" inner join \"ComandaItem\" As I On C.\"Id\" = I.\"ComandaId\" Inner Join \"ProdutoTabelaPreco\" As PT On I.\"ProdutoId\" = PT.\"ProdutoId\" And PT.\"TabelaPrecoId\" = @tabelaPrecoId LEFT JOIN \"ComandaEliminada\" AS CE On C.\"Id\" = CE.\"ComandaId\" Where CE.\"ComandaId\" IS NULL AND I.\"Saldo\" > 0 Group By C.\"Id\", L.\"DataLancamento\", C.\"Identificacao\" Order By C.\"Identificacao\"";
+            var commandText = "Select C.\"Id\", L.\"DataLancamento\", C.\"Identificacao\", sum(I.\"Saldo\" * PT.\"PrecoVenda\") As Saldo From \"Comanda\" As C Inner Join \"Lancamento\" AS L On C.\"LancamentoId\" = L.\"Id\" inner join \"ComandaItem\" As I On C.\"Id\" = I.\"ComandaId\" Inner Join \"ProdutoTabelaPreco\" As PT On I.\"ProdutoId\" = PT.\"ProdutoId\" And PT.\"TabelaPrecoId\" = @tabelaPrecoId LEFT JOIN \"ComandaEliminada\" AS CE On C.\"Id\" = CE.\"ComandaId\" Where CE.\"ComandaId\" IS NULL AND I.\"Saldo\" > 0 AND L.\"EmpresaId\" = @empresaId Group By C.\"Id\", L.\"DataLancamento\", C.\"Identificacao\" Order By C.\"Identificacao\"";
 
-            // The query also passes empresaId, but this SQL never uses it, so open tabs from every
-            // company are returned.
+            // The query filters by the company of the tab's Lancamento, so only open tabs of
+            // empresaId are returned.
             var comandaPendentes = _context.Connection().Query<ComandaPendenteCommand>(commandText, new { empresaId = empresaId, tabelaPrecoId = TabelaPreco.Factory.Vista.Id }).ToList();
 
             // This makes two extra round trips per open tab: one for its current products and one
@@ -199,7 +199,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
         public Comanda RecuperarComandaPorIdentificacao(string identificacao, byte empresaId)
         {
             // A tab counts as open when it has not been eliminated and its items' Saldo sums to
-            // more than zero. Unlike the pending list, this filters by the company of the tab's
+            // more than zero. Like the pending list, this filters by the company of the tab's
             // Lancamento. If several open tabs share the same label, the first row returned wins,
             // and no order is applied.
             var comandaPendentes = _context.Connection().Query<Comanda>("Select C.\"Id\", C.\"LancamentoId\", C.\"Identificacao\", C.\"Observacao\" From \"Comanda\" As C Inner Join \"Lancamento\" As L On C.\"LancamentoId\" = L.\"Id\" Inner Join \"ComandaItem\" AS CI On C.\"Id\" = CI.\"ComandaId\"  LEFT JOIN \"ComandaEliminada\" AS CE On C.\"Id\" = CE.\"ComandaId\" Where CE.\"ComandaId\" IS NULL And C.\"Identificacao\" = @identificacao And L.\"EmpresaId\" = @empresaId Group By C.\"Id\", C.\"LancamentoId\", C.\"Identificacao\", C.\"Observacao\" HAVING SUM(CI.\"Saldo\") > 0", new { identificacao = identificacao, empresaId = empresaId }).ToList();
