@@ -61,10 +61,14 @@ public class ChequeRepository : IChequeRepository
 			queryWhere += " And FVC.\"CaixaAberturaId\" = @caixaAberturaId";
 
 		if (filtro.DataLancamentoInicial != null)
-			queryWhere += " And L.\"DataLancamento\" Between @dataLancamentoInicial and @dataLancamentoFinal";
+			queryWhere += filtro.DataLancamentoFinal != null
+				? " And L.\"DataLancamento\" Between @dataLancamentoInicial and @dataLancamentoFinal"
+				: " And L.\"DataLancamento\" >= @dataLancamentoInicial";
 
 		if (filtro.DataVencimentoInicial != null)
-			queryWhere += " And FV.\"DataVencimento\" Between @dataVencimentoInicial and @dataVencimentoFinal";
+			queryWhere += filtro.DataVencimentoFinal != null
+				? " And FV.\"DataVencimento\" Between @dataVencimentoInicial and @dataVencimentoFinal"
+				: " And FV.\"DataVencimento\" >= @dataVencimentoInicial";
 
 		if (filtro.DataVencimento != null)
 			queryWhere += " And FV.\"DataVencimento\" = @dataVencimento";
