@@ -829,8 +829,8 @@ Group By ""ValorEspecie"", ""NomeGrupo""";
         /// <summary>
         /// Totals per account group for one company and period. The four branches are unioned and
         /// summed again per group. Every branch drops entries that open or close a cash register.
-        /// UNION, not UNION ALL, is used, so identical (group, name, value) rows coming from
-        /// different branches are counted once.
+        /// UNION ALL is used, so identical (group, name, value) rows coming from different
+        /// branches are each counted.
         /// </summary>
         public List<FinanceiroValorGrupoViewCommand> ValoresPorGrupo(byte empresaId, PeriodoDatasCommand periodo)
         {
@@ -847,7 +847,7 @@ Group By ""ValorEspecie"", ""NomeGrupo""";
 	Where L.""EmpresaId"" = @empresaId And L.""DataLancamento"" BETWEEN @dataInicial And @dataFinal And CA.""Id"" IS NULL And CF.""CaixaAberturaId"" IS NULL
 	Group By CG.""Id"", CG.""NomeGrupo""
 )
-UNION 
+UNION ALL
 (
 	Select CG.""Id"" AS ContaGrupoId, CG.""NomeGrupo"", SUM(-FVF.""Valor"") AS ""Valor"" From ""FinanceiroValorFluxo"" AS FVF 
 	Inner Join ""Lancamento"" AS L On FVF.""LancamentoId"" = L.""Id"" 
@@ -859,7 +859,7 @@ UNION
 	Where L.""EmpresaId"" = @empresaId And L.""DataLancamento"" BETWEEN @dataInicial And @dataFinal And CA.""Id"" IS NULL And CF.""CaixaAberturaId"" IS NULL
 	Group By CG.""Id"", CG.""NomeGrupo""
 )
-UNION
+UNION ALL
 (
 	Select CG.""Id"" AS ContaGrupoId, CG.""NomeGrupo"", SUM(FV.""Valor"") AS ""Valor"" From 
 	""Financeiro"" AS F
@@ -872,7 +872,7 @@ UNION
 	Where L.""EmpresaId"" = @empresaId And L.""DataLancamento"" BETWEEN @dataInicial And @dataFinal And CA.""Id"" IS NULL And CF.""CaixaAberturaId"" IS NULL And FVF.""FinanceiroValorId"" IS NULL And FV.""ValorEspecie"" In (1,2,5)
 	Group By CG.""Id"", CG.""NomeGrupo""
 )
-UNION
+UNION ALL
 (
 	Select CG.""Id"" AS ContaGrupoId, CG.""NomeGrupo"", SUM(FV.""Valor"") AS ""Valor"" From 
 	""Financeiro"" AS F
@@ -882,7 +882,6 @@ UNION
 	Inner Join ""ContaGrupo"" AS CG On FV.""ContaGrupoId"" = CG.""Id""
 	Left Join ""CaixaAbertura"" AS CA On CA.""LancamentoId"" = L.""Id""
 	Left Join ""CaixaFechamento"" AS CF On CF.""LancamentoId"" = L.""Id""
-	Left Join ""FinanceiroValorFluxo"" AS FVF On FV.""Id"" = FVF.""FinanceiroValorId""
     WHERE L.""EmpresaId"" = @empresaId And FV.""DataVencimento"" BETWEEN @dataInicial And @dataFinal
 	Group By CG.""Id"" , CG.""NomeGrupo""
 )) AS R
