@@ -1,5 +1,6 @@
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.Domain.Cadastros.Entities;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
@@ -55,6 +56,28 @@ namespace DRAMEREL.Tests.Cadastros
             Assert.Empty(_fixture.Executar<IManutencaoProdutoApplicationService>(s => s.AjustarEstoque(ids, 7.5m)).Mensagens());
 
             Assert.All(ProdutosDeTeste.ItensDoGrupo(_fixture, grupoId), item => Assert.Equal(7.5m, item.Estoque));
+        }
+
+        [Fact]
+        public void Produto_sem_estoque_da_empresa_fica_na_lista_sem_os_valores_de_estoque()
+        {
+            var (grupoId, ids) = DoisProdutos();
+            using var contexto = new DRAMERELContext();
+            var estoque = contexto.ProdutosEstoques.Single(x => x.ProdutoId == ids[0] && x.EmpresaId == 1);
+            contexto.ProdutosEstoques.Remove(estoque);
+            contexto.SaveChanges();
+            try
+            {
+                var itens = ProdutosDeTeste.ItensDoGrupo(_fixture, grupoId);
+                Assert.Equal(0m, itens.Single(x => x.Id == ids[0]).PrecoCusto);
+                Assert.Equal(10m, itens.Single(x => x.Id == ids[1]).PrecoCusto);
+            }
+            finally
+            {
+                // The SPED of other tests reads every product's row, so the row goes back.
+                contexto.ProdutosEstoques.Add(estoque);
+                contexto.SaveChanges();
+            }
         }
 
         [Fact]

@@ -52,6 +52,22 @@ namespace DRAMEREL.Tests.Cadastros
         }
 
         [Fact]
+        public void Valor_zero_mantendo_o_preco_de_venda_zera_o_custo_e_guarda_o_preco()
+        {
+            var tipo = NovoTipo();
+            var produtoId = ProdutosDeTeste.NovoProduto(_fixture, ProdutosDeTeste.NovoGrupo(_fixture), ProdutosDeTeste.NovaUnidade(_fixture), tipoCustoBaseId: tipo.Id, custoBase: 5);
+
+            tipo.ValorCusto = 0;
+            tipo.ManterPrecoVenda = true;
+            Assert.Empty(_fixture.Executar<ITipoCustoBaseApplicationService>(s => s.Alterar(tipo)).Mensagens());
+
+            // Cost 5 x 0 = 0 (no margin over nothing): the cash price of 15 stays.
+            var estoque = _fixture.Consultar<IProdutoApplicationService, ProdutoViewModel>(s => s.RecuperarPorId(produtoId)).Estoque;
+            Assert.Equal(0m, estoque.PrecoCusto);
+            Assert.Equal(15m, estoque.PrecoVendaVista);
+        }
+
+        [Fact]
         public void Tipo_com_produtos_nao_e_eliminado()
         {
             var tipo = NovoTipo();

@@ -1,7 +1,9 @@
 using DRAMEREL.ApplicationService.Interfaces.CaixaDiario;
+using DRAMEREL.ApplicationService.Interfaces.Valores;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
+using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 using static DRAMEREL.Domain.Valores.Entities.ContaGrupo;
@@ -87,6 +89,29 @@ namespace DRAMEREL.Tests.Caixa
             var dinheiro = cega.ConferenciaValores.Single(c => c.Descricao == "Dinheiro");
             Assert.Equal(70, dinheiro.ValorSistema);
             Assert.Equal(65, dinheiro.ValorInformado);
+        }
+
+        [Fact]
+        public void Fechamento_so_com_cheques_leva_os_cheques_ao_cofre_e_a_correcao_os_mantem_la()
+        {
+            var caixa = Movimento.AbrirTurno(_fixture);
+            var clienteId = Movimento.NovoCliente(_fixture);
+            Movimento.LancarConta(_fixture, clienteId, 100, 10);
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), Movimento.Cheque(60, "123456"), Movimento.Cheque(40, "777")))));
+            var cofreId = _fixture.Consultar<ICaixaRepository, Guid>(r => r.CofrePorEmpresaId(1).Id);
+
+            // No cash, only the cheques: the closing (no next shift) still takes them to the safe,
+            // and the correction of the closings rebuilds them there.
+            Movimento.SemTurnoAberto(_fixture, () =>
+            {
+                Assert.Equal(0, Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).Sum(v => v.ValorOriginal));
+                var fechamento = Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId).First(v => v.Historico == "VALOR DE FECHAMENTO DE CAIXA").LancamentoId;
+                decimal ChequesNoCofre() => Movimento.ValoresEmCaixa(_fixture, cofreId).Where(v => v.LancamentoId == fechamento && v.ValorEspecie == EEspecieValor.Cheque).Sum(v => v.ValorOriginal);
+                Assert.Equal(100, ChequesNoCofre());
+
+                Assert.Empty(_fixture.Executar<ICaixaApplicationService>(s => s.CorrigirSaldoFechamento(1)));
+                Assert.Equal(100, ChequesNoCofre());
+            });
         }
 
         [Fact]

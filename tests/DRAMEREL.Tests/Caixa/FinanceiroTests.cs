@@ -1,6 +1,7 @@
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.Cheques;
 using DRAMEREL.ApplicationService.Interfaces.Valores;
+using DRAMEREL.ApplicationService.ViewModels;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.Cheques;
 using DRAMEREL.ApplicationService.ViewModels.ContaCliente;
@@ -151,6 +152,16 @@ namespace DRAMEREL.Tests.Caixa
         }
 
         [Fact]
+        public void Baixa_sem_vencimentos_com_pagamento_em_dinheiro_notifica()
+        {
+            var caixa = Movimento.AbrirTurno(_fixture);
+            var baixa = new BaixaFinanceiroViewModel { CaixaAberturaId = caixa.AberturaId, Observacao = "NADA", PagamentoDinheiro = 10 };
+
+            Assert.Equal("Não foi informado o quanto deseja baixar!", Assert.Single(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarFinanceiro(baixa))).Value);
+            Assert.Empty(Movimento.ValoresEmCaixa(_fixture, caixa.AberturaId));
+        }
+
+        [Fact]
         public void Vencimentos_de_cartao_sao_baixados_no_banco_menos_a_comissao()
         {
             var caixa = Movimento.AbrirTurno(_fixture);
@@ -181,6 +192,34 @@ namespace DRAMEREL.Tests.Caixa
             var lancamentoId = _fixture.Consultar<IFinanceiroRepository, Guid>(r => r.RecuperarFluxosPorFinanceiroValorId(vencimentos[0].FinanceiroValorId).First().LancamentoId);
             var banco = Assert.Single(_fixture.Consultar<IFinanceiroRepository, List<Financeiro>>(r => r.RecuperarFinanceirosPorLancamentoId(lancamentoId).ToList()));
             Assert.Equal(291, banco.FinanceiroValores.Sum(v => v.Valor));
+        }
+
+        [Fact]
+        public void Baixa_do_cartao_nao_muda_o_valor_do_grupo_no_dia_do_vencimento()
+        {
+            Movimento.AbrirTurno(_fixture);
+            var clienteId = Movimento.NovoCliente(_fixture);
+            var fornecedor = new FornecedorViewModel { Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("REDE"), CpfCnpj = Documentos.NovoCpf() } };
+            Assert.Empty(_fixture.Executar<IFornecedorApplicationService>(s => s.Inserir(fornecedor)));
+            var adquirente = new AdquirenteViewModel { Id = Guid.NewGuid(), FornecedorId = fornecedor.Id, Identificacao = Documentos.NomeUnico("ADQUIRENTE"), NomeRede = "REDE" };
+            var meio = new AdquirenteMeioViewModel { Id = Guid.NewGuid(), AdquirenteId = adquirente.Id, Descricao = "POS", NumeroSerie = "1", Ativo = true, MeioPadrao = true };
+            adquirente.MeiosPagamento.Add(meio);
+            adquirente.Planos.Add(new AdquirentePlanoViewModel { Id = Guid.NewGuid(), TipoCartao = ETipoCartao.Credito, Comissao = 3 });
+            Assert.Empty(_fixture.Executar<IAdquirenteApplicationService>(s => s.Inserir(adquirente)));
+            var conta = new ContaBancoViewModel { Id = Guid.NewGuid(), ContaBancoTabelaId = 1, NumeroConta = "12345", Agencia = "1", Cedente = Documentos.NomeUnico("CEDENTE"), Ativo = true, EmpresaId = 1 };
+            Assert.Empty(_fixture.Executar<IContaBancoApplicationService>(s => s.Incluir(conta)));
+            Movimento.LancarConta(_fixture, clienteId, 100, 10);
+            var cartao = new PagamentoViewModel(ETipoPagamento.CartaoPos) { Valor = 100, Cartao = new PagamentoCartaoViewModel { AdquirenteMeioId = meio.Id, CartaoBandeiraId = 1, TipoCartao = ETipoCartao.Credito, Parcelas = 1 } };
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.RecebimentoCliente(Movimento.Recebimento(clienteId, Movimento.Pendentes(_fixture, clienteId), cartao))));
+            var vencimentos = _fixture.Consultar<IFinanceiroApplicationService, List<VencimentoCartaoViewModel>>(s => s.CalcularComissaoVencimentosCartao(s.ConsultarVencimentoCartao(new VencimentoCartaoFiltroViewModel { EmpresaId = 1, AdquirenteId = adquirente.Id, Status = EStatusCartaoFiltro.Pendente })));
+            var dia = Assert.Single(vencimentos).DataVencimento.Date;
+            decimal Grupo() => _fixture.Consultar<IFinanceiroApplicationService, List<FinanceiroValorGrupoViewModel>>(s => s.ValoresPorGrupo(1, new PeriodoDataViewModel { DataInicial = dia, DataFinal = dia.AddDays(1).AddTicks(-1) })).Sum(g => g.Valor);
+            var antes = Grupo();
+
+            Assert.Empty(_fixture.Executar<IFinanceiroApplicationService>(s => s.BaixarVencimentosCartao(new BaixaCartaoViewModel { BancoContaId = conta.Id, Vencimentos = vencimentos })));
+
+            // The settlement writes two flows (net value and fee); the card value is still counted once.
+            Assert.Equal(antes, Grupo());
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
+using DRAMEREL.ApplicationService.Services.MDFe;
 using DRAMEREL.ApplicationService.ViewModels.MDFe;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.BackupArquivo.Repositories;
@@ -55,6 +56,15 @@ namespace DRAMEREL.Tests.Fiscal
             var desconhecida = NotasDeTeste.ChaveAcesso("22334455000186", 999, DateTime.Today);
             Assert.Contains("Erro: Não foi possível registrar a ciência da operação!\r\nLote de Evento Processado\r\nRejeição: NF-e não consta na base de dados da SEFAZ",
                 Executar(s => Assert.False(s.CienciaOperacao(desconhecida))));
+        }
+
+        [Fact]
+        public void Total_do_resumo_sem_casas_decimais_e_lido_pelo_valor()
+        {
+            // vNF is TDec_1302: the decimals may be left out.
+            var resumo = "<resNFe versao=\"1.01\" xmlns=\"http://www.portalfiscal.inf.br/nfe\"><chNFe>" + NotaBebidas + "</chNFe><CNPJ>22334455000186</CNPJ><xNome>X</xNome><IE>1</IE>" +
+                "<dhEmi>2026-01-05T10:00:00-03:00</dhEmi><tpNF>1</tpNF><vNF>150</vNF><digVal>A</digVal><dhRecbto>2026-01-05T10:01:00-03:00</dhRecbto><nProt>1</nProt><cSitNFe>1</cSitNFe></resNFe>";
+            Assert.Equal(150m, new ManifestacaoDocumento("NFe", resumo).TotalNota);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Globalization;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.ControleCompra;
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
+using DRAMEREL.ApplicationService.Services.ControleFiscal.Sped;
 using DRAMEREL.ApplicationService.ViewModels.Cadastros;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.Domain.Autenticacao;
@@ -71,6 +72,8 @@ namespace DRAMEREL.Tests.Fiscal
                 Assert.Single(fiscal, x => x.StartsWith("|C100|") && x.Contains($"|{compra.ChaveAcesso}|"));
                 AssertBloco(fiscal, "0");
                 AssertBloco(fiscal, "C");
+                // The Simples purchase keeps its CSOSN 102 (as "0102") in the analytic record.
+                Assert.Contains(fiscal, x => x.StartsWith("|C190|0102|1102|12,00|70,00|70,00|8,40|"));
                 // ICMS of the period: 12% of the note's 85.00 owed, 12% of the purchase's 70.00 credited.
                 Assert.Contains("|E110|10,20|0,00|0,00|0,00|8,40|0,00|0,00|0,00|0,00|1,80|0,00|1,80|0,00|0,00|", fiscal);
                 Assert.Equal($"|9999|{fiscal.Length}|", fiscal[^1]);
@@ -85,6 +88,12 @@ namespace DRAMEREL.Tests.Fiscal
             {
                 (LoginCache.Empresa, CultureInfo.CurrentCulture) = (empresa, cultura);
             }
+        }
+
+        [Fact]
+        public void Arredondamento_do_auditor_corta_a_terceira_casa_menor_que_cinco()
+        {
+            Assert.Equal(1.23m, 1.234m.ArredondaEAuditor());
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using DRAMEREL.ApplicationService.ViewModels.Configuracao;
 using DRAMEREL.ApplicationService.ViewModels.Login;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.CaixaDiario.Repositories;
+using DRAMEREL.Domain.Cadastros.Commands.EmpresaCommands;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Configuracao.Repositories;
 using DRAMEREL.Tests.Banco;
@@ -60,6 +61,23 @@ namespace DRAMEREL.Tests.Inicio
             Assert.Equal(1, LoginCache.Empresa.Id);
             var caixas = _banco.Consultar<ICaixaRepository, List<string>>(r => r.CaixasPorEmpresaId(1).Select(c => c.Descricao).OrderBy(d => d).ToList());
             Assert.Equal(new[] { "CAIXA 01", "COFRE" }, caixas);
+        }
+
+        [Fact]
+        public void Empresa_inserida_guarda_juros_zero_e_cada_senha_de_liberacao_no_seu_campo()
+        {
+            var empresa = BancoFixture.NovaEmpresa();
+            empresa.Pessoa.CpfCnpj = "12345678000195";
+            empresa.Pessoa.Nome = "SEM JUROS LTDA";
+            empresa.Identificacao = "SEM JUROS";
+            empresa.JurosDemora = 0;
+            (empresa.SenhaLiberacaoVendaCarenciaAtraso, empresa.SenhaLiberacaoVendaLimiteExcedido) = ("ATRASO", "LIMITE");
+            Assert.Empty(_banco.Executar<IEmpresaApplicationService>(s => s.Inserir(empresa)));
+
+            var id = _banco.Consultar<IEmpresaApplicationService, List<EmpresaBuscarCommand>>(s => s.ObterRelacaoEmpresas()).Single(x => x.Identificacao == "SEM JUROS").Id;
+            var gravada = _banco.Consultar<IEmpresaApplicationService, EmpresaViewModel>(s => s.RecuperarPorID(id));
+            Assert.Equal(0m, gravada.JurosDemora);
+            Assert.Equal(("ATRASO", "LIMITE"), (gravada.SenhaLiberacaoVendaCarenciaAtraso, gravada.SenhaLiberacaoVendaLimiteExcedido));
         }
 
         [Fact]

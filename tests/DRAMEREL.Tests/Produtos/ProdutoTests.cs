@@ -73,6 +73,20 @@ namespace DRAMEREL.Tests.Produtos
         }
 
         [Fact]
+        public void Produto_com_ingrediente_volta_com_o_nome_e_o_custo_do_ingrediente()
+        {
+            var grupo = NovoGrupo(_banco, "INGREDIENTES " + Guid.NewGuid());
+            var farinha = NovoProduto(grupo, "FARINHA DE TRIGO", 20, 4, 6);
+            Assert.Empty(_banco.Executar<IProdutoApplicationService>(s => s.Inserir(farinha)));
+            var pao = NovoProduto(grupo, "PAO CASEIRO", 0, 3, 9);
+            pao.Ingredientes.Add(new ProdutoIngredienteViewModel { ProdutoIngredienteId = farinha.Id, Quantidade = 2 });
+            Assert.Empty(_banco.Executar<IProdutoApplicationService>(s => s.Inserir(pao)));
+
+            var ingrediente = Assert.Single(_banco.Consultar<IProdutoApplicationService, ProdutoViewModel>(s => s.RecuperarPorId(pao.Id)).Ingredientes);
+            Assert.Equal(("FARINHA DE TRIGO", 2m, 4m), (ingrediente.NomeProduto, ingrediente.Quantidade, ingrediente.PrecoCusto));
+        }
+
+        [Fact]
         public void Produto_sem_nome_nem_ncm_fica_de_fora_com_suas_notificacoes()
         {
             var produto = NovoProduto(NovoGrupo(_banco, "INVALIDOS " + Guid.NewGuid()), "", 0, 1, 2);

@@ -1,5 +1,6 @@
 using DRAMEREL.ApplicationService.Interfaces.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.Pedido;
+using DRAMEREL.ApplicationService.ViewModels.Valores;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Domain.Pedido.Commands.Comanda;
@@ -156,6 +157,18 @@ namespace DRAMEREL.Tests.Vendas
 
             var prepagamentos = Consultar(s => s.ObterPrepagamentosComanda(pendente.Id));
             Assert.Equal(new[] { ("ANA", 15m), ("BIA", 7m) }, prepagamentos.OrderBy(x => x.Nome).Select(x => (x.Nome, x.Pagamentos.Sum(p => p.Valor))));
+        }
+
+        [Fact]
+        public void Prepagamento_em_pix_sem_conta_bancaria_e_listado()
+        {
+            var pendente = NovaComanda(ItemComanda(NovoProduto(_fixture), 1));
+            var ana = new ComandaPrepagamentoViewModel { ComandaId = pendente.Id, Nome = "ANA" };
+            ana.AdicionarPagamento(new PagamentoViewModel(ETipoPagamento.PixTef) { Valor = 12 });
+            Assert.Empty(Executar(s => s.InserirPrepagamento(ana)));
+
+            var lido = Assert.Single(Consultar(s => s.ObterPrepagamentosComanda(pendente.Id)));
+            Assert.Equal(("ANA", 12m), (lido.Nome, lido.Pagamentos.Sum(p => p.Valor)));
         }
 
         [Fact]

@@ -217,6 +217,22 @@ namespace DRAMEREL.Tests.Vendas
         }
 
         [Fact]
+        public void Venda_com_fator_de_estoque_transferida_leva_o_estoque_pelo_fator()
+        {
+            var filialId = Filial(_fixture);
+            var venda = NovaVenda();
+            venda.Produtos[0].FatorEstoqueUnitario = 12;
+            venda.AdicionarPagamento(Dinheiro(50));
+            Assert.Empty(Executar(s => s.Inserir(venda)));
+            Assert.Equal(-24m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
+
+            Assert.Empty(Executar(s => s.TransferirVendaOutraFilial(venda.Id, filialId)));
+
+            Assert.Equal(0m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId));
+            Assert.Equal(-24m, EstoqueAtual(_fixture, venda.Produtos[0].ProdutoId, filialId));
+        }
+
+        [Fact]
         public void Historico_do_cliente_lista_suas_vendas_e_itens()
         {
             var venda = NovaVenda();
