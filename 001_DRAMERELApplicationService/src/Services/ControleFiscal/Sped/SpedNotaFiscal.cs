@@ -214,51 +214,51 @@ public class SpedNotaFiscal
     /// </summary>
     public void CorrigeValores()
     {
-        decimal sad1 = Produtos.Sum(x => x.Desconto);
-        decimal dasda2 = Produtos.Sum(x => x.Quantidade * x.Preco);
-        var dasda3 = Produtos.Sum(x => x.xOutros);
+        decimal somaDescontos = Produtos.Sum(x => x.Desconto);
+        decimal somaProdutos = Produtos.Sum(x => x.Quantidade * x.Preco);
+        var somaOutros = Produtos.Sum(x => x.xOutros);
 
         // The outer check compares at 3 decimals, but each field below is redistributed only when
         // it differs exactly.
-        if (Math.Round(this.Desconto, 3) != Math.Round(sad1,3) || Math.Round(this.TotalProdutos, 3) != Math.Round(dasda2,3) || Math.Round(this.TotalOutras, 3) != Math.Round(dasda3,3))
+        if (Math.Round(this.Desconto, 3) != Math.Round(somaDescontos,3) || Math.Round(this.TotalProdutos, 3) != Math.Round(somaProdutos,3) || Math.Round(this.TotalOutras, 3) != Math.Round(somaOutros,3))
         {
-            var diferencasProduto = this.TotalProdutos - dasda2;
+            var diferencasProduto = this.TotalProdutos - somaProdutos;
 
             var perc = 0m;
             foreach (var prod in this.Produtos)
             {
                 // The share uses the line value before its price is adjusted in this same pass. A
                 // zero sum of line values throws DivideByZeroException here.
-                perc = (prod.Quantidade * prod.Preco) / dasda2;
+                perc = (prod.Quantidade * prod.Preco) / somaProdutos;
 
-                if (this.Desconto != sad1)
+                if (this.Desconto != somaDescontos)
                 {
                     prod.Desconto = Math.Round(this.Desconto * perc, 2);
                 }
 
-                if (this.TotalProdutos != dasda2)
+                if (this.TotalProdutos != somaProdutos)
                 {
                     // The line absorbs its share of the goods difference through its unit price. A
                     // zero quantity throws.
                     prod.Preco = ((prod.Quantidade * prod.Preco) + (diferencasProduto * perc)) / prod.Quantidade;
                 }
 
-                if (this.TotalOutras != dasda3)
+                if (this.TotalOutras != somaOutros)
                 {
                     prod.Outros = Math.Round(this.TotalOutras * perc, 2);
                 }
             }
 
-            sad1 = Produtos.Sum(x => x.Desconto);
-            dasda2 = Produtos.Sum(x => x.Quantidade * x.Preco);
-            dasda3 = Produtos.Sum(x => x.xOutros);
+            somaDescontos = Produtos.Sum(x => x.Desconto);
+            somaProdutos = Produtos.Sum(x => x.Quantidade * x.Preco);
+            somaOutros = Produtos.Sum(x => x.xOutros);
 
             // Per-item rounding can leave a residue, so one cent is added to items in order until
             // the residue is used up. Example: 10.00 split three equal ways gives 3.33 each
             // (9.99), and the first item receives the extra 0.01.
-            if (sad1 != Desconto)
+            if (somaDescontos != Desconto)
             {
-                var decaimento = Desconto - sad1;
+                var decaimento = Desconto - somaDescontos;
                 foreach (var prod in Produtos)
                 {
                     prod.Desconto += 0.01m;
@@ -269,9 +269,9 @@ public class SpedNotaFiscal
                 }
             }
 
-            if (dasda3 != TotalOutras)
+            if (somaOutros != TotalOutras)
             {
-                var decaimento = TotalOutras - dasda3;
+                var decaimento = TotalOutras - somaOutros;
                 foreach (var prod in Produtos)
                 {
                     prod.Outros += 0.01m;

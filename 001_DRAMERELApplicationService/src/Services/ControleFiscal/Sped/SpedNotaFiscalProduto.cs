@@ -469,24 +469,24 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
             else
             {
                 Total = Quantidade * Preco;
-                var uv = false;
-                var ud = false;
+                var aumentou = false;
+                var diminuiu = false;
                 // For model 59, the quantity is nudged in 0.0001 steps until Total and quantity
-                // times price agree after truncation to cents. The uv/ud flags stop the loop once
+                // times price agree after truncation to cents. The aumentou/diminuiu flags stop the loop once
                 // it changes direction, so it cannot oscillate forever.
                 while (System.Math.Truncate(Total * 100) / 100 != System.Math.Truncate(Quantidade * Preco * 100) / 100)
                     if (Total > System.Math.Truncate(Quantidade * Preco * 100) / 100)
                     {
                         Quantidade += 0.0001M;
-                        uv = true;
-                        if (ud)
+                        aumentou = true;
+                        if (diminuiu)
                             break;
                     }
                     else
                     {
                         Quantidade -= 0.0001M;
-                        ud = true;
-                        if (uv)
+                        diminuiu = true;
+                        if (aumentou)
                             break;
                     }
             }
