@@ -47,8 +47,7 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
         public List<ProdutoNcmViewModel> ProcurarPorTexto(string ncm)
         {
             // Search results are mapped to view models before they are returned.
-            var res= _mapper.Map<List<ProdutoNcmViewModel>>(_produtoNcmRepository.ProcurarPorTexto(ncm));
-            return res;
+            return _mapper.Map<List<ProdutoNcmViewModel>>(_produtoNcmRepository.ProcurarPorTexto(ncm));
         }
 
         public ProdutoNcmViewModel RecuperarPorId(string ncm)

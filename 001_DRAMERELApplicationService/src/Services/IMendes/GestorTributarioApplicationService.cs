@@ -53,8 +53,7 @@ namespace DRAMEREL.ApplicationService.Services.IMendes
             if (string.IsNullOrEmpty(json))
                 return null;
 
-            var entity = JsonConvert.DeserializeObject<ImendesHistoricoAcessoViewModel>(json);
-            return entity;
+            return JsonConvert.DeserializeObject<ImendesHistoricoAcessoViewModel>(json);
         }
 
         public ImendesPendenciaViewModel Pendencia()
