@@ -37,7 +37,7 @@ namespace DRAMEREL.Domain.ControleCompra.Repositories
         /// cost at that time.
         /// </summary>
         CompraProduto UltimoCompraProdutoAteDataPorProdutoId(byte empresaId, Guid id, DateTime dataInventario);
-        void UnificarPessoa(Guid id1, Guid id2);
+        void UnificarPessoa(Guid corretoPessoaId, Guid eliminarPessoaId);
         decimal RecuperarPrecoUltimaCompra(Guid produtoId, byte empresaId);
         List<CompraItemVinculadoCommand> CompraItemVinculado(CompraItemVinculadoFiltroCommand compraItemVinculadoFiltroCommand);
     }

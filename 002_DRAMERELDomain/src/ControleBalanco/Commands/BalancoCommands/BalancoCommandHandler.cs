@@ -214,7 +214,7 @@ public class BalancoCommandHandler : CommandHandler, IHandler<InserirBalancoComm
                 Quantidade = x.Sum(f => f.Quantidade)
             });
 
-        var decimal0 = new decimal();
+        var contado = new decimal();
 
         // Only products in the snapshot get a result; a product counted but missing from it gets
         // no result and so no adjustment.
@@ -222,12 +222,12 @@ public class BalancoCommandHandler : CommandHandler, IHandler<InserirBalancoComm
         {
             // Reset for each product so an uncounted one records 0 rather than the previous
             // product's total.
-            decimal0 = new decimal();
+            contado = new decimal();
             var produtoContado = contagem.Where(x => x.ProdutoId == item.ProdutoId).FirstOrDefault();
             if (produtoContado != null)
-               decimal0 = produtoContado.Quantidade;
+               contado = produtoContado.Quantidade;
             
-            _balancoRepository.InserirResultado(new BalancoResultado(balanco.Id, item.ProdutoId, decimal0, item.Estoque));
+            _balancoRepository.InserirResultado(new BalancoResultado(balanco.Id, item.ProdutoId, contado, item.Estoque));
         }
 
         _balancoRepository.AtualizarBalanco(balanco);

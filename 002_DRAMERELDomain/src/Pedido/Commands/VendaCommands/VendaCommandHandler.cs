@@ -281,9 +281,9 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
                         // Each term value gets the next duplicate number from the company record.
                         // The record is loaded with tracking and saved right after, so the counter
                         // advances by one per installment.
-                        foreach (var valor1 in venda.Financeiro.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
+                        foreach (var valorPrazo in venda.Financeiro.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
                         {
-                            valor1.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valor1.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
+                            valorPrazo.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valorPrazo.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
                         }
 
                         _empresaRepository.Atualizar(empresaRepositorioDuplicata);
@@ -639,9 +639,9 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
 
             var empresaRepositorioDuplicata = _empresaRepository.RecuperarTrackingPorId(lancamento.EmpresaId);
 
-            foreach (var valor1 in financeiro.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
+            foreach (var valorPrazo in financeiro.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
             {
-                valor1.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valor1.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
+                valorPrazo.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valorPrazo.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
             }
 
             _empresaRepository.Atualizar(empresaRepositorioDuplicata);
@@ -1235,9 +1235,9 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
 
             var empresaRepositorioDuplicata = _empresaRepository.RecuperarTrackingPorId(LoginCache.Empresa.Id);
 
-            foreach (var valor1 in financeiroAtualizado.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
+            foreach (var valorPrazo in financeiroAtualizado.FinanceiroValores.Where(x => x.ValorEspecie == EEspecieValor.Prazo))
             {
-                valor1.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valor1.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
+                valorPrazo.FinanceiroValorDuplicata = new Valores.Entities.FinanceiroValorDuplicata(valorPrazo.Id, empresaRepositorioDuplicata.IncrementarCodigoDuplicata());
             }
 
             _empresaRepository.Atualizar(empresaRepositorioDuplicata);
