@@ -92,21 +92,21 @@ namespace DRAMEREL.Domain.Valores.Entities
                         // Without a group, a bank deposit goes to Compras for an expense and to
                         // VendasPrazo otherwise. Its account kind depends on the entry type in the
                         // same way.
-                        var dinheiro = new FinanceiroValor(
+                        var deposito = new FinanceiroValor(
                             Guid.NewGuid(), financeiro.Id, 1, 
                             grupoId == null ? tipoConta == ETipoConta.Despesa ? ContaGrupo.ContaGrupoFatory.ComprasId() : ContaGrupo.ContaGrupoFatory.VendasPrazoId() : grupoId.Value,(valor as FinanceiroValorBancarioCommand).DataVencimento, "1/1", valor.Valor, valor.Valor,
                             tipoConta == ETipoConta.Despesa ? EEspecieConta.ContasPagar : EEspecieConta.ContasReceber,
                             EEspecieValor.Deposito
                         );
                         // The deposit is linked to the bank account and starts unreconciled.
-                        dinheiro.FinanceiroValorBanco = new FinanceiroValorBanco(
-                            dinheiro.Id, 
+                        deposito.FinanceiroValorBanco = new FinanceiroValorBanco(
+                            deposito.Id, 
                             (valor as FinanceiroValorBancarioCommand).BancoContaId,
                             EStatusBancario.SemConciliacao,
                             "");
                         // Deposits, like cash, are marked received in full when created.
-                        dinheiro.AtribuirRecebimento(lancamentoId, dinheiro.Valor);
-                        financeiro.AdicionarValor(dinheiro);
+                        deposito.AtribuirRecebimento(lancamentoId, deposito.Valor);
+                        financeiro.AdicionarValor(deposito);
                     }
                     else if (valor is FinanceiroValorPrazoCommand)
                     {

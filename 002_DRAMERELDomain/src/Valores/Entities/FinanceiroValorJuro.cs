@@ -24,9 +24,9 @@ namespace DRAMEREL.Domain.Valores.Entities
 
         public virtual FinanceiroValor FinanceiroValor { get; set; }
 
-        internal void AlterarDataJuro(DateTime dataLancamento)
+        internal void AlterarDataJuro(DateTime dataJuro)
         {
-            DataJuro = dataLancamento;
+            DataJuro = dataJuro;
         }
     }
 

@@ -59,7 +59,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands
             var empresa = _empresaRepository.RecuperarPorId(LoginCache.Empresa.Id);
             // Every other company gets its own stock row for the new product, so the current
             // company is excluded here and handled separately below.
-            var comandosEmpresas = _empresaRepository.ProcurarPorTexto("%").Where(x => x.Id != empresa.Id).ToList();
+            var outrasEmpresas = _empresaRepository.ProcurarPorTexto("%").Where(x => x.Id != empresa.Id).ToList();
 
             int codigoProduto = 0;
             // Without a legacy code the company's product counter is incremented; with one, a
@@ -110,7 +110,7 @@ namespace DRAMEREL.Domain.Cadastros.Commands.ProdutoCommands
             // Copies for other companies take the same taxes and prices but always start with zero
             // stock; their active flag comes from the command, while the current company's row is
             // always active.
-            comandosEmpresas.ForEach(x =>
+            outrasEmpresas.ForEach(x =>
             {
                 _estoqueRepository.Inserir(new ProdutoEstoque(Guid.NewGuid(), produto.Id, x.Id, estoqueCommand.Tributo, estoqueCommand.AliquotaIcms, estoqueCommand.ReducaoIcms, estoqueCommand.IvaST,
                                                 decimal.Zero, estoqueCommand.PrecoCompra, estoqueCommand.PrecoCusto, estoqueCommand.Lucro, estoqueCommand.PrecoVendaVista, estoqueCommand.PrecoVendaPrazo,

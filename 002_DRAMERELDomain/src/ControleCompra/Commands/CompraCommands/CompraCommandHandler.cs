@@ -228,9 +228,9 @@ namespace DRAMEREL.Domain.ControleCompra.Commands.CompraCommands
                     {
                         var precoCompra = default(decimal);
                         var precoCustoMedio = default(decimal);
-                        var precoCustoOperacional = default(decimal);
-                        var part = default(decimal);
-                        var markup = default(decimal);
+                        var lucro = default(decimal);
+                        var precoVendaVista = default(decimal);
+                        var precoVendaPrazo = default(decimal);
 
                         var compraProduto = message.Produtos.Where(x => x.ProdutoId == item.ProdutoId).FirstOrDefault();
 
@@ -251,9 +251,9 @@ namespace DRAMEREL.Domain.ControleCompra.Commands.CompraCommands
                             item.Quantidade,
                             precoCompra,
                             precoCustoMedio,
-                            precoCustoOperacional,
-                            part,
-                            markup,
+                            lucro,
+                            precoVendaVista,
+                            precoVendaPrazo,
                             true,
                             false,
                             true,

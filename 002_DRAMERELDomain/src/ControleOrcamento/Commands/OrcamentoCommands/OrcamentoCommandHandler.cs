@@ -84,10 +84,10 @@ namespace DRAMEREL.Domain.ControleOrcamento.Commands.OrcamentoCommands
 
             message.Itens.ForEach(x =>
             {
-                var vendaItem = new OrcamentoItem(Guid.NewGuid(), orcamento.Id, x.ProdutoId, x.Quantidade, x.Preco, x.TotalBruto,
+                var orcamentoItem = new OrcamentoItem(Guid.NewGuid(), orcamento.Id, x.ProdutoId, x.Quantidade, x.Preco, x.TotalBruto,
                                                   x.TotalDesconto, x.TotalAcrescimo, x.TotalLiquido, ordem++, x.Observacao);
 
-                _orcamentoRepository.InserirItem(vendaItem);
+                _orcamentoRepository.InserirItem(orcamentoItem);
             });
 
             orcamento.AtualizarCliente(message.ClienteId);

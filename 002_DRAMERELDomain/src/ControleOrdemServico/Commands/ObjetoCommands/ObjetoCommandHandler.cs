@@ -33,9 +33,9 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoCommands
         public void Handle(InserirObjetoCommand message)
         {
             // A new Objeto is always created active.
-            var cor = new Objeto(message.Id, message.NomeObjeto, true);
+            var objeto = new Objeto(message.Id, message.NomeObjeto, true);
 
-            _objetoRepository.Inserir(cor);
+            _objetoRepository.Inserir(objeto);
 
             if (!Commit())
             {
@@ -47,9 +47,9 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoCommands
         {
             // Builds the entity from the command values, active, rather than loading it, then
             // passes it to Atualizar.
-            var cor = new Objeto(message.Id, message.NomeObjeto, true);
+            var objeto = new Objeto(message.Id, message.NomeObjeto, true);
 
-            _objetoRepository.Atualizar(cor);
+            _objetoRepository.Atualizar(objeto);
 
             if (!Commit())
             {

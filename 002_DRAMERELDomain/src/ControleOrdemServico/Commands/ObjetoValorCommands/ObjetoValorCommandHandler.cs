@@ -36,9 +36,9 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoValorCommands
         /// </summary>
         public void Handle(InserirObjetoValorCommand message)
         {
-            var objeto = new ObjetoValor(message.Id, message.ObjetoId, message.Identificacao, message.Observacao, true);
+            var objetoValor = new ObjetoValor(message.Id, message.ObjetoId, message.Identificacao, message.Observacao, true);
 
-            _objetoValorRepository.Inserir(objeto);
+            _objetoValorRepository.Inserir(objetoValor);
 
             if (!Commit())
             {
@@ -52,9 +52,9 @@ namespace DRAMEREL.Domain.ControleOrdemServico.Commands.ObjetoValorCommands
         /// </summary>
         public void Handle(AtualizarObjetoValorCommand message)
         {
-            var cor = new ObjetoValor(message.Id, message.ObjetoId, message.Identificacao, message.Observacao, true);
+            var objetoValor = new ObjetoValor(message.Id, message.ObjetoId, message.Identificacao, message.Observacao, true);
 
-            _objetoValorRepository.Atualizar(cor);
+            _objetoValorRepository.Atualizar(objetoValor);
 
             if (!Commit())
             {
