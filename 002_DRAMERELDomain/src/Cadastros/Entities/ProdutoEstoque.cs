@@ -57,8 +57,8 @@ public class ProdutoEstoque : Entity {
     public virtual Empresa Empresa { get; set; }
     public virtual ICollection<ProdutoEstoqueAlteracaoCusto> AlteracoesCustos { get; private set; }
     public override bool EhValido() {
-        var validationResult = new ProdutoEstoqueScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new ProdutoEstoqueScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
     /// <summary>

@@ -64,8 +64,8 @@ public class ProdutoGrupo : Entity
         Eliminado = true;
     }
     public override bool EhValido() {
-        var validationResult = new ProdutoGrupoScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new ProdutoGrupoScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }

@@ -49,8 +49,8 @@ public class ProdutoInformacaoExtra : Entity
 
     public override bool EhValido()
     {
-        var validationResult = new ProdutoInformacaoExtraScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new ProdutoInformacaoExtraScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }

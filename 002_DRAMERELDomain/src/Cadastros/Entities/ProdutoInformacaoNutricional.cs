@@ -90,8 +90,8 @@ public class ProdutoInformacaoNutricional : Entity {
     public virtual ICollection<Produto> Produtos { get; set; }
 
     public override bool EhValido() {
-        var validationResult = new ProdutoInformacaoNutricionalScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new ProdutoInformacaoNutricionalScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }

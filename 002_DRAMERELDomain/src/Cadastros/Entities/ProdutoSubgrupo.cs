@@ -23,8 +23,8 @@ public class ProdutoSubgrupo : Entity {
     }
 
     public override bool EhValido() {
-        var validationResult = new ProdutoSubgrupoScopes();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new ProdutoSubgrupoScopes();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }

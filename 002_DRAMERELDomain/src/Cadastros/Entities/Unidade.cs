@@ -39,8 +39,8 @@ public class Unidade : EntityValidacao
 
     public override bool EhValido()
     {
-        var validationResult = new UnidadeScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new UnidadeScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }

@@ -61,8 +61,8 @@ public class Usuario : Entity
 
     public override bool EhValido()
     {
-        var validationResult = new UsuarioScope();
-        ValidationResult = validationResult.Validate(this);
+        var validator = new UsuarioScope();
+        ValidationResult = validator.Validate(this);
         return ValidationResult.IsValid;
     }
 }
