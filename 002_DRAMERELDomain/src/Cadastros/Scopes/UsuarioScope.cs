@@ -26,7 +26,7 @@ internal class UsuarioScope : AbstractValidator<Usuario>
         // The all-zero Guid is treated as "no employee informed". Both failures report the same
         // message.
         RuleFor(x => x.FuncionarioId)
-            .NotEqual(new Guid("00000000-0000-0000-0000-000000000000"))
+            .NotEqual(Guid.Empty)
             .WithMessage("Informe corretamente o funcionário ligado ao usuário.")
             .NotNull()
             .WithMessage("Informe corretamente o funcionário ligado ao usuário.");

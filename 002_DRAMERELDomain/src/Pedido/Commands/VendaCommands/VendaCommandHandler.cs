@@ -617,7 +617,7 @@ namespace DRAMEREL.Domain.Pedido.Commands.VendaCommands
                         case EFormaFechamento.DiaEspecifico:
                             if (cliente.DiaFechamento <= DateTime.Today.Day)
                                 dataVencimento = dataVencimento.AddMonths(1);
-                            dataVencimento = new DateTime(dataVencimento.Year, dataVencimento.Month, Math.Min((int)cliente.DiaFechamento, DateTime.DaysInMonth(dataVencimento.Year, dataVencimento.Month)));
+                            dataVencimento = new DateTime(dataVencimento.Year, dataVencimento.Month, Math.Min(cliente.DiaFechamento, DateTime.DaysInMonth(dataVencimento.Year, dataVencimento.Month)));
                             break;
                     }
 

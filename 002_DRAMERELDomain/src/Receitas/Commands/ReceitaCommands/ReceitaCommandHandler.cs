@@ -196,8 +196,7 @@ namespace DRAMEREL.Domain.Receitas.Commands.ReceitaCommands
         /// </summary>
         private decimal PrecoCusto(Guid produtoId, Byte empresaId)
         {
-            var result = _produtoRepository.ProcurarPorId(produtoId, empresaId).PrecoCusto;
-            return result;
+            return _produtoRepository.ProcurarPorId(produtoId, empresaId).PrecoCusto;
         }
 
         /// <summary>
