@@ -119,13 +119,13 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
         Guid vendaId = FiscalNatureza.Factory.VendaId();
 
         string innerCliente = " Left Join \"Cliente\" AS C On C.\"PessoaId\" = PS.\"Id\" ";
-        string filtro2 = "";
+        string andWhere = "";
 
         if (filtro.ProdutoGrupoId.HasValue)
-            filtro2 += " And P.\"ProdutoGrupoId\" = @produtoGrupoId";
+            andWhere += " And P.\"ProdutoGrupoId\" = @produtoGrupoId";
 
         if (filtro.ClienteId.HasValue)
-            filtro2 += " And C.\"Id\" = @clienteId";
+            andWhere += " And C.\"Id\" = @clienteId";
         else
             innerCliente = "";
 
@@ -139,7 +139,7 @@ public class FiscalRepository(DRAMERELContext context) : IFiscalRepository
             "Inner Join \"ProdutoGrupo\" AS PG On P.\"ProdutoGrupoId\" = PG.\"Id\" " +
             "Inner Join \"FiscalChaveAcesso\" AS FCA On F.\"Id\" = FCA.\"FiscalId\" And NOT FCA.\"Protocolo\" IS NULL " +
             "Where F.\"EmpresaId\" = @empresaId And F.\"FiscalNaturezaId\" = @naturezaOperacaoId And NOT FP.\"Cfop\" Like '%929' And F.\"Situacao\" <> 2 And F.\"DataNota\" between @dataInicial And @dataFinal" +
-            filtro2 +
+            andWhere +
             " Group By F.\"DataNota\"::timestamp::date, FP.\"ProdutoId\", P.\"NomeProduto\", PG.\"NomeGrupo\", FP.\"Tributo\" ORDER BY P.\"NomeProduto\"";
         
         return _context.Connection().Query<ProdutoVendidoTributoViewCommand>(sql, new 

@@ -129,8 +129,6 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
 
         public List<ComandaPendenteCommand> ObterComandasPendentes(byte empresaId)
         {
-            var connection = _context.Database.GetDbConnection();
-
             // Only tabs with no ComandaEliminada row count as open, and only items with Saldo
             // above zero make up the balance. Because the item join is an inner join, a tab whose
             // items are all at zero drops out entirely. Each item is priced from the Vista price

@@ -16,12 +16,12 @@ public class VendaDralenixRepository : IVendaDralenixRepository
     public bool ChecarExistenciaPorId(Guid id)
     {
         // Any translates to EXISTS, so no row is loaded.
-        var siteContVendaDralenix = _context.VendaDralenixs
+        var existe = _context.VendaDralenixs
             .AsNoTracking()
             .Where(x => x.Id == id)
             .Any();
 
-        return siteContVendaDralenix ? true : false;
+        return existe;
     }
 
     public DateTime? DataUltimaVendaRegistrada()

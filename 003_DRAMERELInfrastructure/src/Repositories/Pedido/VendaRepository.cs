@@ -439,7 +439,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
         /// </summary>
         public void UnificarProduto(Guid produtoIdCorreto, Guid produtoIdEliminar)
         {
-            var item = _context.Connection().Execute("Update \"VendaItem\" SET \"ProdutoId\" = @produtoIdCorreto Where \"ProdutoId\" = @produtoIdEliminar", new { produtoIdCorreto = produtoIdCorreto, produtoIdEliminar = produtoIdEliminar });
+            _context.Connection().Execute("Update \"VendaItem\" SET \"ProdutoId\" = @produtoIdCorreto Where \"ProdutoId\" = @produtoIdEliminar", new { produtoIdCorreto = produtoIdCorreto, produtoIdEliminar = produtoIdEliminar });
         }
 
         /// <summary>
