@@ -11,7 +11,7 @@ namespace DRAMEREL.Infrastructure.Migrations
     {
         /// <summary>
         /// The three tables are created in dependency order, and the indexes are added after all the
-        /// tables exist. Down is in Compra.2.cs.
+        /// tables exist. Down is in Compra.Down.cs.
         /// </summary>
         protected override void Up(MigrationBuilder migrationBuilder)
         {
