@@ -1,4 +1,4 @@
-// The README's short example: the front end's part of the start (WIRING §3.8), then one job.
+// The README's short example: the front end's part of the start, then one job.
 // Usage: dotnet run --project example -- "Host=/var/run/postgresql;Username=root;Database=dramerel_exemplo"
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.Configuracao;

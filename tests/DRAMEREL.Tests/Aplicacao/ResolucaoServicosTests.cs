@@ -38,7 +38,7 @@ namespace DRAMEREL.Tests.Aplicacao
                 .OrderBy(t => t.FullName)
                 .ToList();
 
-            // Interfaces no class implements yet are left to the issues that write them.
+            // Interfaces no class implements are not resolved, only listed in the output.
             var comClasse = interfaces.Where(i => classes.Any(c => i.IsAssignableFrom(c))).ToList();
             var semClasse = interfaces.Except(comClasse).Select(i => i.Name).ToList();
             Assert.NotEmpty(comClasse);

@@ -31,7 +31,7 @@ namespace DRAMEREL.Tests.Banco
 
     /// <summary>
     /// One fresh PostgreSQL database per run, built by the program's own start check, then the
-    /// front end's part of the start (WIRING §3.8): the company, the station, the login and LoginCache.
+    /// front end's part of the start: the company, the station, the login and LoginCache.
     /// </summary>
     public class BancoFixture : IDisposable
     {

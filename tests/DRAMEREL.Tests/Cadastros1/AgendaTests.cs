@@ -8,7 +8,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Jobs 1-3: appointments, their resources and their types.
+    /// Appointments, their resources and their types.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class AgendaTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Job 4: fiscal XML backup, in the table and under the company's backup folder.
+    /// Fiscal XML backup, in the table and under the company's backup folder.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class BackupArquivoXmlTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Job 5: the scale files made from the products with a scale code.
+    /// The scale files made from the products with a scale code.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class BalancaTests

@@ -13,7 +13,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Jobs 9-13: marketing referrals, customer types, accounting accounts, account groups, accountants.
+    /// Marketing referrals, customer types, accounting accounts, account groups, accountants.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class CadastrosAuxiliaresTests

@@ -7,7 +7,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Job 7: cities.
+    /// Cities.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class CidadeTests

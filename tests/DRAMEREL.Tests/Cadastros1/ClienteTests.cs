@@ -9,7 +9,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Cadastros1
 {
     /// <summary>
-    /// Job 8: customers, their searches, merge and report.
+    /// Customers, their searches, merge and report.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class ClienteTests

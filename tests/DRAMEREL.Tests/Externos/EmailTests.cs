@@ -8,7 +8,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Externos
 {
     /// <summary>
-    /// Job 73: e-mail through the company's SMTP settings, against the SMTP stand-in.
+    /// E-mail through the company's SMTP settings, against the SMTP stand-in.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class EmailTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Externos
 {
     /// <summary>
-    /// Job 80: Pix charge and its status against the Matera Pix stand-in. No service of the program
+    /// Pix charge and its status against the Matera Pix stand-in. No service of the program
     /// sets the company's Matera credentials, so the test writes them in its row.
     /// </summary>
     [Collection(BancoCollection.Nome)]

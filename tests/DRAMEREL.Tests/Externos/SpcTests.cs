@@ -9,7 +9,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Externos
 {
     /// <summary>
-    /// Job 49: credit check by CPF/CNPJ against the SPC stand-in. No service of the program sets the
+    /// Credit check by CPF/CNPJ against the SPC stand-in. No service of the program sets the
     /// company's SPC settings (Empresa.Spc*), so the test writes them in its row.
     /// </summary>
     [Collection(BancoCollection.Nome)]

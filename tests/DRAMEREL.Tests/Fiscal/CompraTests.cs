@@ -17,7 +17,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// Purchases (job 51): a supplier's NF-e read into a draft, its costs, the supplier links, the
+    /// Purchases: a supplier's NF-e read into a draft, its costs, the supplier links, the
     /// purchase entered and deleted.
     /// </summary>
     [Collection(BancoCollection.Nome)]

@@ -10,7 +10,7 @@ using Estado = DRAMEREL.ApplicationService.Services.SAT.SATRetornoConsultarStatu
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// The SAT screen's operations through ManipulacaoSat (job 88), on the device of the run: the
+    /// The SAT screen's operations through ManipulacaoSat, on the device of the run: the
     /// activation code is the station's, except where the screen asks the user for it.
     /// </summary>
     [Collection(BancoCollection.Nome)]

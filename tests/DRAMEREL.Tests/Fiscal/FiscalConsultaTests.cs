@@ -16,7 +16,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// Fiscal queries and the import of issued XMLs (job 57): no SEFAZ is called.
+    /// Fiscal queries and the import of issued XMLs: no SEFAZ is called.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class FiscalConsultaTests

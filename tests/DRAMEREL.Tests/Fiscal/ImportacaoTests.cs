@@ -22,7 +22,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// Legacy data import and opening stock (job 72).
+    /// Legacy data import and opening stock.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class ImportacaoTests

@@ -12,7 +12,7 @@ using static DRAMEREL.Tests.Vendas.VendasDeTeste;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// Recipient manifestation and DF-e distribution (job 59) against the national environment of the
+    /// Recipient manifestation and DF-e distribution against the national environment of the
     /// SEFAZ stand-in, which holds two supplier NF-e addressed to the company and one to another CNPJ.
     /// </summary>
     [Collection(BancoCollection.Nome)]

@@ -17,7 +17,7 @@ using static DRAMEREL.Tests.Vendas.VendasDeTeste;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// NF-e and NFC-e against the SEFAZ stand-in (jobs 53, 54, 56): the URL list, issue, cancel,
+    /// NF-e and NFC-e against the SEFAZ stand-in: the URL list, issue, cancel,
     /// correction letter, inutilização, taxpayer query and the NFC-e contingency.
     /// </summary>
     [Collection(BancoCollection.Nome)]

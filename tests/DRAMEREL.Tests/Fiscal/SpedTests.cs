@@ -16,7 +16,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// SPED files (job 60) of a past month only this class uses: an NF-e the company issued and a
+    /// SPED files of a past month only this class uses: an NF-e the company issued and a
     /// purchase, with the company's accountant set through its service.
     /// </summary>
     [Collection(BancoCollection.Nome)]

@@ -11,7 +11,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Produtos
 {
     /// <summary>
-    /// The registers around the product (jobs 26–34): families, groups, extra and nutrition information,
+    /// The registers around the product: families, groups, extra and nutrition information,
     /// brands, models, NCM, subgroups, price tables. Each is written, changed, read back and deleted;
     /// the invalid one leaves its notification and no row.
     /// </summary>

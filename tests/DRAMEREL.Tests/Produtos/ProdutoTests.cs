@@ -12,7 +12,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Produtos
 {
     /// <summary>
-    /// Products (job 25): insert, update, prices, lots, merge, search, stock report; and the price-list report (job 83).
+    /// Products: insert, update, prices, lots, merge, search, stock report; and the price-list report.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class ProdutoTests

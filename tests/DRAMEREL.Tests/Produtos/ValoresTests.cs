@@ -10,7 +10,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Produtos
 {
     /// <summary>
-    /// ANP fuel codes (job 38), card acquirers (job 89) and bank accounts (job 92).
+    /// ANP fuel codes, card acquirers and bank accounts.
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class ValoresTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Servicos
 {
     /// <summary>
-    /// Job 6: the postal code look-up against the ViaCEP stand-in (stubs/Servicos/ViaCep.cs).
+    /// The postal code look-up against the ViaCEP stand-in (stubs/Servicos/ViaCep.cs).
     /// </summary>
     [Collection(BancoCollection.Nome)]
     public class BuscaCepTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Servicos
 {
     /// <summary>
-    /// Job 70: product data, name and picture by barcode against the EAN pictures stand-in
+    /// Product data, name and picture by barcode against the EAN pictures stand-in
     /// (stubs/Servicos/EanPictures.cs); the picture goes through System.Drawing (libgdiplus).
     /// </summary>
     [Collection(BancoCollection.Nome)]

@@ -14,7 +14,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Servicos
 {
     /// <summary>
-    /// Job 71: the tax classifier (v2, as the container resolves it) against the IMendes stand-in
+    /// The tax classifier (v2, as the container resolves it) against the IMendes stand-in
     /// (stubs/Servicos/Imendes.cs). The products start as the test helpers make them: taxed, ICMS 17.
     /// </summary>
     [Collection(BancoCollection.Nome)]

@@ -9,7 +9,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Servicos
 {
     /// <summary>
-    /// Job 55: the IBPT table of the company's state (RO) downloaded from the stand-in
+    /// The IBPT table of the company's state (RO) downloaded from the stand-in
     /// (stubs/Servicos/Ibpt.cs) and stored.
     /// </summary>
     [Collection(BancoCollection.Nome)]
