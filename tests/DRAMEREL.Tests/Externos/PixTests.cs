@@ -2,7 +2,7 @@ using DRAMEREL.ApplicationService.Handlers;
 using DRAMEREL.ApplicationService.Handlers.PixMatera;
 using DRAMEREL.ApplicationService.Interfaces.Pix;
 using DRAMEREL.Tests.Banco;
-using DRAMEREL.Tests.Cadastros1;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Externos

@@ -3,7 +3,7 @@ using DRAMEREL.ApplicationService.ViewModels.ConsultaSpc;
 using DRAMEREL.Domain.Spc.Repositories;
 using DRAMEREL.Stubs.Servicos;
 using DRAMEREL.Tests.Banco;
-using DRAMEREL.Tests.Cadastros1;
+using DRAMEREL.Tests.Cadastros;
 using Xunit;
 
 namespace DRAMEREL.Tests.Externos

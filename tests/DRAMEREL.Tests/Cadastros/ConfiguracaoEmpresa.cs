@@ -1,7 +1,7 @@
 using DRAMEREL.Tests.Banco;
 using Npgsql;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Company 1's settings live in its row (the handlers read them from there, not from LoginCache):

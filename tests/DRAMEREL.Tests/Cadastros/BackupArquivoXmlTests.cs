@@ -5,7 +5,7 @@ using DRAMEREL.Domain.Core.String;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Fiscal XML backup, in the table and under the company's backup folder.

@@ -8,7 +8,7 @@ using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// The scale files made from the products with a scale code.

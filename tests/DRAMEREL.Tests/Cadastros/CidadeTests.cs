@@ -4,7 +4,7 @@ using DRAMEREL.Domain.Cadastros.Commands.CidadeCommands;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Cities.

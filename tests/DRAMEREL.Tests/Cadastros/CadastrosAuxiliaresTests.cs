@@ -10,7 +10,7 @@ using DRAMEREL.Domain.Valores.Enums;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Marketing referrals, customer types, accounting accounts, account groups, accountants.

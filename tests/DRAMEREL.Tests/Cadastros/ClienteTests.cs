@@ -6,7 +6,7 @@ using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Customers, their searches, merge and report.

@@ -5,7 +5,7 @@ using DRAMEREL.Domain.Agenda.Repositories;
 using DRAMEREL.Tests.Banco;
 using Xunit;
 
-namespace DRAMEREL.Tests.Cadastros1
+namespace DRAMEREL.Tests.Cadastros
 {
     /// <summary>
     /// Appointments, their resources and their types.
