@@ -94,7 +94,7 @@ namespace DRAMEREL.Tests.Fiscal
         {
             var importacao = Importacao();
 
-            var mm = _banco.Executar<IImportacaoApplicationService>(s => s.Importar(importacao)).Mensagens(); File.WriteAllLines("/tmp/imp.txt", mm); Assert.Empty(mm);
+            Assert.Empty(_banco.Executar<IImportacaoApplicationService>(s => s.Importar(importacao)).Mensagens());
 
             var produto = Lido(importacao.Produtos[0].Id);
             Assert.Equal((importacao.Produtos[0].NomeProduto, 101, importacao.ProdutoMarcas[0].Id), (produto.NomeProduto, produto.CodigoProduto, produto.ProdutoMarcaId));
