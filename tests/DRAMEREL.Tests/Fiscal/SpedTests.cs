@@ -97,6 +97,19 @@ namespace DRAMEREL.Tests.Fiscal
         }
 
         [Fact]
+        public void Natureza_com_base_zero_nao_leva_a_proxima_natureza_no_M410()
+        {
+            // Same CST and account; sorted descending, the zero-base nature 102 comes before 101.
+            var apuracao = new SpedPisCofinsApuracao();
+            apuracao.ValoresCst.Add(new SpedPisCofinsCst { CstPisCofins = 6, ContaContabil = "3.1.1", PisCofinsNatureza = "102", BaseCalculoBruto = 0 });
+            apuracao.ValoresCst.Add(new SpedPisCofinsCst { CstPisCofins = 6, ContaContabil = "3.1.1", PisCofinsNatureza = "101", BaseCalculoBruto = 50 });
+
+            Assert.Contains("|M410|101|50,00|3.1.1||", apuracao.Registros);
+            Assert.Contains("|M810|101|50,00|3.1.1||", apuracao.Registros);
+            Assert.DoesNotContain(apuracao.Registros, x => x.StartsWith("|M410|102|"));
+        }
+
+        [Fact]
         public void Sped_sem_contador_da_empresa_notifica_e_nao_gera_arquivo()
         {
             var empresa = LoginCache.Empresa;

@@ -62,9 +62,9 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal.Sped
                     {
                         registroM410.Add($"|M410|{pisCofinsNaturezaAtual}|{valorPisCofinsNaturezaN.ToString("#########0.00")}|{contaContabilAtual}||");
                         registroM810.Add($"|M810|{pisCofinsNaturezaAtual}|{valorPisCofinsNaturezaN.ToString("#########0.00")}|{contaContabilAtual}||");
-                        pisCofinsNaturezaAtual = d.PisCofinsNatureza;
-                        valorPisCofinsNaturezaN = 0;
                     }
+                    pisCofinsNaturezaAtual = d.PisCofinsNatureza;
+                    valorPisCofinsNaturezaN = 0;
                 }
                 // A change in CST or account closes the M400/M800 header and emits it before its
                 // details. Groups that sum to zero or less are dropped.
