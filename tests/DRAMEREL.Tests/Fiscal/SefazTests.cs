@@ -1,4 +1,5 @@
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
+using DRAMEREL.ApplicationService.Interfaces.Pedido;
 using DRAMEREL.ApplicationService.ViewModels.ControleFiscal;
 using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.BackupArquivo.Repositories;
@@ -71,6 +72,19 @@ namespace DRAMEREL.Tests.Fiscal
                 Assert.Contains($"Erro: A nota fiscal não foi autorizada!\r\n204 - Rejeição: Duplicidade de NF-e [nProt:{danfe.Protocolo}]", Executar(s => Assert.Null(s.Inserir(nota))));
                 Assert.Single(_banco.Consultar<IFiscalApplicationService, List<FiscalConsultaViewModel>>(s => s.Consultar(new FiscalConsultaFiltroViewModel { ProdutoId = nota.Produtos[0].ProdutoId })));
             }
+        }
+
+        [Fact]
+        public void NFe_de_uma_so_venda_traz_um_item_por_linha_na_ordem_lancada()
+        {
+            CaixaAberto(_banco);
+            var (a, b) = (NovoProduto(_banco), NovoProduto(_banco));
+            var venda = Venda(NovoFuncionario(_banco), NovoCliente(_banco), Item(a, 2), Item(b, 1), Item(a, 1));
+            venda.AdicionarPagamento(Dinheiro(60));
+            Assert.Empty(_banco.Executar<IVendaApplicationService>(s => s.Inserir(venda)).Textos());
+            FiscalViewModel nota = null;
+            Assert.Empty(Executar(s => nota = s.NovaNotaVenda(new List<Guid> { venda.Id }, "55", Guid.Empty, null)));
+            Assert.Equal(new[] { (a, 2M), (b, 1M), (a, 1M) }, nota.Produtos.Select(x => (x.ProdutoId, x.Quantidade)));
         }
 
         [Fact]

@@ -95,10 +95,10 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                 vendaIdText.Append("'");
             }
 
-            // When this branch runs, Ordem is dropped from the grouping and the rows are sorted by
+            // With more than one sale, Ordem is dropped from the grouping and the rows are sorted by
             // product name. Lines of the same product at the same unit price then collapse into a
             // single row.
-            if (vendaIdText.Length != 1)
+            if (vendaIds.Count != 1)
             {
                 andOrdenacao = "";
                 orderBy = " ORDER BY P.\"NomeProduto\"";
