@@ -6,6 +6,7 @@ using DRAMEREL.Domain.BackupArquivo.Repositories;
 using DRAMEREL.Domain.ControleFiscal.Entities;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.ControleFiscal.Repositories;
+using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.Cadastros.Repositories;
 using DRAMEREL.Stubs.Servicos;
 using DRAMEREL.Tests.Banco;
@@ -164,6 +165,26 @@ namespace DRAMEREL.Tests.Fiscal
             var chave = Nota(danfe.ChaveAcesso).FiscalChavesAcesso.Single();
             Assert.Equal(danfe.ChaveAcesso, chave.ChaveAcesso);
             Assert.Matches("^111[0-9]{12}$", chave.Protocolo);
+        }
+
+        [Fact]
+        public void Icms_da_uf_de_destino_e_a_diferenca_entre_a_aliquota_de_destino_e_a_interestadual()
+        {
+            var item = NotaDeVenda(_banco, "55").Produtos[0];
+            var empresa = LoginCache.Empresa;
+            try
+            {
+                // A company outside the Simples: the Simples takes no destination share.
+                LoginCache.Empresa = _banco.Consultar<IEmpresaRepository, Domain.Cadastros.Entities.Empresa>(r => r.RecuperarPorId(1));
+                LoginCache.Empresa.MudarRegimeTributario(ERegimeTributario.Normal);
+                item.AliquotaIcmsIss = 12;
+                item.AliquotaUFDestino = 18;
+                Assert.Equal((30M, 1.80M), (item.BaseICMS_UFDestino, item.TotalICMSUFDestino));
+            }
+            finally
+            {
+                LoginCache.Empresa = empresa;
+            }
         }
     }
 }

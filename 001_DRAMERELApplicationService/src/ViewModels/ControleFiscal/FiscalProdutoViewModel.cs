@@ -889,7 +889,7 @@ namespace DRAMEREL.ApplicationService.ViewModels.ControleFiscal
         {
             get
             {
-                return Math.Round(BaseICMS_UFDestino * (AliquotaIcmsIss / 100) * (PercentualPartilhaInterestadual / 100), 2);
+                return Math.Round(BaseICMS_UFDestino * ((AliquotaUFDestino - AliquotaIcmsIss) / 100) * (PercentualPartilhaInterestadual / 100), 2);
             }
         }
        
