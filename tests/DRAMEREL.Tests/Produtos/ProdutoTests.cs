@@ -190,6 +190,20 @@ namespace DRAMEREL.Tests.Produtos
         }
 
         [Fact]
+        public void Relatorio_de_estoque_lista_com_preco_zero_o_produto_sem_tabela_a_vista()
+        {
+            var grupo = NovoGrupo(_banco, "SEM TABELA " + Guid.NewGuid());
+            var produto = NovoProduto(grupo, "SABAO EM BARRA", 6, 2, 4);
+            produto.TabelaPreco.Clear();
+            Assert.Empty(_banco.Executar<IProdutoApplicationService>(s => s.Inserir(produto)));
+
+            var relatorio = _banco.Consultar<IProdutoApplicationService, List<RelatorioEstoqueViewModel>>(s => s.RelatorioEstoque(new RelatorioEstoqueFiltroViewModel { EmpresaId = 1, DataPosicao = DateTime.Today, ProdutoGrupoId = grupo }));
+
+            var linha = Assert.Single(relatorio);
+            Assert.Equal(("SABAO EM BARRA", 6m, 0m), (linha.NomeProduto, linha.Estoque, linha.PrecoVendaVista));
+        }
+
+        [Fact]
         public void Tabela_de_precos_impressa_aplica_o_acrescimo_aos_produtos_dos_grupos_filhos()
         {
             var pai = NovoGrupo(_banco, "PAI " + Guid.NewGuid());

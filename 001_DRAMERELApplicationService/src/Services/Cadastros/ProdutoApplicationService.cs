@@ -241,11 +241,10 @@ namespace DRAMEREL.ApplicationService.Services.Cadastros
             var listaModel = new List<RelatorioEstoqueViewModel>();
             foreach (var item in listaProdutos)
             {
-                // Each row reads the product's price in the cash table one by one, and the report
-                // takes that entry's PrecoVenda directly, so every listed product needs an entry
-                // in that table.
+                // Each row reads the product's price in the cash table one by one; a product with
+                // no entry in that table is listed with price 0.
                 var tabelaPreco = _repository.RecuperarProdutoTabelaPrecoPorId(item.ProdutoId, TabelaPreco.Factory.Vista.Id);
-                listaModel.Add(new RelatorioEstoqueViewModel { ProdutoId = item.ProdutoId, CodigoBarra = item.Produto.CodigoBarra, Estoque = item.Estoque, NomeGrupo = item.Produto.ProdutoGrupo.NomeGrupo, NomeProduto = item.Produto.NomeProduto, PrecoCusto = item.PrecoCusto, PrecoVendaVista = tabelaPreco.PrecoVenda, Sku = item.Produto.Sku });
+                listaModel.Add(new RelatorioEstoqueViewModel { ProdutoId = item.ProdutoId, CodigoBarra = item.Produto.CodigoBarra, Estoque = item.Estoque, NomeGrupo = item.Produto.ProdutoGrupo.NomeGrupo, NomeProduto = item.Produto.NomeProduto, PrecoCusto = item.PrecoCusto, PrecoVendaVista = tabelaPreco?.PrecoVenda ?? 0, Sku = item.Produto.Sku });
             }
             // Sorting by name happens before the date adjustment and the sign filter, which only
             // update or remove rows, so the final list stays in name order.
