@@ -173,6 +173,20 @@ namespace DRAMEREL.Tests.Produtos
         }
 
         [Fact]
+        public void Procura_por_codigo_de_etiqueta_de_balanca_nao_traz_o_produto_eliminado()
+        {
+            var codigoBarra = "2" + new Random().Next(100000000, 999999999) + "123";
+            var produto = NovoProduto(NovoGrupo(_banco, "BALANCA " + Guid.NewGuid()), "QUEIJO MUSSARELA KG", 1, 20, 35);
+            produto.CodigoBarra = codigoBarra;
+            Assert.Empty(_banco.Executar<IProdutoApplicationService>(s => s.Inserir(produto)));
+            Assert.Contains(_banco.Consultar<IProdutoApplicationService, List<ProdutoBuscarCommand>>(s => s.ProcurarPorTexto(codigoBarra, 1, false).ToList()), p => p.Id == produto.Id);
+
+            Assert.Empty(_banco.Executar<IProdutoApplicationService>(s => s.Eliminar(produto.Id)));
+
+            Assert.DoesNotContain(_banco.Consultar<IProdutoApplicationService, List<ProdutoBuscarCommand>>(s => s.ProcurarPorTexto(codigoBarra, 1, false).ToList()), p => p.Id == produto.Id);
+        }
+
+        [Fact]
         public void Relatorio_de_estoque_lista_os_produtos_do_grupo_com_preco_a_vista()
         {
             var grupo = NovoGrupo(_banco, "RELATORIO " + Guid.NewGuid());

@@ -130,7 +130,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                         // If the cut digits fail to parse, codigoBalanca stays 0, so only the
                         // plain barcode comparison can match.
                         Int32.TryParse(RetornaCodigoProdutoBalanca(busca, filtro.EmpresaId), out codigoBalanca);
-                        campoBusca = "(P.\"BalancaIntegracao\" <> 0 And P.\"BalancaCodigoProduto\" = @codigoBalanca) OR (P.\"CodigoBarra\" = @busca)";
+                        campoBusca = "((P.\"BalancaIntegracao\" <> 0 And P.\"BalancaCodigoProduto\" = @codigoBalanca) OR (P.\"CodigoBarra\" = @busca))";
                     }
                     else if (busca.StartsWith("900"))
                     {
@@ -175,8 +175,8 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                     busca = "%" + busca.Replace(" ", "%");
             }
 
-            // The group filter is ANDed after the field clause; the clause is already wrapped in
-            // parentheses in most branches, which keeps its ORs grouped together.
+            // The group filter is ANDed after the field clause; every clause with an OR is wrapped
+            // in parentheses, which keeps its ORs grouped together.
             if (filtro.ProdutoGrupoId != null)
                 campoBusca += " And P.\"ProdutoGrupoId\" = @produtoGrupoId";
 
