@@ -14,13 +14,17 @@ namespace DRAMEREL.Infrastructure.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // The column is non-nullable, so existing appointment rows all receive this same
-            // default value when it is added.
+            // Seed values are read from the domain factory when the migration runs, so changing
+            // Factory.Padrao changes what this migration inserts on a fresh database.
+            CompromissoRecurso compromissoRecurso = CompromissoRecurso.Factory.Padrao;
+
+            // The column is non-nullable, so existing appointment rows all receive the default
+            // resource, seeded below before the foreign key is added.
             migrationBuilder.AddColumn<Guid>(
                 name: "CompromissoRecursoId",
                 table: "Compromisso",
                 type: "uuid",
-                nullable: false, defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+                nullable: false, defaultValue: compromissoRecurso.Id);
 
             migrationBuilder.CreateTable(
                 name: "CompromissoRecurso",
@@ -43,6 +47,13 @@ namespace DRAMEREL.Infrastructure.Migrations
                 table: "Compromisso",
                 column: "CompromissoRecursoId");
 
+            migrationBuilder.InsertData(
+                table: "CompromissoRecurso",
+                columns: new[] { "Id", "NomeRecurso", "Cor", "Eliminado" },
+                columnTypes: new[] { "uuid", "character varying(200)", "integer", "boolean" },
+                values: new object[] { compromissoRecurso.Id, compromissoRecurso.NomeRecurso, compromissoRecurso.Cor, false }
+                );
+
             // Cascade means deleting a resource row also deletes every appointment linked to it.
             // The Eliminado flag lets a resource be hidden without removing rows.
             migrationBuilder.AddForeignKey(
@@ -52,17 +63,6 @@ namespace DRAMEREL.Infrastructure.Migrations
                 principalTable: "CompromissoRecurso",
                 principalColumn: "Id",
                 onDelete: ReferentialAction.Cascade);
-
-            // Seed values are read from the domain factory when the migration runs, so changing
-            // Factory.Padrao changes what this migration inserts on a fresh database.
-            CompromissoRecurso compromissoRecurso = CompromissoRecurso.Factory.Padrao;
-
-            migrationBuilder.InsertData(
-                table: "CompromissoRecurso",
-                columns: new[] { "Id", "NomeRecurso", "Cor", "Eliminado" },
-                columnTypes: new[] { "uuid", "character varying(200)", "integer", "boolean" },
-                values: new object[] { compromissoRecurso.Id, compromissoRecurso.NomeRecurso, compromissoRecurso.Cor, false }
-                );
 
         }
 
