@@ -85,6 +85,26 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         [Fact]
+        public void Atualizacao_do_atendimento_grava_o_novo_conteudo_do_anexo_existente()
+        {
+            var paciente = InserirPaciente();
+            var anexo = new AtendimentoAnexoViewModel { Id = Guid.NewGuid(), NomeArquivo = "exame.pdf", Buffer = new byte[] { 1, 2, 3 } };
+            var atendimento = new AtendimentoViewModel
+            {
+                Id = Guid.NewGuid(), ClienteId = LoginCache.ClienteConsumidorId, PacienteId = paciente.Id, UsuarioId = LoginCache.UsuarioId, EmpresaId = 1, Prontuario = "CONSULTA",
+                Anexos = new List<AtendimentoAnexoViewModel> { anexo }
+            };
+            Assert.Empty(_fixture.Executar<IAtendimentoApplicationService>(s => s.Inserir(atendimento)));
+
+            atendimento.Anexos = new List<AtendimentoAnexoViewModel> { new AtendimentoAnexoViewModel { Id = anexo.Id, NomeArquivo = "exame_revisado.pdf", Buffer = new byte[] { 7, 8 } } };
+            Assert.Empty(_fixture.Executar<IAtendimentoApplicationService>(s => s.Atualizar(atendimento)));
+
+            var lido = Assert.Single(_fixture.Consultar<IAtendimentoApplicationService, AtendimentoViewModel>(s => s.RecuperarPorId(atendimento.Id)).Anexos);
+            Assert.Equal("exame_revisado.pdf", lido.NomeArquivo);
+            Assert.Equal(new byte[] { 7, 8 }, lido.Buffer);
+        }
+
+        [Fact]
         public void Paciente_tipo_ou_raca_sem_nome_notifica_e_nao_grava()
         {
             var paciente = new PacienteViewModel { Id = Guid.NewGuid(), Nome = "", RacaId = Guid.NewGuid() };

@@ -25,5 +25,11 @@ namespace DRAMEREL.Domain.Clinica.Entities
         public string NomeArquivo { get; private set; }
 
         public virtual Atendimento Atendimento { get; set; }
+
+        internal void Atualizar(byte[] buffer, string nomeArquivo)
+        {
+            Buffer = buffer;
+            NomeArquivo = nomeArquivo;
+        }
     }
 }

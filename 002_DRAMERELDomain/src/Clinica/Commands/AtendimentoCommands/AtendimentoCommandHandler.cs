@@ -82,7 +82,10 @@ public class AtendimentoCommandHandler : CommandHandler,
             var anexo = atendimento.Anexos.FirstOrDefault(x => x.Id == anexoCommand.Id);
 
             if (anexo != null)
+            {
+                anexo.Atualizar(anexoCommand.Buffer, anexoCommand.NomeArquivo);
                 _atendimentoRepository.AtualizarAnexo(anexo);
+            }
             else
                 _atendimentoRepository.InserirAnexo(new AtendimentoAnexo(anexoCommand.Id, atendimento.Id, 
                     anexoCommand.Buffer, anexoCommand.NomeArquivo));
