@@ -66,6 +66,40 @@ namespace DRAMEREL.Tests.Estoque
             Assert.Equal(7m, EstoqueDeTeste.Estoque(_fixture, produtoId));
         }
 
+        private void Contar(Guid secaoId, int numeroContagem, Guid produtoId, decimal quantidade)
+        {
+            var contagem = new BalancoSecaoContagemViewModel { Id = Guid.NewGuid(), BalancoSecaoId = secaoId, FuncionarioId = LoginCache.FuncionarioId, NumeroContagem = numeroContagem };
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagem(contagem)).Mensagens());
+            var operacao = new BalancoSecaoContagemOperacaoViewModel { BalancoSecaoContagemId = contagem.Id, UsuarioId = LoginCache.UsuarioId, EmpresaId = LoginCache.Empresa.Id };
+            operacao.Itens.Add(new BalancoSecaoContagemOperacaoItemViewModel { ProdutoId = produtoId, Quantidade = quantidade });
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirContagemOperacao(operacao)).Mensagens());
+        }
+
+        [Fact]
+        public void Balanco_com_recontagem_usa_a_ultima_contagem_de_cada_secao()
+        {
+            var produtoA = EstoqueDeTeste.NovoProduto(_fixture);
+            var produtoB = EstoqueDeTeste.NovoProduto(_fixture);
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoA, 10))).Mensagens());
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Inserir(EstoqueDeTeste.Movimentacao(EFiscalTipoOperacao.Entrada, produtoB, 10))).Mensagens());
+
+            var balanco = NovoBalanco(2, 2);
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirBalanco(balanco)).Mensagens());
+            var secao1 = new BalancoSecaoViewModel { Id = Guid.NewGuid(), BalancoId = balanco.Id, NumeroSecao = 1 };
+            var secao2 = new BalancoSecaoViewModel { Id = Guid.NewGuid(), BalancoId = balanco.Id, NumeroSecao = 2 };
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao1)).Mensagens());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.InserirSecao(secao2)).Mensagens());
+
+            Contar(secao1.Id, 1, produtoA, 5);
+            Contar(secao1.Id, 2, produtoA, 7);
+            Contar(secao2.Id, 1, produtoB, 3);
+
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.FecharBalanco(balanco.Id)).Mensagens());
+            Assert.Empty(_fixture.Executar<IBalancoApplicationService>(s => s.ConcluirBalanco(balanco.Id)).Mensagens());
+            Assert.Equal(7m, EstoqueDeTeste.Estoque(_fixture, produtoA));
+            Assert.Equal(3m, EstoqueDeTeste.Estoque(_fixture, produtoB));
+        }
+
         [Fact]
         public void Segundo_balanco_aberto_e_secao_acima_do_limite_sao_recusados()
         {

@@ -88,7 +88,8 @@ namespace DRAMEREL.Infrastructure.Repositories.ControleBalanco
 
         /// <summary>
         /// Raw SQL through Dapper walks item to operation to count to section, so filtering on
-        /// BalancoId and NumeroContagem needs no navigation properties. The quoted identifiers keep
+        /// BalancoId and NumeroContagem needs no navigation properties. Each section gives the
+        /// items of its highest started round not above numeroContagem. The quoted identifiers keep
         /// PostgreSQL from folding the names to lower case. The returned items are not tracked by
         /// the context.
         /// </summary>
@@ -101,7 +102,7 @@ namespace DRAMEREL.Infrastructure.Repositories.ControleBalanco
                                                                                           Inner Join ""BalancoSecaoContagemOperacao"" AS BSCO On BSCOI.""BalancoSecaoContagemOperacaoId"" = BSCO.""Id"" 
                                                                                           Inner Join ""BalancoSecaoContagem"" AS BSC On BSCO.""BalancoSessaoContagemId"" = BSC.""Id"" 
                                                                                           Inner Join ""BalancoSecao"" AS BS On BSC.""BalancoSecaoId"" = BS.""Id"" 
-                                                                                          Where BS.""BalancoId"" = @balandoId And BSC.""NumeroContagem"" = @numeroContagem", new { balandoId = balancoId, numeroContagem = numeroContagem });
+                                                                                          Where BS.""BalancoId"" = @balandoId And BSC.""NumeroContagem"" = (Select Max(C.""NumeroContagem"") From ""BalancoSecaoContagem"" AS C Where C.""BalancoSecaoId"" = BS.""Id"" And C.""NumeroContagem"" <= @numeroContagem)", new { balandoId = balancoId, numeroContagem = numeroContagem });
             return linhas.ToList();
         }
 

@@ -202,8 +202,8 @@ public class BalancoCommandHandler : CommandHandler, IHandler<InserirBalancoComm
 
         balanco.AlterarStatus(EBalancoStatus.Fechado);
 
-        // Only round 1 is read; quantities from later rounds never reach the results.
-        var produtosContados = _balancoRepository.RecuperarItensContadosPorBalancoIdNumeroContagem(balanco.Id, 1);
+        // Each section gives its latest started round, up to the configured number of rounds.
+        var produtosContados = _balancoRepository.RecuperarItensContadosPorBalancoIdNumeroContagem(balanco.Id, balanco.QuantidadeContagens);
         var produtosEstoque = _produtoEstoqueRepository.RecuperarEstoqueAtual(balanco.EmpresaId);
 
         // Sums every entry of a product, so two batches of 5 and 3 give a count of 8.
