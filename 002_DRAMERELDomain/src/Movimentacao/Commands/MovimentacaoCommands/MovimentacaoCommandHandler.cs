@@ -75,9 +75,9 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                 {
                     foreach (var estoque in estoques)
                     {
-                        // Stock lookup always uses the session company, even when the command
-                        // carried a different EmpresaId.
-                        var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(estoque.ProdutoId, LoginCache.Empresa.Id);
+                        // Stock is looked up in the movement's company, which is the command's EmpresaId
+                        // when it carried one.
+                        var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(estoque.ProdutoId, lancamento.EmpresaId);
 
                         // Atualiza os dados do produto estoque
                         if (produtoEstoque != null)
@@ -120,7 +120,7 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                             _produtoRepository.InserirEstoque(new ProdutoEstoque(
                                 Guid.NewGuid(),
                                 estoque.ProdutoId,
-                                LoginCache.Empresa.Id,
+                                lancamento.EmpresaId,
                                 ControleFiscal.Enums.EFiscalTributo.SubstituicaoTributaria,
                                 decimal.Zero,
                                 decimal.Zero,
