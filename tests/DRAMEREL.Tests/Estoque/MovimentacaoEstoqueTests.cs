@@ -1,10 +1,15 @@
+using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.Movimentacao;
 using DRAMEREL.ApplicationService.ViewModels.Caixa;
 using DRAMEREL.ApplicationService.ViewModels.Movimentacao;
+using DRAMEREL.ApplicationService.ViewModels.Relatorios;
+using DRAMEREL.Domain.Autenticacao;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Domain.Valores.Commands.MovimentacaoEstoqueGrupoCommands;
+using DRAMEREL.Infrastructure.Persistence.Contexts;
 using DRAMEREL.Tests.Banco;
 using DRAMEREL.Tests.Cadastros;
+using DRAMEREL.Tests.Vendas;
 using Xunit;
 
 namespace DRAMEREL.Tests.Estoque
@@ -61,6 +66,21 @@ namespace DRAMEREL.Tests.Estoque
 
             Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.AtualizarEstoque(new MovimentacaoEstoqueProdutoViewModel { ProdutoId = produtoId, Quantidade = 12.5m })).Mensagens());
             Assert.Equal(12.5m, EstoqueDeTeste.Estoque(_fixture, produtoId));
+        }
+
+        [Fact]
+        public void Eliminar_o_ajuste_da_filial_desfaz_o_estoque_da_filial_e_nao_o_da_empresa_logada()
+        {
+            var filialId = VendasDeTeste.Filial(_fixture);
+            var produtoId = EstoqueDeTeste.NovoProduto(_fixture);
+            var atualizacao = new ProdutoAtualizarPrecoVendaViewModel { UsuarioId = LoginCache.UsuarioId, ProdutoId = produtoId, EmpresaId = filialId, Estoque = 7 };
+            Assert.Empty(_fixture.Executar<IProdutoApplicationService>(s => s.AtualizarPrecoVenda(atualizacao)).Mensagens());
+            Assert.Equal(7m, VendasDeTeste.EstoqueAtual(_fixture, produtoId, filialId));
+            var ajusteId = _fixture.Consultar<DRAMERELContext, Guid>(c => c.Movimentacoes.Single(x => x.Lancamento.EmpresaId == filialId && x.Produtos.Any(p => p.ProdutoId == produtoId)).Id);
+
+            Assert.Empty(_fixture.Executar<IMovimentacaoEstoqueApplicationService>(s => s.Eliminar(ajusteId)).Mensagens());
+            Assert.Equal(0m, VendasDeTeste.EstoqueAtual(_fixture, produtoId, filialId));
+            Assert.Equal(0m, EstoqueDeTeste.Estoque(_fixture, produtoId));
         }
 
         [Fact]

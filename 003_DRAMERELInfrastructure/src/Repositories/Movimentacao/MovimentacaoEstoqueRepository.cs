@@ -80,6 +80,7 @@ public class MovimentacaoEstoqueRepository : IMovimentacaoEstoqueRepository
     {
         return _context.Movimentacoes
             .Include(x => x.Produtos)
+            .Include(x => x.Lancamento)
             .AsNoTracking()
             .Where(x => x.Id == id)
             .FirstOrDefault();

@@ -175,7 +175,7 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                 foreach (var produto in movimentacao.Produtos.GroupBy(x => x.ProdutoId).Select(x => new { ProdutoId = x.Key, Quantidade = x.Sum(p => p.Quantidade) }))
                 {
                     // Atualiza os dados do produto estoque
-                    var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(produto.ProdutoId, LoginCache.Empresa.Id);
+                    var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(produto.ProdutoId, movimentacao.Lancamento.EmpresaId);
                     // Products without a stock row are skipped rather than given a new one.
                     if (produtoEstoque != null)
                     {
