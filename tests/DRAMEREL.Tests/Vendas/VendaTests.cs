@@ -133,6 +133,20 @@ namespace DRAMEREL.Tests.Vendas
         }
 
         [Fact]
+        public void Prevenda_pendente_com_entrega_e_listada_com_entrega()
+        {
+            var venda = NovaVenda();
+            venda.Entrega = new VendaEntregaViewModel { Logradouro = "RUA DA ENTREGA", Numero = "10", Bairro = "CENTRO", CidadeId = BancoFixture.CidadeId, Cep = "78000000" };
+            var semEntrega = NovaVenda();
+            Assert.Empty(Executar(s => s.InserirPrevenda(venda)));
+            Assert.Empty(Executar(s => s.InserirPrevenda(semEntrega)));
+
+            var pendentes = Consultar(s => s.PrevendasPendentesPorEmpresaId(LoginCache.Empresa.Id));
+            Assert.True(pendentes.Single(x => x.Id == venda.Id).Entrega);
+            Assert.False(pendentes.Single(x => x.Id == semEntrega.Id).Entrega);
+        }
+
+        [Fact]
         public void Efetivacao_com_pagamento_menor_ou_o_caixa_fechado_notifica_e_a_prevenda_segue_pendente()
         {
             var venda = NovaVenda();

@@ -323,7 +323,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                 $"CASE WHEN CE.\"Logradouro\" IS NULL THEN '' ELSE CE.\"Logradouro\" END || ', ' || CASE WHEN CE.\"Numero\" IS NULL THEN '' ELSE CE.\"Numero\" END || ', ' || " +
                 $"CASE WHEN CE.\"Bairro\" IS NULL THEN '' ELSE CE.\"Bairro\" END AS EnderecoEntrega, L.\"DataLancamento\", " +
                 $"null AS DataVendaDralenix, V.\"FuncionarioId\", PF.\"Nome\" AS FuncionarioNome, V.\"TotalProdutos\" AS TotalBruto, V.\"TotalDesconto\", V.\"TotalLiquido\", VO.\"Observacao\", " +
-                $"CASE WHEN VE.\"VendaId\" IS NULL THEN 'false' ELSE 'true' END AS Entrega " +
+                $"CASE WHEN CE.\"VendaId\" IS NULL THEN 'false' ELSE 'true' END AS Entrega " +
                 $"From \"Venda\" As V Left Join \"VendaEfetivacao\" As VE On V.\"Id\" = VE.\"VendaId\" " +
                 $"Inner Join \"Lancamento\" AS L On V.\"LancamentoId\" = L.\"Id\" " +
                 $"Left Join \"Cliente\" AS C On (V.\"ClienteId\" = C.\"Id\" And C.\"Id\" <> @clienteSistema) Left Join \"Pessoa\" AS PC On C.\"PessoaId\" = PC.\"Id\" " +
