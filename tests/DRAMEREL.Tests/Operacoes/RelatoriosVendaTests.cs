@@ -86,6 +86,15 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         [Fact]
+        public void Relatorio_de_vendas_de_todas_as_empresas_sem_filtros_lista_as_vendas_feitas()
+        {
+            Vender();
+
+            var vendas = _fixture.Consultar<IVendaApplicationService, List<RelatorioVendaViewModel>>(s => s.RelatorioVendasRealizadas(new ProdutosVendidosFiltroViewModel()));
+            Assert.Equal(2, vendas.Count(x => x.FuncionarioId == _funcionarioId));
+        }
+
+        [Fact]
         public void Lucratividade_aplica_o_grupo_e_o_funcionario_juntos()
         {
             Vender();

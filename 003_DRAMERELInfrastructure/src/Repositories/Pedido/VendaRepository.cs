@@ -872,7 +872,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                 $"Inner Join \"Pessoa\" AS PF On F.\"PessoaId\" = PF.\"Id\" " +
                 $"Left Join \"VendaObservacao\" AS VO On V.\"Id\" = VO.\"VendaId\" " +
                 $"{joinMarketplace} " +
-                $"WHERE {where} ORDER BY L.\"DataLancamento\"";
+                $"{(where == "" ? "" : "WHERE " + where)} ORDER BY L.\"DataLancamento\"";
 
             var vendas = _context.Connection().Query<RelatorioVendaViewCommand>(sql, new {empresaId = filtro.EmpresaId, dataInicial = filtro.DataInicial, dataFinal = filtro.DataFinal, 
                 clienteId = filtro.ClienteId, funcionarioId = filtro.FuncionarioId, clienteCidadeId = filtro.ClienteCidadeId}).ToList();
