@@ -86,6 +86,18 @@ namespace DRAMEREL.Tests.Operacoes
         }
 
         [Fact]
+        public void Produtos_vendidos_lista_com_desconto_medio_zero_o_produto_vendido_a_preco_zero()
+        {
+            Vender();
+            var brinde = Dados.NovoProduto(_fixture, _grupoId).Id;
+            Dados.Vender(_fixture, _funcionarioId, _clienteId, null, Dados.Item(_produtoA, 1), Dados.Item(brinde, 1, 0));
+
+            var filtro = new RelatorioProdutoVendidoFiltroViewModel { Periodo = Hoje(), ProdutoGrupoId = _grupoId, Tipo = ETipoRelatorioProdutoVendido.MaisVendidos };
+            var produtos = _fixture.Consultar<IRelatorioProdutoVendidoApplicationService, List<RelatorioProdutoVendidoViewModel>>(s => s.RelatorioProdutosVendidos(filtro));
+            Assert.Equal(0m, produtos.Single(x => x.Id == brinde).DescontoMedio);
+        }
+
+        [Fact]
         public void Relatorio_de_vendas_de_todas_as_empresas_sem_filtros_lista_as_vendas_feitas()
         {
             Vender();

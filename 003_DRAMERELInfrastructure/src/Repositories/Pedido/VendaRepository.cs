@@ -1115,7 +1115,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             // names.
             string sqlBase = $"SELECT P.\"Id\", P.\"CodigoProduto\", P.\"NomeProduto\", PG.\"NomeGrupo\", PS.\"NomeSubgrupo\", SUM(VI.\"Quantidade\") AS \"Quantidade\", " +
                 $"Round(SUM(VI.\"TotalBruto\") / SUM(VI.\"Quantidade\"), 2) AS \"PrecoBruto\", " +
-                $"Round((SUM(VI.\"TotalBruto\") - SUM(VI.\"TotalLiquido\")) / SUM(VI.\"TotalBruto\") * 100, 2) AS \"DescontoMedio\", " +
+                $"Round(COALESCE((SUM(VI.\"TotalBruto\") - SUM(VI.\"TotalLiquido\")) / NULLIF(SUM(VI.\"TotalBruto\"), 0), 0) * 100, 2) AS \"DescontoMedio\", " +
                 $"Round(SUM(VI.\"TotalLiquido\") / SUM(VI.\"Quantidade\"), 2) AS \"PrecoMedio\", Round(SUM(VI.\"TotalLiquido\"), 2) AS Total " +
                 $"FROM \"Venda\" AS V Inner Join \"Lancamento\" AS L On V.\"LancamentoId\" = L.\"Id\" Inner Join \"VendaItem\" AS VI On V.\"Id\" = VI.\"VendaId\" " +
                 $"Inner Join \"Produto\" AS P On VI.\"ProdutoId\" = P.\"Id\" Left Join \"ProdutoGrupo\" AS PG On P.\"ProdutoGrupoId\"= PG.\"Id\" " +
