@@ -323,7 +323,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                 $"CASE WHEN CE.\"Logradouro\" IS NULL THEN '' ELSE CE.\"Logradouro\" END || ', ' || CASE WHEN CE.\"Numero\" IS NULL THEN '' ELSE CE.\"Numero\" END || ', ' || " +
                 $"CASE WHEN CE.\"Bairro\" IS NULL THEN '' ELSE CE.\"Bairro\" END AS EnderecoEntrega, L.\"DataLancamento\", " +
                 $"null AS DataVendaDralenix, V.\"FuncionarioId\", PF.\"Nome\" AS FuncionarioNome, V.\"TotalProdutos\" AS TotalBruto, V.\"TotalDesconto\", V.\"TotalLiquido\", VO.\"Observacao\", " +
-                $"CASE WHEN VE.\"VendaId\" IS NULL THEN 'false' ELSE 'true' END AS Entrega " +
+                $"CASE WHEN CE.\"VendaId\" IS NULL THEN 'false' ELSE 'true' END AS Entrega " +
                 $"From \"Venda\" As V Left Join \"VendaEfetivacao\" As VE On V.\"Id\" = VE.\"VendaId\" " +
                 $"Inner Join \"Lancamento\" AS L On V.\"LancamentoId\" = L.\"Id\" " +
                 $"Left Join \"Cliente\" AS C On (V.\"ClienteId\" = C.\"Id\" And C.\"Id\" <> @clienteSistema) Left Join \"Pessoa\" AS PC On C.\"PessoaId\" = PC.\"Id\" " +
@@ -872,7 +872,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
                 $"Inner Join \"Pessoa\" AS PF On F.\"PessoaId\" = PF.\"Id\" " +
                 $"Left Join \"VendaObservacao\" AS VO On V.\"Id\" = VO.\"VendaId\" " +
                 $"{joinMarketplace} " +
-                $"WHERE {where} ORDER BY L.\"DataLancamento\"";
+                $"{(where == "" ? "" : "WHERE " + where)} ORDER BY L.\"DataLancamento\"";
 
             var vendas = _context.Connection().Query<RelatorioVendaViewCommand>(sql, new {empresaId = filtro.EmpresaId, dataInicial = filtro.DataInicial, dataFinal = filtro.DataFinal, 
                 clienteId = filtro.ClienteId, funcionarioId = filtro.FuncionarioId, clienteCidadeId = filtro.ClienteCidadeId}).ToList();
@@ -1115,7 +1115,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Pedido
             // names.
             string sqlBase = $"SELECT P.\"Id\", P.\"CodigoProduto\", P.\"NomeProduto\", PG.\"NomeGrupo\", PS.\"NomeSubgrupo\", SUM(VI.\"Quantidade\") AS \"Quantidade\", " +
                 $"Round(SUM(VI.\"TotalBruto\") / SUM(VI.\"Quantidade\"), 2) AS \"PrecoBruto\", " +
-                $"Round((SUM(VI.\"TotalBruto\") - SUM(VI.\"TotalLiquido\")) / SUM(VI.\"TotalBruto\") * 100, 2) AS \"DescontoMedio\", " +
+                $"Round(COALESCE((SUM(VI.\"TotalBruto\") - SUM(VI.\"TotalLiquido\")) / NULLIF(SUM(VI.\"TotalBruto\"), 0), 0) * 100, 2) AS \"DescontoMedio\", " +
                 $"Round(SUM(VI.\"TotalLiquido\") / SUM(VI.\"Quantidade\"), 2) AS \"PrecoMedio\", Round(SUM(VI.\"TotalLiquido\"), 2) AS Total " +
                 $"FROM \"Venda\" AS V Inner Join \"Lancamento\" AS L On V.\"LancamentoId\" = L.\"Id\" Inner Join \"VendaItem\" AS VI On V.\"Id\" = VI.\"VendaId\" " +
                 $"Inner Join \"Produto\" AS P On VI.\"ProdutoId\" = P.\"Id\" Left Join \"ProdutoGrupo\" AS PG On P.\"ProdutoGrupoId\"= PG.\"Id\" " +
