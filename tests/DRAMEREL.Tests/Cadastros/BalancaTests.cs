@@ -6,6 +6,7 @@ using DRAMEREL.Domain.Cadastros.Entities;
 using DRAMEREL.Domain.Cadastros.Enums;
 using DRAMEREL.Domain.ControleFiscal.Enums;
 using DRAMEREL.Tests.Banco;
+using DRAMEREL.Tests.Produtos;
 using Xunit;
 
 namespace DRAMEREL.Tests.Cadastros
@@ -87,6 +88,20 @@ namespace DRAMEREL.Tests.Cadastros
             Assert.Contains(Linhas("ITENSMGV.txt"), l => l.StartsWith($"010{codigo:000000}008990005") && l.EndsWith($"|01|{"",70}{new string('0', 25)}||0||{new string('0', 22)}"));
             Assert.Contains(Linhas("INFNUTRI.txt"), l => l.StartsWith($"N{codigo:000000}01000010180250000002601500600000000055" + "0000|1100100"));
             Assert.Contains(Linhas("TXINFO.txt"), l => l.StartsWith($"{codigo:000000}{"MANTER REFRIGERADO",-100}") && l.Length == 6 + 100 + 20 * 56);
+        }
+
+        [Fact]
+        public void Lista_da_balanca_traz_com_preco_zero_o_produto_sem_tabela_a_vista()
+        {
+            var produto = ProdutoTests.NovoProduto(ProdutoTests.NovoGrupo(_banco, "BALANCA SEM TABELA " + Guid.NewGuid()), "QUEIJO " + Guid.NewGuid().ToString("N")[..8], 3, 20, 40);
+            produto.BalancaIntegracao = EProdutoBalancaIntegracao.Peso;
+            produto.BalancaCodigoProduto = Random.Shared.Next(100000, 999999);
+            produto.TabelaPreco.Clear();
+            Inserir<IProdutoApplicationService>(s => s.Inserir(produto));
+
+            var itens = _banco.Consultar<IBalancaApplicationService, List<BalancaItemViewModel>>(s => s.ProdutosBalanca(1));
+
+            Assert.Equal(0m, Assert.Single(itens, i => i.ProdutoId == produto.Id).PrecoVenda);
         }
     }
 }

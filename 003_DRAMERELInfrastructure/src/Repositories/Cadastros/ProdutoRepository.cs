@@ -359,7 +359,7 @@ namespace DRAMEREL.Infrastructure.Repositories.Cadastros
                 .Include(x => x.ProdutoInformacaoNutricional)
                 .Include(x => x.ProdutoInformacaoExtra)
                 .Where(x => x.Eliminado == false && x.BalancaIntegracao != EProdutoBalancaIntegracao.Nenhum).ToList()
-                .Select(x => new ProdutoBalancaCommand(x.Id, x.ProdutoGrupoId, x.CodigoBarra, x.BalancaCodigoProduto, x.NomeProduto, x.BalancaIntegracao, x.BalancaDiasVencimento, x.ProdutoTabelaPrecos.Where(e => e.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).FirstOrDefault().PrecoVenda, x.ProdutoInformacaoNutricionalId != null ? x.ProdutoInformacaoNutricional.CodigoNutricional : 0, (x.ProdutoInformacaoExtraId != null && x.ProdutoInformacaoExtra != null) ? x.ProdutoInformacaoExtra.CodigoExtra : 0))
+                .Select(x => new ProdutoBalancaCommand(x.Id, x.ProdutoGrupoId, x.CodigoBarra, x.BalancaCodigoProduto, x.NomeProduto, x.BalancaIntegracao, x.BalancaDiasVencimento, x.ProdutoTabelaPrecos.Where(e => e.TabelaPrecoId == TabelaPreco.Factory.Vista.Id).FirstOrDefault()?.PrecoVenda ?? 0, x.ProdutoInformacaoNutricionalId != null ? x.ProdutoInformacaoNutricional.CodigoNutricional : 0, (x.ProdutoInformacaoExtraId != null && x.ProdutoInformacaoExtra != null) ? x.ProdutoInformacaoExtra.CodigoExtra : 0))
                 .OrderBy(x => x.NomeProduto);
 
             return itens.ToList();
