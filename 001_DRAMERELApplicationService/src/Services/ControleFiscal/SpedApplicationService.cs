@@ -740,7 +740,7 @@ namespace DRAMEREL.ApplicationService.Services.ControleFiscal
                             item.TotalCofins,
                             fiscal.FiscalNatureza.ContaContabil == null ? "" : fiscal.FiscalNatureza.ContaContabil.NumeroConta
                             ,
-                            fiscal.TotalFrete,
+                            item.Frete,
                             simplesNacional,
                             item.TotalLiquido > item.BaseCalculoIcms,
                             item.Produto.PisCofinsNaturezaReceita,
