@@ -17,7 +17,7 @@ using Xunit;
 namespace DRAMEREL.Tests.Fiscal
 {
     /// <summary>
-    /// SPED files of a past month only this class uses: an NF-e the company issued and a
+    /// SPED files of past months only this class uses: an NF-e the company issued and a
     /// purchase, with the company's accountant set through its service.
     /// </summary>
     [Collection(BancoCollection.Nome)]
@@ -42,6 +42,21 @@ namespace DRAMEREL.Tests.Fiscal
         private static void AssertBloco(string[] linhas, string bloco) =>
             Assert.Contains($"|{bloco}990|{linhas.Count(x => x.StartsWith("|" + bloco))}|", linhas);
 
+        /// <summary>
+        /// The company's accountant, set through its service; LoginCache.Empresa is read again.
+        /// </summary>
+        private void InserirContador()
+        {
+            var contador = new ContadorViewModel
+            {
+                Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("CONTADOR"), CpfCnpj = Documentos.NovoCpf(), CidadeId = BancoFixture.CidadeId, Cep = "76954000", Logradouro = "RUA DO CONTADOR", Numero = "10", Bairro = "CENTRO", Email = "contador@teste.com.br" },
+                Crc = "RO-012345/O-1"
+            };
+            contador.ContadorEmpresas.Add(new ContadorEmpresaViewModel { EmpresaId = 1 });
+            Assert.Empty(_banco.Executar<IContadorApplicationService>(s => s.Inserir(contador)).Mensagens());
+            _banco.Consultar<IEmpresaRepository, Empresa>(r => LoginCache.Empresa = r.RecuperarPorId(1));
+        }
+
         [Fact]
         public void Sped_fiscal_e_contribuicoes_do_periodo_trazem_a_abertura_a_nota_emitida_a_compra_e_os_totais()
         {
@@ -50,14 +65,7 @@ namespace DRAMEREL.Tests.Fiscal
             {
                 // The files are written in the front end's culture: decimal comma.
                 CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
-                var contador = new ContadorViewModel
-                {
-                    Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("CONTADOR"), CpfCnpj = Documentos.NovoCpf(), CidadeId = BancoFixture.CidadeId, Cep = "76954000", Logradouro = "RUA DO CONTADOR", Numero = "10", Bairro = "CENTRO", Email = "contador@teste.com.br" },
-                    Crc = "RO-012345/O-1"
-                };
-                contador.ContadorEmpresas.Add(new ContadorEmpresaViewModel { EmpresaId = 1 });
-                Assert.Empty(_banco.Executar<IContadorApplicationService>(s => s.Inserir(contador)).Mensagens());
-                _banco.Consultar<IEmpresaRepository, Empresa>(r => LoginCache.Empresa = r.RecuperarPorId(1));
+                InserirContador();
 
                 var (nota, _, _, notificacoes) = FiscalConsultaTests.ImportarNota(_banco, Periodo.AddDays(9));
                 Assert.Empty(notificacoes);
@@ -98,14 +106,7 @@ namespace DRAMEREL.Tests.Fiscal
             try
             {
                 CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
-                var contador = new ContadorViewModel
-                {
-                    Pessoa = new PessoaViewModel { Nome = Documentos.NomeUnico("CONTADOR"), CpfCnpj = Documentos.NovoCpf(), CidadeId = BancoFixture.CidadeId, Cep = "76954000", Logradouro = "RUA DO CONTADOR", Numero = "10", Bairro = "CENTRO", Email = "contador@teste.com.br" },
-                    Crc = "RO-012345/O-1"
-                };
-                contador.ContadorEmpresas.Add(new ContadorEmpresaViewModel { EmpresaId = 1 });
-                Assert.Empty(_banco.Executar<IContadorApplicationService>(s => s.Inserir(contador)).Mensagens());
-                _banco.Consultar<IEmpresaRepository, Empresa>(r => LoginCache.Empresa = r.RecuperarPorId(1));
+                InserirContador();
 
                 // The month after the period, so the other test's totals stay as they are: 3 × 15.00 and
                 // 2 × 20.00 with freight of 6.00 and 4.00 on the lines.

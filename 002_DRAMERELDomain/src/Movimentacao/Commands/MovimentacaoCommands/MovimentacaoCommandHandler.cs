@@ -75,8 +75,8 @@ namespace DRAMEREL.Domain.Movimentacao.Commands.MovimentacaoCommands
                 {
                     foreach (var estoque in estoques)
                     {
-                        // Stock is looked up in the movement's company, which is the command's EmpresaId
-                        // when it carried one.
+                        // Stock is looked up in the movement's company: the command's EmpresaId when
+                        // it carried one.
                         var produtoEstoque = _produtoRepository.RecuperarEstoquePorProdutoId(estoque.ProdutoId, lancamento.EmpresaId);
 
                         // Atualiza os dados do produto estoque
