@@ -30,10 +30,10 @@ namespace DRAMEREL.Tests.Fiscal
 
         /// <summary>
         /// An NF-e the company issued to a customer of the test's own, for two products of the
-        /// test's own (3 × 15.00 and 2 × 20.00), read and imported: the note read and the
-        /// notifications of the import.
+        /// test's own (3 × 15.00 and 2 × 20.00), its XML text changed by alterarXml when given,
+        /// read and imported: the note read and the notifications of the import.
         /// </summary>
-        public static (DanfeViewModel, Guid, Guid, List<string>) ImportarNota(BancoFixture banco, DateTime data, string natureza = "VENDA DE MERCADORIA")
+        public static (DanfeViewModel, Guid, Guid, List<string>) ImportarNota(BancoFixture banco, DateTime data, string natureza = "VENDA DE MERCADORIA", Func<string, string> alterarXml = null)
         {
             var grupo = ProdutosDeTeste.NovoGrupo(banco);
             var unidade = ProdutosDeTeste.NovaUnidade(banco);
@@ -48,6 +48,8 @@ namespace DRAMEREL.Tests.Fiscal
             var cnpj = LoginCache.Empresa.Pessoa.CpfCnpj.Documento;
             var xml = NotasDeTeste.NFe(NotasDeTeste.ChaveAcesso(cnpj, new Random().Next(1000, 999999), data), cnpj, "EMPRESA TESTE LTDA", cliente.CpfCnpj, data, natureza,
                 new NotasDeTeste.Item("1", ean1, "PRODUTO UM", 3, 15), new NotasDeTeste.Item("2", ean2, "PRODUTO DOIS", 2, 20));
+            if (alterarXml != null)
+                xml.LoadXml(alterarXml(xml.OuterXml));
 
             List<DanfeViewModel> notas = null;
             Assert.Empty(banco.Executar<IFiscalApplicationService>(s => notas = s.LeituraXmlImportarNotas(new List<System.Xml.XmlDocument> { xml })).Mensagens());

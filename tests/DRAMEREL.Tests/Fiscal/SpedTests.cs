@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Xml;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.ControleCompra;
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
@@ -111,20 +110,10 @@ namespace DRAMEREL.Tests.Fiscal
                 // The month after the period, so the other test's totals stay as they are: 3 × 15.00 and
                 // 2 × 20.00 with freight of 6.00 and 4.00 on the lines.
                 var mes = Periodo.AddMonths(1);
-                var (grupo, unidade, ean1, ean2) = (ProdutosDeTeste.NovoGrupo(_banco), ProdutosDeTeste.NovaUnidade(_banco), CompraTests.NovoEan(), CompraTests.NovoEan());
-                ProdutosDeTeste.NovoProduto(_banco, grupo, unidade, ean1);
-                ProdutosDeTeste.NovoProduto(_banco, grupo, unidade, ean2);
-                _banco.Executar<IUnidadeApplicationService>(s => s.Inserir(new UnidadeViewModel { Id = "UN", Descricao = "UNIDADE", FracaoUnitaria = 1 }));
-                var cliente = new PessoaViewModel { Nome = Documentos.NomeUnico("CLIENTE"), CpfCnpj = NotasDeTeste.NovoCnpj() };
-                Assert.Empty(_banco.Executar<IPessoaApplicationService>(s => s.Inserir(cliente)).Mensagens());
-                var cnpj = LoginCache.Empresa.Pessoa.CpfCnpj.Documento;
-                var xml = NotasDeTeste.NFe(NotasDeTeste.ChaveAcesso(cnpj, new Random().Next(1000, 999999), mes.AddDays(9)), cnpj, "EMPRESA TESTE LTDA", cliente.CpfCnpj, mes.AddDays(9), "VENDA DE MERCADORIA",
-                    new NotasDeTeste.Item("1", ean1, "PRODUTO UM", 3, 15), new NotasDeTeste.Item("2", ean2, "PRODUTO DOIS", 2, 20));
-                xml.LoadXml(xml.OuterXml.Replace("<vUnTrib>15.00</vUnTrib>", "<vUnTrib>15.00</vUnTrib><vFrete>6.00</vFrete>").Replace("<vUnTrib>20.00</vUnTrib>", "<vUnTrib>20.00</vUnTrib><vFrete>4.00</vFrete>")
+                var (_, _, _, notificacoes) = FiscalConsultaTests.ImportarNota(_banco, mes.AddDays(9), alterarXml: xml => xml
+                    .Replace("<vUnTrib>15.00</vUnTrib>", "<vUnTrib>15.00</vUnTrib><vFrete>6.00</vFrete>").Replace("<vUnTrib>20.00</vUnTrib>", "<vUnTrib>20.00</vUnTrib><vFrete>4.00</vFrete>")
                     .Replace("<vFrete>0.00</vFrete>", "<vFrete>10.00</vFrete>").Replace("<vNF>85.00</vNF>", "<vNF>95.00</vNF>"));
-                List<DanfeViewModel> notas = null;
-                Assert.Empty(_banco.Executar<IFiscalApplicationService>(s => notas = s.LeituraXmlImportarNotas(new List<XmlDocument> { xml })).Mensagens());
-                Assert.Empty(_banco.Executar<IFiscalApplicationService>(s => s.ImportarNotas(notas)).Mensagens());
+                Assert.Empty(notificacoes);
 
                 var fiscal = Linhas(_banco.Consultar<ISpedApplicationService, string>(s => s.SpedFiscal(new SpedConfiguracaoViewModel(false) { DataInicial = mes, DataFinal = mes.AddMonths(1).AddDays(-1) })));
 
