@@ -1,4 +1,3 @@
-using System.Globalization;
 using DRAMEREL.ApplicationService.Interfaces.Cadastros;
 using DRAMEREL.ApplicationService.Interfaces.ControleCompra;
 using DRAMEREL.ApplicationService.Interfaces.ControleFiscal;
@@ -59,11 +58,9 @@ namespace DRAMEREL.Tests.Fiscal
         [Fact]
         public void Sped_fiscal_e_contribuicoes_do_periodo_trazem_a_abertura_a_nota_emitida_a_compra_e_os_totais()
         {
-            var (empresa, cultura) = (LoginCache.Empresa, CultureInfo.CurrentCulture);
+            var empresa = LoginCache.Empresa;
             try
             {
-                // The files are written in the front end's culture: decimal comma.
-                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
                 InserirContador();
 
                 var (nota, _, _, notificacoes) = FiscalConsultaTests.ImportarNota(_banco, Periodo.AddDays(9));
@@ -94,17 +91,16 @@ namespace DRAMEREL.Tests.Fiscal
             }
             finally
             {
-                (LoginCache.Empresa, CultureInfo.CurrentCulture) = (empresa, cultura);
+                LoginCache.Empresa = empresa;
             }
         }
 
         [Fact]
         public void Nota_emitida_com_frete_nos_itens_leva_o_frete_uma_so_vez_ao_valor_da_operacao_do_C190()
         {
-            var (empresa, cultura) = (LoginCache.Empresa, CultureInfo.CurrentCulture);
+            var empresa = LoginCache.Empresa;
             try
             {
-                CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
                 InserirContador();
 
                 // The month after the period, so the other test's totals stay as they are: 3 × 15.00 and
@@ -121,7 +117,7 @@ namespace DRAMEREL.Tests.Fiscal
             }
             finally
             {
-                (LoginCache.Empresa, CultureInfo.CurrentCulture) = (empresa, cultura);
+                LoginCache.Empresa = empresa;
             }
         }
 
